@@ -1,0 +1,9 @@
+namespace Bratadex.Generator
+{
+	/// <summary>
+	/// Has no members.
+	/// </summary>
+	public class Generator
+	{
+	}
+}

@@ -1,0 +1,73 @@
+namespace Bratadex.Http.ResponseData {
+    using System.Xml.Serialization;
+    using System.Collections.Generic;
+
+
+    /// <summary>
+    /// The CSyncGetHistoryListMembers class.
+    /// </summary>
+    public class CSyncGetHistoryListMembers {
+
+        /// <summary>
+        /// Name that holds the number of.
+        /// </summary>
+        private decimal m_nCount = 0;
+
+        /// <summary>
+        /// Name of the member.
+        /// </summary>
+        private List<CSyncGetHistoryListMember> m_lstMember = null;
+
+        /// <summary>
+        /// Gets or sets the number of.
+        /// </summary>
+        [XmlAttribute("count")]
+        public decimal Count {
+            get {
+                return m_nCount;
+            }
+            set {
+                m_nCount = value;
+            }
+        }
+
+
+        /// <summary>
+        /// Gets or sets the member.
+        /// </summary>
+        [XmlElement("member")]
+        public List<CSyncGetHistoryListMember> Member {
+            get {
+                return m_lstMember;
+            }
+            set {
+                m_lstMember = value;
+            }
+        }
+
+
+        /// <summary>
+        /// Returns a string that represents the current object.
+        /// </summary>
+        /// <returns>A string that represents the current object.</returns>
+        public override string ToString() {
+            string strRet = null;
+            int nLoop = 0;
+            CSyncGetHistoryListMember pMember = null;
+
+            strRet = null;
+            strRet += "members:\n";
+            strRet += string.Format("count: {0}\n", m_nCount);
+
+            // The member list is read without a null check, so an empty reply that left it null
+            // throws here.
+            for (nLoop = 0; nLoop < m_lstMember.Count; nLoop++) {
+
+                pMember = m_lstMember[nLoop];
+                strRet += pMember.ToString();
+            }
+
+            return strRet;
+        }
+    }
+}

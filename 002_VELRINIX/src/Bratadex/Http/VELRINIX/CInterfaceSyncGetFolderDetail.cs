@@ -1,0 +1,103 @@
+using System;
+using Bratadex.Http.ResponseData;
+
+namespace Bratadex.Http.VELRINIX
+{
+    /// <summary>
+    /// Request that reads a sync folder's details with a GET on the same path that the edit request
+    /// PUTs to.
+    /// </summary>
+    public class CInterfaceSyncGetFolderDetail : CInterface
+    {
+        private string m_strFileId;
+        private string m_strSessionId;
+        private string m_strTerminalAuthId;
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public CInterfaceSyncGetFolderDetail()
+            : base()
+        {
+            m_strFileId = null;
+            m_strSessionId = null;
+            m_strTerminalAuthId = null;
+        }
+
+        /// <summary>
+        /// ファイル/フォルダID
+        /// </summary>
+        public string FileId
+        {
+            set { m_strFileId = value; }
+            get { return m_strFileId; }
+        }
+
+        /// <summary>
+        /// セッションID
+        /// </summary>
+        public string SessionId
+        {
+            set { m_strSessionId = value; }
+            get { return m_strSessionId; }
+        }
+
+        /// <summary>
+        /// 端末認証ID
+        /// </summary>
+        public string TerminalAuthId
+        {
+            set { m_strTerminalAuthId = value; }
+            get { return m_strTerminalAuthId; }
+        }
+
+        /// <summary>
+        /// 要求処理
+        /// </summary>
+        protected override bool OnRequest()
+        {
+            if (!base.OnRequest())
+            {
+                return false;
+            }
+            else if (string.IsNullOrEmpty(m_strFileId))
+            {
+                m_RequestResult.RequestStatus = RequestStatus.InvalidArgment;
+                return false;
+            }
+            else if (string.IsNullOrEmpty(m_strSessionId))
+            {
+                m_RequestResult.RequestStatus = RequestStatus.InvalidArgment;
+                return false;
+            }
+
+            // 要求情報作成
+            m_RequestParam.InterfaceUri = String.Format("/service/velrinix/sync/{0}", m_strFileId);
+            m_RequestParam.RequestMethod = RequestMethod.GET;
+            m_RequestParam.ResponseDataType = typeof(CSyncGetFolderDetailRoot);
+
+            // 要求ヘッダ追加
+            m_RequestParam.AddRequestHeader("content-type", "application/x-www-form-urlencoded");
+            m_RequestParam.AddRequestHeader("X-VELRINIX-Session-id", m_strSessionId);
+            // The terminal auth header is sent only under protocol '1'.
+            if (Protocol == '1' && !string.IsNullOrEmpty(m_strTerminalAuthId))
+            {
+                m_RequestParam.AddRequestHeader("X-VELRINIX-Terminal-auth-id", m_strTerminalAuthId);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 要求結果取得処理
+        /// </summary>
+        protected override bool OnRequestResultRetrieved(CRequestResult rr)
+        {
+            if (!base.OnRequestResultRetrieved(rr))
+            {
+                return false;
+            }
+
+            return true;
+        }
+    }
+}
