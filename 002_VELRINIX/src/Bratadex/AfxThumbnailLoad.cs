@@ -16,7 +16,7 @@ namespace Bratadex
     /// Carries the file id together with its decoded thumbnail, so the receiver can match the image
     /// to its row.
     /// </summary>
-    public class CThumbnailLoadEventArgs : EventArgs, IDisposable
+    public class CThumbnailLoadEventArgs : System.EventArgs, IDisposable
     {
         private String m_strFileId;
         private Image m_imgThumbnail;

@@ -527,7 +527,7 @@ namespace Bratadex
             }
         }
 
-        protected void raise_MouseHover( object value0, EventArgs value1 )
+        protected void raise_MouseHover( object value0, System.EventArgs value1 )
         {
             EventHandler eventHandler = null;
             eventHandler = this.MouseHover;
@@ -537,7 +537,7 @@ namespace Bratadex
             }
         }
 
-        protected void raise_MouseLeave( object value0, EventArgs value1 )
+        protected void raise_MouseLeave( object value0, System.EventArgs value1 )
         {
             EventHandler eventHandler = null;
             eventHandler = this.MouseLeave;
@@ -556,13 +556,13 @@ namespace Bratadex
             raise_OnGridRowCommanded( sender, e );
         }
 
-        public void GridRow_OnMouseHover( object sender, EventArgs e )
+        public void GridRow_OnMouseHover( object sender, System.EventArgs e )
         {
             // Subscribers receive the hovered row as sender.
             raise_MouseHover( sender, e );
         }
 
-        public void GridRow_OnMouseLeave( object sender, EventArgs e )
+        public void GridRow_OnMouseLeave( object sender, System.EventArgs e )
         {
             // Subscribers receive the row the mouse left as sender.
             raise_MouseLeave( sender, e );

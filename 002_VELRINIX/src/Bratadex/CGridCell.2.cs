@@ -50,12 +50,12 @@ namespace Bratadex
 			}
 		}
 
-		private void Ctrl_OnMouseHover(object sender, EventArgs e)
+		private void Ctrl_OnMouseHover(object sender, System.EventArgs e)
 		{
 			raise_MouseHover(sender, e);
 		}
 
-		private void Ctrl_OnMouseLeave(object sender, EventArgs e)
+		private void Ctrl_OnMouseLeave(object sender, System.EventArgs e)
 		{
 			raise_MouseLeave(sender, e);
 		}

@@ -5,7 +5,7 @@ namespace Bratadex
   /// <summary>
   /// 行のレイアウト通知イベント
   /// </summary>
-  public class CGridRowLayoutedEventArgs : EventArgs, IDisposable
+  public class CGridRowLayoutedEventArgs : System.EventArgs, IDisposable
   {
     /// <summary>
     /// The row is held by reference; disposing these args does not dispose the row.
@@ -57,7 +57,7 @@ namespace Bratadex
   /// <summary>
   /// コマンド入りのチェックボックスのうち左のボタンが押された時の通知イベント
   /// </summary>
-  public class CGridRowCommandedEventArgs : EventArgs, IDisposable
+  public class CGridRowCommandedEventArgs : System.EventArgs, IDisposable
   {
     /// <summary>
     /// Carries the row and the command of the left button that was pressed, so one handler can

@@ -366,25 +366,25 @@ namespace Bratadex
 			}
 		}
 
-		private void GridCell_OnMouseHover(object sender, EventArgs e)
+		private void GridCell_OnMouseHover(object sender, System.EventArgs e)
 		{
 			raise_MouseHover(sender, e);
 		}
 
-		private void GridCell_OnMouseLeave(object sender, EventArgs e)
+		private void GridCell_OnMouseLeave(object sender, System.EventArgs e)
 		{
 			raise_MouseLeave(sender, e);
 		}
 
 		// Gridの行クリックイベント受信時
-		public void OnCellClicked(object sender, EventArgs e)
+		public void OnCellClicked(object sender, System.EventArgs e)
 		{
 			// 受信先@ OnRowClicked
 			raise_OnRowCommanded(this, new CGridRowCommandedEventArgs(this, GridRowCommand.CellClicked));
 		}
 
 		// Gridの行クリックイベント受信時
-		public void OnCheckedChanged(object sender, EventArgs e)
+		public void OnCheckedChanged(object sender, System.EventArgs e)
 		{
 			CheckBox chkbx = null;
 			GridRowCommand cmd;
@@ -405,49 +405,49 @@ namespace Bratadex
 		}
 
 		// Gridの行クリックイベント受信時
-		public void OnOpenClicked(object sender, EventArgs e)
+		public void OnOpenClicked(object sender, System.EventArgs e)
 		{
 			// 受信先@ OnRowCommanded
 			raise_OnRowCommanded(this, new CGridRowCommandedEventArgs(this, GridRowCommand.Open));
 		}
 
 		// Gridの行クリックイベント受信時
-		public void OnResetClicked(object sender, EventArgs e)
+		public void OnResetClicked(object sender, System.EventArgs e)
 		{
 			// 受信先@ OnRowCommanded
 			raise_OnRowCommanded(this, new CGridRowCommandedEventArgs(this, GridRowCommand.Reset));
 		}
 
 		// Gridの行クリックイベント受信時
-		public void OnXClicked(object sender, EventArgs e)
+		public void OnXClicked(object sender, System.EventArgs e)
 		{
 			// 受信先@ OnRowCommanded
 			raise_OnRowCommanded(this, new CGridRowCommandedEventArgs(this, GridRowCommand.X));
 		}
 
 		// Gridの行クリックイベント受信時
-		public void OnDetailClicked(object sender, EventArgs e)
+		public void OnDetailClicked(object sender, System.EventArgs e)
 		{
 			// 受信先@ OnRowCommanded
 			raise_OnRowCommanded(this, new CGridRowCommandedEventArgs(this, GridRowCommand.Detail));
 		}
 
 		// Gridの行クリックイベント受信時
-		public void OnEditClicked(object sender, EventArgs e)
+		public void OnEditClicked(object sender, System.EventArgs e)
 		{
 			// 受信先@ OnRowCommanded
 			raise_OnRowCommanded(this, new CGridRowCommandedEventArgs(this, GridRowCommand.Edit));
 		}
 
 		// Gridの行クリックイベント受信時
-		public void OnDeleteClicked(object sender, EventArgs e)
+		public void OnDeleteClicked(object sender, System.EventArgs e)
 		{
 			// 受信先@ OnRowCommanded
 			raise_OnRowCommanded(this, new CGridRowCommandedEventArgs(this, GridRowCommand.Delete));
 		}
 
 		// Gridの行クリックイベント受信時
-		public void OnCancelClicked(object sender, EventArgs e)
+		public void OnCancelClicked(object sender, System.EventArgs e)
 		{
 			// 受信先@ OnRowCommanded
 			raise_OnRowCommanded(this, new CGridRowCommandedEventArgs(this, GridRowCommand.Cancel));

@@ -571,9 +571,9 @@ namespace Bratadex
         /// </summary>
         /// <param name="sender">sender object</param>
         /// <param name="e">event args</param>
-        protected void Application_OnIdle(object sender, EventArgs e)
+        protected void Application_OnIdle(object sender, System.EventArgs e)
         {
-            Form frm = null;
+            System.Windows.Forms.Form frm = null;
             Control ctrlFocused = null;
 
             frm = m_ctrlParentContainer.FindForm();
@@ -581,7 +581,7 @@ namespace Bratadex
             if (frm == null) return;
             // Only acts while this grid's form is the active one, so other windows keep their
             // focus.
-            if (Form.ActiveForm != frm) return;
+            if (System.Windows.Forms.Form.ActiveForm != frm) return;
 
             ctrlFocused = frm.ActiveControl;
 

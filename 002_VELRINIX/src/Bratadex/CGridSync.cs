@@ -435,13 +435,13 @@ namespace Bratadex
         /// On each idle pass, focus moves to the vertical panel when the cursor is over it, so the
         /// wheel scrolls the grid. Nothing happens when the parent's form is not the active form.
         /// </summary>
-        protected void Application_OnIdle(object sender, EventArgs e)
+        protected void Application_OnIdle(object sender, System.EventArgs e)
         {
             Control activeControl;
-            Form f = this.m_ctrlParentContainer.FindForm();
+            System.Windows.Forms.Form f = this.m_ctrlParentContainer.FindForm();
             if (f != null)
             {
-                if (Form.ActiveForm == f)
+                if (System.Windows.Forms.Form.ActiveForm == f)
                 {
                     activeControl = f.ActiveControl;
                     if (activeControl != null)

@@ -122,11 +122,11 @@ namespace Bratadex
     /// <summary>
     /// Hover swaps in the preloaded bitmap, so no image is loaded during mouse events.
     /// </summary>
-    protected void OnMouseEnter(object sender, EventArgs e)
+    protected void OnMouseEnter(object sender, System.EventArgs e)
     {
       this.Image = m_bmpImageHover;
     }
-    protected void OnMouseLeave(object sender, EventArgs e)
+    protected void OnMouseLeave(object sender, System.EventArgs e)
     {
       this.Image = m_bmpImageNormal;
     }

@@ -781,7 +781,7 @@ namespace VELRINIX
 
             //第２行目以降、且つコマンドがマウスクリックに該当の場合
             if ((0 <= realRow && realRow < MemberCount)
-                && (e.Command == CGridRowCommandEventArgs.Command.CmdClick))
+                && (e.Command == GridRowCommand.CellClicked))
             {
                 //CHECKCHANGEDのFlagを更新する
                 CSyncFolderMember SyncFolderMember = this.m_SyncFolderInfo.Members[realRow];

@@ -6,7 +6,7 @@ using Bratadex;
 using Bratadex.Data;
 using Bratadex.EventArgs;
 using Bratadex.VELRINIX;
-using Afx.Delegate;
+using Bratadex.Delegate;
 
 namespace VELRINIX
 {

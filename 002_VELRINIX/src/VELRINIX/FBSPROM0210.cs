@@ -14,7 +14,7 @@ using Afx.Forms;
 using Bratadex.Http.VELRINIX;
 using Bratadex.Data;
 using Bratadex.EventArgs;
-using Afx.Delegate;
+using Bratadex.Delegate;
 using Afx.Forms.EventArgs;
 using Afx.Forms.Delegate;
 

@@ -1,5 +1,5 @@
 using Bratadex;
-using Afx.Delegate;
+using Bratadex.Delegate;
 using Bratadex.EventArgs;
 using Bratadex.Form;
 using Bratadex.VELRINIX;

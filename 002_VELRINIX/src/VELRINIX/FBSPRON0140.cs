@@ -1,7 +1,7 @@
 namespace VELRINIX
 {
     using Bratadex;
-    using Afx.Delegate;
+    using Bratadex.Delegate;
     using Bratadex.EventArgs;
     using Bratadex.Form;
     using Bratadex.VELRINIX;

@@ -6,7 +6,7 @@ using Bratadex;
 using Afx.AutoDel;
 using Bratadex.Ctrl;
 using Bratadex.Data;
-using Afx.Delegate;
+using Bratadex.Delegate;
 using Bratadex.EventArgs;
 
 namespace VELRINIX

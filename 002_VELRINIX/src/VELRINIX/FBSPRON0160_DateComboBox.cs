@@ -1,7 +1,7 @@
 namespace VELRINIX
 {
 	using Bratadex;
-	using Afx.Delegate;
+	using Bratadex.Delegate;
 	using Bratadex.EventArgs;
 	using Microsoft.VisualBasic.CompilerServices;
 	using System;

@@ -19,7 +19,7 @@ namespace VELRINIX
         /// Starts a separate loader for each file that has no cached thumbnail. Files that already
         /// have one are shown as they are. A null list leaves the control untouched.
         /// </summary>
-        public void Initialize( List<CAutoDeleteFile> lstAutoDeleteFile, Bratadex.AutoDel.SettingMode eSettingMode, Boolean bSettingHide )
+        public void Initialize( List<CAutoDeleteFile> lstAutoDeleteFile, Afx.AutoDel.SettingMode eSettingMode, Boolean bSettingHide )
         {
             Int32 lIndex;
             Bratadex.CThumbnailLoad theThumbnailLoad = null;
@@ -36,12 +36,12 @@ namespace VELRINIX
 
             // Only Setting and Confirm switch the header image. Any other mode keeps whichever
             // image was visible before.
-            if ( eSettingMode == Bratadex.AutoDel.SettingMode.Setting )
+            if ( eSettingMode == Afx.AutoDel.SettingMode.Setting )
             {
                 picSelectedFiles1.Visible = true;
                 picSelectedFiles2.Visible = false;
             }
-            else if ( eSettingMode == Bratadex.AutoDel.SettingMode.Confirm )
+            else if ( eSettingMode == Afx.AutoDel.SettingMode.Confirm )
             {
                 picSelectedFiles1.Visible = false;
                 picSelectedFiles2.Visible = true;

@@ -15,7 +15,7 @@ using Bratadex.Http.VELRINIX;
 using Bratadex;
 using Bratadex.Data;
 using Bratadex.EventArgs;
-using Afx.Delegate;
+using Bratadex.Delegate;
 using Bratadex.Http.Thread;
 namespace VELRINIX
 {

@@ -5,7 +5,7 @@ using System.Drawing;
 using Bratadex;
 using Bratadex.Data;
 using Bratadex.EventArgs;
-using Afx.Delegate;
+using Bratadex.Delegate;
 using Bratadex.VELRINIX.Com.Item;
 using VELRINIX.AutoDel;
 

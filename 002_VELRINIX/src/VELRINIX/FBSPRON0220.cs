@@ -1,7 +1,7 @@
 using Bratadex;
 using Afx.Const;
 using Bratadex.Data;
-using Afx.Delegate;
+using Bratadex.Delegate;
 using Bratadex.EventArgs;
 using Bratadex.Http;
 using Bratadex.Http.VELRINIX;

@@ -12,7 +12,7 @@ namespace VELRINIX
 	using Bratadex;
 	using Afx.Detail;
 	using Bratadex.EventArgs;
-	using Afx.Delegate;
+	using Bratadex.Delegate;
 	using Bratadex.Data;
 	
 	using System.Drawing.Imaging;

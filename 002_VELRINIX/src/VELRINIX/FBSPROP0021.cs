@@ -11,7 +11,7 @@ namespace VELRINIX
 	using Bratadex;
 	using Bratadex.VELRINIX;
 	using Bratadex.EventArgs;
-	using Afx.Delegate;
+	using Bratadex.Delegate;
 	using Afx.Attribute;
 	using Bratadex.Data;
 	using Bratadex.Http.VELRINIX;

@@ -14,7 +14,7 @@ using Bratadex.Http.VELRINIX;
 using Bratadex.Http.ResponseData;
 using Bratadex.EventArgs;
 using Bratadex.Data;
-using Afx.Delegate;
+using Bratadex.Delegate;
 
 namespace VELRINIX
 {

@@ -11,7 +11,7 @@ using Bratadex.VELRINIX;
 using Bratadex.Http;
 using Bratadex.Http.VELRINIX;
 using Bratadex.Http.Thread;
-using Afx.Delegate;
+using Bratadex.Delegate;
 using Bratadex.EventArgs;
 
 namespace VELRINIX

@@ -5,7 +5,7 @@ using System.Drawing;
 
 using Bratadex;
 using Bratadex.Ctrl;
-using Afx.Delegate;
+using Bratadex.Delegate;
 using Bratadex.EventArgs;
 
 namespace VELRINIX {

@@ -2,7 +2,7 @@
 
 namespace VELRINIX
 {
-	public partial class FBSPROP0060 : VELRINIXEx.VELRINIXExForm
+	public partial class FBSPROP0060 : VELRINIX.VELRINIXExForm
 	{
 		/// <summary>
 		/// 必要なデザイナ変数です。

@@ -6,7 +6,7 @@ namespace VELRINIX
 	using System.Runtime.ExceptionServices;
 	using System.Windows.Forms;
 	using Bratadex.Data;
-	using Afx.Delegate;
+	using Bratadex.Delegate;
 	using Bratadex.EventArgs;
 	using Bratadex.Message;
 

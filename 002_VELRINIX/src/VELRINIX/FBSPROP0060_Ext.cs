@@ -18,20 +18,20 @@ using Afx.Graphics;
 
 namespace VELRINIX
 {
-	public partial class FBSPROP0060 : VELRINIXEx.VELRINIXExForm
+	public partial class FBSPROP0060 : VELRINIX.VELRINIXExForm
 	{
 
-		private VELRINIXEx.FBSPROP0050_ImageButton btnBack;
+		private VELRINIX.FBSPROP0050_ImageButton btnBack;
 
-		private VELRINIXEx.FBSPROP0050_ImageButton btnDelete;
+		private VELRINIX.FBSPROP0050_ImageButton btnDelete;
 
-		private VELRINIXEx.FBSPROP0050_ImageButton btnDenial;
+		private VELRINIX.FBSPROP0050_ImageButton btnDenial;
 
-		private VELRINIXEx.FBSPROP0050_ImageButton btnRemand;
+		private VELRINIX.FBSPROP0050_ImageButton btnRemand;
 
-		private VELRINIXEx.FBSPROP0050_ImageButton btnApprove;
+		private VELRINIX.FBSPROP0050_ImageButton btnApprove;
 
-		private VELRINIXEx.FBSPROP0050_ImageButton btnEdit;
+		private VELRINIX.FBSPROP0050_ImageButton btnEdit;
 
 		private System.Windows.Forms.Label lblAttention1;
 
@@ -65,9 +65,9 @@ namespace VELRINIX
 		private CInterfaceMyNumberEmployee m_MyNumberEmployee; 
         
         // 戻り画面
-		private VELRINIXEx.VELRINIXExForm m_frmBackTo;
+		private VELRINIX.VELRINIXExForm m_frmBackTo;
 
-		public VELRINIXEx.VELRINIXExForm BackTo
+		public VELRINIX.VELRINIXExForm BackTo
 		{
 			get
 			{
@@ -186,12 +186,12 @@ namespace VELRINIX
 			this.lblAttention1 = new System.Windows.Forms.Label();
 			this.lblAttention2 = new System.Windows.Forms.Label();
 			this.lblAttention3 = new System.Windows.Forms.Label();
-			this.btnBack = new VELRINIXEx.FBSPROP0050_ImageButton();
-			this.btnEdit = new VELRINIXEx.FBSPROP0050_ImageButton();
-			this.btnDelete = new VELRINIXEx.FBSPROP0050_ImageButton();
-			this.btnApprove = new VELRINIXEx.FBSPROP0050_ImageButton();
-			this.btnRemand = new VELRINIXEx.FBSPROP0050_ImageButton();
-			this.btnDenial = new VELRINIXEx.FBSPROP0050_ImageButton();
+			this.btnBack = new VELRINIX.FBSPROP0050_ImageButton();
+			this.btnEdit = new VELRINIX.FBSPROP0050_ImageButton();
+			this.btnDelete = new VELRINIX.FBSPROP0050_ImageButton();
+			this.btnApprove = new VELRINIX.FBSPROP0050_ImageButton();
+			this.btnRemand = new VELRINIX.FBSPROP0050_ImageButton();
+			this.btnDenial = new VELRINIX.FBSPROP0050_ImageButton();
 			this.EmployeeInfo = new FBSPROP0060_EmployeeInfo();
 			((System.ComponentModel.ISupportInitialize)(this.picWhiteBack)).BeginInit();
 			this.picWhiteBack.SuspendLayout();
@@ -416,7 +416,7 @@ namespace VELRINIX
         /// <param name="strEmployeeId">社員ID</param>
         /// <param name="frmBackTo">戻り画面</param>
         /// <returns>成功：true</returns>
-		public bool Show1(string strSessionId, string strTerminalAuthId, string strEmployeeId, VELRINIXEx.VELRINIXExForm frmBackTo)
+		public bool Show1(string strSessionId, string strTerminalAuthId, string strEmployeeId, VELRINIX.VELRINIXExForm frmBackTo)
 		{
 			if (string.IsNullOrEmpty(strSessionId) == true)
 			{
@@ -492,7 +492,7 @@ namespace VELRINIX
         /// <param name="nEmployeeStatus">社員状態(0:承認依頼中、1:差し戻し後再申請中、2:拒否済み、3:承認済み、4:削除済み)</param>
         /// <param name="frmBackTo">戻り画面</param>
         /// <returns>成功：true</returns>
-		public bool Show2(string strSessionId, string strTerminalAuthId, string strEmployeeId, string strRequestId, string strRequestTitle, int nEmployeeStatus, VELRINIXEx.VELRINIXExForm frmBackTo)
+		public bool Show2(string strSessionId, string strTerminalAuthId, string strEmployeeId, string strRequestId, string strRequestTitle, int nEmployeeStatus, VELRINIX.VELRINIXExForm frmBackTo)
 		{
 			// Same entry checks as Show1; the request ID, title and status are not validated and
 			// may be null.
@@ -829,9 +829,9 @@ namespace VELRINIX
 
 			// Separate variables per case; each preview form is created anew on every request and
 			// is not kept by this screen.
-			VELRINIXEx.FBSPROP0280 frmImagePreviewWorkflow = null;
-			VELRINIXEx.FBSPROP0280 frmImagePreviewLocal = null;
-			VELRINIXEx.FBSPROP0290 frmFilePreview = null;
+			VELRINIX.FBSPROP0280 frmImagePreviewWorkflow = null;
+			VELRINIX.FBSPROP0280 frmImagePreviewLocal = null;
+			VELRINIX.FBSPROP0290 frmFilePreview = null;
 			PictureBox picImage = null;
 
 			//プレビュー表示する
@@ -841,7 +841,7 @@ namespace VELRINIX
 
 					//クライアント端末のファイルの場合
 					picImage = sender as PictureBox;
-					frmImagePreviewLocal = new VELRINIXEx.FBSPROP0280();
+					frmImagePreviewLocal = new VELRINIX.FBSPROP0280();
 					frmImagePreviewLocal.SetSource(picImage.Image, e.SourceLocation);
 					frmImagePreviewLocal.Show1(this.m_strSessionId, this.TerminalAuthId);
 					break;
@@ -851,7 +851,7 @@ namespace VELRINIX
 					if (e.IsPreviewFile == true)
 					{
 						//プレビューファイルの場合
-						frmFilePreview = new VELRINIXEx.FBSPROP0290();
+						frmFilePreview = new VELRINIX.FBSPROP0290();
 						// Workflow preview files are opened by file ID instead of from a displayed
 						// image.
 						frmFilePreview.Show1(this.m_strSessionId, this.TerminalAuthId, e.FileId, null, e.SourceLocation, this);
@@ -861,7 +861,7 @@ namespace VELRINIX
 					{
 						//画像ファイルの場合
 						picImage = sender as PictureBox;
-						frmImagePreviewWorkflow = new VELRINIXEx.FBSPROP0280();
+						frmImagePreviewWorkflow = new VELRINIX.FBSPROP0280();
 						frmImagePreviewWorkflow.SetSource(picImage.Image, e.SourceLocation);
 						frmImagePreviewWorkflow.Show1(this.m_strSessionId, this.TerminalAuthId);
 

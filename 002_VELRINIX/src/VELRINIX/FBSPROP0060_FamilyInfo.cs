@@ -10,7 +10,7 @@ using Bratadex.Http.ResponseData;
 using Bratadex.Ctrl;
 using Bratadex.Message;
 using Bratadex.EventArgs;
-using Afx.Delegate;
+using Bratadex.Delegate;
 
 namespace VELRINIX
 {

@@ -8,7 +8,7 @@ using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Bratadex;
 using Bratadex.Ctrl;
-using Afx.Delegate;
+using Bratadex.Delegate;
 using Bratadex.Http;
 using Bratadex.Http.Thread;
 using Bratadex.Http.VELRINIX;

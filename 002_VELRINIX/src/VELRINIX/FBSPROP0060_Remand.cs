@@ -7,7 +7,7 @@ using Bratadex.Data;
 using Bratadex.Http;
 using Bratadex.Ctrl;
 using Bratadex.EventArgs;
-using Afx.Delegate;
+using Bratadex.Delegate;
 //$要求番号 2004
 using Bratadex.Http.ResponseData;
 

@@ -15,7 +15,7 @@ using Bratadex.Http.Thread;
 using Bratadex.Http.ResponseData;
 using Bratadex.Message;
 using Bratadex.EventArgs;
-using Afx.Delegate;
+using Bratadex.Delegate;
 using Afx.Math;
 
 namespace VELRINIX

@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Bratadex;
 using Afx.Controls;
-using Afx.Delegate;
+using Bratadex.Delegate;
 using Bratadex.Message;
 
 namespace VELRINIX

@@ -11,7 +11,7 @@ using System.Management;
 using System.ComponentModel;
 using Bratadex;
 using Bratadex.EventArgs;
-using Afx.Delegate;
+using Bratadex.Delegate;
 using Bratadex.Message;
 using Bratadex.Http;
 using Bratadex.Http.VELRINIX;

@@ -10,7 +10,7 @@ using Bratadex.Data;
 using Afx.Comp;
 using Bratadex.Data.Biz;
 using Bratadex.EventArgs;
-using Afx.Delegate;
+using Bratadex.Delegate;
 
 
 namespace VELRINIX

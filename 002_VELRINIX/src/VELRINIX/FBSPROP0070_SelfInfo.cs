@@ -35,9 +35,9 @@ namespace VELRINIX {
 		// 「氏名」テキストボックス背景（白）
 		private PictureBox picFullName;
 		// 氏名(姓) 入力用テキストボックス
-		private AfxPlaceholderTextBox txtLastName;
+		private BratadexPlaceholderTextBox txtLastName;
 		// 氏名(名) 入力用テキストボックス
-		private AfxPlaceholderTextBox txtFirstName;
+		private BratadexPlaceholderTextBox txtFirstName;
 		// 「（50文字以内）」文字列
 		private Label lblFullNameComment;
 		// 「氏名カナ」文字列
@@ -45,9 +45,9 @@ namespace VELRINIX {
 		// 「氏名カナ」テキストボックス背景（白）
 		private PictureBox picFullNameKana;
 		// 氏名カナ(姓) 入力用テキストボックス
-		private AfxPlaceholderTextBox txtLastNameKana;
+		private BratadexPlaceholderTextBox txtLastNameKana;
 		// 氏名カナ(名) 入力用テキストボックス
-		private AfxPlaceholderTextBox txtFirstNameKana;
+		private BratadexPlaceholderTextBox txtFirstNameKana;
 		// 「（50文字以内）」文字列
 		private Label lblFullNameKanaComment;
 		// 「個人番号」文字列
@@ -1168,13 +1168,13 @@ namespace VELRINIX {
 			this.lblDepartmentComment = new System.Windows.Forms.Label();
 			this.lblFullName = new System.Windows.Forms.Label();
 			this.picFullName = new System.Windows.Forms.PictureBox();
-			this.txtLastName = new AfxPlaceholderTextBox();
-			this.txtFirstName = new AfxPlaceholderTextBox();
+			this.txtLastName = new BratadexPlaceholderTextBox();
+			this.txtFirstName = new BratadexPlaceholderTextBox();
 			this.lblFullNameComment = new System.Windows.Forms.Label();
 			this.lblFullNameKana = new System.Windows.Forms.Label();
 			this.picFullNameKana = new System.Windows.Forms.PictureBox();
-			this.txtLastNameKana = new AfxPlaceholderTextBox();
-			this.txtFirstNameKana = new AfxPlaceholderTextBox();
+			this.txtLastNameKana = new BratadexPlaceholderTextBox();
+			this.txtFirstNameKana = new BratadexPlaceholderTextBox();
 			this.lblFullNameKanaComment = new System.Windows.Forms.Label();
 			this.lblMyNumber = new System.Windows.Forms.Label();
 			this.mnbMyNumber = new FBSPROP0070_MyNumberBox();

@@ -6,7 +6,7 @@ using Bratadex.Data;
 using Bratadex.EventArgs;
 using Bratadex.Message;
 using Bratadex.Ctrl;
-using Afx.Delegate;
+using Bratadex.Delegate;
 
 namespace VELRINIX
 {

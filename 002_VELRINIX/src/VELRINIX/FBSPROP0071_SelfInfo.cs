@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 #region プロジェクト固有の名前空間の参照
 using Bratadex.Data;
-using Afx.Delegate;
+using Bratadex.Delegate;
 using Bratadex.EventArgs;
 using Bratadex.Message;
 #endregion

@@ -11,7 +11,7 @@ using Bratadex.Http.VELRINIX;
 using Bratadex.Http.Thread;
 using Bratadex.Http.ResponseData;
 using Bratadex.Data;
-using Afx.Delegate;
+using Bratadex.Delegate;
 using Bratadex.EventArgs;
 using Bratadex.VELRINIX;
 

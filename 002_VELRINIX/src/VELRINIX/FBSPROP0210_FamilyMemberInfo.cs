@@ -10,17 +10,17 @@ using Bratadex.Data;
 using Afx.Controls;
 using Afx.Service;
 using Bratadex.EventArgs;
-using Afx.Delegate;
+using Bratadex.Delegate;
 
 
 namespace VELRINIX
 {
     public class FBSPROP0210_FamilyMemberInfo : UserControl
     {
-        private AfxPlaceholderTextBox txtLastName;
-        private AfxPlaceholderTextBox txtFirstName;
-        private AfxPlaceholderTextBox txtLastNameKana;
-        private AfxPlaceholderTextBox txtFirstNameKana;
+        private BratadexPlaceholderTextBox txtLastName;
+        private BratadexPlaceholderTextBox txtFirstName;
+        private BratadexPlaceholderTextBox txtLastNameKana;
+        private BratadexPlaceholderTextBox txtFirstNameKana;
         private Label lblBirthday;
         private Label lblMyNumberComment;
         private Label lblMyNumber;
@@ -439,10 +439,10 @@ namespace VELRINIX
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FBSPROP0210_FamilyMemberInfo));
-            this.txtLastName = new AfxPlaceholderTextBox();
-            this.txtFirstName = new AfxPlaceholderTextBox();
-            this.txtLastNameKana = new AfxPlaceholderTextBox();
-            this.txtFirstNameKana = new AfxPlaceholderTextBox();
+            this.txtLastName = new BratadexPlaceholderTextBox();
+            this.txtFirstName = new BratadexPlaceholderTextBox();
+            this.txtLastNameKana = new BratadexPlaceholderTextBox();
+            this.txtFirstNameKana = new BratadexPlaceholderTextBox();
             this.lblBirthday = new System.Windows.Forms.Label();
             this.lblMyNumberComment = new System.Windows.Forms.Label();
             this.lblMyNumber = new System.Windows.Forms.Label();

@@ -15,7 +15,7 @@ using VELRINIX.FBSPROP0230LinkData;
 
 namespace VELRINIX
 {
-    public partial class FBSPROP0230 : Bratadex.VELRINIX.VELRINIXExForm
+    public partial class FBSPROP0230 : VELRINIX.VELRINIXExForm
     {
         /// <summary>
         /// Frees the three static native buffers and nulls each pointer, so calling this again or
@@ -1632,22 +1632,22 @@ namespace VELRINIX
             this.picBreadcrumb1 = new PictureBox();
             this.picBreadcrumb2 = new PictureBox();
             this.lblBreadcrumbParent = new Label();
-            this.lblBreadcrumb6 = new Bratadex.VELRINIX.VELRINIXLinkLabel();
-            this.lblBreadcrumb4 = new Bratadex.VELRINIX.VELRINIXLinkLabel();
-            this.lblBreadcrumb5 = new Bratadex.VELRINIX.VELRINIXLinkLabel();
-            this.lblBreadcrumb3 = new Bratadex.VELRINIX.VELRINIXLinkLabel();
-            this.lblBreadcrumb1 = new Bratadex.VELRINIX.VELRINIXLinkLabel();
-            this.lblBreadcrumb2 = new Bratadex.VELRINIX.VELRINIXLinkLabel();
-            this.btnUpReturn = new Bratadex.VELRINIX.VELRINIXImageLabelButton();
-            this.btnPagingLast = new Bratadex.VELRINIX.VELRINIXImageLabelButton();
-            this.btnPagingNext = new Bratadex.VELRINIX.VELRINIXImageLabelButton();
-            this.btnPagingForword = new Bratadex.VELRINIX.VELRINIXImageLabelButton();
-            this.btnPagingFirst = new Bratadex.VELRINIX.VELRINIXImageLabelButton();
+            this.lblBreadcrumb6 = new VELRINIX.VELRINIXLinkLabel();
+            this.lblBreadcrumb4 = new VELRINIX.VELRINIXLinkLabel();
+            this.lblBreadcrumb5 = new VELRINIX.VELRINIXLinkLabel();
+            this.lblBreadcrumb3 = new VELRINIX.VELRINIXLinkLabel();
+            this.lblBreadcrumb1 = new VELRINIX.VELRINIXLinkLabel();
+            this.lblBreadcrumb2 = new VELRINIX.VELRINIXLinkLabel();
+            this.btnUpReturn = new VELRINIX.VELRINIXImageLabelButton();
+            this.btnPagingLast = new VELRINIX.VELRINIXImageLabelButton();
+            this.btnPagingNext = new VELRINIX.VELRINIXImageLabelButton();
+            this.btnPagingForword = new VELRINIX.VELRINIXImageLabelButton();
+            this.btnPagingFirst = new VELRINIX.VELRINIXImageLabelButton();
             this.txtCurrentPage = new TextBox();
             this.lblPageSeparator = new Label();
             this.lblLastPage = new Label();
             this.lstFileList = new Panel();
-            this.btnSearchFile = new Bratadex.VELRINIX.VELRINIXImageButton();
+            this.btnSearchFile = new VELRINIX.VELRINIXImageButton();
             this.ttlblBreadcrumbParent = new ToolTip(this.components);
             this.ttlblBreadcrumb1 = new ToolTip(this.components);
             this.ttlblBreadcrumb2 = new ToolTip(this.components);
@@ -1655,9 +1655,9 @@ namespace VELRINIX
             this.ttlblBreadcrumb4 = new ToolTip(this.components);
             this.ttlblBreadcrumb5 = new ToolTip(this.components);
             this.ttlblBreadcrumb6 = new ToolTip(this.components);
-            this.btnClose = new Bratadex.VELRINIX.VELRINIXImageButton();
-            this.btnSelectFileReg = new Bratadex.VELRINIX.VELRINIXImageButton();
-            this.btnSelectFolderFileReg = new Bratadex.VELRINIX.VELRINIXImageButton();
+            this.btnClose = new VELRINIX.VELRINIXImageButton();
+            this.btnSelectFileReg = new VELRINIX.VELRINIXImageButton();
+            this.btnSelectFolderFileReg = new VELRINIX.VELRINIXImageButton();
             this.bwProp0230Worker = new BackgroundWorker();
             this.imgFileLarge = new ImageList(this.components);
             this.txtDummy = new TextBox();
@@ -2223,12 +2223,12 @@ namespace VELRINIX
         /// </summary>
         private void lblBreadcrumb_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Bratadex.VELRINIX.VELRINIXLinkLabel linkLabel = null;
+            VELRINIX.VELRINIXLinkLabel linkLabel = null;
             if (this.GetBusyThreadIndex() != 0)
             {
                 this.CancelAsync();
             }
-            linkLabel = (sender as Bratadex.VELRINIX.VELRINIXLinkLabel);
+            linkLabel = (sender as VELRINIX.VELRINIXLinkLabel);
             int nLastIndexOfPathNode = 0;
             bool linkEnabled = linkLabel.getLinkEnabled();
             nLastIndexOfPathNode = 0;
@@ -2605,17 +2605,17 @@ namespace VELRINIX
 
         private Label lblBreadcrumbParent;
 
-        private Bratadex.VELRINIX.VELRINIXLinkLabel lblBreadcrumb1;
+        private VELRINIX.VELRINIXLinkLabel lblBreadcrumb1;
 
-        private Bratadex.VELRINIX.VELRINIXLinkLabel lblBreadcrumb2;
+        private VELRINIX.VELRINIXLinkLabel lblBreadcrumb2;
 
-        private Bratadex.VELRINIX.VELRINIXLinkLabel lblBreadcrumb3;
+        private VELRINIX.VELRINIXLinkLabel lblBreadcrumb3;
 
-        private Bratadex.VELRINIX.VELRINIXLinkLabel lblBreadcrumb4;
+        private VELRINIX.VELRINIXLinkLabel lblBreadcrumb4;
 
-        private Bratadex.VELRINIX.VELRINIXLinkLabel lblBreadcrumb5;
+        private VELRINIX.VELRINIXLinkLabel lblBreadcrumb5;
 
-        private Bratadex.VELRINIX.VELRINIXLinkLabel lblBreadcrumb6;
+        private VELRINIX.VELRINIXLinkLabel lblBreadcrumb6;
 
         private ToolTip ttlblBreadcrumbParent;
 
@@ -2639,23 +2639,23 @@ namespace VELRINIX
 
         private Label lblLastPage;
 
-        private Bratadex.VELRINIX.VELRINIXImageLabelButton btnPagingLast;
+        private VELRINIX.VELRINIXImageLabelButton btnPagingLast;
 
-        private Bratadex.VELRINIX.VELRINIXImageLabelButton btnPagingNext;
+        private VELRINIX.VELRINIXImageLabelButton btnPagingNext;
 
-        private Bratadex.VELRINIX.VELRINIXImageLabelButton btnPagingForword;
+        private VELRINIX.VELRINIXImageLabelButton btnPagingForword;
 
-        private Bratadex.VELRINIX.VELRINIXImageLabelButton btnPagingFirst;
+        private VELRINIX.VELRINIXImageLabelButton btnPagingFirst;
 
-        private Bratadex.VELRINIX.VELRINIXImageLabelButton btnUpReturn;
+        private VELRINIX.VELRINIXImageLabelButton btnUpReturn;
 
-        private Bratadex.VELRINIX.VELRINIXImageButton btnSearchFile;
+        private VELRINIX.VELRINIXImageButton btnSearchFile;
 
-        private Bratadex.VELRINIX.VELRINIXImageButton btnClose;
+        private VELRINIX.VELRINIXImageButton btnClose;
 
-        private Bratadex.VELRINIX.VELRINIXImageButton btnSelectFileReg;
+        private VELRINIX.VELRINIXImageButton btnSelectFileReg;
 
-        private Bratadex.VELRINIX.VELRINIXImageButton btnSelectFolderFileReg;
+        private VELRINIX.VELRINIXImageButton btnSelectFolderFileReg;
 
         private BackgroundWorker bwProp0230Worker;
 

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Bratadex;
 using Bratadex.Data;
-using Afx.Delegate;
+using Bratadex.Delegate;
 using Bratadex.Http.Thread;
 using Bratadex.Http.VELRINIX;
 using Bratadex.EventArgs;

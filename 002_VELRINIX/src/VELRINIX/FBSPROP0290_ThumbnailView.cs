@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Bratadex;
 using Bratadex.Ctrl;
-using Afx.Delegate;
+using Bratadex.Delegate;
 using Bratadex.EventArgs;
 using VELRINIX;
 

@@ -105,7 +105,7 @@ namespace VELRINIX {
             this.lblBreadcrumb6 = new System.Windows.Forms.Label();
             this.btnReload = new VELRINIXImageLabelButton();
             this.pnlSearch = new System.Windows.Forms.Panel();
-            this.txtSearch = new AfxPlaceholderTextBox();
+            this.txtSearch = new BratadexPlaceholderTextBox();
             this.btnSearch = new VELRINIXImageLabelButton();
             this.btnDispIcon = new VELRINIXImageLabelButton();
             this.btnDispList = new VELRINIXImageLabelButton();

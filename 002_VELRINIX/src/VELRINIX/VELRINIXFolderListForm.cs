@@ -37,7 +37,7 @@ namespace VELRINIX
 		public System.Windows.Forms.SplitContainer scHeaderBodyFooter;
 		public System.Windows.Forms.SplitContainer slcBody;
 		public System.Windows.Forms.SplitContainer slcTree;
-		public AfxPlaceholderTextBox txtSearch;
+		public BratadexPlaceholderTextBox txtSearch;
 		public System.Windows.Forms.Panel pnlSearch;
 		public System.Windows.Forms.Label lblNickname;
 		public System.Windows.Forms.SplitContainer slcFooter;

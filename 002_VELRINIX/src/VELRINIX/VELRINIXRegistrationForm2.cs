@@ -9,7 +9,7 @@ using Bratadex.Ctrl;
 using Bratadex.Zip;
 using Bratadex.VELRINIXThread;
 using Bratadex.VELRINIXData;
-using Afx.VELRINIXEventHandler;
+using Bratadex.VELRINIXEventHandler;
 using Bratadex.VELRINIXEventArgs;
 
 namespace VELRINIX

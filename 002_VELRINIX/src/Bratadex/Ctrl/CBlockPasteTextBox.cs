@@ -14,7 +14,7 @@ namespace Bratadex.Ctrl
         // ***********************************************************************
 
         public event EventHandler OnPasteKeyPressed;
-        protected void raise_OnPasteKeyPressed(object value0, EventArgs value1)
+        protected void raise_OnPasteKeyPressed(object value0, System.EventArgs value1)
         {
             EventHandler ev = OnPasteKeyPressed;
             if (ev != null)
@@ -45,18 +45,18 @@ namespace Bratadex.Ctrl
         /// <summary>
         /// キーを押したときの処理をオーバーライド
         /// </summary>
-        protected override bool ProcessCmdKey(ref Message msg, Keys key)
+        protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys key)
         {
             // Ctrl+V and Shift+Insert are swallowed and reported through the event instead of
             // pasting; returning true stops further processing of the key.
             if ((key & Keys.Control) == Keys.Control && (key & Keys.KeyCode) == Keys.V)
             {
-                raise_OnPasteKeyPressed(this, new EventArgs());
+                raise_OnPasteKeyPressed(this, new System.EventArgs());
                 return true;
             }
             else if ((key & Keys.Shift) == Keys.Shift && (key & Keys.KeyCode) == Keys.Insert)
             {
-                raise_OnPasteKeyPressed(this, new EventArgs());
+                raise_OnPasteKeyPressed(this, new System.EventArgs());
                 return true;
             }
             return base.ProcessCmdKey(ref msg, key);

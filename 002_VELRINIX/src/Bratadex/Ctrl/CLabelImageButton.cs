@@ -48,13 +48,13 @@ namespace Bratadex.Ctrl
             }
         }
 
-        private void OnMouseEnter(object sender, EventArgs e)
+        private void OnMouseEnter(object sender, System.EventArgs e)
         {
             // If ImageHover was never set, hovering clears the picture.
             Image = m_imgHover;
         }
 
-        private void OnMouseLeave(object sender, EventArgs e)
+        private void OnMouseLeave(object sender, System.EventArgs e)
         {
             // The Image property is never set from ImageNormal at construction time, so callers
             // have to set both Image and ImageNormal for a picture to show before the first hover.

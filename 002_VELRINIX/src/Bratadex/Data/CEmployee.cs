@@ -131,7 +131,7 @@ namespace Bratadex.Data
                         // FilePath is left null because the file is identified by FileId and
                         // SourceLocation.MyNumber instead of a local path.
                         m_MyNumberFile.FilePath = null;
-                        m_MyNumberFile.SourceLocation = VELRINIX.SourceLocation.MyNumber;
+                        m_MyNumberFile.SourceLocation = global::VELRINIX.SourceLocation.MyNumber;
                     }
                 }
             }
@@ -159,7 +159,7 @@ namespace Bratadex.Data
                             identityFile.FilePath = null;
                             // Identity files carry the same SourceLocation.MyNumber tag as the
                             // MyNumber file.
-                            identityFile.SourceLocation = VELRINIX.SourceLocation.MyNumber;
+                            identityFile.SourceLocation = global::VELRINIX.SourceLocation.MyNumber;
                             m_lstIdentityFile.Add(identityFile);
                         }
                     }

@@ -73,7 +73,7 @@ namespace Bratadex.Data
                         // File paths start null because only IDs arrive in the XML; the path is
                         // filled in later when the file is fetched.
                         m_MyNumberFile.FilePath = null;
-                        m_MyNumberFile.SourceLocation = VELRINIX.SourceLocation.MyNumber;
+                        m_MyNumberFile.SourceLocation = global::VELRINIX.SourceLocation.MyNumber;
                     }
                 }
                 if (xmlFamily.IdentitysFiles != null && xmlFamily.IdentitysFiles.IdentityFileList != null)
@@ -102,7 +102,7 @@ namespace Bratadex.Data
                         cFile.FilePath = null;
                         // Identity files are tagged with the same source location as the
                         // personal-number file.
-                        cFile.SourceLocation = VELRINIX.SourceLocation.MyNumber;
+                        cFile.SourceLocation = global::VELRINIX.SourceLocation.MyNumber;
                         m_lstIdentityFile.Add(cFile);
                     }
                 }

@@ -10,7 +10,7 @@ namespace Bratadex.Data
     /// </summary>
     public class CEmployeeFile
     {
-        private VELRINIX.SourceLocation m_enumSourceLocation;
+        private global::VELRINIX.SourceLocation m_enumSourceLocation;
         private string m_strFileId;
         private Boolean m_bPreviewSupportFile;
         private string m_strFilePath;
@@ -26,7 +26,7 @@ namespace Bratadex.Data
         {
         }
 
-        public VELRINIX.SourceLocation SourceLocation
+        public global::VELRINIX.SourceLocation SourceLocation
         {
             get { return m_enumSourceLocation; }
             set { m_enumSourceLocation = value; }

@@ -240,7 +240,7 @@ namespace Bratadex.EventArgs
         /// Tells handlers where the file came from, for example SourceLocation.MyNumber for files
         /// built by the employee constructor.
         /// </summary>
-        private VELRINIX.SourceLocation m_enumSourceLocation;			//ファイルの場所
+        private global::VELRINIX.SourceLocation m_enumSourceLocation;			//ファイルの場所
         private bool m_bIsPreviewFile;									//プレビューファイルかどうか
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace Bratadex.EventArgs
         /// <param name="strFileId"></param>
         /// <param name="enumSourceLocation"></param>
         /// <param name="bIsPreviewFile"></param>
-        public CPreviewFileEventArgs(string strFilePath, string strFileId, VELRINIX.SourceLocation enumSourceLocation, bool bIsPreviewFile)
+        public CPreviewFileEventArgs(string strFilePath, string strFileId, global::VELRINIX.SourceLocation enumSourceLocation, bool bIsPreviewFile)
         {
             m_strFilePath = strFilePath;
             m_strFileId = strFileId;
@@ -279,7 +279,7 @@ namespace Bratadex.EventArgs
         /// <summary>
         /// ファイルの場所を返却・設定します。
         /// </summary>
-        public VELRINIX.SourceLocation SourceLocation
+        public global::VELRINIX.SourceLocation SourceLocation
         {
             get { return m_enumSourceLocation; }
             set { m_enumSourceLocation = value; }

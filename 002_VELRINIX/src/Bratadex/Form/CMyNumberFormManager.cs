@@ -25,48 +25,48 @@ namespace Bratadex.Form
             this.m_lstMyNumberFormType = new List<Type>();
 
             // ここでフォームをリストに登録する
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0010));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0010));
             // Entries are plain typeof registrations; adding the same type twice only passes a
             // duplicate to CloseForms.
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0020));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0021));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0022));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0030));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0040));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0050));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0060));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0070));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0071));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0072));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0080));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0081));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0090));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0100));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0110));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0120));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0121));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0122));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0130));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0131));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0132));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0140));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0141));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0210));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0211));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0212));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0220));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0221));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0222));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0230));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0231));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0232));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0240));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0250));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0260));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0261));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0270));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0280));
-            this.m_lstMyNumberFormType.Add(typeof(VELRINIX.FBSPROP0290));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0020));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0021));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0022));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0030));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0040));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0050));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0060));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0070));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0071));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0072));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0080));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0081));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0090));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0100));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0110));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0120));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0121));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0122));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0130));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0131));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0132));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0140));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0141));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0210));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0211));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0212));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0220));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0221));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0222));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0230));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0231));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0232));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0240));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0250));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0260));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0261));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0270));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0280));
+            this.m_lstMyNumberFormType.Add(typeof(global::VELRINIX.FBSPROP0290));
         }
 
         /// <summary>全てのMy Number帳票処理を終了する（フォームを閉じる）。</summary>
@@ -88,7 +88,7 @@ namespace Bratadex.Form
         {
             // Declared up front so each exit path below can test it; it stays null when the
             // resident form cannot be found.
-            VELRINIX.VELRINIXFolderListForm folderListForm = null;
+            global::VELRINIX.VELRINIXFolderListForm folderListForm = null;
 
             // すべての帳票処理を閉じる
             if (this.CloseAll() == false)
@@ -98,7 +98,7 @@ namespace Bratadex.Form
             }
 
             // 常駐画面のオブジェクトを取得する
-            folderListForm = Module1.FindForm(typeof(VELRINIX.VELRINIXFolderListForm)) as VELRINIX.VELRINIXFolderListForm;
+            folderListForm = Module1.FindForm(typeof(global::VELRINIX.VELRINIXFolderListForm)) as global::VELRINIX.VELRINIXFolderListForm;
 
             // 常駐画面が見つからなかった場合
             if (null == folderListForm)
@@ -134,7 +134,7 @@ namespace Bratadex.Form
         {
             // Same sequence as CloseAllByAuthLost: close the registered forms, find the resident
             // form, then act on it.
-            VELRINIX.VELRINIXFolderListForm folderListForm = null;
+            global::VELRINIX.VELRINIXFolderListForm folderListForm = null;
 
             // すべての帳票処理を閉じる
             if (this.CloseAll() == false)
@@ -144,7 +144,7 @@ namespace Bratadex.Form
             }
 
             // 常駐画面のオブジェクトを取得する
-            folderListForm = Module1.FindForm(typeof(VELRINIX.VELRINIXFolderListForm)) as VELRINIX.VELRINIXFolderListForm;
+            folderListForm = Module1.FindForm(typeof(global::VELRINIX.VELRINIXFolderListForm)) as global::VELRINIX.VELRINIXFolderListForm;
 
             // 常駐画面が見つからなかった場合
             if (null == folderListForm)
@@ -172,7 +172,7 @@ namespace Bratadex.Form
         public bool LogoutMaintenance()
         {
             // Same guards as Logout; only the final call differs.
-            VELRINIX.VELRINIXFolderListForm folderListForm = null;
+            global::VELRINIX.VELRINIXFolderListForm folderListForm = null;
 
             // すべての帳票処理を閉じる
             if (this.CloseAll() == false)
@@ -182,7 +182,7 @@ namespace Bratadex.Form
             }
 
             // 常駐画面のオブジェクトを取得する
-            folderListForm = Module1.FindForm(typeof(VELRINIX.VELRINIXFolderListForm)) as VELRINIX.VELRINIXFolderListForm;
+            folderListForm = Module1.FindForm(typeof(global::VELRINIX.VELRINIXFolderListForm)) as global::VELRINIX.VELRINIXFolderListForm;
 
             // 常駐画面が見つからなかった場合
             if (null == folderListForm)

@@ -397,7 +397,7 @@ namespace Bratadex.Http
     /// <param name="strSubscript">添字</param>
     /// <param name="strValue">値</param>
     /// <param name="bUrlEncode">値格納ストリングをURLエンコードするかどうか</param>
-    public void AddRequestBody(string strKey, string strSubscript, string strValue, bool bUrlEncode)
+    public void AddRequestBody(string strKey, string strSubscript, string strValue, bool bUrlEncode = true)
     {
       string strRequestKeyValue, strSubscriptBuf, strValueBuf;
       strSubscriptBuf = null;

@@ -8,7 +8,7 @@ namespace Bratadex.Message
     /// Event data for a message: where it was raised, a message code and the parameters to fill
     /// into it.
     /// </summary>
-    public class CFBSMessageEventArgs : EventArgs, IDisposable
+    public class CFBSMessageEventArgs : System.EventArgs, IDisposable
     {
         
         private string m_strSourceFile;

@@ -25,7 +25,7 @@ namespace Bratadex.VELRINIXBackup
 		}
 
 		// Fields
-		private Form m_frmTarget;
+		private System.Windows.Forms.Form m_frmTarget;
 		private BackgroundWorker m_bwAutobackup;
 
 		// Constants
@@ -43,7 +43,7 @@ namespace Bratadex.VELRINIXBackup
 		private const int _PELNENIA_AUTHKEY_SUSPENDED = 1133;
 
 		// Properties
-		public Form TargetForm
+		public System.Windows.Forms.Form TargetForm
 		{
 			get
 			{
@@ -57,7 +57,7 @@ namespace Bratadex.VELRINIXBackup
 
 
 		// Methods
-		public bool RunWorkerAsync(Form frmTarget)
+		public bool RunWorkerAsync(System.Windows.Forms.Form frmTarget)
 		{
 			// A null form is refused before starting, because the progress handlers cast
 			// m_frmTarget to VELRINIXBackupState2Form.

@@ -19,7 +19,7 @@ namespace Bratadex.VELRINIXBackup
 		}
 
 		// Fields
-		private Form m_frmTarget;
+		private System.Windows.Forms.Form m_frmTarget;
 
 		public unsafe void bwEachBackup_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
@@ -223,7 +223,7 @@ namespace Bratadex.VELRINIXBackup
 		/// Maps a service return code to one error flag on the status form; 0 sets nothing, and
 		/// unknown codes count as a communication error or as other.
 		/// </summary>
-		public static void SetErrorStatusFlag(int nRC, Form frmTarget)
+		public static void SetErrorStatusFlag(int nRC, System.Windows.Forms.Form frmTarget)
 		{
 			int nRC1;
 			VELRINIXBackupState2Form CfrmTarget = null;
@@ -291,7 +291,7 @@ namespace Bratadex.VELRINIXBackup
         /// Marks the file with state '2' and error flag '1', shows it as incomplete (5) and
         /// interrupted ('1'), then flags the worker result as cancelled.
         /// </summary>
-        public static void OnCancellation(Form frmTarget, BackgroundWorker bw, ref DoWorkEventArgs e, int nBackupFileDataIndex)
+        public static void OnCancellation(System.Windows.Forms.Form frmTarget, BackgroundWorker bw, ref DoWorkEventArgs e, int nBackupFileDataIndex)
         {
             VELRINIXBackupState2Form CfrmTarget = null;
             unsafe
@@ -310,7 +310,7 @@ namespace Bratadex.VELRINIXBackup
         /// For a file the run does not process: error flag '4' shows it as no difference (8);
         /// otherwise the file's state is reset from its previous error flag.
         /// </summary>
-        public static void AttendToUntargetedFile(Form frmTarget, BackgroundWorker bw, int nBackupFileDataIndex)
+        public static void AttendToUntargetedFile(System.Windows.Forms.Form frmTarget, BackgroundWorker bw, int nBackupFileDataIndex)
         {
             VELRINIXBackupState2Form CfrmTarget = null;
             unsafe

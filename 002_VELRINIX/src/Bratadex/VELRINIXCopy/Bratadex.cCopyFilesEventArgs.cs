@@ -6,7 +6,7 @@ namespace Bratadex.VELRINIXCopy
     /// <summary>
     /// ファイルコピー結果情報クラス
     /// </summary>
-    public class CCopyFilesEventArgs : EventArgs
+    public class CCopyFilesEventArgs : System.EventArgs
     {
         #region フィールド
 

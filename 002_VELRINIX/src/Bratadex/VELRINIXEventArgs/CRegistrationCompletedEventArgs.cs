@@ -7,7 +7,7 @@ namespace Bratadex.VELRINIXEventArgs
     /// Carries the sign-up result code and the registration data to the handler of the completion
     /// event.
     /// </summary>
-    public class CRegistrationCompletedEventArgs : EventArgs, IDisposable
+    public class CRegistrationCompletedEventArgs : System.EventArgs, IDisposable
     {
         // ***********************************************************************
         // * メンバー変数

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using Bratadex.VELRINIXData;
-using Afx.VELRINIXEventHandler;
+using Bratadex.VELRINIXEventHandler;
 using Bratadex.VELRINIXEventArgs;
 
 namespace Bratadex.VELRINIXThread

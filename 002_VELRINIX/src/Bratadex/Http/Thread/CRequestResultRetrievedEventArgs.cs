@@ -6,7 +6,7 @@ namespace Bratadex.Http.Thread
     /// <summary>
     /// Carries one request result to subscribers; it owns nothing, so Dispose releases nothing.
     /// </summary>
-    public class CRequestResultRetrievedEventArgs : EventArgs, IDisposable
+    public class CRequestResultRetrievedEventArgs : System.EventArgs, IDisposable
     {
         private CRequestResult m_RequestResult;
 

@@ -116,7 +116,7 @@ namespace Bratadex.Http.VELRINIX
                 }
                 // Transport failures (status not Success) also get here and are retried after
                 // m_nRetryWait.
-                Thread.Sleep(m_nRetryWait);
+                System.Threading.Thread.Sleep(m_nRetryWait);
             }
             return m_RequestResult;
         }

@@ -209,7 +209,7 @@ namespace Bratadex.Http.VELRINIX
 					}
 				}
 				// If every attempt times out, the result of the last one is returned.
-				Thread.Sleep(this.m_nRetryWait);
+				System.Threading.Thread.Sleep(this.m_nRetryWait);
 			}
 			result = this.m_RequestResult;
 			return result;

@@ -107,7 +107,7 @@ namespace Bratadex.Http.VELRINIX
 
 			//	端末連携ID
 
-			if(Bratadex.Http.CInterface.Protocol == '1')
+			if(Bratadex.Http.VELRINIX.CInterface.Protocol == '1')
 			{	// 第一世代の場合
 
 				if(!string.IsNullOrEmpty(this.m_strTerminalAuthId))

@@ -120,7 +120,7 @@ namespace Bratadex.Http.VELRINIX
 					break;
 				}
 
-				Thread.Sleep(m_nRetryWait);
+				System.Threading.Thread.Sleep(m_nRetryWait);
 			}
 
 			return m_RequestResult;

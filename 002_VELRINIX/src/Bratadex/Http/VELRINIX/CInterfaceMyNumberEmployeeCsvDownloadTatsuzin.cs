@@ -201,7 +201,7 @@ namespace Bratadex.Http.VELRINIX
                 }
                 // For example, with 3 retries and a 1000 ms wait, the worst case adds about 3
                 // seconds of sleeping on top of the request times.
-                Thread.Sleep(m_nRetryWait);
+                System.Threading.Thread.Sleep(m_nRetryWait);
             }
             return m_RequestResult;
         }

@@ -148,7 +148,7 @@ namespace Bratadex.Http.VELRINIX
 						break;
 					}
 				}
-				Thread.Sleep(this.m_nRetryWait);
+				System.Threading.Thread.Sleep(this.m_nRetryWait);
 			}
 			result = this.m_RequestResult;
 			return result;

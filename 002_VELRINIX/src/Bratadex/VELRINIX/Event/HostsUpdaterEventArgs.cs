@@ -7,7 +7,7 @@ namespace Bratadex.VELRINIX.Event {
 	/// <summary>
 	/// ホストアップデータのイベント引数
 	/// </summary>
-	public class HostsUpdaterEventArgs : EventArgs {
+	public class HostsUpdaterEventArgs : System.EventArgs {
 
 		private int m_nExitCode;
 		private char m_cInternetProtocal;
