@@ -34,10 +34,10 @@ public partial class CAfxDragDropMove
     /// ドラッグアンドドロップ移動先情報のFileData構造体を返す
     /// </summary>
     /// <returns>戻り値 ドラッグアンドドロップ移動先情報のFileData構造体</returns>
-    public FileData GetToFileData()
+    public unsafe FileData* GetToFileData()
     {
 
-        FileData ptrFileData = default(FileData);
+        FileData* ptrFileData = null;
         VELRINIXFolderListForm frmFolderList = null;
 
         // m_frmTarget must be an VELRINIXFolderListForm or this cast throws.
@@ -47,7 +47,7 @@ public partial class CAfxDragDropMove
         VELRINIXListView lst = null;
         VELRINIXTreeNode tnSelect = null;
 
-        ptrFileData = default(FileData);
+        ptrFileData = null;
 
         switch (m_nDragDropTargetCtrl)
         {
@@ -57,7 +57,7 @@ public partial class CAfxDragDropMove
                 tnSelect = (VELRINIXTreeNode)tvw.SelectedNode;
                 if (null == tnSelect)
                 {
-                    return default(FileData);
+                    return null;
                 }
                 ptrFileData = tnSelect.getFileData();
                 break;
@@ -67,7 +67,7 @@ public partial class CAfxDragDropMove
                 tnSelect = (VELRINIXTreeNode)tvw.SelectedNode;
                 if (null == tnSelect)
                 {
-                    return default(FileData);
+                    return null;
                 }
                 ptrFileData = tnSelect.getFileData();
                 break;

@@ -280,7 +280,7 @@ namespace Bratadex
             //
             RemoveRowsFromContainer();
                         
-            int lnRowDraw = Bratadex.Module1.ahil( m_nRowHeight, m_sizeGrid.Height );
+            int lnRowDraw = Module1.ahil( m_nRowHeight, m_sizeGrid.Height );
             // Only as many controls as fit the grid height are created, never more than the data
             // rows. This depends on Size being set before this call.
             int lnRowCanDraw = System.Math.Min( lnRowDraw, m_nRowDataCount );
@@ -396,8 +396,8 @@ namespace Bratadex
             
             m_pnlRows.Top = nVScrollPos;
                     
-            int nRealUnvisibleUpperRows = Bratadex.Module1.ahim( m_nRowHeight, ( m_pnlCols.Bottom - 1 ), yDiff );
-            int nTop = Bratadex.Module1.ahim( m_nRowHeight, ( m_pnlCols.Bottom - 1 ), nVScrollPos );
+            int nRealUnvisibleUpperRows = Module1.ahim( m_nRowHeight, ( m_pnlCols.Bottom - 1 ), yDiff );
+            int nTop = Module1.ahim( m_nRowHeight, ( m_pnlCols.Bottom - 1 ), nVScrollPos );
             // The start is the header bottom minus one, so the offset is measured from where the
             // rows panel sits when it is not scrolled.
             RowsSwapping( m_pnlCols.Bottom - 1, nVScrollPos, nRealUnvisibleUpperRows );
@@ -407,7 +407,7 @@ namespace Bratadex
         [return:MarshalAs(UnmanagedType.U1)]
         public bool RowsSwapping( int nVScrollStart, int nVScrollPos, int nRealUnvisibleUpperRows )
         {
-            int nOffsets = Bratadex.Module1.ahim( m_nRowHeight, nVScrollStart, nVScrollPos );
+            int nOffsets = Module1.ahim( m_nRowHeight, nVScrollStart, nVScrollPos );
                         
             int nTotalRows = m_lstRow.Count;
             int nStartShowRow;

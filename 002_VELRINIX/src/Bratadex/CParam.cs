@@ -85,6 +85,10 @@ namespace Bratadex
 				// 手動バックアップフォルダリスト
 				m_p_cManualbackupfolderList = pManualbackupfolderList;
 			}
+
+			public static char* getFileId(FileData* p) { return global::VELRINIX.Module1.getFileId(p); }
+			public static char* getFullPath(FileData* p) { return global::VELRINIX.Module1.getFilePath(p); }
+			public static bool isDeletedFolder(FileData* p) { return global::VELRINIX.Module1.getFileType(p) == 'd'; }
 		}
 	}
 }

@@ -6,7 +6,6 @@ using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Bratadex.Http;
-using Bratadex.Http.Logic;
 using Bratadex.Http.VELRINIX;
 using Bratadex.Http.ResponseData;
 using Bratadex.Http.Thread;

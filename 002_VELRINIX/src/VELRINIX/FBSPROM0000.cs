@@ -1,7 +1,6 @@
 namespace VELRINIX
 {
 	using Bratadex.Form;
-	using CWE;
 	using VELRINIX.Sync;
 	using System;
 	using System.ComponentModel;

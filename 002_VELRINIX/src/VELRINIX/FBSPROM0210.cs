@@ -4,19 +4,13 @@ using System.Runtime.ExceptionServices;
 using System.Collections.Generic;
 
 using Bratadex;
-using Afx.DB;
 using Bratadex.VELRINIX;
 using Bratadex.Http;
 using Bratadex.Http.Thread;
-using Bratadex.Http.Thread.VELRINIX;
-using Afx.Security;
-using Afx.Forms;
 using Bratadex.Http.VELRINIX;
 using Bratadex.Data;
 using Bratadex.EventArgs;
 using Bratadex.Delegate;
-using Afx.Forms.EventArgs;
-using Afx.Forms.Delegate;
 
 namespace VELRINIX
 {

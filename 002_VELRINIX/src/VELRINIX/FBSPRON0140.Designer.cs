@@ -3,7 +3,6 @@ using Bratadex.Delegate;
 using Bratadex.EventArgs;
 using Bratadex.Form;
 using Bratadex.VELRINIX;
-using Afx.Utility;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -5,7 +5,6 @@ namespace VELRINIX
     using Bratadex.EventArgs;
     using Bratadex.Form;
     using Bratadex.VELRINIX;
-    using Afx.Utility;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -6,7 +6,6 @@ using Bratadex;
 using Afx.AutoDel;
 using Bratadex.Data;
 using Bratadex.Message;
-using Afx.Window.Drawing;
 
 namespace VELRINIX
 {

@@ -9,7 +9,6 @@ using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.Runtime.Remoting.Messaging;
 using System.Windows.Forms.Design;
-using SHDocVw;
 using Bratadex.Http.VELRINIX;
 
 using Bratadex;

@@ -6,7 +6,6 @@ using Bratadex;
 using Bratadex.Data;
 using Bratadex.EventArgs;
 using Bratadex.Delegate;
-using Bratadex.VELRINIX.Com.Item;
 using VELRINIX.AutoDel;
 
 namespace VELRINIX

@@ -1,14 +1,11 @@
 using Bratadex;
-using Afx.Const;
 using Bratadex.Data;
 using Bratadex.Delegate;
 using Bratadex.EventArgs;
 using Bratadex.Http;
 using Bratadex.Http.VELRINIX;
-using Bratadex.Http.RequestData;
 using Bratadex.Http.ResponseData;
 using Bratadex.Http.Thread;
-using Afx.Process;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

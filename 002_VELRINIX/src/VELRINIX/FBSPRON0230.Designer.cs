@@ -10,7 +10,6 @@ namespace VELRINIX
 	
 	using VELRINIX;
 	using Bratadex;
-	using Afx.Detail;
 	using Bratadex.EventArgs;
 	using Bratadex.Delegate;
 	using Bratadex.Data;

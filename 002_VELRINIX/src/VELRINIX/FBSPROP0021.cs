@@ -12,7 +12,6 @@ namespace VELRINIX
 	using Bratadex.VELRINIX;
 	using Bratadex.EventArgs;
 	using Bratadex.Delegate;
-	using Afx.Attribute;
 	using Bratadex.Data;
 	using Bratadex.Http.VELRINIX;
 	using Bratadex.Http.ResponseData;

@@ -10,9 +10,6 @@ using Bratadex.Data;
 using Bratadex.EventArgs;
 using Bratadex.Message;
 using Bratadex.Http.VELRINIX;
-using Bratadex.Http.PelneniaMobilePOST;
-using Afx.Clipboard;
-using Afx.Graphics;
 
 #pragma warning disable 1591
 

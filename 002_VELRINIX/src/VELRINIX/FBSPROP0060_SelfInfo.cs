@@ -16,7 +16,6 @@ using Bratadex.Http.ResponseData;
 using Bratadex.Message;
 using Bratadex.EventArgs;
 using Bratadex.Delegate;
-using Afx.Math;
 
 namespace VELRINIX
 {

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Bratadex;
-using Afx.Controls;
 using Bratadex.Delegate;
 using Bratadex.Message;
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Bratadex;
 using Bratadex.EventArgs;
 using Bratadex.Data;
-using SHDocVw;
 using Microsoft.Win32;
 using System.Web;
 using System.Runtime.InteropServices;

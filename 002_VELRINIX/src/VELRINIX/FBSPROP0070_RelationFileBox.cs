@@ -7,8 +7,6 @@ using System.Web;
 
 using Bratadex.VELRINIX;
 using Bratadex.Data;
-using Afx.Comp;
-using Bratadex.Data.Biz;
 using Bratadex.EventArgs;
 using Bratadex.Delegate;
 

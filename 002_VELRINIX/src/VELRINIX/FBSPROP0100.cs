@@ -10,7 +10,6 @@ namespace VELRINIX
 	using System.Drawing.Text;
 	using System.Windows.Forms;
 
-	using SHDocVw;
 
 	using Bratadex;
 	using Bratadex.VELRINIX;

@@ -7,8 +7,6 @@ using System.Text.RegularExpressions;
 
 using Bratadex;
 using Bratadex.Data;
-using Afx.Controls;
-using Afx.Service;
 using Bratadex.EventArgs;
 using Bratadex.Delegate;
 

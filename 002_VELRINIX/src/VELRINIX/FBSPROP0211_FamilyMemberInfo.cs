@@ -4,11 +4,6 @@ using System.ComponentModel;
 
 using Bratadex.Ctrl;
 using Bratadex.Data;
-using Afx.Win;
-using Afx.Utl;
-using Afx.Prn;
-using Afx.Svc.Wfl;
-using BrightIdeasSoftware;
 
 namespace VELRINIX {
     public class FBSPROP0211_FamilyMemberInfo : UserControl {

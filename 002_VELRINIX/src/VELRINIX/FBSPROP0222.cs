@@ -8,12 +8,9 @@ using System.Windows.Forms;
 
 using Bratadex;
 
-using Afx.CommApi;
-using Afx.Controls;
 using Bratadex.EventArgs;
 using Bratadex.Message;
 
-using SHDocVw;
 
 #endregion
 

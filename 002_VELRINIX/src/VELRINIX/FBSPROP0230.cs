@@ -1,9 +1,6 @@
 using Bratadex;
 using Bratadex.VELRINIX;
-using Bratadex.VELRINIX.LinkData;
-using Afx.File;
 using Bratadex.Http;
-using Bratadex.Http.Constant;
 using Bratadex.Http.Thread;
 using VELRINIX.FBSPROP0230ImageData;
 using VELRINIX.FBSPROP0230LinkData;

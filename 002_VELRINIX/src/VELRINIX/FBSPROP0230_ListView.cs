@@ -3,16 +3,12 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Afx.AsymEnc;
-using Afx.CommApi;
 using Bratadex.Ctrl;
 using Bratadex.EventArgs;
 using Bratadex.Http;
 using Bratadex.Http.VELRINIX;
 using Bratadex.Http.Thread;
 using Bratadex.Message;
-using Afx.Resources;
-using Afx.RestrictedCharacter;
 using Bratadex.FolderFileListData;
 
 #endregion

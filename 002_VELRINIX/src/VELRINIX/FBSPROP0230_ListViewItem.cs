@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using Bratadex.Http;
 using Bratadex.Http.Thread;
-using Afx.Resources;
-using Afx.CommApi;
 using Bratadex.Message;
 using Bratadex.FolderFileListData;
 using System.Management;

@@ -12,7 +12,6 @@ using Bratadex.FolderFileListData;
 using Bratadex.Xml;
 using Bratadex.Message;
 
-using FBSFUNC;
 
 namespace VELRINIX {
     /// <summary>

@@ -9,11 +9,7 @@ using Bratadex.Data;
 using Bratadex.Http.VELRINIX;
 using Bratadex.Http.ResponseData;
 using Bratadex.Http.Thread;
-using _FBSID2;
-using FBSPRO;
-using CommonUtilities;
 using Microsoft.CSharp;
-using SHDocVw;
 
 namespace VELRINIX
 {

@@ -6,15 +6,12 @@ using System.Threading;
 using System.IO;
 using System.Reflection;
 
-using ACS_INFO;
-using FBSPKG;
 using VB = Microsoft.VisualBasic;
 
 using System.Runtime.CompilerServices;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
 
-using BellabexAfxForm;
 using Bratadex;
 using Bratadex.Zip;
 

@@ -10,7 +10,7 @@ namespace VELRINIX
 	/// <summary>
 	/// 自動削除設定状況一覧フォーム
 	/// </summary>
-	public partial class VELRINIXAutoDeleteListForm : VELRINIXExForm
+	public unsafe partial class VELRINIXAutoDeleteListForm : VELRINIXExForm
 	{
 		/// <summary>
 		/// 垂直スクロールバーの幅
@@ -31,7 +31,7 @@ namespace VELRINIX
 		/// <summary>
 		/// ファイルリスト
 		/// </summary>
-		private FileList m_p_cFileList;
+		private FileList* m_p_cFileList;
 		/// <summary>
 		/// 取得済み総件数
 		/// </summary>

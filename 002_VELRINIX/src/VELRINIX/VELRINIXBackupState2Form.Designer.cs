@@ -102,8 +102,8 @@ namespace VELRINIX
         public string m_notifyMailFileCount = null;
         public string m_notifyMailFileSize = null;
         public Dictionary<string, CAfxBackupFileDataInformation> m_dicMergedBackupFileDataAttribute;
-        public CAfxBackup m_AfxBackup;
-        public CAfxEachBackup m_AfxEachBackup;
+        public CBratadexBackup m_AfxBackup;
+        public CBratadexEachBackup m_AfxEachBackup;
 
         public event System.EventHandler BackupCompleted;
 
@@ -1025,7 +1025,7 @@ namespace VELRINIX
 
                 if (null != m_p_cHistoryData)
                 {
-                    *(sbyte*)((nint)m_p_cHistoryData + 5105) = 0;
+                    m_p_cHistoryData->m_bUpdating = 0;
                 }
 
                 if (Visible)

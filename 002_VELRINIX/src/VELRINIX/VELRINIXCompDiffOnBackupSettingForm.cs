@@ -5,10 +5,8 @@ using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Reflection;
 
-using Helpers;
 using VELRINIX;
 
-using velrinix_cli_dll;
 
 namespace VELRINIX
 {

@@ -107,8 +107,8 @@ namespace VELRINIX
         public string m_notifyMailFileCount;		/* 通知メール：ファイル数 */
         public string m_notifyMailFileSize;
         public Dictionary<string, CAfxBackupFileDataInformation> m_dicMergedBackupFileDataAttribute;
-        public CAfxBackup m_AfxBackup;
-        public CAfxEachBackup m_AfxEachBackup;
+        public CBratadexBackup m_AfxBackup;
+        public CBratadexEachBackup m_AfxEachBackup;
         public unsafe void* m_hMutex;
         public unsafe MultiplicityData* m_p_cMultiplicityData;
         public bool m_bUnderMaintenance;
@@ -1083,7 +1083,7 @@ namespace VELRINIX
                 this.m_bOnAutobackup = false;
                 if (null != this.m_p_cHistoryData)
                 {
-                    *((byte*)this.m_p_cHistoryData + 5105) = 0;
+                    this.m_p_cHistoryData->m_bUpdating = 0;
                 }
                 if (this.Visible)
                 {

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using globalLib.DrawTool;
-using AfxPcSleep;
 
 namespace VELRINIX
 {

@@ -10,10 +10,7 @@ namespace VELRINIX
 	using System.Windows.Forms;
 	
 	using Bratadex;
-	using Afx.DB;
 	using Bratadex.Zip;
-	using VELRINIX.CkFn;
-	using VELRINIX.Design;
 
 	public partial class VELRINIXFolderListForm : VELRINIXFolderListInvoke
 	{

@@ -3,15 +3,12 @@ namespace VELRINIX {
 	using System;
 	using System.Drawing;
 	using Bratadex;
-	using Afx.Function;
 	using System.Windows.Forms;
-	using LayoutEngine;
 	using System.Reflection;
 	using System.Security.Cryptography;
 	using System.Text.RegularExpressions;
 	using System.Web;
 	using System.Web.Mail;
-	using SHDocVw;
 
 	public partial class VELRINIXFolderListInvoke : VELRINIXExForm {
 		/// <summary>

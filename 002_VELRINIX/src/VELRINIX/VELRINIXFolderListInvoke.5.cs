@@ -1,14 +1,7 @@
 namespace VELRINIX
 {
     using Bratadex;
-    using Afx.Config;
-    using Afx.Crypt;
     using Bratadex.Data;
-    using Afx.Diagnostics;
-    using Afx.Function;
-    using Afx.Function.VELRINIX;
-    using Afx.Pm;
-    using Afx.Ux;
     using Microsoft.VisualBasic;
     using System;
     using System.Collections.Generic;

@@ -359,7 +359,7 @@ namespace VELRINIX
             return lRc;
         }
 
-        public virtual void closedBrowser(ref BrowserData p_cBrowserData)
+        public virtual unsafe void closedBrowser(BrowserData* p_cBrowserData)
         {
             const string sFALT = "closedBrowser";
 

@@ -13,7 +13,7 @@ namespace VELRINIX
 		/// Starts with no folder data and no dialogs. Paging begins at page 1 of 1, the file list
 		/// API mode is 1, and the search keyword is empty rather than null.
 		/// </summary>
-		public VELRINIXFolderListInvoke() : base()
+		public unsafe VELRINIXFolderListInvoke() : base()
 		{
 			m_p_cVirtualManualbackupfolderData = null;
 			m_p_cVirtualAutobackupfolderData = null;
@@ -27,7 +27,7 @@ namespace VELRINIX
 			m_pa_historyList = null;
 			m_iDispHistoryIdx = 0;
 			m_iSourceControl = 0;
-      m_p_cSourceParentFileData = null;
+      m_p_cSourceParentFileData = Module1.newFileData();
 			m_iSourceType = 0;
 			m_a_oSourceFileList = null;
 			m_dropItems = null;
@@ -71,10 +71,10 @@ namespace VELRINIX
 		protected string m_strSearchKeyword;
 		public FBSPROG0270_NotificationData m_NotificationSyncUpdated;
 		// 隠しフォルダ（簡単バックアップ）
-		protected FileData m_p_cVirtualManualbackupfolderData;
+		protected unsafe FileData* m_p_cVirtualManualbackupfolderData;
 		// 隠しフォルダ（自動バックアップ）
-		protected FileData m_p_cVirtualAutobackupfolderData;
-		public FileData m_p_cFileListFileData;
+		protected unsafe FileData* m_p_cVirtualAutobackupfolderData;
+		public unsafe FileData* m_p_cFileListFileData;
 		// ファイル一覧画面で表示する項目：ソート
 		public string m_sSort;
 		// ファイル一覧画面で表示する項目：ソート順
@@ -86,7 +86,7 @@ namespace VELRINIX
 		public int m_iDispHistoryIdx;
 		// ファイル一覧画面の操作記録の識別用
 		public int m_iSourceControl;
-		public FileData m_p_cSourceParentFileData;
+		public unsafe FileData* m_p_cSourceParentFileData;
 		public object[] m_dropItems;
 		public int m_iSourceType;
 		public object[] m_a_oSourceFileList;
@@ -163,7 +163,7 @@ namespace VELRINIX
 		/// Each field is set to null after disposal, so a second call skips what was already
 		/// released.
 		/// </summary>
-		private void releaseResources()
+		private unsafe void releaseResources()
 		{
 			string sScrrnKey;
 			VELRINIXDownloadingForm pScrrn0000;
@@ -180,15 +180,15 @@ namespace VELRINIX
 			pScrrn0000 = null;
 
 			if (null != m_p_cVirtualManualbackupfolderData) {
-				((FileData)m_p_cVirtualManualbackupfolderData).Dispose();
+				Module1.deleteFileData(m_p_cVirtualManualbackupfolderData, 1u);
 				m_p_cVirtualManualbackupfolderData = null;
 			}
 			if (null != m_p_cVirtualAutobackupfolderData) {
-				((FileData)m_p_cVirtualAutobackupfolderData).Dispose();
+				Module1.deleteFileData(m_p_cVirtualAutobackupfolderData, 1u);
 				m_p_cVirtualAutobackupfolderData = null;
 			}
 			if (null != m_p_cFileListFileData) {
-				((FileData)m_p_cFileListFileData).Dispose();
+				Module1.deleteFileData(m_p_cFileListFileData, 1u);
 				m_p_cFileListFileData = null;
 			}
 			if (null != m_pa_historyList) {
@@ -197,7 +197,7 @@ namespace VELRINIX
 				m_pa_historyList = null;
 			}
 			if (null != m_p_cSourceParentFileData) {
-				((FileData)m_p_cSourceParentFileData).Dispose();
+				Module1.deleteFileData(m_p_cSourceParentFileData, 1u);
 				m_p_cSourceParentFileData = null;
 			}
 		    // The source file list is released with the other per-operation data, before any

@@ -1,4 +1,3 @@
-using VELRINIX.Utility;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

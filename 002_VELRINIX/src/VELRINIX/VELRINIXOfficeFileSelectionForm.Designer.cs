@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace VELRINIX
 {
-    public partial class VELRINIXOfficeFileSelectionForm : VELRINIXExForm
+    public unsafe partial class VELRINIXOfficeFileSelectionForm : VELRINIXExForm
     {
         private System.ComponentModel.Container components = null;
         private System.Windows.Forms.PictureBox pictureBox1;
@@ -24,7 +24,7 @@ namespace VELRINIX
         private VELRINIXOfficeConfirmExecutionForm m_p_cOfficeConfirmExecutionScreen;
         private VELRINIXOfficeCompleteForm m_p_cOfficeCompleteScreen;
         private VELRINIXOfficeSaveDestSpecForm m_p_cOfficeSaveDestSpecScreen;
-        private FileList m_p_cFileList;
+        private FileList* m_p_cFileList;
         private bool m_bLockFileExists;
         private Hashtable m_pa_htSwitchList;
 

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Bratadex.VELRINIXData;
-using Afx.FBSHTTP;
-using Afx.WebAccess;
 
 namespace VELRINIX
 {

@@ -117,7 +117,7 @@ namespace Bratadex.Form
             }
 
             // ログアウトして、帳票認証を失った時にログイン画面を起動する（常駐画面を閉じない）
-            NotifyMailSettings* pSettings = folderListForm.getLoginData();
+            LoginData* pSettings = folderListForm.getLoginData();
             // Passes the resident form's native settings pointer straight through; the pointer is
             // only valid while that form is alive, which the two checks above establish. The
             // resident form is left open so the login screen can appear over it.

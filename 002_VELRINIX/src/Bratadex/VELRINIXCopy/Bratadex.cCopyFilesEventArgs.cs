@@ -6,7 +6,7 @@ namespace Bratadex.VELRINIXCopy
     /// <summary>
     /// ファイルコピー結果情報クラス
     /// </summary>
-    public class CCopyFilesEventArgs : System.EventArgs
+    public unsafe class CCopyFilesEventArgs : System.EventArgs
     {
         #region フィールド
 
@@ -14,7 +14,7 @@ namespace Bratadex.VELRINIXCopy
         /// The comment ties this field to source types FIL and BATCH; for other copies it can stay
         /// default(FileData).
         /// </summary>
-        private FileData m_pToFolder;                               // [構造体] FileData (コピー先フォルダ情報 / For SRC_TYPE_FIL and SRC_TYPE_BATCH)
+        private unsafe FileData* m_pToFolder;                               // [構造体] FileData (コピー先フォルダ情報 / For SRC_TYPE_FIL and SRC_TYPE_BATCH)
         private int m_nRC;                                          // int (戻り値)
         private int m_nItemCount;                                   // int (件数カウント)
         private int m_nSuccessCount;                                // int (コピー成功件数カウント)
@@ -31,7 +31,7 @@ namespace Bratadex.VELRINIXCopy
         /// </summary>
         public CCopyFilesEventArgs()
         {
-            m_pToFolder = default(FileData);
+            m_pToFolder = null;
             m_nRC = 0;
             m_nItemCount = 0;
             m_nSuccessCount = 0;
@@ -48,7 +48,7 @@ namespace Bratadex.VELRINIXCopy
         /// <summary>
         /// [取得/設定] [構造体] FileData (コピー先フォルダ情報)
         /// </summary>
-        public FileData ToFolder
+        public unsafe FileData* ToFolder
         {
             get
             {

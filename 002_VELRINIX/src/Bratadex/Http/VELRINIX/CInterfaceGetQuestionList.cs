@@ -1,6 +1,5 @@
 using Bratadex.Http;
 using Bratadex.Http.VELRINIX;
-using Bratadex.Http.RequestData;
 using Bratadex.Http.ResponseData;
 
 

@@ -1,0 +1,4 @@
+namespace Bratadex.Http.Thread
+{
+    public delegate void RequestResultRetrievedHandler(object sender, CRequestResultRetrievedEventArgs e);
+}

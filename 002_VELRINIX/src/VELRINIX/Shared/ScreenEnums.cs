@@ -1,0 +1,184 @@
+// Screen enums and form-id constants that the callers name and no file declared. The form ids are
+// the numbers the menu handlers and the forms' closeSelf calls pass (history 2, settings 1, about 7,
+// auto-delete list 33, auto-delete mail 87, search 20, my-number screens 45/49, logout 5).
+namespace VELRINIX
+{
+    /// <summary>Where a file of a my-number record comes from.</summary>
+    public enum SourceLocation
+    {
+        Default,
+        Local,
+        Online,
+        MyNumber,
+        Workflow,
+    }
+
+    public enum FileImageBoxMode
+    {
+        Edit,
+        Confirmation,
+        Detail,
+        DeleteConfirmation,
+    }
+
+    public enum FileImageBoxType
+    {
+        MyNumberFile,
+        IdentityFile,
+    }
+
+    /// <summary>Change made to a sync folder; None (0) means nothing to send.</summary>
+    public enum UpdateType
+    {
+        None,
+        Add,
+        Edit,
+        Delete,
+    }
+
+    public enum UpdateStatus
+    {
+        Ok,
+        NoLimitError,
+        GenericError,
+    }
+
+    public enum ListViewItemFor
+    {
+        Return,
+        MyNumberFileOrIdentityFile,
+        RelationFileFolder,
+    }
+
+    /// <summary>Display options of the file selection screen, combined with |.</summary>
+    [System.Flags]
+    public enum FormStyle
+    {
+        None = 0,
+        AlradyRead = 1,
+        AlradyDeleted = 2,
+        AllowedForMyNumber3x = 4,
+        ViewAll = 8,
+        Image = 16,
+    }
+
+    /// <summary>Form ids of the main window's screen groups (openFormA/B/D).</summary>
+    public enum eFormType
+    {
+        LOCAL_SETTINGS_BACKUP = 1,
+        BACKUP = 2,
+        RESTORE = 4,
+        DELETE = 6,
+        ABOUT = 7,
+        UPDATE_WARN_NOTIFICATION = 17,
+        SEARCH = 20,
+        LOCAL_SETTINGS = 22,
+        AUTODELETELIST = 33,
+        FBSPRON0200 = 87,
+        OFFICE_NEW = 90,
+        EXCLUSIVE_CHECK = 91,
+    }
+
+    public enum FormId
+    {
+        MYNUMBERPROP0010 = 45,
+        MYNUMBERPROP0030 = 49,
+    }
+
+    /// <summary>Open-form id of a child form; 0 opens nothing.</summary>
+    public static class E_OPEN_FORM_ID
+    {
+        public const int OPEN_FORM_NONE = 0;
+    }
+
+    /// <summary>Open-form id with which the target selection screen returns to the collection request screen.</summary>
+    public enum BackFlg
+    {
+        BeforeCollectionRequestScreen = 79,
+    }
+
+    public enum eRetCode
+    {
+        OK = 0,
+        NG = -1,
+    }
+
+    public enum EnErrorSkipFormButtonType
+    {
+        Center,
+        Right,
+    }
+
+    public enum EnErrorSkipFormType
+    {
+        Error,
+        Info,
+    }
+
+    /// <summary>Log text ids of WriteErrorLog.</summary>
+    public enum ATND_AfxStrID
+    {
+        SIDMS_NetworkError = 1,
+    }
+
+    public enum FILE_LIST_API_MODE
+    {
+        FILE_LIST_API_MODE_FOLDERCLICK,
+        FILE_LIST_API_MODE_SEARCH,
+    }
+
+    public enum UPLOAD_SOURCE_TYPE
+    {
+        UPLOAD_SOURCE_COLUMNS,
+        UPLOAD_SOURCE_STORAGE,
+    }
+
+    public enum CLOSE_SOURCE_TYPE
+    {
+        CLOSE_SOURCE_LOGOUT = 5,
+    }
+
+    /// <summary>Menu state numbers of FBSPROP0050_MenuButton.SetToolStripMenuEnabled.</summary>
+    public static class ButtonState
+    {
+        public const int CheckOff = 0;
+        public const int CheckOn = 1;
+    }
+
+    partial class VELRINIXCommon
+    {
+        /// <summary>Open-form ids the restore state screen closes with.</summary>
+        public enum SCR_NUM
+        {
+            NUM_BACKUP_STATE = 2,
+            NUM_LOGIN = 5,
+            NUM_DELETRE_STATE = 6,
+        }
+    }
+}
+
+namespace VELRINIX.Sync
+{
+    public enum FolderGridMode
+    {
+        None,
+        Author,
+        Participant,
+        AddMember,
+    }
+
+    public enum FolderInfoInputMode
+    {
+        Add,
+        Edit,
+    }
+}
+
+namespace VELRINIX.AutoDel
+{
+    public enum GridMode
+    {
+        Reference,
+        Selection,
+    }
+}

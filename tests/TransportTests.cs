@@ -1,0 +1,134 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Bratadex.Http;
+using Bratadex.Http.ResponseData;
+using Bratadex.Http.VELRINIX;
+using Xunit;
+
+/// <summary>
+/// The CInterface classes through the HTTP transport against stubs/StorageService, started here
+/// on a free local port with an empty data folder.
+/// </summary>
+public class TransportTests : IDisposable
+{
+    private readonly StorageService.Server m_server;
+    private readonly string m_dataFolder;
+
+    public TransportTests()
+    {
+        m_dataFolder = Path.Combine(Path.GetTempPath(), "storage-test-" + Guid.NewGuid().ToString("N"));
+        m_server = new StorageService.Server(FreePort(), m_dataFolder);
+        m_server.Start();
+        CInterface.Domain = m_server.BaseAddress;
+        CInterface.UserAgent = "TransportTests";
+        CInterface.Protocol = '2';
+    }
+
+    public void Dispose()
+    {
+        m_server.Stop();
+        Directory.Delete(m_dataFolder, true);
+    }
+
+    private static int FreePort()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
+
+    private static string LogIn()
+    {
+        CInterfaceImageAuthLogin login = new CInterfaceImageAuthLogin { LoginId = "tester", Password = "tester-pass" };
+        login.SyncRequest();
+        return login.SessionId;
+    }
+
+    private static string MyFolderId(string session)
+    {
+        CRequestResult rr = new CInterfaceUploadFolder { SessionId = session, TargetFolder = FolderType.My }.SyncRequest();
+        return ((CUploadFolder)rr.XmlData).FileId;
+    }
+
+    [Fact]
+    public void LogIn_RightPasswordGivesSession_WrongPasswordRefused()
+    {
+        CInterfaceImageAuthLogin login = new CInterfaceImageAuthLogin { LoginId = "tester", Password = "tester-pass" };
+        CRequestResult rr = login.SyncRequest();
+        Assert.Equal(200, rr.ResponseStatusCode);
+        Assert.False(string.IsNullOrEmpty(login.SessionId));
+        Assert.Equal("tester", ((CImageAuthLogin)rr.XmlData).LoginId);
+
+        CInterfaceImageAuthLogin wrong = new CInterfaceImageAuthLogin { LoginId = "tester", Password = "nope" };
+        rr = wrong.SyncRequest();
+        Assert.Equal(RequestStatus.Success, rr.RequestStatus);
+        Assert.Equal(401, rr.ResponseStatusCode);
+        Assert.Equal("1002", rr.ResponseHeader["X-VELRINIX-Error-Code"]);
+        Assert.Null(wrong.SessionId);
+    }
+
+    [Fact]
+    public void TopFolderList_GivesTheAreasAndCountHeaders()
+    {
+        CRequestResult rr = new CInterfaceGetFileFolderList { SessionId = LogIn() }.SyncRequest();
+        CFileFolderListRoot root = (CFileFolderListRoot)rr.XmlData;
+        Assert.Equal(3, root.Folders.Folder.Count);
+        Assert.Contains(root.Folders.Folder, f => f.FileType == "1");
+        Assert.Equal("3", rr.ResponseHeader["X-VELRINIX-Result-All-Count"]);
+    }
+
+    [Fact]
+    public void CreatedFolder_IsListedInItsParent()
+    {
+        string session = LogIn();
+        string parent = MyFolderId(session);
+        CRequestResult created = new CInterfaceCreateFolder { SessionId = session, FileId = parent, FolderName = "書類" }.SyncRequest();
+        string id = ((CCreateFolder)created.XmlData).FileId;
+
+        CRequestResult rr = new CInterfaceGetFileFolderList { SessionId = session, ParentFileId = parent }.SyncRequest();
+        CFileFolderListFolder folder = ((CFileFolderListRoot)rr.XmlData).Folders.Folder.Single();
+        Assert.Equal(id, folder.FileId);
+        Assert.Equal("書類", folder.FolderName);
+        Assert.Equal("1", rr.ResponseHeader["X-VELRINIX-Result-Count"]);
+    }
+
+    [Fact]
+    public void FileUploadedInChunks_DownloadsInChunksByteForByte()
+    {
+        string session = LogIn();
+        byte[] data = new byte[2500];
+        new Random(5).NextBytes(data);
+        string source = Path.Combine(m_dataFolder, "sample.bin");
+        string target = Path.Combine(m_dataFolder, "copy.bin");
+        File.WriteAllBytes(source, data);
+
+        CInterfaceUploadFile upload = new CInterfaceUploadFile { SessionId = session, ParentFileId = MyFolderId(session), FilePath = source };
+        upload.RequestParam.FileSizePerRequest = 1000;
+        CRequestResult rr = upload.SyncRequest();
+        Assert.Equal(200, rr.ResponseStatusCode);
+        Assert.Equal("2500", rr.ResponseHeader["X-VELRINIX-File-Size-Completion"]);
+        string fileId = ((CUploadFile)rr.XmlData).FileId;
+
+        CInterfaceDownloadFile download = new CInterfaceDownloadFile { SessionId = session, FileId = fileId, FilePath = target, FileSize = data.Length };
+        download.RequestParam.FileSizePerRequest = 1000;
+        rr = download.SyncRequest();
+        Assert.Equal(200, rr.ResponseStatusCode);
+        Assert.Equal(data, File.ReadAllBytes(target));
+    }
+
+    [Fact]
+    public void NothingListening_IsATransportFailureWithTheWebException()
+    {
+        CInterface.Domain = "http://127.0.0.1:" + FreePort();
+        CInterfaceGetUserInfo info = new CInterfaceGetUserInfo { SessionId = "none", RetryRequest = 1, RetryWait = 0 };
+        CRequestResult rr = info.SyncRequest();
+        Assert.NotEqual(RequestStatus.Success, rr.RequestStatus);
+        Assert.Equal(0, rr.ResponseStatusCode);
+        Assert.IsType<WebException>(rr.CatchedException);
+    }
+}
