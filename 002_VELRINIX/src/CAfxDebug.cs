@@ -40,6 +40,5 @@ internal class CAfxDebug
 
 internal static class NativeMethods
 {
-	[DllImport("kernel32.dll")]
-	public static extern uint GetCurrentThreadId();
+	public static uint GetCurrentThreadId() { return (uint)System.Threading.Thread.CurrentThread.ManagedThreadId; }
 }

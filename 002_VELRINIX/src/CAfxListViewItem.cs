@@ -65,7 +65,7 @@ class CAfxListViewItem
 				}
 
 				//現在表示している項目群から引数で与えられた指定項目を検索し項目が見つからない場合はnullが返却される
-				cNewItem = VELRINIX.VELRINIXListView.findItem(frmParent.lvFileList.Items, pTargetFileData);
+				cNewItem = VELRINIX.VELRINIXListView.findItem(frmParent.lvFileList.Items, Module1.getFileId(pTargetFileData));
 				if (cNewItem != null)
 				{
 					frmParent.asyncEachFileListThumb(frmParent.imlFileListLarge, frmParent.imlFileListSmall, null, 0, cNewItem, false);

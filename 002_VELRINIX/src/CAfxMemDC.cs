@@ -71,25 +71,18 @@ public partial class CAfxMemDC : IDisposable
     //デバイスコンテキストを破棄
     public unsafe void DestroyDC()
     {
-        // The old bitmap is selected back before the memory bitmap is deleted, because a bitmap
-        // still selected into a DC cannot be deleted.
-        if (m_hMemDC != null
-          )
+        // The Graphics is released before the bitmap it draws on.
+        if (m_hMemDC != null)
         {
-            if (m_hMemBitmap != null
-              )
-            {
-                GDI32.SelectObject(m_hMemDC/*this*/, m_hOldBitmap);
-                m_hOldBitmap = null;
-                GDI32.DeleteObject(m_hMemBitmap);
-                m_hMemBitmap = null;
-            }
-            GDI32.DeleteDC(m_hMemDC/*this*/);
+            ReleaseHandle(m_hMemDC);
             m_hMemDC = null;
         }
-
-        // The screen DC is released whether or not the memory DC existed.
-        User32.ReleaseDC(null, m_hOrgDC);
+        if (m_hMemBitmap != null)
+        {
+            ReleaseHandle(m_hMemBitmap);
+            m_hMemBitmap = null;
+        }
+        m_hOldBitmap = null;
         m_hOrgDC = null;
 
         m_sizeMemDC = new Size(0, 0); //ピクセル
@@ -204,8 +197,16 @@ public partial class CAfxMemDC : IDisposable
     public unsafe int BitBlt(HDC__* hDC)
     {
         // Copies the whole memory DC to the target at the origin with a plain source copy.
-        int nRetVal = GDI32.BitBlt(hDC, 0, 0, m_sizeMemDC.Width, m_sizeMemDC.Height,
-          m_hMemDC, 0, 0, 0x00CC0020/*SRCCOPY*/);
+        int nRetVal = 0;
+        Bitmap bmpMem = GetMemBitmap();
+        if (hDC != null && bmpMem != null)
+        {
+            using (Graphics grpDst = Graphics.FromHdc((IntPtr)hDC))
+            {
+                grpDst.DrawImageUnscaled(bmpMem, 0, 0);
+            }
+            nRetVal = 1;
+        }
         return nRetVal;
     }
 
@@ -294,16 +295,14 @@ public partial class CAfxMemDC : IDisposable
     //対応必須
     public unsafe System.Drawing.Graphics CreateGraphics()
     {
-        // Each call wraps the memory DC in a new Graphics that the caller must dispose.
-        System.Drawing.Graphics pRetVal = System.Drawing.Graphics.FromHdc(
-          (IntPtr)m_hMemDC);
+        // Each call makes a new Graphics on the memory bitmap that the caller must dispose.
+        System.Drawing.Graphics pRetVal = System.Drawing.Graphics.FromImage(GetMemBitmap());
         return pRetVal;
     }
     public unsafe System.Drawing.Image CreateImage()
     {
-        // Image.FromHbitmap creates an independent GDI+ bitmap; the memory bitmap stays owned
-        // here.
-        System.Drawing.Image pRetVal = System.Drawing.Image.FromHbitmap((IntPtr)m_hMemBitmap);
+        // The clone is an independent bitmap; the memory bitmap stays owned here.
+        System.Drawing.Image pRetVal = (System.Drawing.Image)GetMemBitmap().Clone();
         return pRetVal;
     }
 

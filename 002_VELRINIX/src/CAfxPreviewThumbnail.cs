@@ -1,4 +1,4 @@
-internal class CAfxPreviewThumbnail : System.Windows.Forms.Panel {
+internal partial class CAfxPreviewThumbnail : System.Windows.Forms.Panel {
 
     private System.EventHandler m_ehThumbnailSelected;
     private System.Type m_typResourceManagerForm = null;

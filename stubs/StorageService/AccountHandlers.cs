@@ -64,6 +64,16 @@ namespace StorageService
         }
 
         /// <summary>
+        /// The enterprise code the service keeps for an account once its mail address is
+        /// registered (the stand-in uses the account id); empty before, which sends the client to
+        /// its mail registration screen.
+        /// </summary>
+        private static string OemCode(Account a)
+        {
+            return string.IsNullOrEmpty(a.Email) ? "" : a.AccountId;
+        }
+
+        /// <summary>
         /// The user fields of the login and user info replies; the login reply adds PRO_type and
         /// function_group.
         /// </summary>
@@ -79,7 +89,7 @@ namespace StorageService
             fields.AddRange(new[]
             {
                 new XElement("share", 1), new XElement("contest", 0), new XElement("profile", 0), new XElement("office_license", 0),
-                new XElement("security_folder_access", 1), new XElement("oem_enterprise_code", ""), new XElement("service_identifier", ""),
+                new XElement("security_folder_access", 1), new XElement("oem_enterprise_code", OemCode(a)), new XElement("service_identifier", ""),
                 new XElement("mynumber_auth", a.MyNumberAuth),
             });
             return fields;

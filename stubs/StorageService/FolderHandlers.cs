@@ -117,7 +117,7 @@ namespace StorageService
                 new XElement("file_size", node.Size), new XElement("extension", node.Extension),
                 new XElement("thumb_url", ThumbUrl(node)), new XElement("preview_url", ""),
                 new XElement("share_status", 0), new XElement("attachment", 0), new XElement("exclusion", 0), new XElement("view_only", 0),
-                new XElement("auto_delete", ""), new XElement("office_support_file", 0), new XElement("preview_support_file", 0),
+                new XElement("auto_delete", ""), new XElement("office_support_file", 0), new XElement("preview_support_file", PreviewHandlers.Supports(node) ? 1 : 0),
                 new XElement("file_placement_limit", ""), new XElement("auto_delete_propriety", 0), new XElement("auto_delete_date", ""),
                 new XElement("auto_delete_state", ""), new XElement("sync_configuration", ""),
                 new XElement("tags", new XAttribute("count", node.Tags.Count), node.Tags.Select(t => new XElement("tag", new XElement("tag_name", t)))),
@@ -141,7 +141,7 @@ namespace StorageService
             };
         }
 
-        private static XElement ListElement(Call call, Node n)
+        public static XElement ListElement(Call call, Node n)
         {
             string parentType = (n.ParentId == null) ? "" : call.Store.Get(call.Account, n.ParentId).FileType;
             XElement[] autoDelete =
@@ -160,7 +160,7 @@ namespace StorageService
                 new XElement("extension", n.Extension), new XElement("thumb_url", ThumbUrl(n)), new XElement("preview_url", ""),
                 new XElement("share_status", 0), new XElement("attachment", 0), new XElement("exclusion", 0), new XElement("view_only", 0),
                 new XElement("auto_delete", ""), new XElement("file_placement_limit", ""), new XElement("office_support_file", 0),
-                new XElement("preview_support_file", 0), autoDelete);
+                new XElement("preview_support_file", PreviewHandlers.Supports(n) ? 1 : 0), autoDelete);
         }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for the cloud storage service that 002_VELRINIX talks to, which can't be had: a small
 // HTTP server written from the client's own request classes (Bratadex/Http/VELRINIX). It listens on
 // 127.0.0.1, keeps accounts, folders, files, generations and tags as plain files in a data folder,
-// and computes every reply from what it holds. Start: mono StorageService.exe <port> <data folder>
+// and computes every reply from what it holds. Start: mono StorageService.exe <port> <data folder> [version]
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -27,6 +27,7 @@ namespace StorageService
                 return 2;
             }
             Server server = new Server(int.Parse(args[0]), args[1]);
+            if (args.Length > 2) server.Version = args[2];
             server.Start();
             Console.WriteLine("StorageService listening on {0}", server.BaseAddress);
             Thread.Sleep(Timeout.Infinite);
@@ -52,6 +53,8 @@ namespace StorageService
         private readonly List<Route> m_routes = new List<Route>();
         public readonly Store Store;
         public readonly string BaseAddress;
+        /// <summary>The newest version of the tool, as the version check answers it.</summary>
+        public string Version = "1.0.0.0";
 
         public Server(int port, string dataFolder)
         {
@@ -61,6 +64,12 @@ namespace StorageService
             AccountHandlers.Register(this);
             FolderHandlers.Register(this);
             TransferHandlers.Register(this);
+            FileOpHandlers.Register(this);
+            PreviewHandlers.Register(this);
+            ImageAuthHandlers.Register(this);
+            BrowseHandlers.Register(this);
+            CoreHandlers.Register(this);
+            SyncHandlers.Register(this);
         }
 
         /// <summary>

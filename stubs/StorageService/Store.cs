@@ -53,7 +53,7 @@ namespace StorageService
         public bool IsImage { get { return new[] { "jpg", "jpeg", "png", "gif", "bmp" }.Contains(Extension); } }
     }
 
-    public class Store
+    public partial class Store
     {
         public const string TimeFormat = "yyyy-MM-dd HH:mm:ss";
         private static readonly string[] ExtensionTypes = { "txt:1", "doc:2", "docx:3", "jpg:4", "jpeg:4", "xls:7", "xlsx:a", "gif:b", "png:c", "pdf:d" };

@@ -145,13 +145,13 @@ namespace Bratadex
         /// Each request carries a fresh copy of the current session id and terminal authentication
         /// id. Values read at send time are the ones used, even if the login changes afterwards.
         /// </summary>
-        private Boolean ThumbUrlDownload( String strThumbUrl )
+        private unsafe Boolean ThumbUrlDownload( String strThumbUrl )
         {
             //############
             //## 認証  ###
             //############
-            m_ThumbUrlDownload.SessionId = new String( CParam.m_p_cLoginData.SessionId );			// セッションＩＤ
-            m_ThumbUrlDownload.TerminalAuthId = new String( CParam.m_p_cConnectSettings.TerminalAuthId );	// 端末認証ＩＤ
+            m_ThumbUrlDownload.SessionId = new String( CParam.m_p_cLoginData->SessionId );			// セッションＩＤ
+            m_ThumbUrlDownload.TerminalAuthId = new String( CParam.m_p_cConnectSettings->TerminalAuthId );	// 端末認証ＩＤ
             m_ThumbUrlDownload.ThumbUrl = strThumbUrl;
 
             //### 送信 #######################
@@ -163,13 +163,13 @@ namespace Bratadex
             return true;
         }
 
-        private Boolean DownloadFile( String strFileId )
+        private unsafe Boolean DownloadFile( String strFileId )
         {
             //############
             //## 認証  ###
             //############
-            m_DownloadFile.SessionId = new String( CParam.m_p_cLoginData.SessionId );			// セッションＩＤ
-            m_DownloadFile.TerminalAuthId = new String( CParam.m_p_cConnectSettings.TerminalAuthId );	// 端末認証ＩＤ
+            m_DownloadFile.SessionId = new String( CParam.m_p_cLoginData->SessionId );			// セッションＩＤ
+            m_DownloadFile.TerminalAuthId = new String( CParam.m_p_cConnectSettings->TerminalAuthId );	// 端末認証ＩＤ
             m_DownloadFile.FileId = strFileId;
             // Asks the service for the thumbnail size rather than the full file.
             m_DownloadFile.ImageSize = ImageSize.Thumb;
@@ -183,13 +183,13 @@ namespace Bratadex
             return true;
         }
 
-        private Boolean SecuritybackupDownload( String strFileId )
+        private unsafe Boolean SecuritybackupDownload( String strFileId )
         {
             //############
             //## 認証  ###
             //############
-            m_SecuritybackupDownload.SessionId = new String( CParam.m_p_cLoginData.SessionId );			// セッションＩＤ
-            m_SecuritybackupDownload.TerminalAuthId = new String( CParam.m_p_cConnectSettings.TerminalAuthId );	// 端末認証ＩＤ
+            m_SecuritybackupDownload.SessionId = new String( CParam.m_p_cLoginData->SessionId );			// セッションＩＤ
+            m_SecuritybackupDownload.TerminalAuthId = new String( CParam.m_p_cConnectSettings->TerminalAuthId );	// 端末認証ＩＤ
             m_SecuritybackupDownload.FileId = strFileId;
             m_SecuritybackupDownload.ImageSize = ImageSize.Thumb;
 

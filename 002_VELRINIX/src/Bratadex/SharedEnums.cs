@@ -17,13 +17,6 @@ namespace Bratadex
         X,
     }
 
-    /// <summary>Whether a box is shown or hidden.</summary>
-    public enum DispType
-    {
-        Show,
-        Hide,
-    }
-
     /// <summary>Which rows a menu button command works on.</summary>
     public enum CommandTarget
     {
@@ -79,11 +72,11 @@ namespace Afx.AutoDel
         Confirm,
     }
 
-    /// <summary>Auto-delete state over the chosen files.</summary>
-    public enum SettingStatus
+    /// <summary>Auto-delete state over the chosen files (CAutoDeleteInfo.AutoDeleteSettingStatus).</summary>
+    public static class SettingStatus
     {
-        AllOff,
-        AllOn,
-        Indeterminate,
+        public const int AllOff = 0;
+        public const int AllOn = 1;
+        public const int Indeterminate = 2;
     }
 }

@@ -54,7 +54,7 @@ namespace VELRINIX
         // *   戻り値  ： TRUE - 正常時
         // *  機能説明 ： なし
         // *============================================================================*
-        public bool InitInfo()
+        public unsafe bool InitInfo()
         {
             //ローカルオブジェクトを宣言
             bool retInit = false;
@@ -63,10 +63,10 @@ namespace VELRINIX
             this.m_SyncFolderInfo = new CSyncFolderInfo();
 
             //初期入力メンバー
-            this.m_SyncFolderInfo.LoginId = new string(CParam.m_p_cLoginData.szVELRINIXLoginID);
+            this.m_SyncFolderInfo.LoginId = new string(CParam.m_p_cLoginData->szVELRINIXLoginID);
             // The login data is copied into new strings. The folder info then holds its own
             // values, separate from those fields.
-            this.m_SyncFolderInfo.Email = new string(CParam.m_p_cLoginData.szVELRINIXLoginMailAddress);
+            this.m_SyncFolderInfo.Email = new string(CParam.m_p_cLoginData->szVELRINIXLoginMailAddress);
 
             //値の変更を通知する
             raise_ValueChanged(this, new EventArgs());

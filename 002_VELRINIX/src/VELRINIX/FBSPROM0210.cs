@@ -298,10 +298,10 @@ namespace VELRINIX
         /// Starts the history fetch and returns at once; the grid is filled when the asynchronous
         /// result arrives, so the processing screen shown in Form_Shown is hidden there, not here.
         /// </summary>
-        private int SyncGetHistoryList_Request()
+        private unsafe int SyncGetHistoryList_Request()
         {
-            this.m_SyncGetHistoryList.SessionId = new string(CParam.m_p_cLoginData.SessionId);
-            this.m_SyncGetHistoryList.TerminalAuthId = new string(CParam.m_p_cConnectSettings.TerminalAuthId);
+            this.m_SyncGetHistoryList.SessionId = new string(CParam.m_p_cLoginData->SessionId);
+            this.m_SyncGetHistoryList.TerminalAuthId = new string(CParam.m_p_cConnectSettings->TerminalAuthId);
             this.m_SyncGetHistoryList.OrderBy = OrderBy.Desc;
             // Asks for at most 99 entries, newest first, from the start of the history.
             this.m_SyncGetHistoryList.Limit = 99;
@@ -319,12 +319,12 @@ namespace VELRINIX
         /// stays up for the whole check. Returns 9003 when the request fails or the status is
         /// anything but 200, and 0 otherwise.
         /// </summary>
-        private int SyncCheckId_Request(int nDataIndex)
+        private unsafe int SyncCheckId_Request(int nDataIndex)
         {
             CRequestResult objRequestResult;
 
-            this.m_SyncCheckId.SessionId = new string(CParam.m_p_cLoginData.SessionId);
-            this.m_SyncCheckId.TerminalAuthId = new string(CParam.m_p_cConnectSettings.TerminalAuthId);
+            this.m_SyncCheckId.SessionId = new string(CParam.m_p_cLoginData->SessionId);
+            this.m_SyncCheckId.TerminalAuthId = new string(CParam.m_p_cConnectSettings->TerminalAuthId);
 
             // The member is identified by both login ID and email; the notice on this screen says
             // history entries are dropped when either one changes.

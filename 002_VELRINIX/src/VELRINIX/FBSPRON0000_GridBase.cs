@@ -138,7 +138,7 @@ namespace VELRINIX {
 		protected void Grid_OnGridRowCommanded(object sender, CGridRowCommandedEventArgs e) {
 			// A left click on a cell only flips the row's tick box and does not pass the command
 			// on; the colour update is left to the other command branch.
-			if (CGridRowCommandedEventTypes.CellLButtonClick == e.Command) {
+			if (GridRowCommand.CellClicked == e.Command) {
 				if (m_bCellClick) {
 					CGridCellCheckBox objCheckBox = e.RowCommanded.Cell[m_nCheckBoxCol].Ctrl as CGridCellCheckBox;
 					if (objCheckBox.CheckBox.Checked == false) {

@@ -131,7 +131,7 @@ namespace VELRINIX
         /// keeps any earlier back-to form. The position is copied only from a back-to form that has
         /// not been disposed.
         /// </summary>
-        public bool Show1(string strSessionId, string strTerminalAuthId, VELRINIXExForm frmBackTo)
+        public unsafe bool Show1(string strSessionId, string strTerminalAuthId, VELRINIXExForm frmBackTo)
         {
             bool bRtn;
             

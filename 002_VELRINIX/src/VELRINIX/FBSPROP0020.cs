@@ -153,7 +153,7 @@ namespace VELRINIX
         /// <param name="strTerminalAuthId">端末認証ID。</param>
         /// <param name="frmBackTo">戻り先の画面オブジェクト。</param>
         /// <returns>成功したらtrue、エラーならfalse。</returns>
-        public bool Show1(string strSessionId, string strTerminalAuthId, VELRINIXExForm frmBackTo)
+        public unsafe bool Show1(string strSessionId, string strTerminalAuthId, VELRINIXExForm frmBackTo)
         {
             // Without a session ID nothing is shown and false is returned.
             if (string.IsNullOrEmpty(strSessionId))

@@ -56,7 +56,7 @@ namespace VELRINIX
 		private System.ComponentModel.Container components;
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		public Boolean Show1(String strSessionId, String strTerminalAuthId, CMyNumberAuthListRoot xmlMyNumberAuthList, Int32[] ariMyNumberCheckStatus, VELRINIXExForm frmBackTo) {
+		public unsafe Boolean Show1(String strSessionId, String strTerminalAuthId, CMyNumberAuthListRoot xmlMyNumberAuthList, Int32[] ariMyNumberCheckStatus, VELRINIXExForm frmBackTo) {
 			// パラメータエラー
 			if (String.IsNullOrEmpty(strSessionId)) {
 				// Returning false means nothing was stored and the form was not shown; the caller

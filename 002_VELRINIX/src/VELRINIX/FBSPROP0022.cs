@@ -98,7 +98,7 @@ namespace VELRINIX
 		/// 　　　　　　　Boolean  : trueは成功、falseは不成功
 		///
 		/// </summary>
-		public bool Show1(string strSessionId, string strTerminalAuthId, VELRINIXExForm frmBackTo)
+		public unsafe bool Show1(string strSessionId, string strTerminalAuthId, VELRINIXExForm frmBackTo)
 		{
 			// A null or empty session id leaves the form hidden and returns false, and no stored
 			// field is changed.

@@ -132,7 +132,7 @@ namespace VELRINIX
         /// returns false. An empty session ID returns false without showing the form. A null
         /// frmBackTo keeps the earlier back-to form.
         /// </summary>
-        public bool Show1(string strSessionId, string strTerminalAuthId, VELRINIXExForm frmBackTo)
+        public unsafe bool Show1(string strSessionId, string strTerminalAuthId, VELRINIXExForm frmBackTo)
         {
             bool bRtn;
 

@@ -43,7 +43,7 @@ namespace VELRINIX
         /// Returns false only when the session id is null or empty. In that case the form is not
         /// shown and none of its state is set.
         /// </summary>
-        public bool Show1(String strSessionId, String strTerminalAuthId, VELRINIXExForm frmBackTo)
+        public unsafe bool Show1(String strSessionId, String strTerminalAuthId, VELRINIXExForm frmBackTo)
         {
             if ( strSessionId == null || strSessionId.Length == 0)
             {

@@ -1022,7 +1022,7 @@ namespace VELRINIX
             // 
             this.fibMyNumberFile.BackColor = System.Drawing.Color.Transparent;
             this.fibMyNumberFile.Dirty = false;
-            this.fibMyNumberFile.DispType = Bratadex.DispType.Show;
+            this.fibMyNumberFile.DispType = DispType.Show;
             this.fibMyNumberFile.DispVisible = false;
             this.fibMyNumberFile.ExpandVisible = false;
             this.fibMyNumberFile.FileId = null;
@@ -1034,7 +1034,7 @@ namespace VELRINIX
             this.fibMyNumberFile.PreviewSupport = false;
             this.fibMyNumberFile.SessionId = null;
             this.fibMyNumberFile.Size = new System.Drawing.Size(225, 138);
-            this.fibMyNumberFile.SourceLocation = Bratadex.SourceLocation.Default;
+            this.fibMyNumberFile.SourceLocation = VELRINIX.SourceLocation.Default;
             this.fibMyNumberFile.TabIndex = 16;
             this.fibMyNumberFile.TerminalAuthId = null;
             this.fibMyNumberFile.Type = FileImageBoxType.MyNumberFile;
@@ -1055,7 +1055,7 @@ namespace VELRINIX
             // 
             this.fibIdentityFile.BackColor = System.Drawing.Color.Transparent;
             this.fibIdentityFile.Dirty = false;
-            this.fibIdentityFile.DispType = Bratadex.DispType.Show;
+            this.fibIdentityFile.DispType = DispType.Show;
             this.fibIdentityFile.DispVisible = false;
             this.fibIdentityFile.ExpandVisible = false;
             this.fibIdentityFile.FileId = null;
@@ -1067,7 +1067,7 @@ namespace VELRINIX
             this.fibIdentityFile.PreviewSupport = false;
             this.fibIdentityFile.SessionId = null;
             this.fibIdentityFile.Size = new System.Drawing.Size(225, 138);
-            this.fibIdentityFile.SourceLocation = Bratadex.SourceLocation.Default;
+            this.fibIdentityFile.SourceLocation = VELRINIX.SourceLocation.Default;
             this.fibIdentityFile.TabIndex = 18;
             this.fibIdentityFile.TerminalAuthId = null;
             this.fibIdentityFile.Type = FileImageBoxType.IdentityFile;

@@ -109,7 +109,7 @@ namespace VELRINIX
 			return strResult;
 		}
     
-    public bool AddFile(string strLoginId,
+    public unsafe bool AddFile(string strLoginId,
 			string strFilePath,
 			string strFileIdPath,
 			string strFileId,
@@ -158,9 +158,9 @@ namespace VELRINIX
 			{
 				int nHeight;
 				Color colBack, colLink, colActive;
-				cAuthority = CParam.m_p_cLoginData.cAuthority;
-				strLoginDataLoginId = new string(CParam.m_p_cLoginData.szLoginId);
-				strLoginDataAccountId = new string(CParam.m_p_cLoginData.szAccountId);
+				cAuthority = CParam.m_p_cLoginData->cAuthority;
+				strLoginDataLoginId = new string(CParam.m_p_cLoginData->szLoginId);
+				strLoginDataAccountId = new string(CParam.m_p_cLoginData->szAccountId);
 				strClientPath = ComposeClientFilePath(cAuthority, strLoginDataLoginId, strLoginDataAccountId, strFilePath);
 				llRelationFile = new LinkLabel();
 				strOwnerId = null;

@@ -43,7 +43,7 @@ namespace VELRINIX
 		private VELRINIXImageButton btnBack;
 		private System.ComponentModel.Container components;
 
-		public System.Boolean Show1(
+		public unsafe System.Boolean Show1(
 		  String strSessionId,
 		  String strTerminalAuthId,
 		  VELRINIXExForm frmBackTo

@@ -113,7 +113,7 @@ namespace VELRINIX
         /// Returns false without showing the form when the session ID or request ID is null or
         /// empty. A null frmBackTo leaves the earlier back target in place.
         /// </summary>
-        public bool Show1(string strSessionId, string strTerminalAuthId, string strRequestID, VELRINIXExForm frmBackTo)
+        public unsafe bool Show1(string strSessionId, string strTerminalAuthId, string strRequestID, VELRINIXExForm frmBackTo)
         {
             // 引数チェック
             if (String.IsNullOrEmpty(strSessionId))

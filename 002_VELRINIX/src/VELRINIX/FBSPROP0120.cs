@@ -34,7 +34,7 @@ namespace VELRINIX
 		/// Opens the screen with an empty target list. An empty session id returns false without
 		/// showing anything.
 		/// </summary>
-		public bool Show1(
+		public unsafe bool Show1(
 			string strSessionId,                           
 			string strTerminalAuthId,
 			VELRINIXExForm frmBackTo
@@ -81,7 +81,7 @@ namespace VELRINIX
 		/// additions and removals here change the caller's list too. Any null argument or empty
 		/// session id returns false.
 		/// </summary>
-		public bool Show2(
+		public unsafe bool Show2(
 			string strSessionId,                           
 			string strTerminalAuthId,
 			List<Bratadex.Data.CMNCollectionTarget> CollectionTarget,

@@ -542,7 +542,7 @@ namespace VELRINIX
         /// <param name="frmBackTo">戻り先フォーム</param>
         /// <returns>処理結果</returns>
         [return: MarshalAs(UnmanagedType.U1)]
-        public bool Show1(string strSessionId, string strTerminalAuthId,
+        public unsafe bool Show1(string strSessionId, string strTerminalAuthId,
                           Bratadex.Data.CMNCollectionState CollectionState, 
                           List<Bratadex.Data.CMNCollectionTarget> CollectionTarget,
                           VELRINIXExForm frmBackTo)

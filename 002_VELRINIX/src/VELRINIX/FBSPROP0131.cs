@@ -53,7 +53,7 @@ namespace VELRINIX
         /// the session id is empty or the state or target list is null. These fields must be set
         /// before Show, because Show raises Load and Form_Load reads them.
         /// </summary>
-        public Boolean Show1(string strSessionId,
+        public unsafe Boolean Show1(string strSessionId,
                              string strTerminalAuthId,
                              CMNCollectionState CollectionState,
                             List<CMNCollectionTarget> CollectionTarget,

@@ -131,7 +131,7 @@ namespace VELRINIX
         /// <param name="strRequestID">マイナンバー収集依頼ID</param>
         /// <param name="frmBackTo">呼び出し元画面</param>
         /// <returns></returns>
-        public bool Show1(String strSessionId, String strTerminalAuthId,
+        public unsafe bool Show1(String strSessionId, String strTerminalAuthId,
                           String strRequestID, VELRINIXExForm frmBackTo)
         {
             Point location;

@@ -253,6 +253,20 @@ namespace VELRINIX
             GC.SuppressFinalize(this);
         }
 
+        /// <summary>Copies the three structs into buffers this object owns; false when one is missing.</summary>
+        public unsafe bool CreateSafeParam(ConnectSettings* pConnectSettings, ClientData* pClientData, LoginData* pLoginData)
+        {
+            this.DeleteSafeParam();
+            if (pConnectSettings == null || pClientData == null || pLoginData == null)
+            {
+                return false;
+            }
+            m_pConnectSettings = NativeMemory.Clone(pConnectSettings);
+            m_pClientData = NativeMemory.Clone(pClientData);
+            m_pLoginData = NativeMemory.Clone(pLoginData);
+            return true;
+        }
+
         public unsafe void DeleteSafeParam()
         {
             void* pvVoid;
@@ -365,6 +379,27 @@ namespace VELRINIX
         {
             this.Dispose(true);
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>Copies the security folder (without its parent) into a buffer this object owns.</summary>
+        public unsafe bool CreateSafeParam(FileData* pSecurityRoot)
+        {
+            if (pSecurityRoot == null)
+            {
+                return false;
+            }
+            m_pSecurityRoot = NativeMemory.Clone(pSecurityRoot);
+            m_pSecurityRoot->Parent = null;
+            return true;
+        }
+
+        /// <summary>Allocates the empty result buffers the folder API fills.</summary>
+        public unsafe bool CreateBuffer()
+        {
+            if (m_pSelfManualbackupFolder == null) m_pSelfManualbackupFolder = NativeMemory.New<FileData>();
+            if (m_pManualbackupFolderList == null) m_pManualbackupFolderList = NativeMemory.New<FileList>();
+            if (m_pAutobackupFolderList == null) m_pAutobackupFolderList = NativeMemory.New<FileList>();
+            return true;
         }
 
         public unsafe void DeleteBuffer()

@@ -76,7 +76,7 @@ namespace VELRINIX
         // ============================================================================
         // メソッド名    : Show1
         // ============================================================================
-        public bool Show1(string strSessionId, string strTerminalAuthId, VELRINIXExForm frmBackTo)
+        public unsafe bool Show1(string strSessionId, string strTerminalAuthId, VELRINIXExForm frmBackTo)
         {
             // Without a session ID no request can be made, so the screen is not shown and the
             // caller gets false.

@@ -250,7 +250,7 @@ namespace VELRINIX
 		/// <summary>
 		/// フォームを表示する。
 		/// </summary>
-		public bool Show1(string strSessionId, string strTerminalAuthId, string strRequestID, VELRINIXExForm frmBackTo)
+		public unsafe bool Show1(string strSessionId, string strTerminalAuthId, string strRequestID, VELRINIXExForm frmBackTo)
 		{
 			// Without a session or request ID the form is not shown and the caller gets false.
 			if (string.IsNullOrEmpty(strSessionId))

@@ -420,15 +420,15 @@ namespace VELRINIX
 				// other code leaves it open.
 				if (9006 == num)
 				{
-					closeSelf(isDisappearnow: true, 5);
+					closeSelf(true, 5);
 				}
 				else if (1132 == num)
 				{
-					closeSelf(isDisappearnow: true, 5);
+					closeSelf(true, 5);
 				}
 				else if (1133 == num)
 				{
-					closeSelf(isDisappearnow: true, 5);
+					closeSelf(true, 5);
 				}
 			}
 			else if (!e.Cancelled)

@@ -342,6 +342,7 @@ namespace VELRINIX
                 //--------------------------------------------------------------------------------
                 m_backupHistoryMarshalObject = new BackupHistoryMarshalObject(); 
                 m_bIsOemPlanStorageOnly = false;
+                registerIpcChannel();
 
                 // This is subscribed before execute, so a completion raised during startup is
                 // already handled.

@@ -17,8 +17,7 @@ namespace VELRINIX
 		/// </summary>
 		private const int SM_CXVSCROLL = 2;
 
-		[DllImport("user32.dll")]
-		private static extern int GetSystemMetrics(int nIndex);
+		private static int GetSystemMetrics(int nIndex) { return Module1.GetSystemMetrics(nIndex); }
 
 		/// <summary>
 		/// 自動削除タイプ

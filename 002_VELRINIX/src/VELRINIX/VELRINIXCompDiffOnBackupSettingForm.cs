@@ -366,7 +366,7 @@ namespace VELRINIX
 			}
 		}
 
-        private void btnDiffUploadYesNo_Click(object sender, EventArgs e)
+        private unsafe void btnDiffUploadYesNo_Click(object sender, EventArgs e)
         {
             int iRet = 0;
             bool bConfirm = false;
@@ -412,7 +412,7 @@ namespace VELRINIX
             {
                 // A 9006 result skips the error dialog only when the force-logout byte is set;
                 // every other nonzero code always shows one.
-                if (9006 != iRet || Convert.ToByte(true) != Marshal.ReadByte(this.m_p_bForceLogout))
+                if (9006 != iRet || Convert.ToByte(true) != Marshal.ReadByte((IntPtr)this.m_p_bForceLogout))
                 {
                     // エラーダイアログ表示.
                     VELRINIXCommon.displayError(iRet);
@@ -435,7 +435,7 @@ namespace VELRINIX
             }
         }
 
-        private void btnDiffDeleteYesNo_Click(object sender, EventArgs e)
+        private unsafe void btnDiffDeleteYesNo_Click(object sender, EventArgs e)
         {
             int iRet = 0;
 
@@ -463,7 +463,7 @@ namespace VELRINIX
 
             if (0 != iRet)
             {
-                if (9006 != iRet || Convert.ToByte(true) != Marshal.ReadByte(this.m_p_bForceLogout))
+                if (9006 != iRet || Convert.ToByte(true) != Marshal.ReadByte((IntPtr)this.m_p_bForceLogout))
                 {
                     // エラーダイアログ表示.
                     VELRINIXCommon.displayError(iRet);
@@ -484,14 +484,14 @@ namespace VELRINIX
             }
         }
 
-        private void btnComplete_Click(object sender, EventArgs e)
+        private unsafe void btnComplete_Click(object sender, EventArgs e)
         {
             int iRet = 0;
             bool bIsModifySynchronizationMode = false;
 
             // Read before checkBackupExec because it picks how the form closes on success; a zero
             // settings handle counts as not in sync-modify mode.
-            if (IntPtr.Zero != this.m_p_cBackupSettings && Convert.ToBoolean(fbscli.fbscli_is_modify_synchronization_mode(this.m_p_cBackupSettings)))
+            if (null != this.m_p_cBackupSettings && Convert.ToBoolean(fbscli.fbscli_is_modify_synchronization_mode(this.m_p_cBackupSettings)))
             {
                 bIsModifySynchronizationMode = true;
             }
@@ -530,7 +530,7 @@ namespace VELRINIX
 
             if (0 != iRet)
             {
-                if (9006 != iRet || Convert.ToByte(true) != Marshal.ReadByte(this.m_p_bForceLogout))
+                if (9006 != iRet || Convert.ToByte(true) != Marshal.ReadByte((IntPtr)this.m_p_bForceLogout))
                 {
                     // エラーダイアログ表示.
                     VELRINIXCommon.displayError(iRet);

@@ -15,7 +15,7 @@ namespace VELRINIX
 	/// フォルダ作成画面クラス
 	/// </summary>
 	// --------------------------------------
-	public class VELRINIXCreateFolderForm : VELRINIXExForm
+	public partial class VELRINIXCreateFolderForm : VELRINIXExForm
 	{
 		// --------------------------------------
 		/// <summary>

@@ -1204,7 +1204,7 @@ namespace VELRINIX
                     // The error dialog is skipped only for 9006 during a forced logout. Codes
                     // 9006, 1132 and 1133 also close the screen with argument 5, while other codes
                     // leave it open.
-                    if (iRetVal != 9006 || 1 != *this.m_p_bForceLogout)
+                    if (iRetVal != 9006 || true != *this.m_p_bForceLogout)
                     {
                         VELRINIXCommon.displayError(iRetVal);
                     }

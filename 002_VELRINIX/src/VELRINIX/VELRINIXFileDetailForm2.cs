@@ -10,7 +10,6 @@ using Bratadex.Http.VELRINIX;
 using Bratadex.Http.ResponseData;
 using Bratadex.Http.Thread;
 using Bratadex.Ctrl;
-using Afx.HelperClass;
 
 namespace VELRINIX
 {

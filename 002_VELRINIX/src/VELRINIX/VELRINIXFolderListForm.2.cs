@@ -213,7 +213,7 @@ namespace VELRINIX
             }
 
             //ローカルフォルダ選択フォームを閉じる
-            VELRINIXProM0000Form cVELRINIXProM0000 = default(VELRINIXProM0000Form);
+            FBSPROM0000 cVELRINIXProM0000 = default(FBSPROM0000);
 
             int fwork = 0;
 
@@ -286,7 +286,7 @@ namespace VELRINIX
             }
 
             //ファイル名変更フォームを閉じる
-            VELRINIXProN0160Form VELRINIXProN0160 = default(VELRINIXProN0160Form);
+            FBSPRON0160 VELRINIXProN0160 = default(FBSPRON0160);
 
             int fwork = 0;
 
@@ -338,7 +338,7 @@ namespace VELRINIX
             }
 
             //確認フォームを閉じる
-            VELRINIXProN0200Form VELRINIXProN0200 = default(VELRINIXProN0200Form);
+            FBSPRON0200 VELRINIXProN0200 = default(FBSPRON0200);
 
             int fwork = 0;
 

@@ -401,7 +401,7 @@ namespace VELRINIX {
 			// The message is suppressed only when the code is 9006 and the force-logout flag is
 			// already 1. Every other failure is shown.
 			if (9006 != iResult ||
-				1 != m_p_bForceLogout[0])
+				true != m_p_bForceLogout[0])
 			{
 				// メッセージを表示
 				VELRINIXCommon.displayError(iResult);
@@ -460,7 +460,7 @@ namespace VELRINIX {
             ;
             // See the forced-logout suppression rule described above.
             if (9006 != iResult ||
-                1 != m_p_bForceLogout[0])
+                true != m_p_bForceLogout[0])
             {
                 // メッセージを表示
                 VELRINIXCommon.displayError(iResult);
@@ -588,7 +588,7 @@ namespace VELRINIX {
             ;
             // See the forced-logout suppression rule described above.
             if (9006 != iResult ||
-                1 != m_p_bForceLogout[0])
+                true != m_p_bForceLogout[0])
             {
                 // メッセージを表示
                 VELRINIXCommon.displayError(iResult);
@@ -662,7 +662,7 @@ namespace VELRINIX {
             ;
             // See the forced-logout suppression rule described above.
             if (9006 != iResult ||
-                1 != m_p_bForceLogout[0])
+                true != m_p_bForceLogout[0])
             {
                 // メッセージを表示
                 VELRINIXCommon.displayError(iResult);
@@ -739,7 +739,7 @@ namespace VELRINIX {
             ;
             // See the forced-logout suppression rule described above.
             if (9006 != iResult ||
-                1 != m_p_bForceLogout[0])
+                true != m_p_bForceLogout[0])
             {
                 // メッセージを表示
                 VELRINIXCommon.displayError(iResult);
@@ -819,7 +819,7 @@ namespace VELRINIX {
             ;
             // See the forced-logout suppression rule described above.
             if (9006 != iResult ||
-                1 != m_p_bForceLogout[0])
+                true != m_p_bForceLogout[0])
             {
                 // メッセージを表示
                 VELRINIXCommon.displayError(iResult);
@@ -886,7 +886,7 @@ namespace VELRINIX {
             ;
             // See the forced-logout suppression rule described above.
             if (9006 != iResult ||
-                1 != m_p_bForceLogout[0])
+                true != m_p_bForceLogout[0])
             {
                 // メッセージを表示
                 VELRINIXCommon.displayError(iResult);
@@ -970,7 +970,7 @@ namespace VELRINIX {
             ;
             // See the forced-logout suppression rule described above.
             if (9006 != iResult ||
-                1 != m_p_bForceLogout[0])
+                true != m_p_bForceLogout[0])
             {
                 // メッセージを表示
                 VELRINIXCommon.displayError(iResult);
@@ -1034,7 +1034,7 @@ namespace VELRINIX {
             ;
             // See the forced-logout suppression rule described above.
             if (9006 != iResult ||
-                1 != m_p_bForceLogout[0])
+                true != m_p_bForceLogout[0])
             {
                 // メッセージを表示
                 VELRINIXCommon.displayError(iResult);
@@ -1094,7 +1094,7 @@ namespace VELRINIX {
             ;
             // See the forced-logout suppression rule described above.
             if (9006 != iResult ||
-                1 != m_p_bForceLogout[0])
+                true != m_p_bForceLogout[0])
             {
                 // メッセージを表示
                 VELRINIXCommon.displayError(iResult);
@@ -1153,7 +1153,7 @@ namespace VELRINIX {
             ;
             // See the forced-logout suppression rule described above.
             if (9006 != iResult ||
-                1 != m_p_bForceLogout[0])
+                true != m_p_bForceLogout[0])
             {
                 // メッセージを表示
                 VELRINIXCommon.displayError(iResult);
@@ -1212,7 +1212,7 @@ namespace VELRINIX {
             ;
             // See the forced-logout suppression rule described above.
             if (9006 != iResult ||
-                1 != m_p_bForceLogout[0])
+                true != m_p_bForceLogout[0])
             {
                 // メッセージを表示
                 VELRINIXCommon.displayError(iResult);
@@ -1271,7 +1271,7 @@ namespace VELRINIX {
             ;
             // See the forced-logout suppression rule described above.
             if (9006 != iResult ||
-                1 != m_p_bForceLogout[0])
+                true != m_p_bForceLogout[0])
             {
                 // メッセージを表示
                 VELRINIXCommon.displayError(iResult);
@@ -1331,7 +1331,7 @@ namespace VELRINIX {
             ;
             // See the forced-logout suppression rule described above.
             if (9006 != iResult ||
-                1 != m_p_bForceLogout[0])
+                true != m_p_bForceLogout[0])
             {
                 // メッセージを表示
                 VELRINIXCommon.displayError(iResult);
@@ -1391,7 +1391,7 @@ namespace VELRINIX {
             ;
             // See the forced-logout suppression rule described above.
             if (9006 != iResult ||
-                1 != m_p_bForceLogout[0])
+                true != m_p_bForceLogout[0])
             {
                 // メッセージを表示
                 VELRINIXCommon.displayError(iResult);
@@ -1482,7 +1482,7 @@ namespace VELRINIX {
             ;
             // See the forced-logout suppression rule described above.
             if (9006 != iResult ||
-                1 != m_p_bForceLogout[0])
+                true != m_p_bForceLogout[0])
             {
                 // メッセージを表示
                 VELRINIXCommon.displayError(iResult);
@@ -1541,7 +1541,7 @@ namespace VELRINIX {
             ;
             // See the forced-logout suppression rule described above.
             if (9006 != iResult ||
-                1 != m_p_bForceLogout[0])
+                true != m_p_bForceLogout[0])
             {
                 // メッセージを表示
                 VELRINIXCommon.displayError(iResult);
@@ -1776,7 +1776,7 @@ namespace VELRINIX {
             ;
             // See the forced-logout suppression rule described above.
             if (9006 != iResult ||
-                1 != m_p_bForceLogout[0])
+                true != m_p_bForceLogout[0])
             {
                 // メッセージを表示
                 VELRINIXCommon.displayError(iResult);
@@ -1851,7 +1851,7 @@ namespace VELRINIX {
 
 			// See the forced-logout suppression rule described above.
 			if (9006 != iResult ||
-				1 != m_p_bForceLogout[0])
+				true != m_p_bForceLogout[0])
 			{
 				// メッセージを表示
 				VELRINIXCommon.displayError(iResult);

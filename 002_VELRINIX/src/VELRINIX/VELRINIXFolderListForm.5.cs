@@ -86,7 +86,7 @@ public partial class VELRINIXFolderListForm : VELRINIXFolderListInvoke
                                 // previous folder would carry over.
                                 m_iFileListApiMode = ((byte)(1));
                                 
-                                m_lCurrentPage = 1L;
+                                m_lCurrentPage = 1;
                                 
                                 m_strSearchKeyword = string.Empty;
 

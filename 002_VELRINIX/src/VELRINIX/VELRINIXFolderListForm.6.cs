@@ -292,7 +292,7 @@ namespace VELRINIX
             m_p_cNoticeForm.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.closedNoticeForm);
 
             // 他フォームからのデータの引継ぎ
-            m_p_cNoticeForm.setNoticeData(p_cNoticeList[iDisplayNoticeIdx]);
+            m_p_cNoticeForm.setNoticeData(VELRINIXListFunction.getNoticeData(p_cNoticeList, iDisplayNoticeIdx));
             // The settings are shared by pointer, so the notice form reads and changes the same
             // objects as this form.
             m_p_cNoticeForm.setLoginData(this.m_p_cLoginData);

@@ -202,7 +202,7 @@ namespace VELRINIX
 		private bool bDispMode;
 		private IntPtr m_p_cNoticeList;
 
-		public void SetGlobalParam()
+		public unsafe void SetGlobalParam()
 		{
 			// The connection settings are filled in first, because the same m_p_cConnectSettings
 			// object is then handed to CParam.SetParam along with the login, client and folder

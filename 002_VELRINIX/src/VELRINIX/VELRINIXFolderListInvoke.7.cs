@@ -11,7 +11,7 @@ namespace VELRINIX
         /// m_pa_htDownloadingScreenList. Returns 0 on success, or the code from
         /// CFBSTrace.ExceptionLog if anything throws.
         /// </summary>
-        public int openDownloadingScreen()
+        public unsafe int openDownloadingScreen()
         {
             const string sFALT = "openDownloadingScreen";
             VELRINIXDownloadingForm oDownloadingScreen = null;
@@ -218,7 +218,7 @@ namespace VELRINIX
         /// Keeps a single document-creation window. A second call only activates the open window,
         /// and the new p_sParentFileId is ignored until that window is closed.
         /// </summary>
-        public int openOfficeNewScreen(string p_sParentFileId)
+        public unsafe int openOfficeNewScreen(string p_sParentFileId)
         {
             const string sFALT = "openOfficeNewScreen";
             int lRc = 0;
@@ -384,7 +384,7 @@ namespace VELRINIX
         /// Keeps a single file-lock window. While it is open, later calls only activate it and the
         /// new p_sFileId and p_sNickname are dropped.
         /// </summary>
-        public int openOfficeExclusiveControlScreen(string p_sFileId, string p_sNickname)
+        public unsafe int openOfficeExclusiveControlScreen(string p_sFileId, string p_sNickname)
         {
             const string sFALT = "openOfficeExclusiveControlScreen";
             int lRc = 0;

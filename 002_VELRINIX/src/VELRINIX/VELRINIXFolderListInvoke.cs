@@ -120,7 +120,7 @@ namespace VELRINIX
 		public VELRINIXOfficeUnsupportedFileForm m_p_cOfficeUnsupportedFileScreen;
 		public VELRINIXAutoDeleteListForm m_p_cAutoDeleteListScreen;
 		public string[] m_aryFilePathOnClipboard;
-		public Enum m_ddeOnClipboard;
+		public System.Windows.Forms.DragDropEffects m_ddeOnClipboard;
 		public FBSPROP0010 m_p_cProp0010;
 		public FBSPROP0030 m_p_cProp0030;
 		public FBSPROM0000 m_p_cProM0000;

@@ -152,7 +152,7 @@ namespace VELRINIX
 
 				// Dialog rules match the other screens: it is skipped only for 9006 with force
 				// logout set to 1.
-				if((iRet != 9006) || (*this.m_p_bForceLogout != 1)){
+				if((iRet != 9006) || (*this.m_p_bForceLogout != true)){
 					VELRINIXCommon.displayError((int)iRet);
 				}
 				if(iRet == 9006){
@@ -166,7 +166,7 @@ namespace VELRINIX
 	
 			// Next screen id is 10 when settings are null or hold data, and 19 when they are
 			// empty.
-			if((this.m_p_cBackupSettings == null) || (this.m_p_cBackupSettings.isEmptyData() == false)) {
+			if((this.m_p_cBackupSettings == null) || (this.m_p_cBackupSettings->isEmptyData() == false)) {
 				closeSelf(false, 10);
 			} else {
 				closeSelf(false, 19);

@@ -83,6 +83,22 @@ namespace VELRINIX
         /// <returns>
         /// リンク可能
         /// </returns>
+        /// <summary>The file id this crumb jumps to (a native copy, freed with the label).</summary>
+        public unsafe void setFileId(string sFileId)
+        {
+            finalizeManaged();
+            if (null != sFileId)
+            {
+                m_pa_chFileId = (char*)NativeMemory.Alloc((sFileId.Length + 1) * sizeof(char));
+                NativeMemory.Set(m_pa_chFileId, sFileId.Length + 1, sFileId);
+            }
+        }
+
+        public unsafe char* getFileId()
+        {
+            return m_pa_chFileId;
+        }
+
         [return: MarshalAs(UnmanagedType.U1)]
         public bool getLinkEnabled()
         {

@@ -765,7 +765,7 @@ namespace VELRINIX
                 if ((false == string.IsNullOrEmpty(e.Error.Message)) &&
                     (true == int.TryParse(e.Error.Message, out iResultCode)))
                 {
-                    if ((9006 != iResultCode) || (1 != m_p_bForceLogout))
+                    if ((9006 != iResultCode) || (true != *m_p_bForceLogout))
                     {
                         if (1183 == iResultCode)
                         {

@@ -303,7 +303,7 @@ namespace VELRINIX
 			
 			if (0 != iRetCode)
 			{
-				if (9006 != iRetCode || 1 != *m_p_bForceLogout)
+				if (9006 != iRetCode || true != *m_p_bForceLogout)
 				{
 					VELRINIXCommon.displayError(iRetCode);
 				}
@@ -647,7 +647,7 @@ namespace VELRINIX
 			{
 				return;
 			}
-			if (9006 != iRetCode || 1 != *m_p_bForceLogout)
+			if (9006 != iRetCode || true != *m_p_bForceLogout)
 			{
 				VELRINIXCommon.displayError(iRetCode);
 			}
@@ -750,7 +750,7 @@ namespace VELRINIX
 			{
 				return;
 			}
-			if (9006 != iRetCode || 1 != *m_p_bForceLogout)
+			if (9006 != iRetCode || true != *m_p_bForceLogout)
 			{
 				VELRINIXCommon.displayError(iRetCode);
 			}

@@ -114,7 +114,7 @@ namespace VELRINIX
 		/// Reuses a cached next form if present, otherwise creates it; it receives this form's
 		/// position, settings, compressor and application context before being shown.
 		/// </summary>
-		public void openRegistrationForm2()
+		public unsafe void openRegistrationForm2()
 		{
 			VELRINIXRegistrationForm2 frm2 = null;
 			frm2 = null;
@@ -261,7 +261,7 @@ namespace VELRINIX
 			ex = null;
 
 			elm = wbStatement.Document.GetElementFromPoint ( e.MousePosition );
-			elmTarget = VELRINIXUtils.getAnchorElementByChildElement ("a", elm);
+			elmTarget = GlobalFunctions.FindParentElement ("a", elm);
 
 			if (elmTarget == null)
 				return;

@@ -206,7 +206,7 @@ namespace VELRINIX
 		}
 		
 	// フォームを開く(public) ====================================
-		public void openRegistrationForm4()
+		public unsafe void openRegistrationForm4()
 		{
 		  VELRINIXRegistrationForm4 frm4 = null;
 		  VELRINIXRegistrationForm4 frm4TMp = null;
@@ -310,7 +310,7 @@ namespace VELRINIX
 	     }
 
 	// 登録ボタン押下
-	     protected void btnRegister_Click(object sender, System.EventArgs e)
+	     protected unsafe void btnRegister_Click(object sender, System.EventArgs e)
 	     {
 	  
 		      // Registration runs in the background; the next step is opened from the completion

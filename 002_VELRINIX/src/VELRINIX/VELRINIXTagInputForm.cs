@@ -166,6 +166,14 @@ namespace VELRINIX
             return _p_sRetVal;
         }
 
+        /// <summary>Keeps a copy of the entry (the form frees its copy on disposal).</summary>
+        public void setFileData(FileData* p_cFileData)
+        {
+            FileData* pa_cFileData = Module1.cloneFileData(p_cFileData);
+            Module1.acof(this.m_p_cFileData, 1u);
+            this.m_p_cFileData = pa_cFileData;
+        }
+
         public void setItems(System.Object[] items)
         {
             Int32 _iIdx = 0;

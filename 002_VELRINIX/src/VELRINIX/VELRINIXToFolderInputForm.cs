@@ -239,7 +239,7 @@ namespace VELRINIX
 			if(0 != ret){
 				// The error dialog is suppressed only for code 9006 while the force-logout flag is
 				// 1. Every other code is shown.
-				if((ret != 9006) || (*this.m_p_bForceLogout != 1)){
+				if((ret != 9006) || (*this.m_p_bForceLogout != true)){
 					VELRINIXCommon.displayError((int)ret);
 				}
 				// Only 9006, 1132 and 1133 close the screen with id 5. Any other nonzero code
@@ -333,7 +333,7 @@ namespace VELRINIX
 				return;
 			}
 
-			if((ret != 9006) || (*this.m_p_bForceLogout != 1)){
+			if((ret != 9006) || (*this.m_p_bForceLogout != true)){
 				VELRINIXCommon.displayError((int)ret);
 			}
 			if(ret == 9006){
@@ -379,7 +379,7 @@ namespace VELRINIX
 				// code. A non-numeric Message makes Convert.ToInt32 throw here.
 				iRet = Convert.ToInt32(e.Error.Message);
 
-				if((iRet != 9006) || (*this.m_p_bForceLogout != 1)){
+				if((iRet != 9006) || (*this.m_p_bForceLogout != true)){
 					VELRINIXCommon.displayError((int)iRet);
 				}
 				if(iRet == 9006){
@@ -435,7 +435,7 @@ namespace VELRINIX
 			{
 				iRet = Convert.ToInt32(e.Error.Message);
 
-				if((iRet != 9006) || (*this.m_p_bForceLogout != 1)){
+				if((iRet != 9006) || (*this.m_p_bForceLogout != true)){
 					VELRINIXCommon.displayError((int)iRet);
 				}
 				if(iRet == 9006){

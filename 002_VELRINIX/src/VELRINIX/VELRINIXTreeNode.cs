@@ -115,6 +115,38 @@ namespace VELRINIX
             return p_cFileData;
         }
 
+        /// <summary>A copy of the node (TreeNode.Clone copies the children) with its own copy of the file data.</summary>
+        public override unsafe object Clone()
+        {
+            VELRINIXTreeNode cNode = (VELRINIXTreeNode)base.Clone();
+            if (null != m_p_cFileData) cNode.setFileData(m_p_cFileData);
+            return cNode;
+        }
+
+        /// <summary>Keeps a copy of the entry as the current file data (the caller keeps its own).</summary>
+        public unsafe void setFileData(FileData* p_cFileData)
+        {
+            FileData* pa_cFileData = Module1.cloneFileData(p_cFileData);
+            Module1.acof(m_p_cFileData, 1u);
+            m_p_cFileData = pa_cFileData;
+        }
+
+        /// <summary>Keeps a copy of the entry as the file data before a move.</summary>
+        public unsafe void setOldFileData(FileData* p_cFileData)
+        {
+            FileData* pa_cFileData = Module1.cloneFileData(p_cFileData);
+            Module1.acof(m_p_cOldFileData, 1u);
+            m_p_cOldFileData = pa_cFileData;
+        }
+
+        /// <summary>Keeps a copy of the list as the node's file list.</summary>
+        public unsafe void setFileList(FileList* p_cFileList)
+        {
+            FileList* pa_cFileList = Module1.FileList_clone(p_cFileList);
+            Module1.FileList_free(m_p_cFileList, 1u);
+            m_p_cFileList = pa_cFileList;
+        }
+
         unsafe
         /// <summary>
         /// 

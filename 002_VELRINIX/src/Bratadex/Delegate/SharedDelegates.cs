@@ -43,6 +43,7 @@ namespace VELRINIX
 {
     public delegate void CTabButtonClickHandler(object sender, CTabButtonClickEventArgs e);
     public delegate void DeleteStateServiceEventHandler();
+    public delegate void VELRINIXDeleteStateFormRenderHandler(int iPageOffset);
     public delegate void AccountDictionaryEventHandler(object sender, AccountDictionaryEventArgs e);
     public unsafe delegate void VELRINIXActionFormSuccessHandler(LoginData* loginData);
     public delegate void VELRINIXActionFormFailureHandler();

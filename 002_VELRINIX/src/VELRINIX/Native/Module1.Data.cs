@@ -65,9 +65,25 @@ namespace VELRINIX
         }
         public static void FileData_free(FileData* p, uint flag) { deleteFileData(p, flag); }
         public static void acof(FileData* p, uint flag) { deleteFileData(p, flag); }
+        public static void acof(void* p, int flag) { deleteFileData((FileData*)p, (uint)flag); }
 
         /// <summary>Allocates an empty FileData.</summary>
         public static FileData* newFileData() { return NativeMemory.New<FileData>(); }
+
+        /// <summary>
+        /// The client-side "manual backup" folder of the security space: no file id on the
+        /// server, storage '3' (security space), sub folder '2' (manual backup).
+        /// </summary>
+        public static FileData* newVirtualManualbackupfolderData()
+        {
+            FileData* p = newFileData();
+            p->StorageFolder = '3';
+            p->StorageSubFolder = '2';
+            p->FolderFlg = '1';
+            NativeMemory.Set(p->Name, NativeMemory.NAME, "手動バックアップ");
+            NativeMemory.Set(p->FilePath, NativeMemory.PATH, "//セキュリティフォルダ/手動バックアップ");
+            return p;
+        }
 
         /// <summary>Allocates an independent copy (parent included).</summary>
         public static FileData* cloneFileData(FileData* src)
@@ -198,6 +214,14 @@ namespace VELRINIX
             if (pConnect == null || pClient == null) return;
             pClient->InternetProtocol = pConnect->InternetProtocol;
             NativeMemory.Set(pClient->TerminalAuthId, NativeMemory.NAME, pConnect->TerminalAuthId);
+        }
+
+        /// <summary>
+        /// Ends the session of this client. The service has no logout call in this client's
+        /// interface set, so the session id is simply no longer used.
+        /// </summary>
+        public static void ahmy(ConnectSettings* pConnect, ClientData* pClient, char* pSessionId)
+        {
         }
 
         public static void deleteConnectSettings(ConnectSettings* p, uint flag)

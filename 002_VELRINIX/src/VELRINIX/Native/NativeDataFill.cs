@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using Bratadex.Http;
 using Bratadex.Http.ResponseData;
+using Bratadex.Http.VELRINIX;
 
 namespace VELRINIX
 {
@@ -191,7 +193,7 @@ namespace VELRINIX
             p->OfficeLicense = officeLicense;
             p->SecurityFolderAccess = securityFolderAccess;
             p->MyNumberAuth = myNumberAuth;
-            p->ServiceStatus = '1';
+            p->ServiceStatus = registration == 1 ? '1' : '0';
             p->LoggedIn = !string.IsNullOrEmpty(sessionId);
             return p;
         }
@@ -253,11 +255,48 @@ namespace VELRINIX
 
         static byte* CopyBytes(byte[] abData)
         {
-            byte* p = (byte*)System.Runtime.InteropServices.Marshal.AllocHGlobal(Math.Max(abData.Length, 1));
+            byte* p = (byte*)NativeMemory.Alloc(abData.Length);
             System.Runtime.InteropServices.Marshal.Copy(abData, 0, (IntPtr)p, abData.Length);
             return p;
         }
 
         #endregion
+    }
+
+    public static unsafe partial class Module1
+    {
+        /// <summary>Re-reads one entry from the file-info reply; 0 on success, else -1 or the HTTP status.</summary>
+        public static int updateBackupFileData(FileData* p, ConnectSettings* pConnect, ClientData* pClient, LoginData* pLogin, char* pSessionId, char* pFileId, int iMode)
+        {
+            CInterfaceGetFileInfo cRequest = new CInterfaceGetFileInfo();
+            cRequest.SessionId = new string(pSessionId);
+            cRequest.FileId = new string(pFileId);
+            cRequest.TerminalAuthId = new string(pConnect->TerminalAuthId);
+            CRequestResult rr = cRequest.SyncRequest();
+            return replaceFileData(p, rr, NativeDataFill.FileData_fromResponse(rr.XmlData as CFileInfoRoot, pLogin));
+        }
+
+        /// <summary>Re-reads one security-space entry from its file-info reply; 0 on success.</summary>
+        public static int updateSecuritySpaceFileData(FileData* p, ConnectSettings* pConnect, ClientData* pClient, LoginData* pLogin, char* pSessionId, char* pFileId, int iMode)
+        {
+            CInterfaceGetSecuritybackupFileInfo cRequest = new CInterfaceGetSecuritybackupFileInfo();
+            cRequest.SessionId = new string(pSessionId);
+            cRequest.FileId = new string(pFileId);
+            cRequest.TerminalAuthId = new string(pConnect->TerminalAuthId);
+            CRequestResult rr = cRequest.SyncRequest();
+            return replaceFileData(p, rr, NativeDataFill.FileData_fromResponse(rr.XmlData as CSecuritybackupFileInfoRoot));
+        }
+
+        /// <summary>Puts the re-read entry in place of p (p keeps its parent).</summary>
+        static int replaceFileData(FileData* p, CRequestResult rr, FileData* pNew)
+        {
+            if (rr.RequestStatus != RequestStatus.Success) return -1;
+            if (pNew == null) return rr.ResponseStatusCode == 200 ? -1 : rr.ResponseStatusCode;
+            FileData* pParent = p->Parent;
+            *p = *pNew;
+            p->Parent = pParent;
+            NativeMemory.Free(pNew);
+            return 0;
+        }
     }
 }

@@ -131,8 +131,10 @@ namespace VELRINIX
         public static void DeleteFileList(FileList* p, uint flag) { Module1.FileList_free(p, flag); }
         public static int SFileCount_GetFileCount(FileList* p) { return Module1.FileList_getCount(p); }
         public static FileData* SFileCount_GetPathOfspecifiedIndex(FileList* p, int i) { return Module1.FileList_getFileData(p, i); }
-        public static void SFilecount_memset(void* p) { NativeMemory.Zero(p, sizeof(FileList)); }
-        public static void SFolder_memset(void* p) { NativeMemory.Zero(p, sizeof(FileData)); }
+        /// <summary>Empties the list in place (its items are freed).</summary>
+        public static void SFilecount_memset(void* p) { Module1.FileList_free((FileList*)p, 0u); }
+        /// <summary>Clears the entry in place (its parent copy is freed).</summary>
+        public static void SFolder_memset(void* p) { Module1.clearFileData((FileData*)p); }
     }
 
     unsafe partial class VELRINIXCommon
@@ -160,7 +162,26 @@ namespace VELRINIX
         }
         public static char* getUserId(LoginData* p) { return Module1.GetAccountId(p); }
 
-        public static void VELRINIXDeleteFileList(FileList* p) { Module1.FileList_free(p, 1u); }
+        /// <summary>Drops the terminal authentication id and saves the settings without it.</summary>
+        public static void DestroyTerminalAuthId(ConnectSettings* p)
+        {
+            if (p == null) return;
+            p->TerminalAuthId[0] = '\0';
+            NativeSettingsStore.SaveConnectSettings(p);
+        }
+
+        /// <summary>DestroyTerminalAuthId for callers that hold the settings mutex handle.</summary>
+        public static void DestroyTerminalAuthIdControlledMutex(ConnectSettings* p, void* p_hConnectSettingsMutex)
+        {
+            lock (s_oConnectSettingsLock)
+            {
+                DestroyTerminalAuthId(p);
+            }
+        }
+        static readonly object s_oConnectSettingsLock = new object();
+
+        /// <summary>Frees the entries of the list; the caller frees the list block itself.</summary>
+        public static void VELRINIXDeleteFileList(FileList* p) { Module1.FileList_free(p, 0u); }
         public static int VELRINIXGetFileNum(FileList* p) { return Module1.FileList_getCount(p); }
 
         public static int getHistoryCount(HistoryList* p) { return p == null ? 0 : p->getCount(); }
@@ -171,7 +192,7 @@ namespace VELRINIX
         public static void setStatus(HistoryData* p, char c) { p->Status = c; }
         public static char* getRestoreId(HistoryData* p) { return p->RestoreId; }
         public static char* getRestoreDestName(HistoryData* p) { return p->RestoreDestName; }
-        public static int saveHistoryList(HistoryList* p, char* pAccountId) { return NativeSettingsStore.SaveHistoryList(p, pAccountId); }
+        public static int saveHistoryList(HistoryList* p, char* pAccountId) { return NativeSettingsStore.SaveHistoryList(p, pAccountId, "RestoreHistory"); }
 
         public static char getTagFlagFromPSettingsInfo(WidgetSettings* p) { return Module1.getWidgetTagInputSetting(p); }
         public static char getWidgetSettingsUploadFlg(WidgetSettings* p) { return Module1.ajkl(p); }
@@ -343,7 +364,7 @@ public static unsafe partial class NativeModule
         return 0;
     }
 
-    public static int HistoryList_saveToFiles(HistoryList* p, char* pAccountId) { return VELRINIX.NativeSettingsStore.SaveHistoryList(p, pAccountId); }
+    public static int HistoryList_saveToFiles(HistoryList* p, char* pAccountId) { return VELRINIX.NativeSettingsStore.SaveHistoryList(p, pAccountId, "DeleteHistory"); }
 
     /// <summary>Frees the entries (the list itself stays).</summary>
     public static void HistoryList_Destructor(HistoryList* p)

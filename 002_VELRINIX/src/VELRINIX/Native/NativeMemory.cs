@@ -1,5 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Threading;
+
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
 
 namespace VELRINIX
 {
@@ -15,26 +18,38 @@ namespace VELRINIX
         public const int PATH = 1024;
         public const int DATE = 32;
 
+        /// <summary>Blocks allocated here and not yet freed.</summary>
+        internal static int s_nLiveBlocks;
+
+        /// <summary>Allocates nSize bytes (at least one).</summary>
+        public static void* Alloc(int nSize)
+        {
+            Interlocked.Increment(ref s_nLiveBlocks);
+            return (void*)Marshal.AllocHGlobal(Math.Max(nSize, 1));
+        }
+
         /// <summary>Allocates one zeroed T.</summary>
         public static T* New<T>() where T : unmanaged
         {
-            T* p = (T*)Marshal.AllocHGlobal(sizeof(T));
+            T* p = (T*)Alloc(sizeof(T));
             Zero(p, sizeof(T));
             return p;
         }
 
-        /// <summary>Allocates a zeroed copy of *src (a flat copy; lists copy their items themselves).</summary>
+        /// <summary>Allocates a flat copy of *src (lists and parents are copied by their owners).</summary>
         public static T* Clone<T>(T* src) where T : unmanaged
         {
             if (src == null) return null;
-            T* p = (T*)Marshal.AllocHGlobal(sizeof(T));
+            T* p = (T*)Alloc(sizeof(T));
             *p = *src;
             return p;
         }
 
         public static void Free(void* p)
         {
-            if (p != null) Marshal.FreeHGlobal((IntPtr)p);
+            if (p == null) return;
+            Interlocked.Decrement(ref s_nLiveBlocks);
+            Marshal.FreeHGlobal((IntPtr)p);
         }
 
         public static void Zero(void* p, int size)
@@ -63,6 +78,12 @@ namespace VELRINIX
         public static char* OrNull(char* buf)
         {
             return (buf == null || *buf == '\0') ? null : buf;
+        }
+
+        /// <summary>The text of the buffer, or null when it is empty.</summary>
+        public static string OrNullString(char* buf)
+        {
+            return (buf == null || *buf == '\0') ? null : new string(buf);
         }
 
         /// <summary>First char of a code string ("d" -> 'd'), '\0' when empty.</summary>

@@ -8,13 +8,16 @@ namespace VELRINIX
     /// <summary>
     /// Loads and saves the settings structs as plain "key=value" text files (UTF-8, one pair a
     /// line) in the data folder: ConnectSettings.txt, WindowSettings.txt ... History lists go to
-    /// History_(account id).txt, one "key=value" block per entry separated by blank lines.
+    /// (kind)_(account id).txt (DeleteHistory, RestoreHistory), entries numbered in the keys.
     /// Save functions return 0 on success and -1 on failure, as the callers test them.
     /// </summary>
     internal static unsafe class NativeSettingsStore
     {
-        /// <summary>The folder the settings files live in.</summary>
-        internal static string DataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VELRINIX");
+        /// <summary>The folder the settings files live in (the program's data folder).</summary>
+        internal static string DataFolder
+        {
+            get { return Module1.DataFolder; }
+        }
 
         static string FilePath(string strName)
         {
@@ -224,12 +227,14 @@ namespace VELRINIX
             Add(lst, "HideFileBackupFlg", p->HideFileBackupFlg);
             Add(lst, "ServerFileExistsCheckFlg", p->ServerFileExistsCheckFlg);
             Add(lst, "BackupOnAzukeruExecutedOnly", p->BackupOnAzukeruExecutedOnly);
+            Add(lst, "BackupHour", p->BackupHour); Add(lst, "BackupMinute", p->BackupMinute); Add(lst, "DiffDeleteFlg", p->DiffDeleteFlg); Add(lst, "DiffDeleteMonthly", p->DiffDeleteMonthly); Add(lst, "LastDiffDeleteMonth", p->LastDiffDeleteMonth);
             Add(lst, "FolderCount", p->m_cFolders.m_nCount);
             for (int i = 0; i < p->m_cFolders.m_nCount; i++)
             {
                 BackupFolderData* pFolder = p->getBackupFolderData(i);
                 Add(lst, "Folder" + i + ".ClientAutobackupId", pFolder->ClientAutobackupId);
                 Add(lst, "Folder" + i + ".BackupFolder", pFolder->BackupFolder);
+                Add(lst, "Folder" + i + ".ToFolderId", pFolder->ToFolderId); Add(lst, "Folder" + i + ".ToFolderName", pFolder->ToFolderName);
             }
             return Write("BackupSettings", lst);
         }
@@ -243,12 +248,14 @@ namespace VELRINIX
             p->HideFileBackupFlg = GetBool(dic, "HideFileBackupFlg");
             p->ServerFileExistsCheckFlg = GetBool(dic, "ServerFileExistsCheckFlg");
             p->BackupOnAzukeruExecutedOnly = GetBool(dic, "BackupOnAzukeruExecutedOnly");
+            p->BackupHour = GetInt(dic, "BackupHour"); p->BackupMinute = GetInt(dic, "BackupMinute"); p->DiffDeleteFlg = GetBool(dic, "DiffDeleteFlg"); p->DiffDeleteMonthly = GetBool(dic, "DiffDeleteMonthly"); p->LastDiffDeleteMonth = GetInt(dic, "LastDiffDeleteMonth");
             int nCount = GetInt(dic, "FolderCount");
             for (int i = 0; i < nCount; i++)
             {
                 BackupFolderData* pFolder = NativeMemory.New<BackupFolderData>();
                 NativeMemory.Set(pFolder->ClientAutobackupId, NativeMemory.ID, Get(dic, "Folder" + i + ".ClientAutobackupId"));
                 NativeMemory.Set(pFolder->BackupFolder, NativeMemory.PATH, Get(dic, "Folder" + i + ".BackupFolder"));
+                NativeMemory.Set(pFolder->ToFolderId, NativeMemory.ID, Get(dic, "Folder" + i + ".ToFolderId")); NativeMemory.Set(pFolder->ToFolderName, NativeMemory.PATH, Get(dic, "Folder" + i + ".ToFolderName"));
                 p->m_cFolders.Add(pFolder);
             }
             return p;
@@ -258,7 +265,7 @@ namespace VELRINIX
 
         #region HistoryList
 
-        public static int SaveHistoryList(HistoryList* p, char* pAccountId)
+        public static int SaveHistoryList(HistoryList* p, char* pAccountId, string strKind)
         {
             if (p == null) return -1;
             List<KeyValuePair<string, string>> lst = new List<KeyValuePair<string, string>>();
@@ -274,6 +281,7 @@ namespace VELRINIX
                 Add(lst, k + "BackupFolder", h->BackupFolder);
                 Add(lst, k + "OrgFolderPath", h->OrgFolderPath);
                 Add(lst, k + "EndDate", h->EndDate);
+                Add(lst, k + "StartDate", h->StartDate);
                 Add(lst, k + "Status", h->Status);
                 Add(lst, k + "ErrorCode", h->ErrorCode);
                 Add(lst, k + "StopReasonCode", h->StopReasonCode);
@@ -282,12 +290,12 @@ namespace VELRINIX
                 Add(lst, k + "SelectFileListMode", h->SelectFileListMode);
                 Add(lst, k + "FileCount", h->FileCount);
             }
-            return Write("History_" + new string(pAccountId), lst);
+            return Write(strKind + "_" + new string(pAccountId), lst);
         }
 
-        public static HistoryList* LoadHistoryList(char* pAccountId)
+        public static HistoryList* LoadHistoryList(char* pAccountId, string strKind)
         {
-            Dictionary<string, string> dic = Read("History_" + new string(pAccountId));
+            Dictionary<string, string> dic = Read(strKind + "_" + new string(pAccountId));
             HistoryList* p = NativeMemory.New<HistoryList>();
             int nCount = GetInt(dic, "Count");
             for (int i = 0; i < nCount; i++)
@@ -301,10 +309,11 @@ namespace VELRINIX
                 NativeMemory.Set(h->BackupFolder, NativeMemory.PATH, Get(dic, k + "BackupFolder"));
                 NativeMemory.Set(h->OrgFolderPath, NativeMemory.PATH, Get(dic, k + "OrgFolderPath"));
                 NativeMemory.Set(h->EndDate, NativeMemory.DATE, Get(dic, k + "EndDate"));
+                NativeMemory.Set(h->StartDate, NativeMemory.DATE, Get(dic, k + "StartDate"));
                 h->Status = GetChar(dic, k + "Status");
                 h->ErrorCode = GetChar(dic, k + "ErrorCode");
                 h->StopReasonCode = GetChar(dic, k + "StopReasonCode");
-                h->TaskCode = GetChar(dic, k + "TaskCode");
+                NativeMemory.Set(h->TaskCode, NativeMemory.ID, Get(dic, k + "TaskCode"));
                 h->ClientManageFlg = GetChar(dic, k + "ClientManageFlg");
                 h->SelectFileListMode = GetChar(dic, k + "SelectFileListMode");
                 h->FileCount = GetInt(dic, k + "FileCount");

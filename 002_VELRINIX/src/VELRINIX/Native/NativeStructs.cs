@@ -48,6 +48,11 @@ namespace VELRINIX
         public char* acRootAccountId { get { fixed (char* p = RootAccountId) { return p; } } }
         public char* strSessionId { get { fixed (char* p = SessionId) { return p; } } }
         public char* m_p_chSessionID { get { fixed (char* p = SessionId) { return p; } } }
+        public char* szAccountId { get { fixed (char* p = AccountId) { return p; } } }
+        public char* szLoginId { get { fixed (char* p = LoginId) { return p; } } }
+        public char* szVELRINIXLoginID { get { fixed (char* p = LoginId) { return p; } } }
+        public char* szVELRINIXLoginMailAddress { get { fixed (char* p = Email) { return p; } } }
+        public char cAuthority { get { return Authority; } }
     }
 
     /// <summary>Connection settings: protocol '1'..'5', the construction (auth) mode, the terminal auth id.</summary>
@@ -87,10 +92,11 @@ namespace VELRINIX
         public fixed char BackupFolder[NativeMemory.PATH];
         public fixed char OrgFolderPath[NativeMemory.PATH];
         public fixed char EndDate[NativeMemory.DATE];
+        public fixed char StartDate[NativeMemory.DATE];
         public char Status;
         public char ErrorCode;
         public char StopReasonCode;
-        public char TaskCode;
+        public fixed char TaskCode[NativeMemory.ID];
         public char ClientManageFlg;
         public char SelectFileListMode;
         public int FileCount;
@@ -108,7 +114,7 @@ namespace VELRINIX
         public char getErrorCode() { return ErrorCode; }
         public void setErrorCode(char c) { ErrorCode = c; }
         public void setStopReasonCode(char c) { StopReasonCode = c; }
-        public char getTaskCode() { return TaskCode; }
+        public char* getTaskCode() { fixed (char* p = TaskCode) { return p; } }
         public char getClientManageFlg() { return ClientManageFlg; }
     }
 
@@ -149,6 +155,9 @@ namespace VELRINIX
     {
         public fixed char ClientAutobackupId[NativeMemory.ID];
         public fixed char BackupFolder[NativeMemory.PATH];
+        /// <summary>Server folder the backup uploads into, and its name (helper I, backup engine).</summary>
+        public fixed char ToFolderId[NativeMemory.ID];
+        public fixed char ToFolderName[NativeMemory.PATH];
 
         public char* getBackupFolder() { fixed (char* p = BackupFolder) { return p; } }
         public char* getBackupFolderPath() { fixed (char* p = BackupFolder) { return p; } }
@@ -162,7 +171,16 @@ namespace VELRINIX
         public bool HideFileBackupFlg;
         public bool ServerFileExistsCheckFlg;
         public bool BackupOnAzukeruExecutedOnly;
+        /// <summary>Daily backup time, diff delete and its monthly timing (helper I, backup engine).</summary>
+        public int BackupHour;
+        public int BackupMinute;
+        public bool DiffDeleteFlg;
+        public bool DiffDeleteMonthly;
+        public int LastDiffDeleteMonth;
+        public bool HomeConfigModified;
         public NativePtrArray m_cFolders;
+
+        public bool isEmptyData() { return m_cFolders.m_nCount == 0; }
 
         public int getBackupFolderCount() { return m_cFolders.m_nCount; }
         public int getBackupFolderDataCount() { return m_cFolders.m_nCount; }

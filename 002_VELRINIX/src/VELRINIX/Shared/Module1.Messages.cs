@@ -57,7 +57,7 @@ namespace VELRINIX
         #region message table
 
         /// <summary>The text of a table key, or an empty string when the table has none.</summary>
-        private static string GetTableText(string strKey)
+        internal static string GetTableText(string strKey)
         {
             lock (s_dicMessageBuffer)
             {

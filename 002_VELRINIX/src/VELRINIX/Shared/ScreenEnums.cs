@@ -1,8 +1,16 @@
 // Screen enums and form-id constants that the callers name and no file declared. The form ids are
 // the numbers the menu handlers and the forms' closeSelf calls pass (history 2, settings 1, about 7,
-// auto-delete list 33, auto-delete mail 87, search 20, my-number screens 45/49, logout 5).
+// auto-delete list 33, auto-delete mail 87, search 20, office 29/30, my-number screens 45/49,
+// logout 5).
 namespace VELRINIX
 {
+    /// <summary>Whether a box is shown or hidden.</summary>
+    public enum DispType
+    {
+        Show,
+        Hide,
+    }
+
     /// <summary>Where a file of a my-number record comes from.</summary>
     public enum SourceLocation
     {
@@ -73,10 +81,10 @@ namespace VELRINIX
         UPDATE_WARN_NOTIFICATION = 17,
         SEARCH = 20,
         LOCAL_SETTINGS = 22,
+        OFFICE_NEW = 29,
+        EXCLUSIVE_CHECK = 30,
         AUTODELETELIST = 33,
         FBSPRON0200 = 87,
-        OFFICE_NEW = 90,
-        EXCLUSIVE_CHECK = 91,
     }
 
     public enum FormId
@@ -127,10 +135,14 @@ namespace VELRINIX
         FILE_LIST_API_MODE_SEARCH,
     }
 
+    /// <summary>
+    /// The control files are dropped on, in the numbers CAfxDragDropMove.GetToFileData and the
+    /// paste of the clipboard (3) use: 1 the online storage tree, 3 the file list.
+    /// </summary>
     public enum UPLOAD_SOURCE_TYPE
     {
-        UPLOAD_SOURCE_COLUMNS,
-        UPLOAD_SOURCE_STORAGE,
+        UPLOAD_SOURCE_COLUMNS = 3,
+        UPLOAD_SOURCE_STORAGE = 1,
     }
 
     public enum CLOSE_SOURCE_TYPE
@@ -180,5 +192,44 @@ namespace VELRINIX.AutoDel
     {
         Reference,
         Selection,
+    }
+}
+
+namespace VELRINIX
+{
+    public static partial class Module1
+    {
+        /// <summary>Screens that VELRINIXApp.openForm opens (passed as a byte).</summary>
+        public enum VELRINIXProgramIndex : byte
+        {
+            PROA0180 = 1,
+            PROA0190,
+            PROG0180,
+            PROG0190,
+            PROG0200,
+            PROG0210,
+            PROG0220,
+            PROG0230,
+            PROG0290,
+            PROG0320,
+        }
+    }
+}
+
+namespace VELRINIX
+{
+    /// <summary>Result codes of the folder list operations; NONE (0) is success.</summary>
+    public static class Consts
+    {
+        public enum ERRORS
+        {
+            NONE = 0,
+        }
+    }
+
+    /// <summary>Result code of the office screens; NO_ERROR (0) is success.</summary>
+    public static class VELRINIXConst
+    {
+        public const int NO_ERROR = 0;
     }
 }

@@ -1,0 +1,33 @@
+using System;
+using Bratadex.Http;
+
+namespace Bratadex.VELRINIXThread
+{
+    /// <summary>
+    /// 要求結果からエラーコードを求める（会員登録・質問一覧・端末認証などのスレッド共通）
+    /// 0 is success; a reply with another status gives the X-VELRINIX-Error-Code header the
+    /// service sent, and a reply without one, or no reply at all, the fixed code 1106.
+    /// </summary>
+    public static class CRequestResultCode
+    {
+        public static int Of(CRequestResult rr)
+        {
+            int nCode = 0;
+
+            if (rr == null || rr.RequestStatus != RequestStatus.Success)
+            {
+                return 1106;
+            }
+            if (rr.ResponseStatusCode == 200)
+            {
+                return 0;
+            }
+            if (rr.ResponseHeader != null && rr.ResponseHeader["X-VELRINIX-Error-Code"] != null
+                && int.TryParse(rr.ResponseHeader["X-VELRINIX-Error-Code"].ToString(), out nCode) && nCode != 0)
+            {
+                return nCode;
+            }
+            return 1106;
+        }
+    }
+}

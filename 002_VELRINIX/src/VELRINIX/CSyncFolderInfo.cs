@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using Bratadex.Http.ResponseData;
+
+namespace VELRINIX
+{
+    /// <summary>
+    /// 同期フォルダ情報: the folder, its author (LoginId, Email, AccountId) and its other members,
+    /// as the input, confirmation and detail screens show and send it.
+    /// </summary>
+    public class CSyncFolderInfo
+    {
+        public string FileId;
+        public string AccountId;
+        public string LoginId;
+        public string Email;
+        public string FolderName;
+        public int LimitCapacity;
+        public decimal UsedCapacity;
+        public string Message;
+        public string CreateDate;
+        public List<CSyncFolderMember> Members = new List<CSyncFolderMember>();
+
+        /// <summary>
+        /// The folder as the detail reply gives it.
+        /// </summary>
+        public static CSyncFolderInfo FromDetail(CSyncGetFolderDetailFile cFile)
+        {
+            CSyncFolderInfo cInfo = new CSyncFolderInfo();
+            decimal dUsed = 0;
+
+            cInfo.FileId = cFile.FileId;
+            cInfo.AccountId = cFile.AccountId;
+            cInfo.LoginId = cFile.LoginId;
+            cInfo.Email = cFile.Email;
+            cInfo.FolderName = cFile.FolderName;
+            cInfo.LimitCapacity = (cFile.LimitCapacity == "1") ? 1 : 0;
+            decimal.TryParse(cFile.UsedCapacity, out dUsed);
+            cInfo.UsedCapacity = dUsed;
+            cInfo.Message = cFile.Message;
+            cInfo.CreateDate = cFile.CreateDate;
+            if (cFile.Members != null && cFile.Members.Member != null)
+            {
+                foreach (CSyncGetFolderDetailMember cMember in cFile.Members.Member)
+                {
+                    cInfo.Members.Add(new CSyncFolderMember(cMember.AccountId, cMember.LoginId, cMember.Email));
+                }
+            }
+            return cInfo;
+        }
+
+        /// <summary>
+        /// The account ids of the members, as the create and edit requests send them.
+        /// </summary>
+        public List<string> MemberAccountIds()
+        {
+            List<string> lstId = new List<string>();
+            foreach (CSyncFolderMember cMember in Members)
+            {
+                lstId.Add(cMember.AccountId);
+            }
+            return lstId;
+        }
+    }
+
+    /// <summary>
+    /// 同期フォルダメンバー: one member; Checked is its selection in a grid, IsAddMember marks a member
+    /// added on this screen.
+    /// </summary>
+    public class CSyncFolderMember
+    {
+        public string AccountId;
+        public string LoginId;
+        public string Email;
+        public bool Checked;
+        public bool IsAddMember;
+
+        public CSyncFolderMember()
+        {
+        }
+
+        public CSyncFolderMember(string strAccountId, string strLoginId, string strEmail)
+        {
+            AccountId = strAccountId;
+            LoginId = strLoginId;
+            Email = strEmail;
+        }
+    }
+
+    /// <summary>
+    /// 同期フォルダ画面管理: closes every sync folder screen when their host closes.
+    /// </summary>
+    public class CSyncFolderFormManager
+    {
+        private static readonly Type[] s_typForms =
+        {
+            typeof(FBSPROM0100), typeof(FBSPROM0101), typeof(FBSPROM0110), typeof(FBSPROM0111),
+            typeof(FBSPROM0120), typeof(FBSPROM0130), typeof(FBSPROM0140), typeof(FBSPROM0200), typeof(FBSPROM0210),
+        };
+
+        public void CloseAll()
+        {
+            List<System.Windows.Forms.Form> lstForm = new List<System.Windows.Forms.Form>();
+            foreach (System.Windows.Forms.Form frm in System.Windows.Forms.Application.OpenForms)
+            {
+                if (Array.IndexOf(s_typForms, frm.GetType()) >= 0)
+                {
+                    lstForm.Add(frm);
+                }
+            }
+            foreach (System.Windows.Forms.Form frm in lstForm)
+            {
+                if (!frm.IsDisposed)
+                {
+                    frm.Close();
+                }
+            }
+        }
+    }
+}

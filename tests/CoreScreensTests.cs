@@ -1,0 +1,181 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading;
+using System.Windows.Forms;
+using Bratadex.Http;
+using Bratadex.Http.ResponseData;
+using Bratadex.Http.VELRINIX;
+using Bratadex.VELRINIXData;
+using Bratadex.VELRINIXThread;
+using VELRINIX;
+using Xunit;
+
+/// <summary>
+/// The core screens (registration, about and terms, notices, other settings, terminal
+/// authentication, capacity) against stubs/StorageService on a free port with an empty data folder.
+/// </summary>
+public unsafe class CoreScreensTests : IDisposable
+{
+    private readonly StorageService.Server m_server;
+    private readonly string m_storage;
+    private readonly string m_config;
+
+    public CoreScreensTests()
+    {
+        m_storage = Path.Combine(Path.GetTempPath(), "core-storage-" + Guid.NewGuid().ToString("N"));
+        m_config = Path.Combine(Path.GetTempPath(), "core-config-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(m_config);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_config);
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        m_server = new StorageService.Server(port, m_storage);
+        m_server.Start();
+        CInterface.Domain = m_server.BaseAddress;
+        CInterface.UserAgent = "CoreScreensTests";
+        CInterface.Protocol = '2';
+    }
+
+    public void Dispose()
+    {
+        m_server.Stop();
+        Directory.Delete(m_storage, true);
+        Directory.Delete(m_config, true);
+    }
+
+    private static LoginData* LogIn(string loginId, string password)
+    {
+        CInterfaceImageAuthLogin login = new CInterfaceImageAuthLogin { LoginId = loginId, Password = password };
+        login.SyncRequest();
+        LoginData* p = NativeMemory.New<LoginData>();
+        NativeMemory.Set(p->SessionId, NativeMemory.NAME, login.SessionId);
+        return p;
+    }
+
+    private static int Register(LoginData* pLogin, CRegistration registration)
+    {
+        CRegistrationThread thread = new CRegistrationThread();
+        int nRC = -1;
+        ManualResetEvent done = new ManualResetEvent(false);
+        thread.OnRegistrationCompleted += (s, e) => { nRC = e.RC; done.Set(); };
+        Assert.True(thread.AsyncDo(NativeMemory.New<ConnectSettings>(), NativeMemory.New<ClientData>(), pLogin, registration));
+        Assert.True(done.WaitOne(20000));
+        return nRC;
+    }
+
+    [Fact]
+    public void Registration_ProvisionalAccountTakesItsLoginId_IdInUseRefused()
+    {
+        CQuestionRoot questions = (CQuestionRoot)new CInterfaceGetQuestionList().SyncRequest().XmlData;
+        CRegistration registration = new CRegistration
+        {
+            NewLoginId = "member01", NewPassword = "Abcd1234x", MailAddress = "member01@example.com",
+            Question1 = new CQuestion(questions.Questions.Question[0].QuestionId, "q1", 1), Answer1 = "a",
+            Question2 = new CQuestion(questions.Questions.Question[1].QuestionId, "q2", 2), Answer2 = "b",
+        };
+        Assert.Equal(0, Register(LogIn("newuser", "newuser-pass"), registration));
+        Assert.Equal(200, new CInterfaceImageAuthLogin { LoginId = "member01", Password = "Abcd1234x" }.SyncRequest().ResponseStatusCode);
+
+        registration.NewLoginId = "tester";
+        Assert.Equal(3315, Register(LogIn("member01", "Abcd1234x"), registration));
+    }
+
+    [Fact]
+    public void RegistrationStep_MismatchedConfirmation_IsRefused()
+    {
+        VELRINIXRegistrationForm2 form = new VELRINIXRegistrationForm2();
+        foreach (string[] f in new[] { new[] { "txtNewLoginId", "member01" }, new[] { "txtNewPassword", "Abcd1234x" },
+            new[] { "txtNewPasswordConfirmation", "Abcd1234y" }, new[] { "txtMailAddress", "m@example.com" },
+            new[] { "txtMailAddressConfirmation", "m@example.com" }, new[] { "txtAnswer1", "a" }, new[] { "txtAnswer2", "b" } })
+        {
+            StorageSession.Field<TextBox>(form, f[0]).Text = f[1];
+        }
+        Assert.False(form.IsFilled());
+        Assert.Equal(3307, form.checkInputValue());
+        form.Dispose();
+    }
+
+    [Fact]
+    public void VersionCheck_ServiceOffersNewerVersion_UpdateNeeded()
+    {
+        m_server.Version = "9.1.0.0";
+        CVersionRoot root = (CVersionRoot)new CInterfaceGetVersion().SyncRequest().XmlData;
+        Assert.True(VELRINIXAboutForm.compareVersion(root.Version, "v1.0.0.0") > 0);
+        Assert.Equal(0, VELRINIXAboutForm.compareVersion(root.Version, "v9.1.0.0"));
+    }
+
+    [Fact]
+    public void TermsFromAbout_CanBeClosedWithoutAgreeing()
+    {
+        fixed (char* pUrl = "about:blank")
+        {
+            VELRINIXTermOfService terms = new VELRINIXTermOfService(pUrl);
+            Button close = StorageSession.Field<VELRINIXImageButton>(terms, "btnClose");
+            Assert.False(close.Enabled && StorageSession.Field<CheckBox>(terms, "chkDoui").Checked);
+            terms.hideCheckBox();
+            Assert.True(close.Enabled);
+            terms.Dispose();
+        }
+    }
+
+    [Fact]
+    public void NoticePoll_AddsTheServiceNotices_ExceptThoseHidden()
+    {
+        File.WriteAllLines(Path.Combine(m_storage, "notices.txt"), new[] { "N1\t2\t0\t\t\thttp://example.com/n1\t1", "N2\t2\t0\t\t\t\t0" });
+        File.WriteAllLines(Path.Combine(Module1.DataFolder, "HiddenNotices.txt"), new[] { "N2" });
+        VELRINIXApp app = (VELRINIXApp)FormatterServices.GetUninitializedObject(typeof(VELRINIXApp));
+        app.m_p_cLoginData = LogIn("tester", "tester-pass");
+        app.m_p_cConnectSettings = NativeMemory.New<ConnectSettings>();
+        app.m_iDisplayNoticeIdx = -1;
+
+        Assert.Equal(0, app.loadNoticeList());
+        Assert.Equal(0, app.loadNoticeList());
+        Assert.Equal(1, VELRINIXListFunction.getNoticeCount(app.m_p_cNoticeList));
+        Assert.Equal("N1", new string(VELRINIXNoticeData.getId(VELRINIXListFunction.getNoticeData(app.m_p_cNoticeList, 0))));
+        Assert.Equal(0, app.m_iDisplayNoticeIdx);
+    }
+
+    [Fact]
+    public void OtherSettings_UploadDestinationChoice_IsKept()
+    {
+        VELRINIXOtherSettingsForm form = new VELRINIXOtherSettingsForm();
+        form.setWidgetSettings(NativeMemory.New<WidgetSettings>());
+        form.m_p_bForceLogout = (bool*)NativeMemory.New<bool>();
+        form.Show();
+        StorageSession.Field<RadioButton>(form, "rdoUploadSettingEvery").Checked = true;
+        form.Close();
+        Assert.Equal('1', VELRINIXCommon.getWidgetSettingsUploadFlg(NativeSettingsStore.LoadWidgetSettings()));
+    }
+
+    [Fact]
+    public void TerminalAuthKey_ListedKeyGivesAnId_WrongKeyRefused()
+    {
+        File.WriteAllLines(Path.Combine(m_storage, "terminal_keys.txt"), new[] { "KEY-123" });
+        CRequestResult wrong = new CInterfaceTerminalAuthKey { AuthKey = "KEY-999" }.SyncRequest();
+        Assert.Equal(1401, CRequestResultCode.Of(wrong));
+        CRequestResult right = new CInterfaceTerminalAuthKey { AuthKey = "KEY-123", TerminalName = "pc" }.SyncRequest();
+        Assert.False(string.IsNullOrEmpty(((CTerminalAuthRoot)right.XmlData).TerminalAuthId));
+    }
+
+    [Fact]
+    public void Capacity_UsedIsWhatTheAccountHolds_FreeIsTheRest()
+    {
+        File.WriteAllLines(Path.Combine(m_storage, "capacity.txt"), new[] { "A0001\t10485760" });
+        LoginData* pLogin = LogIn("tester", "tester-pass");
+        string session = new string(pLogin->SessionId);
+        string my = ((CUploadFolder)new CInterfaceUploadFolder { SessionId = session, TargetFolder = FolderType.My }.SyncRequest().XmlData).FileId;
+        string local = Path.Combine(m_storage, "upload.bin");
+        File.WriteAllBytes(local, new byte[1048576]);
+        new CInterfaceUploadFile { SessionId = session, ParentFileId = my, FilePath = local, Tag = new System.Collections.Generic.List<string>() }.SyncRequest();
+
+        CCapacityRoot root = (CCapacityRoot)new CInterfaceGetCapacity { SessionId = session }.SyncRequest().XmlData;
+        Assert.Equal(1048576, root.UsedCapacity);
+        Assert.Equal("使用容量：1.0MB\n空き容量：9.0MB", VELRINIXApp.formatCapacity(root.UsedCapacity, root.TotalCapacity));
+    }
+}

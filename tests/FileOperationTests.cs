@@ -1,0 +1,277 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using Bratadex.Http;
+using Bratadex.Http.ResponseData;
+using Bratadex.Http.VELRINIX;
+using VELRINIX;
+using Xunit;
+
+/// <summary>
+/// A logged-in account of stubs/StorageService (started on a free port with an empty data
+/// folder) and the main screen working on it, as the program joins them after the login.
+/// </summary>
+public unsafe class StorageSession : IDisposable
+{
+    public readonly StorageService.Server Server;
+    public readonly string DataFolder;
+    public readonly string LocalFolder;
+    public readonly string SessionId;
+    public readonly string MyFolderId;
+    public readonly LoginData* LoginData;
+    public readonly ConnectSettings* ConnectSettings;
+
+    public StorageSession()
+    {
+        DataFolder = Path.Combine(Path.GetTempPath(), "storage-test-" + Guid.NewGuid().ToString("N"));
+        LocalFolder = Path.Combine(Path.GetTempPath(), "local-test-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(LocalFolder);
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        Server = new StorageService.Server(port, DataFolder);
+        Server.Start();
+        CInterface.Domain = Server.BaseAddress;
+        CInterface.UserAgent = "FileOperationTests";
+        CInterface.Protocol = '2';
+        CInterfaceImageAuthLogin login = new CInterfaceImageAuthLogin { LoginId = "tester", Password = "tester-pass" };
+        login.SyncRequest();
+        SessionId = login.SessionId;
+        MyFolderId = ((CUploadFolder)new CInterfaceUploadFolder { SessionId = SessionId, TargetFolder = FolderType.My }.SyncRequest().XmlData).FileId;
+        LoginData = NativeMemory.New<LoginData>();
+        NativeMemory.Set(LoginData->SessionId, NativeMemory.NAME, SessionId);
+        ConnectSettings = NativeMemory.New<ConnectSettings>();
+    }
+
+    public void Dispose()
+    {
+        Server.Stop();
+        Directory.Delete(DataFolder, true);
+        Directory.Delete(LocalFolder, true);
+    }
+
+    /// <summary>The main screen with this session, not shown.</summary>
+    public VELRINIXFolderListForm NewFolderListForm()
+    {
+        VELRINIXFolderListForm form = new VELRINIXFolderListForm();
+        form.m_p_cLoginData = LoginData;
+        form.m_p_cConnectSettings = ConnectSettings;
+        form.m_p_bForceLogout = (bool*)NativeMemory.New<bool>();
+        return form;
+    }
+
+    public string LocalFile(string name, string text)
+    {
+        string path = Path.Combine(LocalFolder, name);
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
+        File.WriteAllText(path, text);
+        return path;
+    }
+
+    public string Upload(string folderId, string path)
+    {
+        CRequestResult rr = new CInterfaceUploadFile { SessionId = SessionId, ParentFileId = folderId, FilePath = path, Tag = new List<string>() }.SyncRequest();
+        return ((CUploadFile)rr.XmlData).FileId;
+    }
+
+    public string CreateFolder(string parentId, string name)
+    {
+        return ((CCreateFolder)new CInterfaceCreateFolder { SessionId = SessionId, FileId = parentId, FolderName = name }.SyncRequest().XmlData).FileId;
+    }
+
+    /// <summary>name → entry of the folder, as the screen's workers read it.</summary>
+    public Dictionary<string, VELRINIXFolderListForm.CFileEntry> List(string folderId)
+    {
+        return VELRINIXFolderListForm.listFolderEntries(SessionId, "", LoginData, folderId).ToDictionary(e => e.Name);
+    }
+
+    /// <summary>A list item holding the file data the service gives for the id.</summary>
+    public VELRINIXListViewItem Item(string fileId)
+    {
+        CRequestResult rr = new CInterfaceGetFileInfo { SessionId = SessionId, FileId = fileId }.SyncRequest();
+        FileData* p = NativeDataFill.FileData_fromResponse((CFileInfoRoot)rr.XmlData, LoginData);
+        VELRINIXListViewItem item = new VELRINIXListViewItem();
+        item.setFileData(p);
+        item.Text = new string(Module1.getFileName(p));
+        return item;
+    }
+
+    /// <summary>Runs the screen's messages until the condition holds (at most 20 s).</summary>
+    public static void Pump(Func<bool> done)
+    {
+        DateTime limit = DateTime.Now.AddSeconds(20);
+        while (!done() && DateTime.Now < limit)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(10);
+        }
+        Assert.True(done());
+    }
+
+    public static object Call(object target, string method, params object[] args)
+    {
+        return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+    }
+
+    public static T Field<T>(object target, string name)
+    {
+        return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+    }
+}
+
+/// <summary>The main screen's file operations against the storage service stand-in.</summary>
+public unsafe class FileOperationTests : IDisposable
+{
+    private readonly StorageSession m_session = new StorageSession();
+
+    public void Dispose()
+    {
+        m_session.Dispose();
+    }
+
+    [Fact]
+    public void CreateFolderScreen_RefusesEmptyAndForbiddenNames()
+    {
+        using (VELRINIXCreateFolderForm screen = new VELRINIXCreateFolderForm())
+        {
+            TextBox txtFileName = StorageSession.Field<TextBox>(screen, "txtFileName");
+            txtFileName.Text = "";
+            Assert.Equal(0, StorageSession.Call(screen, "exec"));
+            txtFileName.Text = "a:b";
+            Assert.Equal(1012, StorageSession.Call(screen, "exec"));
+            Assert.False(screen.getExecFlg());
+            txtFileName.Text = "新しい";
+            Assert.Equal(0, StorageSession.Call(screen, "exec"));
+            Assert.True(screen.getExecFlg());
+        }
+    }
+
+    [Fact]
+    public void CreateFolder_RenameAndDelete_ChangeTheFolder()
+    {
+        using (VELRINIXFolderListForm form = m_session.NewFolderListForm())
+        {
+            VELRINIXListViewItem my = m_session.Item(m_session.MyFolderId);
+            form.asyncCreateFolder(my.getFileData(), 3, "docs");
+            StorageSession.Pump(() => !form.bwCreateFolder.IsBusy);
+            string docs = m_session.List(m_session.MyFolderId)["docs"].FileId;
+
+            form.asyncRename(m_session.Item(docs), "papers", 3);
+            StorageSession.Pump(() => !form.bwRename.IsBusy);
+            Assert.True(m_session.List(m_session.MyFolderId).ContainsKey("papers"));
+
+            string a = m_session.Upload(m_session.MyFolderId, m_session.LocalFile("a.txt", "a"));
+            form.asyncDelete(new object[] { m_session.Item(a), m_session.Item(docs) }, my.getFileData(), 3);
+            StorageSession.Pump(() => !form.bwDelete.IsBusy);
+            Assert.Empty(m_session.List(m_session.MyFolderId));
+        }
+    }
+
+    [Fact]
+    public void Upload_FilesAndAFolderWithItsContents()
+    {
+        using (VELRINIXFolderListForm form = m_session.NewFolderListForm())
+        {
+            m_session.LocalFile("dir/sub/in.txt", "333");
+            string[] paths = { m_session.LocalFile("one.txt", "1"), m_session.LocalFile("two.txt", "22"), Path.Combine(m_session.LocalFolder, "dir") };
+            form.asyncUpload(paths, m_session.Item(m_session.MyFolderId).getFileData(), "tag1", 3);
+            StorageSession.Pump(() => !form.bwUpload.IsBusy);
+            Dictionary<string, VELRINIXFolderListForm.CFileEntry> top = m_session.List(m_session.MyFolderId);
+            Assert.Equal(new[] { "dir", "one.txt", "two.txt" }, top.Keys.OrderBy(k => k).ToArray());
+            string sub = m_session.List(top["dir"].FileId)["sub"].FileId;
+            Assert.Equal(3, m_session.List(sub)["in.txt"].FileSize);
+        }
+    }
+
+    [Fact]
+    public void Download_FileAndFolderIntoTheChosenFolder()
+    {
+        string dir = m_session.CreateFolder(m_session.MyFolderId, "dir");
+        m_session.Upload(dir, m_session.LocalFile("x/in.txt", "inside"));
+        string file = m_session.Upload(m_session.MyFolderId, m_session.LocalFile("top.txt", "top"));
+        string target = Path.Combine(m_session.LocalFolder, "target");
+        Directory.CreateDirectory(target);
+        using (VELRINIXFolderListForm form = m_session.NewFolderListForm())
+        {
+            form.CreateControl();
+            ListView list = new ListView();
+            form.Controls.Add(list);
+            list.Items.Add(m_session.Item(file));
+            list.Items.Add(m_session.Item(dir));
+            list.Items[0].Selected = list.Items[1].Selected = true;
+            form.asyncDownload(null, list.SelectedItems, target, "NO_PARAM");
+            StorageSession.Pump(() => !form.bwDownload.IsBusy);
+        }
+        Assert.Equal("top", File.ReadAllText(Path.Combine(target, "top.txt")));
+        Assert.Equal("inside", File.ReadAllText(Path.Combine(target, "dir", "in.txt")));
+    }
+
+    [Fact]
+    public void GenerationDownloadScreen2_ChoosesTheOlderGeneration()
+    {
+        string path = m_session.LocalFile("g.txt", "first");
+        string id = m_session.Upload(m_session.MyFolderId, path);
+        File.WriteAllText(path, "second!");
+        m_session.Upload(m_session.MyFolderId, path);
+        CFileRoot root = (CFileRoot)new CInterfaceGetFile { SessionId = m_session.SessionId, FileId = id }.SyncRequest().XmlData;
+        List<Bratadex.Data.CGeneration> generations = new List<Bratadex.Data.CGeneration>();
+        for (int i = 0; i < root.File.Generations.Count; i++)
+        {
+            generations.Add(new Bratadex.Data.CGeneration { TargetDate = root.File.Generations.Generation[i].TargetDate, GenerationNumber = Convert.ToInt32(root.File.Generations.Generation[i].GenerationNumber), FileSize = Convert.ToInt32(root.File.Generations.Generation[i].FileSize) });
+        }
+        using (VELRINIXGenerationDownloadSettingsForm2 screen = new VELRINIXGenerationDownloadSettingsForm2())
+        {
+            screen.setGenerationList(generations);
+            StorageSession.Field<ListView>(screen, "lvGeneration").Items[0].Selected = true;
+            StorageSession.Field<TextBox>(screen, "txtDownloadPath").Text = m_session.LocalFolder;
+            StorageSession.Call(screen, "btnDownload_Click", screen, EventArgs.Empty);
+            Assert.True(screen.getExecFlg());
+            Assert.Equal(1, screen.getGenerationNumber());
+            Assert.Equal(5, screen.getFileSize());
+        }
+    }
+
+    [Fact]
+    public void Move_SameNameIsSkippedOrRenamedAsAnswered()
+    {
+        string sub = m_session.CreateFolder(m_session.MyFolderId, "sub");
+        string a = m_session.Upload(sub, m_session.LocalFile("a.txt", "new"));
+        string b = m_session.Upload(sub, m_session.LocalFile("b.txt", "b"));
+        m_session.Upload(m_session.MyFolderId, m_session.LocalFile("old/a.txt", "old"));
+        using (VELRINIXFolderListForm form = m_session.NewFolderListForm())
+        {
+            form.m_cDropOverWrite = '1';
+            form.asyncMove(new object[] { m_session.Item(a), m_session.Item(b) }, null, m_session.Item(m_session.MyFolderId).getFileData(), 3, 3, 1);
+            StorageSession.Pump(() => !form.bwMove.IsBusy);
+        }
+        Assert.Equal(new[] { "a (2).txt", "a.txt", "b.txt", "sub" }, m_session.List(m_session.MyFolderId).Keys.OrderBy(k => k).ToArray());
+        Assert.Empty(m_session.List(sub));
+    }
+
+    [Fact]
+    public void CopyFiles_CopiesTheEntriesIntoTheFolder()
+    {
+        string sub = m_session.CreateFolder(m_session.MyFolderId, "sub");
+        string a = m_session.Upload(m_session.MyFolderId, m_session.LocalFile("a.txt", "a"));
+        Bratadex.VELRINIXCopy.CCopyFiles copy = new Bratadex.VELRINIXCopy.CCopyFiles();
+        Bratadex.VELRINIXCopy.CCopyFilesEventArgs result = null;
+        copy.AsyncCopyFilesCompleted += (s, e) => result = e;
+        FileList* items = NativeMemory.New<FileList>();
+        items->m_cItems.Add(Module1.cloneFileData(m_session.Item(a).getFileData()));
+        LoginData* login = NativeMemory.New<LoginData>();
+        *login = *m_session.LoginData;
+        copy.SetParam(NativeMemory.New<ConnectSettings>(), NativeMemory.New<ClientData>(), login, Module1.cloneFileData(m_session.Item(sub).getFileData()), items, '0');
+        Assert.True(copy.AsyncCopyFiles());
+        StorageSession.Pump(() => null != result);
+        Assert.Equal(0, result.RC);
+        Assert.Equal(1, result.SuccessCount);
+        Assert.True(m_session.List(sub).ContainsKey("a.txt"));
+        Assert.True(m_session.List(m_session.MyFolderId).ContainsKey("a.txt"));
+    }
+}

@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Bratadex.Http.VELRINIX;
+using VELRINIX;
+using Xunit;
+
+/// <summary>The preview screen and the image classes under it, against the storage service stand-in.</summary>
+public unsafe class PreviewTests : IDisposable
+{
+    private readonly StorageSession m_session = new StorageSession();
+
+    public void Dispose()
+    {
+        m_session.Dispose();
+    }
+
+    private VELRINIXPreviewForm OpenPreview(string fileId)
+    {
+        VELRINIXPreviewForm screen = new VELRINIXPreviewForm();
+        screen.setLoginData(m_session.LoginData);
+        screen.setConnectSettings(m_session.ConnectSettings);
+        screen.setForceLogout((bool*)NativeMemory.New<bool>());
+        screen.setItem(m_session.Item(fileId));
+        screen.Show();
+        return screen;
+    }
+
+    [Fact]
+    public void ImageFile_IsOnePage()
+    {
+        string path = Path.Combine(m_session.LocalFolder, "red.png");
+        using (Bitmap bitmap = new Bitmap(40, 30))
+        {
+            using (Graphics g = Graphics.FromImage(bitmap)) g.Clear(Color.Red);
+            bitmap.Save(path, ImageFormat.Png);
+        }
+        using (VELRINIXPreviewForm screen = OpenPreview(m_session.Upload(m_session.MyFolderId, path)))
+        {
+            StorageSession.Pump(() => StorageSession.Field<Label>(screen, "lblLastPage").Visible);
+            Assert.Equal("1", StorageSession.Field<Label>(screen, "lblLastPage").Text);
+            Bitmap shown = (Bitmap)StorageSession.Field<PictureBox>(screen, "picPreview").Image;
+            Assert.True(shown.GetPixel(shown.Width / 2, shown.Height / 2).R > 200);
+        }
+    }
+
+    [Fact]
+    public void TiffOfThreePages_PagesForwardAndWrapsToTheFirst()
+    {
+        string fixture = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../data/pages3.tif");
+        using (VELRINIXPreviewForm screen = OpenPreview(m_session.Upload(m_session.MyFolderId, fixture)))
+        {
+            StorageSession.Pump(() => StorageSession.Field<Label>(screen, "lblLastPage").Visible);
+            Assert.Equal("3", StorageSession.Field<Label>(screen, "lblLastPage").Text);
+            TextBox page = StorageSession.Field<TextBox>(screen, "txtCurrentPage");
+            StorageSession.Call(screen, "btnPreviewForward_Click", screen, EventArgs.Empty);
+            Assert.Equal("2", page.Text);
+            StorageSession.Call(screen, "btnPreviewForward_Click", screen, EventArgs.Empty);
+            StorageSession.Call(screen, "btnPreviewForward_Click", screen, EventArgs.Empty);
+            Assert.Equal("1", page.Text);
+        }
+    }
+
+    [Fact]
+    public void FileTheServiceCantPreview_ShowsTheMessageAndCloses()
+    {
+        string path = Path.Combine(m_session.LocalFolder, "broken.png");
+        File.WriteAllText(path, "not an image");
+        List<string> shown = new List<string>();
+        Timer closer = new Timer { Interval = 50 };
+        closer.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !(f is VELRINIXForm)).ToList())
+            {
+                shown.Add(f.Text);
+                f.Close();
+            }
+        };
+        closer.Start();
+        VELRINIXPreviewForm screen = OpenPreview(m_session.Upload(m_session.MyFolderId, path));
+        StorageSession.Pump(() => !screen.Visible);
+        closer.Stop();
+        Assert.NotEmpty(shown);
+    }
+
+    [Fact]
+    public void FileDetailScreen_OfAFileUploadedTwice_ShowsItsTags()
+    {
+        string path = Path.Combine(m_session.LocalFolder, "twice.txt");
+        File.WriteAllText(path, "1");
+        string id = m_session.Upload(m_session.MyFolderId, path);
+        File.WriteAllText(path, "22");
+        new CInterfaceUploadFile { SessionId = m_session.SessionId, ParentFileId = m_session.MyFolderId, FilePath = path, Tag = new List<string> { "t1", "t2" } }.SyncRequest();
+        using (VELRINIXFileDetailForm2 screen = new VELRINIXFileDetailForm2())
+        {
+            screen.SetParam(m_session.SessionId, "", id, "/マイフォルダ/twice.txt", null, null);
+            screen.Show();
+            Control tags = StorageSession.Field<Control>(screen, "lblTagValue");
+            StorageSession.Pump(() => !string.IsNullOrEmpty(tags.Text));
+            Assert.Equal("t1,t2", tags.Text);
+        }
+    }
+
+    [Fact]
+    public void MemDC_DrawsTheImagesThroughSystemDrawing()
+    {
+        CAfxMemDC memDC = new CAfxMemDC();
+        Assert.Equal(1, memDC.CreateDCW(new Size(60, 20)));
+        Assert.Equal(1, memDC.CreateContents());
+        using (Bitmap blue = new Bitmap(10, 10))
+        {
+            using (Graphics g = Graphics.FromImage(blue)) g.Clear(Color.Blue);
+            memDC.AddImage(blue);
+        }
+        Assert.Equal(1, memDC.DrawContents());
+        using (Bitmap drawn = (Bitmap)memDC.CreateImage())
+        {
+            Assert.Equal(60, drawn.Width);
+            Assert.Contains(Enumerable.Range(0, 60).Select(x => drawn.GetPixel(x, 10)), c => c.B > c.R + 30);
+        }
+        memDC.Dispose();
+    }
+}

@@ -1,0 +1,242 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Bratadex.Http.VELRINIX;
+using VELRINIX;
+using Xunit;
+
+// The CInterface statics (service address) are shared by the whole process: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// The program's start (VELRINIXApp and its login screens) against stubs/StorageService, each run
+/// in its own UI thread and data folder. A timer drives the screens through their own handlers and
+/// closes the message boxes, counting them.
+/// </summary>
+public unsafe class StartTests : IDisposable
+{
+    private readonly StorageService.Server m_server;
+    private readonly string m_storage;
+    private readonly string m_config;
+    private readonly List<string> m_boxes = new List<string>();
+
+    public StartTests()
+    {
+        m_storage = Path.Combine(Path.GetTempPath(), "start-storage-" + Guid.NewGuid().ToString("N"));
+        m_config = Path.Combine(Path.GetTempPath(), "start-config-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(m_config);
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_config);
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        m_server = new StorageService.Server(port, m_storage);
+        m_server.Start();
+        CInterface.Domain = m_server.BaseAddress;
+        CInterface.UserAgent = "StartTests";
+        CInterface.Protocol = '2';
+    }
+
+    public void Dispose()
+    {
+        m_server.Stop();
+        Directory.Delete(m_storage, true);
+        Directory.Delete(m_config, true);
+    }
+
+    /// <summary>
+    /// Starts the program and calls step on every tick until it returns true (then the program is
+    /// ended) or 60 s pass. True when the message loop ended before the time ran out.
+    /// </summary>
+    private bool Run(Func<VELRINIXApp, bool> step)
+    {
+        bool bEnded = false;
+        Exception exThread = null;
+        Thread thread = new Thread(() =>
+        {
+            try
+            {
+                VELRINIXApp app = new VELRINIXApp();
+                DateTime dtEnd = DateTime.Now.AddSeconds(60);
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 250 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                    {
+                        m_boxes.Add(f.Text);
+                        f.Close();
+                    }
+                    if (step(app) || DateTime.Now > dtEnd)
+                    {
+                        timer.Stop();
+                        app.exitApplication();
+                    }
+                };
+                timer.Start();
+                Application.Run(app);
+                bEnded = DateTime.Now <= dtEnd;
+                // Unregisters the program's IPC channel, so the next start can open it again.
+                app.Dispose();
+            }
+            catch (Exception ex)
+            {
+                exThread = ex;
+            }
+        });
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        thread.Join();
+        if (exThread != null) throw exThread;
+        return bEnded;
+    }
+
+    private static object Field(object o, string strName)
+    {
+        return o.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+    }
+
+    /// <summary>Types the id and password into the login form and presses its Next button, once.</summary>
+    private static bool TypeAndLogIn(VELRINIXApp app, string strId, string strPass, ref bool bSent)
+    {
+        if (bSent || app.m_p_cLoginForm == null || !app.m_p_cLoginForm.Visible) return false;
+        ((TextBox)Field(app.m_p_cLoginForm, "txtLoginId")).Text = strId;
+        ((TextBox)Field(app.m_p_cLoginForm, "txtLoginPass")).Text = strPass;
+        app.m_p_cLoginForm.GetType().GetMethod("btnNext_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(app.m_p_cLoginForm, new object[] { null, EventArgs.Empty });
+        bSent = true;
+        return true;
+    }
+
+    [Fact]
+    public void RightPassword_ReachesTheMainScreen_AndLogoutReturnsToTheLoginForm()
+    {
+        bool bSent = false, bMain = false, bLoggedOut = false;
+        Run(app =>
+        {
+            TypeAndLogIn(app, "tester", "tester-pass", ref bSent);
+            if (!bMain && app.m_p_cFolderListScreen != null)
+            {
+                bMain = FIL.isLogin(app.m_p_cLoginData);
+                app.m_p_cFolderListScreen.closeSelf(true, 5);
+                return false;
+            }
+            bLoggedOut = bMain && app.m_p_cLoginForm != null && !FIL.isLogin(app.m_p_cLoginData);
+            return bLoggedOut;
+        });
+        Assert.True(bMain);
+        Assert.True(bLoggedOut);
+    }
+
+    [Fact]
+    public void WrongPassword_ShowsTheErrorAndStaysOnALoginForm()
+    {
+        bool bSent = false, bNoLogin = false;
+        Run(app =>
+        {
+            TypeAndLogIn(app, "tester", "wrong-pass", ref bSent);
+            bNoLogin = !FIL.isLogin(app.m_p_cLoginData);
+            return bSent && m_boxes.Count > 0 && (app.m_p_cImageAuthLoginForm != null || app.m_p_cLoginForm != null);
+        });
+        Assert.True(bNoLogin);
+        Assert.Single(m_boxes);
+    }
+
+    [Fact]
+    public void EmptyId_IsRefusedByTheFormWithoutARequest()
+    {
+        bool bSent = false, bStays = false;
+        int nTicks = 0;
+        Run(app =>
+        {
+            TypeAndLogIn(app, "", "tester-pass", ref bSent);
+            bStays = app.m_p_cLoginForm != null && !FIL.isLogin(app.m_p_cLoginData);
+            return bSent && ++nTicks > 8;
+        });
+        Assert.True(bStays);
+        Assert.Empty(m_boxes);
+    }
+
+    [Fact]
+    public void LockedAccount_ShowsTheLockScreen()
+    {
+        bool bSent = false, bLock = false;
+        Run(app =>
+        {
+            TypeAndLogIn(app, "locked", "locked-pass", ref bSent);
+            bLock = app.m_p_cLoginForm != null && Field(app.m_p_cLoginForm, "m_p_cLoginLockForm") != null;
+            return bLock;
+        });
+        Assert.True(bLock);
+    }
+
+    [Fact]
+    public void AccountThatHasNotAgreed_PassesThroughTheAgreementScreen()
+    {
+        bool bSent = false, bAgreement = false, bAgreed = false;
+        Run(app =>
+        {
+            TypeAndLogIn(app, "newuser", "newuser-pass", ref bSent);
+            if (app.m_p_cFBSPROA0180 != null && !bAgreement)
+            {
+                bAgreement = true;
+                ((CheckBox)Field(app.m_p_cFBSPROA0180, "chkAgree")).Checked = true;
+                typeof(FBSPROA0180).GetMethod("btnClose_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(app.m_p_cFBSPROA0180, new object[] { null, EventArgs.Empty });
+            }
+            // After the agreement comes the mail registration (the account has no address).
+            bAgreed = bAgreement && app.m_p_cFBSPROA0190 != null;
+            return bAgreed;
+        });
+        Assert.True(bAgreement);
+        Assert.True(bAgreed);
+    }
+
+    [Fact]
+    public void SavedIdAndPassword_LogInAutomaticallyOnTheNextStart()
+    {
+        bool bFirst = false;
+        Run(app => { TypeAndLogIn(app, "tester", "tester-pass", ref bFirst); return app.m_p_cFoldersForm != null || app.m_p_cFolderListScreen != null; });
+
+        bool bAuto = false;
+        Run(app => bAuto = app.m_p_cLoginForm == null && FIL.isLogin(app.m_p_cLoginData) && (app.m_p_cFoldersForm != null || app.m_p_cFolderListScreen != null));
+        Assert.True(bAuto);
+    }
+
+    [Fact]
+    public void ExitFromTheTrayMenu_EndsTheProgram()
+    {
+        VELRINIXApp cApp = null;
+        bool bEnded = Run(app => { cApp = app; app.tsmExit_Click(null, EventArgs.Empty); return false; });
+        Assert.True(bEnded);
+        Assert.False(cApp.ntiTaskTray.Visible);
+    }
+
+    [Fact]
+    public void LogAndSettingsExport_WritesTheArchive()
+    {
+        string strData = Path.Combine(m_config, "VELRINIX");
+        Directory.CreateDirectory(strData);
+        File.WriteAllText(Path.Combine(strData, "VELRINIX.log"), "log");
+        File.WriteAllText(Path.Combine(strData, "ConnectSettings.txt"), "InternetProtocol=1");
+        string strOut = Path.Combine(m_config, "out");
+        Directory.CreateDirectory(strOut);
+
+        ProcessStartInfo psi = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VELRINIXCompressor.exe"),
+            string.Format("\"{0}\" \"{1}\"", "ZallaRio_Tool", strOut)) { UseShellExecute = false };
+        psi.EnvironmentVariables["XDG_CONFIG_HOME"] = m_config;
+        Process proc = Process.Start(psi);
+        proc.WaitForExit();
+
+        Assert.Equal(0, proc.ExitCode);
+        using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(strOut, "ZallaRio_Tool.zip")))
+        {
+            Assert.Equal(new[] { "ConnectSettings.txt", "VELRINIX.log" }, zip.Entries.Select(en => en.FullName).OrderBy(n => n).ToArray());
+        }
+    }
+}
