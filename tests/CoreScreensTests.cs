@@ -76,8 +76,8 @@ public unsafe class CoreScreensTests : IDisposable
         CRegistration registration = new CRegistration
         {
             NewLoginId = "member01", NewPassword = "Abcd1234x", MailAddress = "member01@example.com",
-            Question1 = new CQuestion(questions.Questions.Question[0].QuestionId, "q1", 1), Answer1 = "a",
-            Question2 = new CQuestion(questions.Questions.Question[1].QuestionId, "q2", 2), Answer2 = "b",
+            Question1 = new Bratadex.VELRINIXData.CQuestion(questions.Questions.Question[0].QuestionId, "q1", 1), Answer1 = "a",
+            Question2 = new Bratadex.VELRINIXData.CQuestion(questions.Questions.Question[1].QuestionId, "q2", 2), Answer2 = "b",
         };
         Assert.Equal(0, Register(LogIn("newuser", "newuser-pass"), registration));
         Assert.Equal(200, new CInterfaceImageAuthLogin { LoginId = "member01", Password = "Abcd1234x" }.SyncRequest().ResponseStatusCode);
@@ -124,21 +124,36 @@ public unsafe class CoreScreensTests : IDisposable
         }
     }
 
-    [Fact]
-    public void NoticePoll_AddsTheServiceNotices_ExceptThoseHidden()
+    private VELRINIXApp PollingApp()
     {
-        File.WriteAllLines(Path.Combine(m_storage, "notices.txt"), new[] { "N1\t2\t0\t\t\thttp://example.com/n1\t1", "N2\t2\t0\t\t\t\t0" });
-        File.WriteAllLines(Path.Combine(Module1.DataFolder, "HiddenNotices.txt"), new[] { "N2" });
         VELRINIXApp app = (VELRINIXApp)FormatterServices.GetUninitializedObject(typeof(VELRINIXApp));
         app.m_p_cLoginData = LogIn("tester", "tester-pass");
         app.m_p_cConnectSettings = NativeMemory.New<ConnectSettings>();
         app.m_iDisplayNoticeIdx = -1;
+        return app;
+    }
 
+    [Fact]
+    public void Notice_ShownFromThePoll_DontShowAgainKeepsItHiddenAtTheNextStart()
+    {
+        File.WriteAllLines(Path.Combine(m_storage, "notices.txt"), new[] { "N1\t2\t0\t\t\thttp://example.com/n1\t1" });
+        VELRINIXApp app = PollingApp();
         Assert.Equal(0, app.loadNoticeList());
         Assert.Equal(0, app.loadNoticeList());
         Assert.Equal(1, VELRINIXListFunction.getNoticeCount(app.m_p_cNoticeList));
-        Assert.Equal("N1", new string(VELRINIXNoticeData.getId(VELRINIXListFunction.getNoticeData(app.m_p_cNoticeList, 0))));
         Assert.Equal(0, app.m_iDisplayNoticeIdx);
+
+        VELRINIXNoticeForm form = new VELRINIXNoticeForm(false);
+        form.setNoticeData(VELRINIXListFunction.getNoticeData(app.m_p_cNoticeList, 0));
+        form.m_p_bForceLogout = (bool*)NativeMemory.New<bool>();
+        form.Show();
+        StorageSession.Field<CheckBox>(form, "m_p_chkNext").Checked = true;
+        StorageSession.Call(form, "btnOK_Click", null, EventArgs.Empty);
+        Assert.True(VELRINIXNoticeForm.isNoticeHidden("N1"));
+
+        VELRINIXApp next = PollingApp();
+        Assert.Equal(0, next.loadNoticeList());
+        Assert.Equal(0, VELRINIXListFunction.getNoticeCount(next.m_p_cNoticeList));
     }
 
     [Fact]

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Bratadex.Http;
 using Bratadex.Http.ResponseData;
 using Bratadex.Http.VELRINIX;
+using Bratadex.FolderFileListData;
 using VELRINIX;
 using Xunit;
 
@@ -63,6 +64,8 @@ public unsafe class StorageSession : IDisposable
         form.m_p_cLoginData = LoginData;
         form.m_p_cConnectSettings = ConnectSettings;
         form.m_p_bForceLogout = (bool*)NativeMemory.New<bool>();
+        // The status line's timer asks the restore manager, which the login hands in.
+        form.tmrMessage.Enabled = false;
         return form;
     }
 
@@ -199,14 +202,19 @@ public unsafe class FileOperationTests : IDisposable
         Directory.CreateDirectory(target);
         using (VELRINIXFolderListForm form = m_session.NewFolderListForm())
         {
-            form.CreateControl();
-            ListView list = new ListView();
-            form.Controls.Add(list);
-            list.Items.Add(m_session.Item(file));
-            list.Items.Add(m_session.Item(dir));
-            list.Items[0].Selected = list.Items[1].Selected = true;
-            form.asyncDownload(null, list.SelectedItems, target, "NO_PARAM");
-            StorageSession.Pump(() => !form.bwDownload.IsBusy);
+            // The worker reports to the screen through its window, as when it is shown.
+            IntPtr hWnd = form.Handle;
+            using (Form host = new Form())
+            {
+                ListView list = new ListView();
+                host.Controls.Add(list);
+                host.Show();
+                list.Items.Add(m_session.Item(file));
+                list.Items.Add(m_session.Item(dir));
+                list.Items[0].Selected = list.Items[1].Selected = true;
+                form.asyncDownload(null, list.SelectedItems, target, "NO_PARAM");
+                StorageSession.Pump(() => !form.bwDownload.IsBusy);
+            }
         }
         Assert.Equal("top", File.ReadAllText(Path.Combine(target, "top.txt")));
         Assert.Equal("inside", File.ReadAllText(Path.Combine(target, "dir", "in.txt")));
@@ -227,6 +235,7 @@ public unsafe class FileOperationTests : IDisposable
         }
         using (VELRINIXGenerationDownloadSettingsForm2 screen = new VELRINIXGenerationDownloadSettingsForm2())
         {
+            screen.Show();
             screen.setGenerationList(generations);
             StorageSession.Field<ListView>(screen, "lvGeneration").Items[0].Selected = true;
             StorageSession.Field<TextBox>(screen, "txtDownloadPath").Text = m_session.LocalFolder;

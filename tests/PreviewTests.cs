@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Bratadex.Http.VELRINIX;
+using Bratadex.FolderFileListData;
 using VELRINIX;
 using Xunit;
 
@@ -111,11 +112,9 @@ public unsafe class PreviewTests : IDisposable
         CAfxMemDC memDC = new CAfxMemDC();
         Assert.Equal(1, memDC.CreateDCW(new Size(60, 20)));
         Assert.Equal(1, memDC.CreateContents());
-        using (Bitmap blue = new Bitmap(10, 10))
-        {
-            using (Graphics g = Graphics.FromImage(blue)) g.Clear(Color.Blue);
-            memDC.AddImage(blue);
-        }
+        Bitmap blue = new Bitmap(10, 10);
+        using (Graphics g = Graphics.FromImage(blue)) g.Clear(Color.Blue);
+        memDC.AddImage(blue);
         Assert.Equal(1, memDC.DrawContents());
         using (Bitmap drawn = (Bitmap)memDC.CreateImage())
         {

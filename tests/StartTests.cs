@@ -53,19 +53,18 @@ public unsafe class StartTests : IDisposable
     }
 
     /// <summary>
-    /// Starts the program and calls step on every tick until it returns true (then the program is
-    /// ended) or 60 s pass. True when the message loop ended before the time ran out.
+    /// Starts the program and pumps its messages, calling step on every tick until it returns true
+    /// or 60 s pass; then the program is ended. True when step returned true.
     /// </summary>
     private bool Run(Func<VELRINIXApp, bool> step)
     {
-        bool bEnded = false;
+        bool bDone = false;
         Exception exThread = null;
         Thread thread = new Thread(() =>
         {
             try
             {
                 VELRINIXApp app = new VELRINIXApp();
-                DateTime dtEnd = DateTime.Now.AddSeconds(60);
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 250 };
                 timer.Tick += (s, e) =>
                 {
@@ -74,15 +73,18 @@ public unsafe class StartTests : IDisposable
                         m_boxes.Add(f.Text);
                         f.Close();
                     }
-                    if (step(app) || DateTime.Now > dtEnd)
-                    {
-                        timer.Stop();
-                        app.exitApplication();
-                    }
+                    bDone = bDone || step(app);
                 };
                 timer.Start();
-                Application.Run(app);
-                bEnded = DateTime.Now <= dtEnd;
+                DateTime dtEnd = DateTime.Now.AddSeconds(60);
+                while (!bDone && DateTime.Now < dtEnd)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                timer.Stop();
+                app.exitApplication();
+                Application.DoEvents();
                 // Unregisters the program's IPC channel, so the next start can open it again.
                 app.Dispose();
             }
@@ -95,7 +97,7 @@ public unsafe class StartTests : IDisposable
         thread.Start();
         thread.Join();
         if (exThread != null) throw exThread;
-        return bEnded;
+        return bDone;
     }
 
     private static object Field(object o, string strName)
@@ -211,10 +213,18 @@ public unsafe class StartTests : IDisposable
     [Fact]
     public void ExitFromTheTrayMenu_EndsTheProgram()
     {
-        VELRINIXApp cApp = null;
-        bool bEnded = Run(app => { cApp = app; app.tsmExit_Click(null, EventArgs.Empty); return false; });
+        bool bClicked = false;
+        bool bEnded = Run(app =>
+        {
+            if (!bClicked && app.m_p_cLoginForm != null && app.m_p_cLoginForm.Visible)
+            {
+                bClicked = true;
+                app.tsmExit_Click(null, EventArgs.Empty);
+            }
+            // Every screen closed and the tray icon gone.
+            return bClicked && !app.ntiTaskTray.Visible && Application.OpenForms.Count == 0;
+        });
         Assert.True(bEnded);
-        Assert.False(cApp.ntiTaskTray.Visible);
     }
 
     [Fact]

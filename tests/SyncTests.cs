@@ -118,7 +118,10 @@ public class SyncTests : IDisposable
     {
         string fileId = Create("共有");
         Func<List<CSyncNotifyFolder>> poll = () =>
-            ((CSyncNotifyRoot)new CInterfaceSyncNotify { SessionId = m_member, MarkRead = 1 }.SyncRequest().XmlData).Folders.Folder ?? new List<CSyncNotifyFolder>();
+        {
+            CSyncNotifyFolders folders = ((CSyncNotifyRoot)new CInterfaceSyncNotify { SessionId = m_member, MarkRead = 1 }.SyncRequest().XmlData).Folders;
+            return (folders == null || folders.Folder == null) ? new List<CSyncNotifyFolder>() : folders.Folder;
+        };
         poll();
         Assert.Empty(poll());
         new CInterfaceSyncEditFolder { SessionId = m_author, FileId = fileId, FolderName = "共有", LimitCapacity = 0, AccountId = new List<string> { "A0004" } }.SyncRequest();

@@ -70,6 +70,9 @@ namespace StorageService
             BrowseHandlers.Register(this);
             CoreHandlers.Register(this);
             SyncHandlers.Register(this);
+            OfficeHandlers.Register(this);
+            AutoDeleteHandlers.Register(this);
+            MyNumberHandlers.Register(this, dataFolder);
         }
 
         /// <summary>

@@ -88,6 +88,12 @@ namespace StorageService
 
         public static string Now() { return DateTime.Now.ToString(TimeFormat); }
 
+        /// <summary>A copy of the list of accounts (the accounts themselves, not copies).</summary>
+        public List<Account> Accounts
+        {
+            get { lock (Lock) return m_accounts.ToList(); }
+        }
+
         public Account FindAccount(string loginId)
         {
             return m_accounts.FirstOrDefault(a => a.LoginId == loginId);

@@ -62,10 +62,10 @@ namespace VELRINIX
 			this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
 			this.BackColor = Color.WhiteSmoke;
 			this.ClientSize = new Size(850, 640);
-			this.Controls.Add(this.lblTitle);
-			this.Controls.Add(this.ctlFolderInfo);
 			this.Controls.Add(this.btnNext);
 			this.Controls.Add(this.btnCancel);
+			this.Controls.Add(this.lblTitle);
+			this.Controls.Add(this.ctlFolderInfo);
 			this.Name = "FBSPROM0100";
 			this.ShowIcon = true;
 			this.FormClosed += new FormClosedEventHandler(this.Form_Closed);

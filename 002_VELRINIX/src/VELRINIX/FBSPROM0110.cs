@@ -63,10 +63,10 @@ namespace VELRINIX
 			this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
 			this.BackColor = Color.WhiteSmoke;
 			this.ClientSize = new Size(850, 640);
-			this.Controls.Add(this.lblTitle);
-			this.Controls.Add(this.ctlFolderInfo);
 			this.Controls.Add(this.btnNext);
 			this.Controls.Add(this.btnCancel);
+			this.Controls.Add(this.lblTitle);
+			this.Controls.Add(this.ctlFolderInfo);
 			this.Name = "FBSPROM0110";
 			this.ShowIcon = true;
 			this.FormClosed += new FormClosedEventHandler(this.Form_Closed);
@@ -79,6 +79,11 @@ namespace VELRINIX
 		public unsafe bool Show1(string strFileId, FBSPROM0000 frmHost)
 		{
 			m_frmHost = frmHost;
+			// Opened without the folder's data, the host's item (the right-clicked entry) names it.
+			if (string.IsNullOrEmpty(strFileId) && frmHost.Item is VELRINIXListViewItem && null != ((VELRINIXListViewItem)frmHost.Item).getFileData())
+			{
+				strFileId = new string(Module1.GetFileDataId(((VELRINIXListViewItem)frmHost.Item).getFileData()));
+			}
 			m_strFileId = strFileId;
 			setLocation(frmHost.Location);
 			ctlFolderInfo.Initialize(Sync.FolderInfoInputMode.Edit);

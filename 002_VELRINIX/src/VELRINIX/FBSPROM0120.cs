@@ -87,6 +87,11 @@ namespace VELRINIX
 			m_frmHost = frmHost;
 			setLocation(frmHost.Location);
 			ctlFolderInfo.LayoutDelete();
+			// Opened without the folder's data, the host's item (the right-clicked entry) names it.
+			if (string.IsNullOrEmpty(strFileId) && frmHost.Item is VELRINIXListViewItem && null != ((VELRINIXListViewItem)frmHost.Item).getFileData())
+			{
+				strFileId = new string(Module1.GetFileDataId(((VELRINIXListViewItem)frmHost.Item).getFileData()));
+			}
 			showSelf();
 			m_SyncGetFolderDetail.SessionId = new string(CParam.m_p_cLoginData->SessionId);
 			m_SyncGetFolderDetail.TerminalAuthId = new string(CParam.m_p_cConnectSettings->TerminalAuthId);

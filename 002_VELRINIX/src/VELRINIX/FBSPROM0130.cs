@@ -87,6 +87,11 @@ namespace VELRINIX
 		{
 			m_frmHost = frmHost;
 			m_bFlag = bFlag;
+			// Opened without the folder's data, the host's item (the right-clicked entry) names it.
+			if (string.IsNullOrEmpty(strFileId) && frmHost.Item is VELRINIXListViewItem && null != ((VELRINIXListViewItem)frmHost.Item).getFileData())
+			{
+				strFileId = new string(Module1.GetFileDataId(((VELRINIXListViewItem)frmHost.Item).getFileData()));
+			}
 			setLocation(frmHost.Location);
 			btnExec.Visible = false;
 			showSelf();

@@ -92,6 +92,7 @@ namespace VELRINIX {
 		}
 		/// <summary>サイズ変更</summary>
 		protected void Ctrl_OnResize(object sender, System.EventArgs e) {
+			if (null == m_Grid.Grid.GridContainer) return; // autoscaling (Mono's font metrics) resizes before the derived grid made its container
 			// グリッドサイズ変更
 			Size size = Size;
 			// The grid is 18 pixels narrower than the control while the panel takes the full size.

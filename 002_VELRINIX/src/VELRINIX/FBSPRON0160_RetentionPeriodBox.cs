@@ -222,9 +222,10 @@ namespace VELRINIX {
 		/// <param name="nValue"></param>
 		public void SetRetentionPeriod(int nValue) {
 			if (rdoSetting1.Checked == true) {
-				// Only "1" to "8" match an item; for other values the combo's own rules for an
-				// unmatched item apply.
-				cmbRetentionPeriodYear.SelectedItem = Convert.ToString(nValue);
+				// Only "1" to "8" match an item; another value leaves the selection as it is (as
+				// .NET's ComboBox does; Mono's would clear it).
+				int nIndex = cmbRetentionPeriodYear.Items.IndexOf(Convert.ToString(nValue));
+				if (0 <= nIndex) cmbRetentionPeriodYear.SelectedIndex = nIndex;
 			} else if (rdoSetting2.Checked == true) {
 				txtRetentionPeriodDay.Text = Convert.ToString(nValue);
 			}

@@ -531,5 +531,25 @@ namespace VELRINIX
             this.PerformLayout();
 
         }
+
+        /// <summary>
+        /// Result of the handling-rights list: the whole list is kept and drawn page by page.
+        /// </summary>
+        private void MyNumberAuthList_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+        {
+            Bratadex.Http.ResponseData.CMyNumberAuthListRoot xmlRoot = null;
+
+            if (MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0010.cs", "MyNumberAuthList_OnAsyncRequestResultRetrieved"))
+            {
+                xmlRoot = e.RequestResult.XmlData as Bratadex.Http.ResponseData.CMyNumberAuthListRoot;
+            }
+            if (xmlRoot == null || xmlRoot.Users == null)
+            {
+                this.hideProcessingScreen();
+                return;
+            }
+            this.xmlMyNumberAuthList = xmlRoot;
+            this.dispScreen();
+        }
     }
 }

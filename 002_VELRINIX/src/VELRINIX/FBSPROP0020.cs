@@ -572,5 +572,32 @@ namespace VELRINIX
             this.PerformLayout();
         }
 
+
+        /// <summary>
+        /// Result of the handling-rights list: the whole list is kept and drawn page by page, and
+        /// the check box of each user starts from the rights the user holds.
+        /// </summary>
+        private void MyNumberAuthList_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+        {
+            Bratadex.Http.ResponseData.CMyNumberAuthListRoot xmlRoot = null;
+
+            if (MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0020.cs", "MyNumberAuthList_OnAsyncRequestResultRetrieved"))
+            {
+                xmlRoot = e.RequestResult.XmlData as Bratadex.Http.ResponseData.CMyNumberAuthListRoot;
+            }
+            if (xmlRoot == null || xmlRoot.Users == null)
+            {
+                this.hideProcessingScreen();
+                return;
+            }
+            this.xmlMyNumberAuthList = xmlRoot;
+            // The choice of every user on every page starts as the rights the user holds now.
+            this.ariMyNumberCheckStatus = new int[Decimal.ToInt32(xmlRoot.Users.Total)];
+            for (int i = 0; i < this.ariMyNumberCheckStatus.Length && xmlRoot.Users.User != null && i < xmlRoot.Users.User.Count; i++)
+            {
+                this.ariMyNumberCheckStatus[i] = xmlRoot.Users.User[i].MyNumberAuth;
+            }
+            this.dispScreen();
+        }
 	}
 }

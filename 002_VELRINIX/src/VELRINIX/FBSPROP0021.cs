@@ -648,5 +648,33 @@ namespace VELRINIX
 				base.Dispose(false);
 			}
 		}
+
+		// マイナンバー取り扱い権限更新の結果: 自分の権限も変わりうるので、ユーザ情報を取り直してから結果画面へ
+		private void MyNumberAuthSetting_OnAsyncRequestResultRetrieved(object sender, CRequestResultRetrievedEventArgs e) {
+			if (!MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0021.cs", "MyNumberAuthSetting_OnAsyncRequestResultRetrieved")) {
+				hideProcessingScreen();
+				return;
+			}
+			GetUserInfo_Request();
+		}
+
+		// ユーザ情報取得の結果: ログイン情報のマイナンバー権限を更新し、結果画面を表示
+		private unsafe void GetUserInfo_OnAsyncRequestResultRetrieved(object sender, CRequestResultRetrievedEventArgs e) {
+			LoginData* pNew = null;
+			CUserInfo xmlUserInfo = null;
+
+			if (MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0021.cs", "GetUserInfo_OnAsyncRequestResultRetrieved")) {
+				xmlUserInfo = e.RequestResult.XmlData as CUserInfo;
+			}
+			if (xmlUserInfo != null && CParam.m_p_cLoginData != null) {
+				pNew = NativeDataFill.LoginData_fromResponse(xmlUserInfo, m_strSessionId);
+				*CParam.m_p_cLoginData = *pNew;
+				NativeMemory.Free(pNew);
+			}
+			hideProcessingScreen();
+			this.Hide();
+			FBSPROP0022 newForm = new FBSPROP0022();
+			newForm.Show1(m_strSessionId, m_strTerminalAuthId, this);
+		}
 	}
 }

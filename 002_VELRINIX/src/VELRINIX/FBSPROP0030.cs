@@ -346,5 +346,24 @@ namespace VELRINIX
             this.ResumeLayout(false);
 
         }
+
+        /// <summary>
+        /// The employee list and the collection menu open only once an employee is registered: both
+        /// buttons follow the total of the one-row list request.
+        /// </summary>
+        private void MyNumberGetEmployeeList_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+        {
+            Bratadex.Http.ResponseData.CMyNumberEmployeeListRoot xmlRoot = null;
+            bool bExists = false;
+
+            if (MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0030.cs", "MyNumberGetEmployeeList_OnAsyncRequestResultRetrieved"))
+            {
+                xmlRoot = e.RequestResult.XmlData as Bratadex.Http.ResponseData.CMyNumberEmployeeListRoot;
+                bExists = (xmlRoot != null && xmlRoot.Employees != null && xmlRoot.Employees.Total > 0);
+            }
+            btnOpen0050.Enabled = bExists;
+            btnOpen0090.Enabled = bExists;
+            hideProcessingScreen();
+        }
     }
 }

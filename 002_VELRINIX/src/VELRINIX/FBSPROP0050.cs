@@ -11,6 +11,7 @@ using Bratadex.VELRINIX;
 using Bratadex.Http;
 using Bratadex.Http.VELRINIX;
 using Bratadex.Http.Thread;
+using Bratadex.Http.ResponseData;
 using Bratadex.Delegate;
 using Bratadex.EventArgs;
 
@@ -858,115 +859,35 @@ namespace VELRINIX
         }
         #endregion
         #region EMPLOYEE_GET_EMPLOYEE_LIST
-        private void MyNumberGetEmployeeList_OnAsyncRequestResultRetrieved(CAsyncHttp sAsyncHttp, RequestResultRetrievedEventArgs e)
+        private void MyNumberGetEmployeeList_OnAsyncRequestResultRetrieved(object sender, CRequestResultRetrievedEventArgs e)
         {
-            String strMessage = null;
-
-            String strResultCode = null;
-            int nTerminalErrorKind;
-            String strErrorItems = null;
-            String strTerminalErrorInstruction = null;
-            String strErrorInstruction = null;
-
-            int intResultCode;
-            int intMessageCode;
-            CIHParam cIHParam;
-            VELRINIXErrorHandler VELRINIXErrorHandler = null;
+            CRequestResult requestResult = e.RequestResult;
+            CMyNumberEmployeeListRoot xmlEmployeeList = null;
+            int nTotalCount = 0;
 
             List<CEmployee> lstEmployee = new List<CEmployee>();
 
             List<CEmployee> resultEmployee1 = new List<CEmployee>();
-            List<CEmployee> resultEmployee2 = new List<CEmployee>();
 
-            CInterfaceMyNumberGetEmployeeList im = (CInterfaceMyNumberGetEmployeeList)sAsyncHttp;
-            // The current list is emptied before the result code is checked. On any error path the
+            // The current list is emptied before the result is checked. On any error path the
             // grid's row callbacks therefore find no rows and skip their work, and m_lstEmployee
             // stays empty until a successful response.
             this.m_lstEmployee.Clear();
-            strMessage = e.ResponseText;
 
-            this.setSessionId(sAsyncHttp.SessionId);
-            strResultCode = this.getIHGlobalResultCode(strMessage);
-
-            if (Int32.TryParse(strResultCode, out intResultCode) == true)
+            if (MyNumberRequestResult.IsSuccess(requestResult, "FBSPROP0050.cs", "MyNumberGetEmployeeList_OnAsyncRequestResultRetrieved"))
             {
-                switch (intResultCode)
-                {
-                    default:
-                        // A parsed nonzero result code is handled the same way as an unparseable
-                        // one in the else branch below. Terminal error kind 6 maps the server
-                        // error code to a message, other kinds map the kind itself, and no kind
-                        // falls back to the HTTP status.
-                        nTerminalErrorKind = this.getIHParamErrorTerminalErrorKind(strMessage);
-
-                        if (nTerminalErrorKind > 0)
+                        xmlEmployeeList = requestResult.XmlData as CMyNumberEmployeeListRoot;
+                        if (xmlEmployeeList != null && xmlEmployeeList.Employees != null)
                         {
-                            switch (nTerminalErrorKind)
+                            nTotalCount = decimal.ToInt32(xmlEmployeeList.Employees.Total);
+                            if (xmlEmployeeList.Employees.Employee != null)
                             {
-                                case 6:
-                                    strErrorItems = this.getIHParamErrorErrorItems(strMessage);
-                                    strTerminalErrorInstruction = this.getIHParamErrorTerminalErrorInstruction(strMessage);
-                                    cIHParam = this.getIHParamErrorErrorDisp(strMessage);
-                                    strErrorInstruction = this.getIHParamErrorErrorInstruction(strMessage);
-
-                                    // A message code of 0 means no mapping was found, so the
-                                    // generic message is shown instead.
-                                    intMessageCode = this.getMessageCodeErrorCode(cIHParam.m_strErrorCode, "", "");
-
-                                    if (intMessageCode == 0)
-                                    {
-                                        Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
-                                    }
-                                    else
-                                    {
-                                        VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                        VELRINIXErrorHandler((int)intMessageCode, strErrorInstruction);
-                                    }
-                                    break;
-
-                                default:
-                                    strErrorItems = this.getIHParamErrorErrorItems(strMessage);
-                                    strTerminalErrorInstruction = this.getIHParamErrorTerminalErrorInstruction(strMessage);
-                                    intMessageCode = this.getMessageCodeTerminalErrorKind(nTerminalErrorKind, "", "");
-
-                                    // 端末との通信に失敗しました処理（サーバからERROR_KINDを取得して判定する）
-                                    if (intMessageCode == 0)
-                                    {
-                                        Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
-                                    }
-                                    else
-                                    {
-                                        VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                        VELRINIXErrorHandler((int)intMessageCode, strTerminalErrorInstruction);
-                                    }
-                                    break;
+                                foreach (CMyNumberEmployee xmlEmployee in xmlEmployeeList.Employees.Employee)
+                                {
+                                    lstEmployee.Add(new CEmployee(xmlEmployee));
+                                }
                             }
                         }
-                        else
-                        {
-                            intMessageCode = this.getMessageCodeHTTPStatusCode(sAsyncHttp.IHHTTPStatusCode.ToString(), "", "");
-
-                            // Paging reads Offset as page index times 1000 and the constructor
-                            // sets Limit to 1000 as a literal, not from m_nRowsPerPage. If the
-                            // page size changes, these two values, m_nRowsPerPage and the LastPage
-                            // formula must all be changed together. Example: page 3 is offset 2,
-                            // so the request starts at 2000.
-                            if (intMessageCode == 0)
-                            {
-                                Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
-                            }
-                            else
-                            {
-                                VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                VELRINIXErrorHandler((int)intMessageCode, sAsyncHttp.Response);
-                            }
-                        }
-                        break;
-                    
-                    case 0:
-                        im.ReadPersonalInfo(strMessage);
-
-                        lstEmployee = im.PersonalInfoList;
 
                         // Copies the remembered selection onto each fetched row so checkboxes
                         // redraw correctly when returning to a page that was already visited.
@@ -986,16 +907,17 @@ namespace VELRINIX
                         // raises the row callbacks, and those callbacks index m_lstEmployee by
                         // RealRow.
                         this.m_lstEmployee = lstEmployee;
-                        this.grdEmployee.Layout(sAsyncHttp.SessionId, CFBS.WinAFXURL, this.m_lstEmployee.Count, 0);
+                        this.grdEmployee.GridCtrl.ComposeRows(this.m_lstEmployee.Count);
+                        this.grdEmployee.GridCtrl.Layout();
                         
                         pgEmployee.CurrPage = this.m_nPageOffset + 1;
-                        if (im.TotalCount > 0)
+                        if (nTotalCount > 0)
                         {
                             // LastPage is ceil(TotalCount / m_nRowsPerPage) without floating
                             // point. With 2500 rows this gives (2499 / 1000) + 1 = 3. With exactly
                             // 1000 rows it gives 999 / 1000 + 1 = 1. A TotalCount of zero falls to
                             // the else branch so the pager never shows page 0.
-                            pgEmployee.LastPage = (im.TotalCount - 1) / this.m_nRowsPerPage + 1;
+                            pgEmployee.LastPage = (nTotalCount - 1) / this.m_nRowsPerPage + 1;
                         }
                         else
                         {
@@ -1045,70 +967,9 @@ namespace VELRINIX
 
                         // The processing screen is hidden only on success. None of the error
                         // branches here turn it off.
-                        this.dispProcessingScreen("取得中", false);
+                        this.hideProcessingScreen();
 
                         this.setLocation(this.Location);
-                        break;
-                }
-            }
-            else
-            {
-                nTerminalErrorKind = this.getIHParamErrorTerminalErrorKind(strMessage);
-                if (nTerminalErrorKind > 0)
-                {
-                    switch(nTerminalErrorKind)
-                    {
-                        case 6:
-                            strErrorItems = this.getIHParamErrorErrorItems(strMessage);
-                            strTerminalErrorInstruction = this.getIHParamErrorTerminalErrorInstruction(strMessage);
-                            cIHParam = this.getIHParamErrorErrorDisp(strMessage);
-                            strErrorInstruction = this.getIHParamErrorErrorInstruction(strMessage);
-
-                            intMessageCode = this.getMessageCodeErrorCode(cIHParam.m_strErrorCode, "", "");
-
-                            if (intMessageCode == 0)
-                            {
-                                Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
-                            }
-                            else
-                            {
-                                VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                VELRINIXErrorHandler((int)intMessageCode, strErrorInstruction);
-                            }
-                            break;
-
-                        default:
-                            strErrorItems = this.getIHParamErrorErrorItems(strMessage);
-                            strTerminalErrorInstruction = this.getIHParamErrorTerminalErrorInstruction(strMessage);
-                            intMessageCode = this.getMessageCodeTerminalErrorKind(nTerminalErrorKind, "", "");
-
-                            // 端末との通信に失敗しました処理
-                            if (intMessageCode == 0)
-                            {
-                                Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
-                            }
-                            else
-                            {
-                                VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                VELRINIXErrorHandler((int)intMessageCode, strTerminalErrorInstruction);
-                            }
-                            break;
-                    }
-                }
-                else
-                {
-                    intMessageCode = this.getMessageCodeHTTPStatusCode(sAsyncHttp.IHHTTPStatusCode.ToString(), "", "");
-
-                    if (intMessageCode == 0)
-                    {
-                        Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
-                    }
-                    else
-                    {
-                        VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                        VELRINIXErrorHandler((int)intMessageCode, sAsyncHttp.Response);
-                    }
-                }
             }
         }
         #endregion
@@ -1179,167 +1040,25 @@ namespace VELRINIX
         /// Same error handling as the list callback, but on success the raw Contents are handed to
         /// WriteCsv and the grid is left untouched.
         /// </summary>
-        private void MyNumberGetEmployeeList2_OnAsyncRequestResultRetrieved(CAsyncHttp sAsyncHttp, RequestResultRetrievedEventArgs e)
+        private void MyNumberGetEmployeeList2_OnAsyncRequestResultRetrieved(object sender, CRequestResultRetrievedEventArgs e)
         {
-            String strMessage = null;
+            CRequestResult requestResult = e.RequestResult;
 
-            String strResultCode = null;
-            int nTerminalErrorKind;
-            String strErrorItems = null;
-            String strTerminalErrorInstruction = null;
-            String strErrorInstruction = null;
-
-            int intResultCode;
-            int intMessageCode;
-            CIHParam cIHParam;
-            VELRINIXErrorHandler VELRINIXErrorHandler = null;
-
-            CInterfaceMyNumberGetEmployeeList im = (CInterfaceMyNumberGetEmployeeList)sAsyncHttp;
-            strMessage = e.ResponseText;
-
-            this.setSessionId(sAsyncHttp.SessionId);
-            strResultCode = this.getIHGlobalResultCode(strMessage);
-
-            if (Int32.TryParse(strResultCode, out intResultCode) == true)
+            if (MyNumberRequestResult.IsSuccess(requestResult, "FBSPROP0050.cs", "MyNumberGetEmployeeList2_OnAsyncRequestResultRetrieved"))
             {
-                switch (intResultCode)
-                {
-                    default:
-                        nTerminalErrorKind = this.getIHParamErrorTerminalErrorKind(strMessage);
-
-                        if (nTerminalErrorKind > 0)
-                        {
-                            switch (nTerminalErrorKind)
-                            {
-                                case 6:
-                                    strErrorItems = this.getIHParamErrorErrorItems(strMessage);
-                                    strTerminalErrorInstruction = this.getIHParamErrorTerminalErrorInstruction(strMessage);
-                                    cIHParam = this.getIHParamErrorErrorDisp(strMessage);
-                                    strErrorInstruction = this.getIHParamErrorErrorInstruction(strMessage);
-
-                                    intMessageCode = this.getMessageCodeErrorCode(cIHParam.m_strErrorCode, "", "");
-
-                                    // 端末とサーバのアプリ間でエラーが発生しました処理
-                                    if (intMessageCode == 0)
-                                    {
-                                        Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
-                                    }
-                                    else
-                                    {
-                                        VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                        VELRINIXErrorHandler((int)intMessageCode, strErrorInstruction);
-                                    }
-                                    break;
-
-                                default:
-                                    strErrorItems = this.getIHParamErrorErrorItems(strMessage);
-                                    strTerminalErrorInstruction = this.getIHParamErrorTerminalErrorInstruction(strMessage);
-                                    intMessageCode = this.getMessageCodeTerminalErrorKind(nTerminalErrorKind, "", "");
-
-                                    // 端末との通信に失敗しました処理（サーバからERROR_KINDを取得して判定する）
-                                    if (intMessageCode == 0)
-                                    {
-                                        Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
-                                    }
-                                    else
-                                    {
-                                        VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                        VELRINIXErrorHandler((int)intMessageCode, strTerminalErrorInstruction);
-                                    }
-                                    break;
-                            }
-                        }
-                        else
-                        {
-                            intMessageCode = this.getMessageCodeHTTPStatusCode(sAsyncHttp.IHHTTPStatusCode.ToString(), "", "");
-
-                            if (intMessageCode == 0)
-                            {
-                                Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
-                            }
-                            else
-                            {
-                                VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                VELRINIXErrorHandler((int)intMessageCode, sAsyncHttp.Response);
-                            }
-                        }
-                        break;
-
-                    case 0:
                         // Both branches make the same call. m_nCommandButton (0 for CSV, 1 for
                         // collection) is passed through so WriteCsv can choose the output.
                         if (this.m_nCommandButton == 0)
                         {
-                            this.WriteCsv(e.Contents, this.m_nCommandButton);
+                            this.WriteCsv(requestResult.XmlData as CMyNumberEmployeeListRoot, this.m_nCommandButton);
                         }
                         else
                         {
-                            this.WriteCsv(e.Contents, this.m_nCommandButton);
+                            this.WriteCsv(requestResult.XmlData as CMyNumberEmployeeListRoot, this.m_nCommandButton);
                         }
-                        break;
-                }
-            }
-            else
-            {
-                nTerminalErrorKind = this.getIHParamErrorTerminalErrorKind(strMessage);
-                if (nTerminalErrorKind > 0)
-                {
-                    switch (nTerminalErrorKind)
-                    {
-                        case 6:
-                            strErrorItems = this.getIHParamErrorErrorItems(strMessage);
-                            strTerminalErrorInstruction = this.getIHParamErrorTerminalErrorInstruction(strMessage);
-                            cIHParam = this.getIHParamErrorErrorDisp(strMessage);
-                            strErrorInstruction = this.getIHParamErrorErrorInstruction(strMessage);
-
-                            intMessageCode = this.getMessageCodeErrorCode(cIHParam.m_strErrorCode, "", "");
-
-                            // 端末とサーバのアプリ間でエラーが発生しました処理
-                            if (intMessageCode == 0)
-                            {
-                                Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
-                            }
-                            else
-                            {
-                                VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                VELRINIXErrorHandler((int)intMessageCode, strErrorInstruction);
-                            }
-                            break;
-
-                        default:
-                            strErrorItems = this.getIHParamErrorErrorItems(strMessage);
-                            strTerminalErrorInstruction = this.getIHParamErrorTerminalErrorInstruction(strMessage);
-                            intMessageCode = this.getMessageCodeTerminalErrorKind(nTerminalErrorKind, "", "");
-
-                            // 端末との通信に失敗しました処理
-                            if (intMessageCode == 0)
-                            {
-                                Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
-                            }
-                            else
-                            {
-                                VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                VELRINIXErrorHandler((int)intMessageCode, strTerminalErrorInstruction);
-                            }
-                            break;
-                    }
-                }
-                else
-                {
-                    intMessageCode = this.getMessageCodeHTTPStatusCode(sAsyncHttp.IHHTTPStatusCode.ToString(), "", "");
-
-                    if (intMessageCode == 0)
-                    {
-                        Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
-                    }
-                    else
-                    {
-                        VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                        VELRINIXErrorHandler((int)intMessageCode, sAsyncHttp.Response);
-                    }
-                }
             }
         }
+
         #endregion
         #region Methodss
         /// <summary>
@@ -1372,6 +1091,65 @@ namespace VELRINIX
             else
             {
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// Hands the fetched rows, each marked with its remembered selection, on to the chosen
+        /// command: 0 opens the CSV export (FBSPROP0240, which picks the checked rows itself when
+        /// the target is Checked), 1 starts a collection request (FBSPROP0120) for the employees
+        /// themselves among the targets; family rows are not collection targets.
+        /// </summary>
+        private void WriteCsv(CMyNumberEmployeeListRoot xmlEmployeeList, int nCommandButton)
+        {
+            List<CEmployee> lstEmployee = new List<CEmployee>();
+            List<CMNCollectionTarget> lstTarget = new List<CMNCollectionTarget>();
+            CMNCollectionTarget target = null;
+            FBSPROP0240 frm0240 = null;
+            FBSPROP0120 frm0120 = null;
+
+            this.hideProcessingScreen();
+
+            if (xmlEmployeeList != null && xmlEmployeeList.Employees != null && xmlEmployeeList.Employees.Employee != null)
+            {
+                foreach (CMyNumberEmployee xmlEmployee in xmlEmployeeList.Employees.Employee)
+                {
+                    CEmployee employee = new CEmployee(xmlEmployee);
+                    employee.Checked = this.GetSelection(employee);
+                    lstEmployee.Add(employee);
+                }
+            }
+
+            if (nCommandButton == 0)
+            {
+                frm0240 = new FBSPROP0240();
+                frm0240.ShowDialog1(this.m_strSessionId, this.m_strTerminalAuthId, this.m_enumCommandTarget, lstEmployee, this);
+                return;
+            }
+
+            foreach (CEmployee employee in lstEmployee)
+            {
+                if (employee.ControlKind != 0) continue;
+                if (this.m_enumCommandTarget == CommandTarget.Checked && employee.Checked == false) continue;
+
+                target = new CMNCollectionTarget();
+                target.EmployeeId = employee.EmployeeId;
+                target.ControlType = employee.ControlType;
+                target.ControlNumber = employee.ControlNumber;
+                target.Department = employee.Department;
+                target.Name = employee.LastName + " " + employee.FirstName;
+                target.NameKana = employee.LastNameKana + " " + employee.FirstNameKana;
+                target.Email = employee.Email;
+                lstTarget.Add(target);
+            }
+
+            this.Hide();
+            frm0120 = new FBSPROP0120();
+            this.m_frm0120 = frm0120;
+            if (frm0120.Show2(this.m_strSessionId, this.m_strTerminalAuthId, lstTarget, this) == false)
+            {
+                Module1.ahel(VELRINIXMessageCode.MEPCZ903, null);
+                this.Show();
             }
         }
 

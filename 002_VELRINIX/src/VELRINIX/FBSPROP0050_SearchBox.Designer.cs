@@ -800,5 +800,59 @@ namespace VELRINIX
         private global::VELRINIX.FBSPROP0050_ImageButton btnCollapse;
         private global::VELRINIX.FBSPROP0050_ImageButton btnSearch;
         #endregion
+
+        /// <summary>
+        /// Builds the query from the search fields and raises SearchEmployee. "すべて" and "-" leave
+        /// a filter out (-1, null). A registration date that is partly chosen or not a calendar date
+        /// raises error 109 with the name of the date, an end before the start error 110; neither
+        /// searches.
+        /// </summary>
+        protected void btnSearch_OnCommand(System.Object sender, global::Bratadex.EventArgs.CButtonCommandEventArgs e)
+        {
+            global::Bratadex.Query.CEmployee query = new global::Bratadex.Query.CEmployee();
+            string strFromDate = null;
+            string strToDate = null;
+
+            if (Module1.CheckDate(cmbFromYear, cmbFromMonth, cmbFromDay))
+            {
+                strFromDate = string.Format("{0}/{1}/{2}", cmbFromYear.Text, cmbFromMonth.Text, cmbFromDay.Text);
+            }
+            else if (cmbFromYear.SelectedIndex != 0 || cmbFromMonth.SelectedIndex != 0 || cmbFromDay.SelectedIndex != 0)
+            {
+                this.raise_VELRINIXMessageCode(this, new global::Bratadex.EventArgs.CFBSErrorEventArgs(109, "開始日"));
+                return;
+            }
+            if (Module1.CheckDate(cmbToYear, cmbToMonth, cmbToDay))
+            {
+                strToDate = string.Format("{0}/{1}/{2}", cmbToYear.Text, cmbToMonth.Text, cmbToDay.Text);
+            }
+            else if (cmbToYear.SelectedIndex != 0 || cmbToMonth.SelectedIndex != 0 || cmbToDay.SelectedIndex != 0)
+            {
+                this.raise_VELRINIXMessageCode(this, new global::Bratadex.EventArgs.CFBSErrorEventArgs(109, "終了日"));
+                return;
+            }
+            // The dates are zero-padded, so their strings compare in calendar order.
+            if (strFromDate != null && strToDate != null && string.CompareOrdinal(strToDate, strFromDate) < 0)
+            {
+                this.raise_VELRINIXMessageCode(this, new global::Bratadex.EventArgs.CFBSErrorEventArgs(110, null));
+                return;
+            }
+
+            query.ControlType = this.cmbControlType.SelectedIndex - 1;
+            query.ControlNumber = this.txtControlNumber.Text;
+            query.Department = this.txtDepartment.Text;
+            query.LastName = ((global::System.Windows.Forms.TextBox)this.txtLastName).Text;
+            query.FirstName = ((global::System.Windows.Forms.TextBox)this.txtFirmstName).Text;
+            query.LastNameKana = ((global::System.Windows.Forms.TextBox)this.txtLastNameKana).Text;
+            query.FirstNameKana = ((global::System.Windows.Forms.TextBox)this.txtFirstNameKana).Text;
+            query.Address = this.txtAddress.Text;
+            query.MyNumberStatus = this.cmbMyNumberStatus.SelectedIndex - 1;
+            query.MyNumberFile = this.cmbMyNumberFileStatus.SelectedIndex - 1;
+            query.IdentityFile = this.cmbIdentitiyFileStatus.SelectedIndex - 1;
+            query.MyNumberDateFrom = strFromDate;
+            query.MyNumberDateTo = strToDate;
+
+            this.raise_SearchEmployee(this, new global::Bratadex.EventArgs.CSearchEmployeeEventArgs(query));
+        }
     }
 }

@@ -102,6 +102,48 @@ namespace VELRINIX
 
 			return true;
 		}
+
+		/// <summary>
+		/// 社員情報取得の結果: the record is shown; an error leaves the screen empty.
+		/// </summary>
+		private void MyNumberGetEmployee_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+		{
+			Bratadex.Http.ResponseData.CMyNumberEmployeeRoot xmlRoot = null;
+
+			hideProcessingScreen();
+			if (!MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0060.cs", "MyNumberGetEmployee_OnAsyncRequestResultRetrieved"))
+			{
+				return;
+			}
+			xmlRoot = e.RequestResult.XmlData as Bratadex.Http.ResponseData.CMyNumberEmployeeRoot;
+			if (xmlRoot == null)
+			{
+				return;
+			}
+			m_Employee = new Bratadex.Data.CEmployee(xmlRoot);
+			if (EmployeeInfo.SetEdit(m_Employee) == false)
+			{
+				CommonUtils.ShowErrorMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+			}
+		}
+
+		/// <summary>
+		/// 承認・拒否の結果: on success the screen returns to the request's progress, which is read again.
+		/// </summary>
+		private void MyNumberEmployee_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+		{
+			hideProcessingScreen();
+			if (!MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0060.cs", "MyNumberEmployee_OnAsyncRequestResultRetrieved"))
+			{
+				return;
+			}
+			btnBack_OnCommand(this, null);
+		}
+
+		private void EmployeeInfo_OnVELRINIXFileLinkClicked(object sender, Bratadex.EventArgs.CFBSFileLinkClickedEventArgs e)
+		{
+			MyNumberFileLink.Open(m_strSessionId, m_strTerminalAuthId, e, this);
+		}
 	}
 }
 

@@ -425,5 +425,31 @@ namespace VELRINIX
 				base.Dispose(false);
 			}
 		}
+
+		/// <summary>
+		/// 社員情報取得の結果: the record fills the edit fields; 次へ follows the required fields.
+		/// </summary>
+		private void MyNumberGetEmployee_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+		{
+			Bratadex.Http.ResponseData.CMyNumberEmployeeRoot xmlRoot = null;
+
+			base.hideProcessingScreen();
+			if (!MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0070.cs", "MyNumberGetEmployee_OnAsyncRequestResultRetrieved"))
+			{
+				return;
+			}
+			xmlRoot = e.RequestResult.XmlData as Bratadex.Http.ResponseData.CMyNumberEmployeeRoot;
+			if (xmlRoot == null || !this.EmployeeInfo.SetEdit(new Bratadex.Data.CEmployee(xmlRoot)))
+			{
+				Module1.ahel(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+				return;
+			}
+			this.btnNext.Enabled = this.EmployeeInfo.ValidRequired();
+		}
+
+		private void EmployeeInfo_OnVELRINIXFileLinkClicked(object sender, Bratadex.EventArgs.CFBSFileLinkClickedEventArgs e)
+		{
+			MyNumberFileLink.Open(this.m_strSessionId, this.m_strTerminalAuthId, e, this);
+		}
 	}
 }

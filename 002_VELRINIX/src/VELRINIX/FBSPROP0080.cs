@@ -496,5 +496,53 @@ namespace VELRINIX
             this.ResumeLayout(false);
 
 		}
+
+		/// <summary>
+		/// 社員情報取得の結果: the record to delete is shown; 削除 is possible once it is.
+		/// </summary>
+		private void MyNumberGetEmployee_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+		{
+			Bratadex.Http.ResponseData.CMyNumberEmployeeRoot xmlRoot = null;
+
+			this.hideProcessingScreen();
+			btnExecute.Enabled = false;
+			if (!MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0080.cs", "MyNumberGetEmployee_OnAsyncRequestResultRetrieved"))
+			{
+				return;
+			}
+			xmlRoot = e.RequestResult.XmlData as Bratadex.Http.ResponseData.CMyNumberEmployeeRoot;
+			if (xmlRoot == null)
+			{
+				return;
+			}
+			m_Employee = new CEmployee(xmlRoot);
+			if (EmployeeInfo.SetEdit(m_Employee) == false)
+			{
+				Module1.ShowMessage(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+				return;
+			}
+			btnExecute.Enabled = true;
+		}
+
+		/// <summary>
+		/// 削除の結果: on success the done screen (FBSPROP0081) opens in this screen's place.
+		/// </summary>
+		private void MyNumberDeleteEmployee_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+		{
+			this.hideProcessingScreen();
+			btnExecute.Enabled = true;
+			if (!MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0080.cs", "MyNumberDeleteEmployee_OnAsyncRequestResultRetrieved"))
+			{
+				return;
+			}
+			this.Hide();
+			FBSPROP0081 frmDone = new FBSPROP0081();
+			frmDone.Show1(m_strSessionId, m_strTerminalAuthId, this);
+		}
+
+		private void EmployeeInfo_OnVELRINIXFileLinkClicked(object sender, CFBSFileLinkClickedEventArgs e)
+		{
+			MyNumberFileLink.Open(m_strSessionId, m_strTerminalAuthId, e, this);
+		}
 	}
 }

@@ -944,5 +944,26 @@ namespace VELRINIX
 				base.Dispose(false);
 			}
 		}
+
+		/////////////////////////////////////////
+		/// <summary>
+		/// 収集依頼一覧取得の結果: the page of requests is drawn.
+		/// </summary>
+		private void MyNumberGetRequestList_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+		{
+			CMyNumberRequestListRoot xmlRoot = null;
+
+			if (MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0100.cs", "MyNumberGetRequestList_OnAsyncRequestResultRetrieved"))
+			{
+				xmlRoot = e.RequestResult.XmlData as CMyNumberRequestListRoot;
+			}
+			if (xmlRoot == null || xmlRoot.Requests == null)
+			{
+				hideProcessingScreen();
+				return;
+			}
+			xmlMyNumberRequestList = xmlRoot;
+			dispScreen();
+		}
 	}
 }

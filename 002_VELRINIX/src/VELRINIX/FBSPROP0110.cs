@@ -614,5 +614,27 @@ namespace VELRINIX
             // 再表示
             this.dispScreen2(this.lPageOffset);
         }
+
+        /// <summary>
+        /// 収集依頼取得の結果: the request and its targets are shown.
+        /// </summary>
+        private void MyNumberGetRequest_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+        {
+            Bratadex.Http.ResponseData.CMyNumberRequestRoot xmlRoot = null;
+
+            if (MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0110.cs", "MyNumberGetRequest_OnAsyncRequestResultRetrieved"))
+            {
+                xmlRoot = e.RequestResult.XmlData as Bratadex.Http.ResponseData.CMyNumberRequestRoot;
+            }
+            if (xmlRoot == null || xmlRoot.Employees == null)
+            {
+                this.hideProcessingScreen();
+                return;
+            }
+            this.xmlMyNumberRequest = xmlRoot;
+            MyNumberRequestResult.SetCollectionState(this.m_CollectionState, this.m_strRequestID, xmlRoot);
+            this.loadResult();
+            this.dispScreen();
+        }
     }
 }

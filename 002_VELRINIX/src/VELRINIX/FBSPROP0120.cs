@@ -1357,5 +1357,22 @@ namespace VELRINIX
 			this.m_GetDownload = new Bratadex.Http.VELRINIX.CInterfaceThumbUrlDownload();
 			this.m_GetDownload.OnAsyncRequestResultRetrieved += new Bratadex.Http.Thread.RequestResultRetrievedHandler(Prop0120GetDownLoad_AsyncRequestRetrieved);
 		}
+
+		/// <summary>Where the service keeps the default text of the purpose of use (plain UTF-8 text).</summary>
+		private const string REQUEST_PURPOSE_URI = "/service/velrinix/mynumber/request/purpose";
+
+		/// <summary>
+		/// Fetches the default purpose of use into the purpose box; the reply arrives in
+		/// Prop0120GetDownLoad_AsyncRequestRetrieved.
+		/// </summary>
+		private void readRequestPurpose()
+		{
+			this.dispProcessingScreen("取得中", true);
+			this.m_GetDownload.SessionId = m_strSessionId;
+			this.m_GetDownload.TerminalAuthId = m_strTerminalAuthId;
+			this.m_GetDownload.ThumbUrl = REQUEST_PURPOSE_URI;
+			this.m_GetDownload.AsyncRequest();
+			this.m_GetDownload.WaitForAsyncCompleted();
+		}
 	}
 }

@@ -942,5 +942,20 @@ namespace VELRINIX
         #endregion
 
        
+
+        /// <summary>
+        /// 収集依頼作成の結果: on success the done screen (FBSPROP0122) opens in this screen's place.
+        /// </summary>
+        private void MyNumberCreateRequest_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+        {
+            this.hideProcessingScreen();
+            if (!MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0121.cs", "MyNumberCreateRequest_OnAsyncRequestResultRetrieved"))
+            {
+                return;
+            }
+            this.Hide();
+            FBSPROP0122 frmDone = new FBSPROP0122();
+            frmDone.Show1(m_strSessionId, m_strTerminalAuthId, this);
+        }
     }
 }

@@ -872,5 +872,20 @@ namespace VELRINIX
             this.PerformLayout();
 
         }
+
+        /// <summary>
+        /// 収集依頼編集の結果: on success the done screen (FBSPROP0132) opens in this screen's place.
+        /// </summary>
+        private void MyNumberEditRequest_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+        {
+            this.hideProcessingScreen();
+            if (!MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0131.cs", "MyNumberEditRequest_OnAsyncRequestResultRetrieved"))
+            {
+                return;
+            }
+            this.Hide();
+            FBSPROP0132 frmDone = new FBSPROP0132();
+            frmDone.Show1(m_strSessionId, m_strTerminalAuthId, this);
+        }
     }
 }

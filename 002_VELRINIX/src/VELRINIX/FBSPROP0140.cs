@@ -1040,5 +1040,42 @@ namespace VELRINIX
 
         }
 #endregion
+
+        /// <summary>
+        /// 収集依頼取得の結果: the request and its targets are shown.
+        /// </summary>
+        private void MyNumberGetRequest_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+        {
+            Bratadex.Http.ResponseData.CMyNumberRequestRoot xmlRoot = null;
+
+            if (MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0140.cs", "MyNumberGetRequest_OnAsyncRequestResultRetrieved"))
+            {
+                xmlRoot = e.RequestResult.XmlData as Bratadex.Http.ResponseData.CMyNumberRequestRoot;
+            }
+            if (xmlRoot == null || xmlRoot.Employees == null)
+            {
+                this.hideProcessingScreen();
+                return;
+            }
+            this.xmlMyNumberRequest = xmlRoot;
+            MyNumberRequestResult.SetCollectionState(this.m_CollectionState, this.m_strRequestID, xmlRoot);
+            this.loadResult();
+            this.dispScreen();
+        }
+
+        /// <summary>
+        /// 収集依頼取消の結果: on success the done screen (FBSPROP0141) opens in this screen's place.
+        /// </summary>
+        private void MyNumberDeleteRequest_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+        {
+            this.hideProcessingScreen();
+            if (!MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0140.cs", "MyNumberDeleteRequest_OnAsyncRequestResultRetrieved"))
+            {
+                return;
+            }
+            this.Hide();
+            FBSPROP0141 frmDone = new FBSPROP0141();
+            frmDone.Show1(m_strSessionId, m_strTerminalAuthId, this);
+        }
     }
 }

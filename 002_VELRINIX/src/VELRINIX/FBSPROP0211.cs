@@ -380,6 +380,21 @@ namespace VELRINIX
             this.ResumeLayout(false);
         }
 
+
+        /// <summary>
+        /// Result of the registration: on success the done screen (FBSPROP0212) takes this screen's place.
+        /// </summary>
+        private void MyNumberCreateEmployee_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+        {
+            this.hideProcessingScreen();
+            if (!MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0211.cs", "MyNumberCreateEmployee_OnAsyncRequestResultRetrieved"))
+            {
+                return;
+            }
+            this.Hide();
+            FBSPROP0212 frmDone = new FBSPROP0212();
+            frmDone.Show1(m_strSessionId, m_strTerminalAuthId, this);
+        }
     }
 
 }

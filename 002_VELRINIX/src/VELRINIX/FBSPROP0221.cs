@@ -1195,5 +1195,41 @@ using System.IO;
 
 
 
+
+		/// <summary>
+		/// CSV取込の結果: a file with errors shows the first 20 of them in place of the confirmation
+		/// and nothing is imported; otherwise the done screen (FBSPROP0222) follows.
+		/// </summary>
+		private void MyNumberEmployeeCsvImport_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+		{
+			Bratadex.Http.ResponseData.CMyNumberEmployeeCsvImportRoot xmlRoot = null;
+			System.Text.StringBuilder sbError = new System.Text.StringBuilder();
+			int nShown = 0;
+
+			hideProcessingScreen();
+			if (e.RequestResult.RequestStatus == Bratadex.Http.RequestStatus.Success)
+			{
+				xmlRoot = e.RequestResult.XmlData as Bratadex.Http.ResponseData.CMyNumberEmployeeCsvImportRoot;
+			}
+			if (xmlRoot != null && xmlRoot.Errors != null && xmlRoot.Errors.Error != null && xmlRoot.Errors.Error.Count > 0)
+			{
+				foreach (Bratadex.Http.ResponseData.CMyNumberEmployeeCsvImportError xmlError in xmlRoot.Errors.Error)
+				{
+					if (nShown++ >= 20) break;
+					sbError.AppendLine(ComposeImportErrorMessage(xmlError));
+				}
+				txtErrorList.Text = sbError.ToString();
+				lblErrorListTitle.Visible = (xmlRoot.Errors.Count > 20);
+				ShowErrorList(true);
+				return;
+			}
+			if (!MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0221.cs", "MyNumberEmployeeCsvImport_OnAsyncRequestResultRetrieved"))
+			{
+				return;
+			}
+			this.Hide();
+			FBSPROP0222 frmDone = new FBSPROP0222();
+			frmDone.Show1(m_strSessionId, m_strTerminalAuthId, m_nCsvLines, this);
+		}
 	}
 }

@@ -509,5 +509,63 @@ namespace VELRINIX
             return;
         }
         #endregion
+
+        /// <summary>
+        /// Lists the tags of the account as check boxes. Tags already typed on the search screen
+        /// start checked (and are handed back once, as checked tags); typed ones the account does
+        /// not hold are handed back as they were.
+        /// </summary>
+        private void VELRINIXProp0232Form_Load(object sender, EventArgs e)
+        {
+            System.Collections.Generic.List<string> lstInput = new System.Collections.Generic.List<string>();
+            System.Collections.Generic.List<CheckBox> lstCheck = new System.Collections.Generic.List<CheckBox>();
+            int nTop = 4;
+
+            if (!string.IsNullOrEmpty(this.m_StrInputTag))
+            {
+                foreach (string strTag in this.m_StrInputTag.Split(','))
+                {
+                    if (strTag.Trim(' ').Length > 0) lstInput.Add(strTag.Trim(' '));
+                }
+            }
+            this.m_InputTagList = lstInput.ToArray();
+            this.m_StrOutputTag = null;
+
+            this.bReFreshFlg = true;
+            this.dispProcessingScreen("取得中", true);
+            this.m_GetTagList.SessionId = this.m_strSessionId;
+            this.m_GetTagList.TerminalAuthId = this.m_strTerminalAuthId;
+            this.m_GetTagList.AsyncRequest();
+            this.m_GetTagList.WaitForAsyncCompleted();
+
+            if (this.xmlTagList != null && this.xmlTagList.Tags != null && this.xmlTagList.Tags.Tag != null)
+            {
+                foreach (CTag xmlTag in this.xmlTagList.Tags.Tag)
+                {
+                    CheckBox chkTag = new CheckBox();
+                    chkTag.AutoSize = true;
+                    chkTag.Location = new Point(8, nTop);
+                    chkTag.Text = xmlTag.TagId;
+                    int nInput = Array.IndexOf(this.m_InputTagList, xmlTag.TagId);
+                    if (nInput >= 0)
+                    {
+                        chkTag.Checked = true;
+                        this.m_InputTagList[nInput] = null;
+                    }
+                    this.pnlTagList.Controls.Add(chkTag);
+                    lstCheck.Add(chkTag);
+                    nTop += 24;
+                }
+            }
+            this.a_chkSelectTagList = lstCheck.ToArray();
+            this.hideProcessingScreen();
+            this.bReFreshFlg = false;
+        }
+
+        /// <summary>Writes a failed tag request to the log: source, function, line, HTTP status and error code.</summary>
+        private void LogSaveApplicationException(string strFile, string strFunction, int iLine, int iStatusCode, int iErrorCode)
+        {
+            Module1.WriteLog(strFile, strFunction, iLine, string.Format("HTTP {0} error code {1}", iStatusCode, iErrorCode));
+        }
     }
 }

@@ -796,6 +796,75 @@ namespace VELRINIX
                     components.Dispose();
                 }}
         #endregion
+        /// <summary>
+        /// After the dialog closed for a download, the screen stays up with the processing overlay
+        /// until the download handler closes it.
+        /// </summary>
+        private void openDownloadingForm()
+        {
+            this.Show();
+            this.dispProcessingScreen("ダウンロード中", true);
+        }
+
+        /// <summary>
+        /// The columns of the manual layout that the service keeps ("data_id" list) fill the selector.
+        /// </summary>
+        private void MyNumberEmployeeCsvList_OnAsyncRequestResultRetrieved(object sender, CRequestResultRetrievedEventArgs e)
+        {
+            CMyNumberEmployeeCsvListRoot xmlRoot = null;
+
+            if (MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0240.cs", "MyNumberEmployeeCsvList_OnAsyncRequestResultRetrieved"))
+            {
+                xmlRoot = e.RequestResult.XmlData as CMyNumberEmployeeCsvListRoot;
+            }
+            this.selSelector.SetItem((xmlRoot == null || xmlRoot.DataId == null) ? "" : xmlRoot.DataId);
+        }
+
+        /// <summary>
+        /// End of a CSV (or .tze) download into the chosen file: the screen closes; a failure is shown.
+        /// </summary>
+        private void MyNumberEmployeeCsvDownload_OnAsyncRequestResultRetrieved(object sender, CRequestResultRetrievedEventArgs e)
+        {
+            this.m_bDownloading = false;
+            this.hideProcessingScreen();
+            MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0240.cs", "MyNumberEmployeeCsvDownload_OnAsyncRequestResultRetrieved");
+            this.Close();
+        }
+
+        /// <summary>
+        /// Check before a 達人 export: the service gives the id of the export and the warnings of
+        /// data it will cut (at most 20 are listed); the password of the .tze file is asked next.
+        /// </summary>
+        private void MyNumberEmployeeCsvDownloadTatsuzin_OnAsyncRequestResultRetrieved(object sender, CRequestResultRetrievedEventArgs e)
+        {
+            CMyNumberEmployeeCsvExportRoot xmlRoot = null;
+            List<string> lstWarning = new List<string>();
+            decimal nWarningCount = 0;
+
+            this.hideProcessingScreen();
+            if (!MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0240.cs", "MyNumberEmployeeCsvDownloadTatsuzin_OnAsyncRequestResultRetrieved"))
+            {
+                return;
+            }
+            xmlRoot = e.RequestResult.XmlData as CMyNumberEmployeeCsvExportRoot;
+            if (xmlRoot == null || string.IsNullOrEmpty(xmlRoot.RequestId))
+            {
+                Module1.ahel(VELRINIXMessageCode.MEPCZ903, null);
+                return;
+            }
+            this.m_strRequestId = xmlRoot.RequestId;
+            if (xmlRoot.Warnings != null && xmlRoot.Warnings.Warning != null)
+            {
+                nWarningCount = xmlRoot.Warnings.Count;
+                foreach (CMyNumberEmployeeCsvExportWarning xmlWarning in xmlRoot.Warnings.Warning)
+                {
+                    if (lstWarning.Count >= 20) break;
+                    lstWarning.Add(ComposeWarningMessage(xmlWarning));
+                }
+            }
+            this.pwdPassword.SetWarning(string.Join("\r\n", lstWarning.ToArray()), nWarningCount);
+            this.cmbFormat_OnSelectedIndexChanged(this, System.EventArgs.Empty);
+        }
         #endregion
     }
 }

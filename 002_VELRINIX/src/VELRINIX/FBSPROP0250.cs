@@ -528,5 +528,24 @@ namespace VELRINIX
                 }
             }
         }
+
+        // メソッド名    : MyNumberGetEmployeeSubjectList_OnAsyncRequestResultRetrieved
+        // 概要          : 収集対象者一覧取得の結果: the employees that can be targets are listed
+        private void MyNumberGetEmployeeSubjectList_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+        {
+            CMyNumberEmployeeSubjectListRoot xmlRoot = null;
+
+            if (MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0250.cs", "MyNumberGetEmployeeSubjectList_OnAsyncRequestResultRetrieved"))
+            {
+                xmlRoot = e.RequestResult.XmlData as CMyNumberEmployeeSubjectListRoot;
+            }
+            if (xmlRoot == null || xmlRoot.Employees == null)
+            {
+                this.hideProcessingScreen();
+                return;
+            }
+            this.xmlMyNumberEmployeeSubjectList = xmlRoot;
+            this.dispScreen();
+        }
     }
 }

@@ -718,6 +718,59 @@ namespace VELRINIX
 
         #endregion
 
+
+        /// <summary>
+        /// 社員情報取得の結果: the request title and the person sent back are shown.
+        /// </summary>
+        private void MyNumberGetEmployee_OnAsyncRequestResultRetrieved(object sender, CRequestResultRetrievedEventArgs e)
+        {
+            Bratadex.Http.ResponseData.CMyNumberEmployeeRoot xmlRoot = null;
+
+            hideProcessingScreen();
+            if (!MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0270.cs", "MyNumberGetEmployee_OnAsyncRequestResultRetrieved"))
+            {
+                return;
+            }
+            xmlRoot = e.RequestResult.XmlData as Bratadex.Http.ResponseData.CMyNumberEmployeeRoot;
+            if (xmlRoot == null)
+            {
+                return;
+            }
+            m_Employee = new CEmployee(xmlRoot);
+            LayoutDisp(m_Employee.ControlType);
+            txtRequestTitle.Text = m_strRequestTitle;
+            txtDepartment.Text = m_Employee.Department;
+            txtFullName.Text = m_Employee.LastName + " " + m_Employee.FirstName;
+            txtFullNameKana.Text = m_Employee.LastNameKana + " " + m_Employee.FirstNameKana;
+            txtEmail.Text = m_Employee.Email;
+        }
+
+        /// <summary>
+        /// 差し戻しの結果: on success the review screen comes back with the record read again.
+        /// </summary>
+        private void MyNumberEmployee_OnAsyncRequestResultRetrieved(object sender, CRequestResultRetrievedEventArgs e)
+        {
+            FBSPROP0060 frmReview = null;
+
+            hideProcessingScreen();
+            if (!MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0270.cs", "MyNumberEmployee_OnAsyncRequestResultRetrieved"))
+            {
+                return;
+            }
+            if (this.m_frmBackTo != null && !this.m_frmBackTo.IsDisposed)
+            {
+                this.m_frmBackTo.setLocation(this.Location);
+                this.m_frmBackTo.Location = this.Location;
+                this.m_frmBackTo.Show();
+                this.m_frmBackTo.Activate();
+                frmReview = this.m_frmBackTo as FBSPROP0060;
+                if (frmReview != null)
+                {
+                    frmReview.GetEmployee();
+                }
+            }
+            this.Close();
+        }
     }
 
 }

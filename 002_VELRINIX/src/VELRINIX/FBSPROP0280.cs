@@ -698,5 +698,42 @@ namespace VELRINIX
         {
             Close();
         }
+
+        /// <summary>
+        /// End of a download: the processing screen goes, then the error of a failed request or the
+        /// image the loader makes of the reply.
+        /// </summary>
+        private void EndDownload(Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e, string strFunction, Func<Bratadex.Http.CRequestResult, bool> fnLoad)
+        {
+            hideProcessingScreen();
+            if (!MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0280.cs", strFunction))
+            {
+                return;
+            }
+            if (!fnLoad(e.RequestResult))
+            {
+                Module1.ahel(Bratadex.VELRINIXMessageCode.MEPCZ903, null);
+            }
+        }
+
+        private void DownloadFile_OnRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+        {
+            EndDownload(e, "DownloadFile_OnRequestResultRetrieved", rr => LoadFilePreview(rr.ByteData));
+        }
+
+        private void MyNumberDownload_OnRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+        {
+            EndDownload(e, "MyNumberDownload_OnRequestResultRetrieved", rr => LoadFilePreview(rr.ByteData));
+        }
+
+        private void PreviewDownload_OnRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+        {
+            EndDownload(e, "PreviewDownload_OnRequestResultRetrieved", rr => LoadFilePreview(rr.XmlData as Bratadex.Http.ResponseData.CPreviewDownloadRoot));
+        }
+
+        private void MyNumberGetPreviewImage_OnRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+        {
+            EndDownload(e, "MyNumberGetPreviewImage_OnRequestResultRetrieved", rr => LoadFilePreview(rr.XmlData as Bratadex.Http.ResponseData.CMyNumberPreviewImageRoot));
+        }
     }
 }

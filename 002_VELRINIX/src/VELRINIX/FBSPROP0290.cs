@@ -897,5 +897,45 @@ namespace VELRINIX
 				this.ResumeLayout(true);
 			}
 		}
+
+		/// <summary>
+		/// A batch of preview pages arrived: they join the thumbnail strip; while the service names
+		/// a next page (the offset of the next batch) it is fetched, and when none is left the page
+		/// count is shown and the page box can be used.
+		/// </summary>
+		private void EndPreviewBatch(bool bLoaded, int nNextPage, bool bMyNumber)
+		{
+			if (!bLoaded)
+			{
+				return;
+			}
+			if (nNextPage > 0)
+			{
+				if (bMyNumber) MyNumberPreviewDownload(nNextPage); else PreviewDownload(nNextPage);
+				return;
+			}
+			txtCurrentPage.Enabled = true;
+			DisplayPageCount(CountPage());
+		}
+
+		private void PreviewDownload_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+		{
+			Bratadex.Http.ResponseData.CPreviewDownloadRoot xmlRoot = null;
+			if (MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0290.cs", "PreviewDownload_OnAsyncRequestResultRetrieved"))
+			{
+				xmlRoot = e.RequestResult.XmlData as Bratadex.Http.ResponseData.CPreviewDownloadRoot;
+			}
+			EndPreviewBatch(xmlRoot != null && LoadFilePreview(xmlRoot), xmlRoot == null ? 0 : xmlRoot.NextPage, false);
+		}
+
+		private void MyNumberGetPreviewImage_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+		{
+			Bratadex.Http.ResponseData.CMyNumberPreviewImageRoot xmlRoot = null;
+			if (MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0290.cs", "MyNumberGetPreviewImage_OnAsyncRequestResultRetrieved"))
+			{
+				xmlRoot = e.RequestResult.XmlData as Bratadex.Http.ResponseData.CMyNumberPreviewImageRoot;
+			}
+			EndPreviewBatch(xmlRoot != null && LoadFilePreview(xmlRoot), xmlRoot == null ? 0 : xmlRoot.NextPage, true);
+		}
 	}
 }

@@ -1724,5 +1724,27 @@ namespace VELRINIX
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
+
+        /// <summary>
+        /// 収集依頼取得の結果: the request and its targets are shown.
+        /// </summary>
+        private void MyNumberGetRequest_OnAsyncRequestResultRetrieved(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+        {
+            Bratadex.Http.ResponseData.CMyNumberRequestRoot xmlRoot = null;
+
+            if (MyNumberRequestResult.IsSuccess(e.RequestResult, "Program.cs", "MyNumberGetRequest_OnAsyncRequestResultRetrieved"))
+            {
+                xmlRoot = e.RequestResult.XmlData as Bratadex.Http.ResponseData.CMyNumberRequestRoot;
+            }
+            if (xmlRoot == null || xmlRoot.Employees == null)
+            {
+                this.hideProcessingScreen();
+                return;
+            }
+            this.xmlMyNumberRequest = xmlRoot;
+            MyNumberRequestResult.SetCollectionState(this.m_CollectionState, this.m_strRequestID, xmlRoot);
+            this.loadResult();
+            this.dispScreen();
+        }
 	}
 }

@@ -907,7 +907,7 @@ namespace VELRINIX
 			if (null != e.Error)
 			{
 				if ((9006 != iErrorNumber)
-					|| (true != CParam.m_bForceLogout))
+					|| (true != *m_p_bForceLogout))
 				{
 					VELRINIXCommon.displayError(iErrorNumber);
 				}

@@ -58,6 +58,56 @@ namespace VELRINIX
         }
 
         /// <summary>
+        /// バックアップフォルダのバックアップを今すぐ実行する（画面の「今すぐ実行する」と自動バックアップのタイマーから）。
+        /// 履歴の先頭に新しい実行を加えて実行し、その履歴データを返す（実行中なら何もせずnull）
+        /// </summary>
+        public unsafe VELRINIX.HistoryData* execBackupFolder(VELRINIX.BackupFolderData* p_cBackupFolderData, System.EventHandler completedHandler)
+        {
+            VELRINIX.HistoryData* p_cHistoryData;
+            if (null == p_cBackupFolderData || null == m_p_cBackupHistoryList || '0' != checkExecBackup(p_cBackupFolderData->ClientAutobackupId))
+            {
+                return null;
+            }
+            p_cHistoryData = VELRINIXBackupEngine.addBackupHistory(m_p_cBackupHistoryList, p_cBackupFolderData);
+            execBackup(p_cHistoryData, completedHandler);
+            return p_cHistoryData;
+        }
+
+        /// <summary>
+        /// 自動バックアップの時刻になったバックアップフォルダをすべて実行する（VELRINIXAppのtmrBackup_Tickから毎分）。
+        /// 自動バックアップが有効で、時刻がその日の設定時刻以降、その日にまだ実行していないフォルダが対象。実行した数を返す
+        /// </summary>
+        public unsafe int execScheduledBackup(System.DateTime dtNow)
+        {
+            int iCount = 0;
+            if (null == m_p_cBackupSettings || !Module1.getAutoBackupFlg(m_p_cBackupSettings))
+            {
+                return 0;
+            }
+            if (dtNow.TimeOfDay < new System.TimeSpan(m_p_cBackupSettings->BackupHour, m_p_cBackupSettings->BackupMinute, 0))
+            {
+                return 0;
+            }
+            string sToday = dtNow.ToString("yyyy/MM/dd");
+            for (int i = 0; i < m_p_cBackupSettings->getBackupFolderCount(); i++)
+            {
+                VELRINIX.BackupFolderData* p_cFolder = m_p_cBackupSettings->getBackupFolderData(i);
+                string sFolderId = new string(p_cFolder->ClientAutobackupId);
+                bool bDone = false;
+                for (int j = 0; j < m_p_cBackupHistoryList->getCount() && !bDone; j++)
+                {
+                    VELRINIX.HistoryData* p_cHistory = m_p_cBackupHistoryList->getHistoryData(j);
+                    bDone = VELRINIXBackupEngine.folderIdOfRun(new string(p_cHistory->ClientAutobackupId)) == sFolderId && new string(p_cHistory->StartDate).StartsWith(sToday);
+                }
+                if (!bDone && '\0' != p_cFolder->BackupFolder[0] && null != execBackupFolder(p_cFolder, null))
+                {
+                    iCount++;
+                }
+            }
+            return iCount;
+        }
+
+        /// <summary>
         /// いずれかのバックアップが実行中か
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]

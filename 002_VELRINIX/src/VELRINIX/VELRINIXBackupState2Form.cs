@@ -109,9 +109,13 @@ namespace VELRINIX
         /// delete is on, and keep the merged list. Fatal errors leave as an exception whose message is
         /// the error code.
         /// </summary>
-        private unsafe void bwAutobackup_DoWork(object sender, DoWorkEventArgs e)
+        private void bwAutobackup_DoWork(object sender, DoWorkEventArgs e)
         {
-            BackgroundWorker bw = (BackgroundWorker)sender;
+            execAutobackup((BackgroundWorker)sender, e);
+        }
+
+        public unsafe void execAutobackup(BackgroundWorker bw, DoWorkEventArgs e)
+        {
             string sSessionId = new string(Module1.getSessionId(m_p_cLoginData));
             string sTerminalAuthId = (null == m_p_cConnectSettings) ? null : new string(Module1.getTerminalAuthId(m_p_cConnectSettings));
             BackupFolderData* p_cFolder = VELRINIXBackupEngine.findBackupFolder(m_p_cBackupSettings, m_p_sClientAutobackupId);
@@ -377,9 +381,10 @@ namespace VELRINIX
         }
 
         /// <summary>The run is over: the form now shows it as a history entry.</summary>
-        private void autobackupCompleted()
+        private unsafe void autobackupCompleted()
         {
             tmrStatus.Enabled = false;
+            lblBackupEndAt.Text = new string(m_p_cHistoryData->EndDate);
             m_chMode = '4';
             m_iStateProgress = 4;
             if (null != m_backupHistoryMarshalObject)

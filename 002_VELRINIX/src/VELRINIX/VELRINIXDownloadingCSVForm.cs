@@ -26,6 +26,8 @@ namespace VELRINIX
 		private String m_sScreenKey;
 		// 0 - 初期値 1 - 実行中、2 - 完了、 3 - 失敗
 		private int m_iScreenMode;
+		/// <summary>changeScreenに渡す画面モード</summary>
+		public enum Screen { PROCESSING = 1, RESULTE_COMPLETE = 2, RESULTE_ERROR = 3 }
 		#endregion
 
 		#region VELRINIXDownloadingCSVForm フォーム作成

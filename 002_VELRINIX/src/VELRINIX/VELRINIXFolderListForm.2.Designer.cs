@@ -661,6 +661,7 @@ namespace VELRINIX
 
 		public void tmiOfficeUpdate_Click(object sender, EventArgs e)
 		{
+			openOfficeFileSelectionScreen();
 		}
 
 		public void asyncOfficeFileEdit(string p_sFileId, string p_sEditType)
@@ -707,6 +708,16 @@ namespace VELRINIX
 						sAccessURL = (string)pUserState[1];
 						sMsg = (string)pUserState[2];
 						openBrowser(sAccessURL, sMsg);
+						break;
+					}
+				case -4:
+					{
+						openOfficeUnsupportedFileScreen((string)pUserState[1]);
+						break;
+					}
+				case -5:
+					{
+						openOfficeExclusiveControlReEditScreen((string)pUserState[1], (string)pUserState[2], (string)pUserState[3]);
 						break;
 					}
 			}

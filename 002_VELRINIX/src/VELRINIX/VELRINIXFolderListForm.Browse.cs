@@ -243,8 +243,7 @@ namespace VELRINIX
         public unsafe void bwOnlineStorageFolderList_DoWork(object sender, DoWorkEventArgs e)
         {
             VELRINIXTreeNode node = (VELRINIXTreeNode)e.Argument;
-            string sFileId = null;
-            Invoke((MethodInvoker)delegate { sFileId = new string(Module1.FileId(node.getFileData())); });
+            string sFileId = new string(Module1.FileId(node.getFileData()));
             FileList* pList = requestFolders(sFileId);
             ((BackgroundWorker)sender).ReportProgress(100, new object[] { node, (IntPtr)pList });
         }
@@ -258,8 +257,7 @@ namespace VELRINIX
         {
             VELRINIXCore.g_dwSecuritySpaceFolderListThreadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
             VELRINIXTreeNode node = (VELRINIXTreeNode)e.Argument;
-            string sFileId = null;
-            Invoke((MethodInvoker)delegate { sFileId = new string(Module1.FileId(node.getFileData())); });
+            string sFileId = new string(Module1.FileId(node.getFileData()));
             FileList* pList = requestSecurityFolders(sFileId);
             ((BackgroundWorker)sender).ReportProgress(100, new object[] { node, (IntPtr)pList });
         }
@@ -571,6 +569,7 @@ namespace VELRINIX
 
             dispFileList(pList);
             Module1.FileList_free(pList, 1u);
+            lblStatus.Text = "";
 
             txtCurrentPage.Text = m_lCurrentPage.ToString();
             lblLastPage.Text = m_lLastPage.ToString();
@@ -693,8 +692,19 @@ namespace VELRINIX
             }
         }
 
-        public void lvFileList_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
+        /// <summary>The status line: how many entries are selected and the size of the selected files.</summary>
+        public unsafe void lvFileList_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
         {
+            long llSize = 0;
+            foreach (ListViewItem item in lvFileList.SelectedItems)
+            {
+                FileData* p = ((VELRINIXListViewItem)item).getFileData();
+                if (null != p && '1' != p->FolderFlg)
+                {
+                    llSize += p->FileSize;
+                }
+            }
+            lblStatus.Text = (0 == lvFileList.SelectedItems.Count) ? "" : string.Format("{0}項目を選択　サイズ：{1}", lvFileList.SelectedItems.Count, formatFileSize(llSize));
         }
 
         /// <summary>A double-clicked folder is opened; a file is previewed.</summary>
@@ -862,7 +872,7 @@ namespace VELRINIX
                 cRequest.TagList = lstTags;
                 send(cRequest);
             }
-            Invoke((MethodInvoker)delegate { asyncFileList(m_p_cFileListFileData, false); });
+            BeginInvoke((MethodInvoker)delegate { asyncFileList(m_p_cFileListFileData, false); });
         }
 
         #endregion
@@ -1004,17 +1014,10 @@ namespace VELRINIX
 
         #region settings menu
 
-        /// <summary>Opens the service's administration page in the browser.</summary>
+        /// <summary>Opens the service's web pages (where the administrator settings are) in the browser.</summary>
         public void tmiAdminSettings_Click(object sender, EventArgs e)
         {
-            try
-            {
-                System.Diagnostics.Process.Start(CInterface.Domain + "/service/velrinix/admin");
-            }
-            catch (Exception ex)
-            {
-                System.Diagnostics.Debug.WriteLine(ex);
-            }
+            launchIe(CInterface.Domain, null, null, null, null);
         }
 
         /// <summary>Brings this window to the front, as the tray icon's capacity item does.</summary>

@@ -137,15 +137,6 @@ namespace VELRINIX
 			return lstEntry;
 		}
 
-		/// <summary>Reloads the list of the folder shown, after an operation changed it.</summary>
-		private unsafe void reloadFileList()
-		{
-			if (null != m_p_cFileListFileData)
-			{
-				asyncFileList(m_p_cFileListFileData, false, 3);
-			}
-		}
-
 		/// <summary>The downloading screens' table, made on the first download.</summary>
 		private void prepareDownloadingScreenList()
 		{

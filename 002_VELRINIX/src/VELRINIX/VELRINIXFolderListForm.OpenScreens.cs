@@ -40,14 +40,14 @@ namespace VELRINIX
         }
 
         /// <summary>The My Number handling-rights screen.</summary>
-        public int openMyNumberProp0010Screen()
+        public unsafe int openMyNumberProp0010Screen()
         {
             if (null == m_p_cProp0010)
             {
                 m_p_cProp0010 = new FBSPROP0010();
                 m_p_cProp0010.FormClosed += new FormClosedEventHandler(this.closedVELRINIXProp0010Screen);
                 prepareSubScreen(m_p_cProp0010);
-                m_p_cProp0010.showSelf();
+                m_p_cProp0010.Show1(new string(Module1.getSessionId(m_p_cLoginData)), new string(Module1.getTerminalAuthId(m_p_cConnectSettings)), null);
             }
             else
             {
@@ -57,14 +57,14 @@ namespace VELRINIX
         }
 
         /// <summary>The My Number collection-request screen.</summary>
-        public int openMyNumberProp0030Screen()
+        public unsafe int openMyNumberProp0030Screen()
         {
             if (null == m_p_cProp0030)
             {
                 m_p_cProp0030 = new FBSPROP0030();
                 m_p_cProp0030.FormClosed += new FormClosedEventHandler(this.closedVELRINIXProp0030Screen);
                 prepareSubScreen(m_p_cProp0030);
-                m_p_cProp0030.showSelf();
+                m_p_cProp0030.Show1(new string(Module1.getSessionId(m_p_cLoginData)), new string(Module1.getTerminalAuthId(m_p_cConnectSettings)), null);
             }
             else
             {
@@ -77,17 +77,17 @@ namespace VELRINIX
         /// The sync-folder screen in the mode of iFormId (83 new, 84 edit, 85 delete, 86 detail)
         /// for the right-clicked entry item (null for a new folder).
         /// </summary>
-        public int openVELRINIXProM0000Screen(int iFormId, object item)
+        public unsafe int openVELRINIXProM0000Screen(int iFormId, object item)
         {
             if (null == m_p_cProM0000)
             {
                 m_p_cProM0000 = new FBSPROM0000();
-                m_p_cProM0000.FormId = iFormId;
                 m_p_cProM0000.Item = item;
                 m_p_cProM0000.setIsOemPlanStorageOnly(m_bIsOemPlanStorageOnly);
                 m_p_cProM0000.FormClosed += new FormClosedEventHandler(this.closedVELRINIXProM0000Screen);
                 prepareSubScreen(m_p_cProM0000);
-                m_p_cProM0000.showSelf();
+                VELRINIXListViewItem listItem = item as VELRINIXListViewItem;
+                m_p_cProM0000.Show1(iFormId, (null == listItem) ? null : listItem.getFileData(), this);
             }
             else
             {
@@ -104,7 +104,7 @@ namespace VELRINIX
                 m_p_cProN0200 = new FBSPRON0200();
                 m_p_cProN0200.FormClosed += new FormClosedEventHandler(this.closedVELRINIXProN0200Screen);
                 prepareSubScreen(m_p_cProN0200);
-                m_p_cProN0200.showSelf();
+                m_p_cProN0200.Show1(this);
             }
             else
             {

@@ -253,8 +253,8 @@ namespace VELRINIX
             tmiSyncFldDel.Visible = false;
             tmiSyncFldDetail.Visible = false;
             tssSync.Visible = false;
-            tmiAutoDeleteSetting.Visible = false;
-            tssAutoDelete.Visible = false;
+            tmiAutoDeleteSetting.Visible = 0 < iCount && !bSecurity;
+            tssAutoDelete.Visible = 0 < iCount && !bSecurity;
             tmiPreview.Visible = bSingleFile;
             tmiRename.Visible = 1 == iCount && !bSecurity;
             tmiTagSettings.Visible = 0 < iCount && !bSecurity;
@@ -264,8 +264,9 @@ namespace VELRINIX
             tmiProperty.Visible = 0 < iCount;
             tmiCreateFolder.Visible = 0 == iCount && bListed && !bSecurity;
             tmiRestore.Visible = false;
-            tmiOffice.Visible = false;
-            tssOffice.Visible = false;
+            tmiOffice.Visible = bListed && !bSecurity;
+            tssOffice.Visible = bListed && !bSecurity;
+            tmiOfficeEdit.Visible = tmiOfficeCopy.Visible = bSingleFile; tmiOfficeUpdate.Visible = true;
             tss1.Visible = 0 < iCount;
             tss2.Visible = 0 < iCount;
             tss3.Visible = bSingleFile;

@@ -143,7 +143,7 @@ namespace VELRINIX
 			}
 			else
 			{
-				bFirst = this.m_p_cBackupSettings->isEmptyData();
+				bFirst = !this.m_p_cBackupSettings->Initialized || this.m_p_cBackupSettings->isEmptyData();
 				ret = addBackupFolder(this.m_p_cBackupSettings, this.lblFromFolder.Text, this.m_p_sToFolderId);
 				if (0 == ret)
 				{
@@ -172,6 +172,17 @@ namespace VELRINIX
 		{
 			BackupFolderData* p_cFolder;
 			string sToFolderName = "";
+			for (int i = 0; i < p_cBackupSettings->getBackupFolderCount(); i++)
+			{
+				// 初回設定でバックアップ元を待っているバックアップ先
+				p_cFolder = p_cBackupSettings->getBackupFolderData(i);
+				if ('\0' == p_cFolder->BackupFolder[0] && (String.IsNullOrEmpty(p_sToFolderId) || p_sToFolderId == new string(p_cFolder->ToFolderId)))
+				{
+					NativeMemory.Set(p_cFolder->BackupFolder, NativeMemory.PATH, p_sFromFolderPath);
+					p_cBackupSettings->Initialized = true;
+					return (0 == Module1.saveBackupSettings(p_cBackupSettings)) ? 0 : 1109;
+				}
+			}
 			if (String.IsNullOrEmpty(p_sToFolderId))
 			{
 				if (p_cBackupSettings->isEmptyData())

@@ -57,6 +57,8 @@ namespace VELRINIX
             cParam.InterfaceUri = IMAGE_AUTH_URI;
             cParam.RequestMethod = RequestMethod.GET;
             cParam.ResponseBodyMode = ResponseBodyMode.BinaryData;
+            cParam.AddRequestHeader("X-VELRINIX-Company-id", "<company-id>");
+            cParam.AddRequestHeader("X-VELRINIX-Service-id", "<service-id>");
             cParam.AddResponseHeaderKey(IMAGE_AUTH_ID_HEADER);
             cParam.AddResponseHeaderKey("X-VELRINIX-Error-Code");
 

@@ -30,6 +30,9 @@ namespace VELRINIX
         /// <summary>もう一度やり直しのフラグ</summary>
         private bool m_bShouldRetry;
 
+        /// <summary>サインイン用WebBrowser</summary>
+        private WebBrowser m_cWebBrowser;
+
         #endregion
 
         #region コンストラクタ、デストラクタ
@@ -73,6 +76,11 @@ namespace VELRINIX
         /// <summary>リソースを解放する。</summary>
         private void Dispose2()
         {
+            if (null != this.m_cWebBrowser)
+            {
+                this.m_cWebBrowser.Dispose();
+                this.m_cWebBrowser = null;
+            }
         }
 
         /// <summary>WebBrowserの処理完了イベント</summary>
@@ -236,6 +244,54 @@ namespace VELRINIX
             m_lstUsedBrowser.Clear();
 
             return num_use_browser;
+        }
+
+        /// <summary>
+        /// Signs in to MS Office Online with the context token the service gave: a hidden
+        /// WebBrowser opens the service's sign-in page for the token, and webBrowser_DocumentCompleted
+        /// records where it ends. Runs on the UI thread (the workers hand the token over through
+        /// ReportProgress -1).
+        /// </summary>
+        public void getOfficeContexttoken(string sContextToken)
+        {
+            if (null == this.m_cWebBrowser)
+            {
+                this.m_cWebBrowser = new WebBrowser();
+                this.m_cWebBrowser.ScriptErrorsSuppressed = true;
+                this.m_cWebBrowser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(this.webBrowser_DocumentCompleted);
+            }
+            this.m_bShouldRetry = false;
+            this.m_cWebBrowser.Navigate(Bratadex.Http.VELRINIX.CInterface.Domain + "/service/velrinix/office/contexttoken/signin?context_token=" + Uri.EscapeDataString(sContextToken ?? ""));
+        }
+
+        /// <summary>
+        /// Worker side of the sign-in: hands the token to the UI thread and waits until the page
+        /// reports completion or an error, asking once more when it asks for a retry. Returns false
+        /// on an error page; when no page answers within the time (an editor that cannot run here),
+        /// the edit page itself asks for the sign-in, so the caller goes on.
+        /// </summary>
+        public bool signIn(System.ComponentModel.BackgroundWorker bw, string sContextToken, int iTimeoutMilliSec)
+        {
+            bool bRetried = false;
+            bw.ReportProgress(0, new object[] { -1, this, sContextToken });
+            for (int iWait = 0; iWait < iTimeoutMilliSec; iWait += 100)
+            {
+                if (bw.CancellationPending || this.m_bOfficeError)
+                {
+                    break;
+                }
+                if (this.m_bOfficeCompletion)
+                {
+                    return true;
+                }
+                if (this.m_bShouldRetry && !bRetried)
+                {
+                    bRetried = true;
+                    bw.ReportProgress(0, new object[] { -1, this, sContextToken });
+                }
+                System.Threading.Thread.Sleep(100);
+            }
+            return !this.m_bOfficeError;
         }
 
         /// <summary>もう一度やり直しのフラグ</summary>

@@ -253,7 +253,7 @@ namespace VELRINIX
 				}
 			}else{
 				//ÉoÉbÉNÉAÉbÉvê›íËÇÃÉAÉNÉZÉXÉIÉuÉWÉFÉNÉgånÇ Ç∑ÉXÉLÉbÉv
-				if ((this.m_p_cBackupSettings != null) && (!(this.m_p_cBackupSettings.isEmptyData()))) {
+				if ((this.m_p_cBackupSettings != null) && (!(this.m_p_cBackupSettings->isEmptyData()))) {
 					this.btnSkip.Visible = true;
 				}
 			}
@@ -448,7 +448,7 @@ namespace VELRINIX
 					// On 1135 the screen closes only when settings are null or hold data. With
 					// empty settings the form stays open for a new name.
 					unsafe {
-						if ((this.m_p_cBackupSettings == null) || (this.m_p_cBackupSettings.isEmptyData() == false)) {
+						if ((this.m_p_cBackupSettings == null) || (this.m_p_cBackupSettings->isEmptyData() == false)) {
 							/* Äìå©ñgéûâÊñ ñ≥éã, åàíËâÊñ \é¶ */
 							closeSelf(true, 5);
 						}
@@ -463,7 +463,7 @@ namespace VELRINIX
 					// Same settings test as in openFromFolderInputForm. The From-folder form
 					// follows only when settings are null or hold data, and closeSelf(false) is
 					// used otherwise.
-					if((this.m_p_cBackupSettings == null) || (this.m_p_cBackupSettings.isEmptyData() == false)){
+					if((this.m_p_cBackupSettings == null) || (this.m_p_cBackupSettings->isEmptyData() == false)){
 						/* Äìå©ñgéûâÊñ ñ≥éã, åàíËâÊñ \é¶ */
 						openFromFolderInputForm();
 						hideSelf();
@@ -551,7 +551,7 @@ namespace VELRINIX
 				this.m_p_cFromFolderInputForm.setActiveTime(this.m_p_cActiveTime);
 				this.m_p_cFromFolderInputForm.setClientData(this.m_p_cClientData);
 				this.m_p_cFromFolderInputForm.setForceLogout(this.m_p_bForceLogout);
-				if ((this.m_p_cBackupSettings == null) || (this.m_p_cBackupSettings.isEmptyData() == false)) {
+				if ((this.m_p_cBackupSettings == null) || (this.m_p_cBackupSettings->isEmptyData() == false)) {
 					// The to-folder id is passed under the same settings condition as the caller
 					// uses.
 					this.m_p_cFromFolderInputForm.setToFolderId(this.m_p_sToFolderId);

@@ -68,6 +68,13 @@ namespace Bratadex.Form {
 			return true;
 		}
 
+		//--- 端末認証IDが無効になった場合のログアウト処理（端末認証IDを削除してからLogout2）
+		public unsafe bool LogoutDeletingTerminalAuthId2() {
+			VELRINIXCommon.DestroyTerminalAuthId(Bratadex.VELRINIX.CParam.m_p_cConnectSettings);
+
+			return this.Logout2();
+		}
+
 		/// <summary>
 		/// Same checks as Logout, but the folder list form is closed with the maintenance logoff
 		/// reason instead of starting the async logout.

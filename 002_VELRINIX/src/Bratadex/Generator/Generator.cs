@@ -1,9 +1,14 @@
 namespace Bratadex.Generator
 {
 	/// <summary>
-	/// Has no members.
+	/// Makes the unique names that downloads are stored under.
 	/// </summary>
 	public class Generator
 	{
+		/// <summary>A new UUID, as text.</summary>
+		public static string ComposeUUID()
+		{
+			return System.Guid.NewGuid().ToString();
+		}
 	}
 }

@@ -45,6 +45,7 @@ namespace Bratadex.FolderFileListData
         public fixed char FromFileId[NativeMemory.ID];
         public fixed char FromFilePath[NativeMemory.PATH];
         public fixed char ImagePath[NativeMemory.PATH];
+        public int OfficeSaveType; public fixed char SaveDestFileId[NativeMemory.ID]; public fixed char SaveDestFilePath[NativeMemory.PATH]; // MS Office Online update: 0 save, 1 delete; the folder to save into (empty: where it is)
         /// <summary>Parent folder (owned copy) or null.</summary>
         public FileData* Parent;
 

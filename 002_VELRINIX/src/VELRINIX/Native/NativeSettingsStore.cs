@@ -11,7 +11,7 @@ namespace VELRINIX
     /// (kind)_(account id).txt (DeleteHistory, RestoreHistory), entries numbered in the keys.
     /// Save functions return 0 on success and -1 on failure, as the callers test them.
     /// </summary>
-    internal static unsafe class NativeSettingsStore
+    internal static unsafe partial class NativeSettingsStore
     {
         /// <summary>The folder the settings files live in (the program's data folder).</summary>
         internal static string DataFolder

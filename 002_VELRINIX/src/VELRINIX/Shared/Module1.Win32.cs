@@ -191,6 +191,7 @@ namespace VELRINIX
     {
         public static unsafe void free(void* p) { NativeMemory.Free(p); }
         public static unsafe void Free(bool* p) { NativeMemory.Free(p); }
+        public static unsafe void Free(char* p) { NativeMemory.Free(p); }
 
         private static readonly unsafe int* s_pErrno = NewErrno();
 

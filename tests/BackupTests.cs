@@ -1,0 +1,235 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using VELRINIX;
+using Xunit;
+
+/// <summary>
+/// Backup and restore against the storage service stand-in: the settings, a run now, the scheduled
+/// run with its history and an unreadable file, restore, and cancel (VELRINIXBackupManagement and
+/// VELRINIXRestoreManagement with their state forms, as the program joins them after the login).
+/// </summary>
+public unsafe class BackupTests : IDisposable
+{
+    private readonly StorageSession m_session = new StorageSession();
+    private readonly BackupSettings* m_p_cSettings = NativeMemory.New<BackupSettings>();
+    private readonly HistoryList* m_p_cHistoryList = NativeMemory.New<HistoryList>();
+    private readonly bool* m_p_bForceLogout = NativeMemory.New<bool>();
+    private readonly VELRINIXBackupManagement m_cManagement = new VELRINIXBackupManagement();
+    private readonly NotifyIcon m_cNotifyIcon = new NotifyIcon();
+
+    public BackupTests()
+    {
+        DeleteStateService.unset();
+        m_cManagement.setLoginData(m_session.LoginData);
+        m_cManagement.setConnectSettings(m_session.ConnectSettings);
+        m_cManagement.setBackupSettings(m_p_cSettings);
+        m_cManagement.setBackupHistoryList(m_p_cHistoryList);
+        m_cManagement.setForceLogout(m_p_bForceLogout);
+        m_cManagement.setNotifyIcon(m_cNotifyIcon);
+    }
+
+    public void Dispose()
+    {
+        m_cManagement.Dispose();
+        m_cNotifyIcon.Dispose();
+        DeleteStateService.unset();
+        m_session.Dispose();
+    }
+
+    /// <summary>
+    /// The destination "PC1" made in the backup area by the destination screen's worker, and the
+    /// local folder as its source (the source folder screen's step).
+    /// </summary>
+    private BackupFolderData* SetUpFolder()
+    {
+        VELRINIXToFolderInputForm frmToFolder = new VELRINIXToFolderInputForm();
+        frmToFolder.setLoginData(m_session.LoginData);
+        frmToFolder.setConnectSettings(m_session.ConnectSettings);
+        frmToFolder.setBackupSettings(m_p_cSettings);
+        StorageSession.Field<TextBox>(frmToFolder, "txtFolderName").Text = "PC1";
+        StorageSession.Call(frmToFolder, "bwCreateFolder_DoWork", null, new DoWorkEventArgs(null));
+        Assert.Equal(0, VELRINIXFromFolderInputForm.addBackupFolder(m_p_cSettings, m_session.LocalFolder, StorageSession.Field<string>(frmToFolder, "m_p_sToFolderId")));
+        return m_p_cSettings->getBackupFolderData(0);
+    }
+
+    /// <summary>Runs the screen's messages until the run is over.</summary>
+    private void WaitForEnd(HistoryData* p_cHistoryData)
+    {
+        StorageSession.Pump(() => '0' != p_cHistoryData->Status && !m_cManagement.checkBackupExec());
+    }
+
+    private HistoryData* RunNow(BackupFolderData* p_cFolder)
+    {
+        HistoryData* p_cHistoryData = m_cManagement.execBackupFolder(p_cFolder, null);
+        Assert.True(null != p_cHistoryData);
+        WaitForEnd(p_cHistoryData);
+        return p_cHistoryData;
+    }
+
+    /// <summary>Relative path → file id of everything in the destination on the service.</summary>
+    private Dictionary<string, string> ServerFiles(BackupFolderData* p_cFolder)
+    {
+        List<KeyValuePair<string, string>> lstFiles = new List<KeyValuePair<string, string>>();
+        Assert.Equal(0, VELRINIXBackupEngine.listServerFiles(m_session.SessionId, null, new string(p_cFolder->ToFolderId), "", lstFiles));
+        return lstFiles.ToDictionary(kv => kv.Key, kv => kv.Value);
+    }
+
+    /// <summary>Path → shown status of a finished run's detail (4 completed, 8 no difference, 5 not completed).</summary>
+    private static Dictionary<string, int> Detail(string sId)
+    {
+        List<int> lstStatus = new List<int>(), lstError = new List<int>();
+        BackupFileList* p = VELRINIXBackupEngine.loadBackupDetail(sId, lstStatus, lstError);
+        Dictionary<string, int> dic = new Dictionary<string, int>();
+        for (int i = 0; i < lstStatus.Count; i++)
+        {
+            dic[new string(Module1.getBackupFileData(p, i)->FilePath)] = lstStatus[i];
+        }
+        return dic;
+    }
+
+    [Fact]
+    public void BackupSetupIsSavedAndComesBackAtTheNextStart()
+    {
+        BackupFolderData* p_cFolder = SetUpFolder();
+        VELRINIXBackupTimingInputForm frmTiming = new VELRINIXBackupTimingInputForm();
+        frmTiming.setBackupSettings(m_p_cSettings);
+        frmTiming.setTiming(true, 3, 30);
+        StorageSession.Call(frmTiming, "btnComplete_Click", null, EventArgs.Empty);
+        VELRINIXCompDiffOnBackupSettingForm frmCompDiff = new VELRINIXCompDiffOnBackupSettingForm();
+        frmCompDiff.setBackupSettings(m_p_cSettings);
+        frmCompDiff.setForceLogout(m_p_bForceLogout);
+        StorageSession.Call(frmCompDiff, "VELRINIXCompDiffOnBackupSettingForm_Load", null, EventArgs.Empty);
+        frmCompDiff.changeServerFileExistsCheckFlg(true);
+        frmCompDiff.changeIsUseDiffDelete(true);
+        StorageSession.Call(frmCompDiff, "btnComplete_Click", null, EventArgs.Empty);
+        Module1.setHideFileBackupFlg(m_p_cSettings, true);
+        Assert.Equal(0, Module1.saveBackupSettings(m_p_cSettings));
+
+        BackupSettings* p = NativeSettingsStore.LoadBackupSettings();
+        Assert.Equal(1, p->getBackupFolderCount());
+        Assert.Equal(m_session.LocalFolder, new string(p->getBackupFolderData(0)->BackupFolder));
+        Assert.Equal(new string(p_cFolder->ToFolderId), new string(p->getBackupFolderData(0)->ToFolderId));
+        Assert.Equal("PC1", new string(p->getBackupFolderData(0)->ToFolderName));
+        Assert.True(p->AutoBackupFlg && p->HideFileBackupFlg && p->ServerFileExistsCheckFlg && p->DiffDeleteFlg && !p->DiffDeleteMonthly);
+        Assert.Equal(3, p->BackupHour);
+        Assert.Equal(30, p->BackupMinute);
+    }
+
+    [Fact]
+    public void RunNowUploadsThenOnlyTheChangedFileAndDiffDeleteRemovesTheDeletedOne()
+    {
+        BackupFolderData* p_cFolder = SetUpFolder();
+        m_p_cSettings->DiffDeleteFlg = true;
+        string sA = m_session.LocalFile("a.txt", "one");
+        m_session.LocalFile("c.txt", "same");
+        string sB = m_session.LocalFile("sub/b.txt", "two");
+
+        HistoryData* p_cFirst = RunNow(p_cFolder);
+        Assert.Equal('1', p_cFirst->Status);
+        Assert.Equal(new[] { "a.txt", "c.txt", "sub/b.txt" }, ServerFiles(p_cFolder).Keys.OrderBy(s => s).ToArray());
+
+        File.WriteAllText(sA, "one, changed");
+        File.SetLastWriteTimeUtc(sA, DateTime.UtcNow.AddMinutes(1));
+        File.Delete(sB);
+        HistoryData* p_cSecond = RunNow(p_cFolder);
+        Assert.Equal('1', p_cSecond->Status);
+        Dictionary<string, int> dicDetail = Detail(new string(p_cSecond->ClientAutobackupId));
+        Assert.Equal(4, dicDetail["a.txt"]);
+        Assert.Equal(8, dicDetail["c.txt"]);
+        Assert.Equal(new[] { "a.txt", "c.txt" }, ServerFiles(p_cFolder).Keys.OrderBy(s => s).ToArray());
+
+        // The delete status screen lists the deleted file.
+        HistoryData* p_cDelete = DeleteStateService.getInstance().getHistoryData(0);
+        Assert.Equal(new string(p_cSecond->ClientAutobackupId), new string(p_cDelete->getTaskCode()));
+        Assert.Equal(new[] { "sub/b.txt" }, Detail(new string(p_cDelete->ClientAutobackupId)).Keys.ToArray());
+    }
+
+    [Fact]
+    public void ScheduledBackupStartsAtItsTimeSkipsAnUnreadableFileAndTheHistoryListsBothRuns()
+    {
+        BackupFolderData* p_cFolder = SetUpFolder();
+        m_session.LocalFile("a.txt", "one");
+        HistoryData* p_cManual = RunNow(p_cFolder);
+        Module1.setAutoBackupFlg(m_p_cSettings, true);
+        m_p_cSettings->BackupHour = 0;
+        m_p_cSettings->BackupMinute = 0;
+        Process.Start("ln", "-s /nonexistent/file " + Path.Combine(m_session.LocalFolder, "bad.txt")).WaitForExit();
+
+        // The manual run already ran today; the timer's check still starts the scheduled one once.
+        NativeMemory.Set(p_cManual->StartDate, NativeMemory.DATE, DateTime.Now.AddDays(-1).ToString("yyyy/MM/dd HH:mm:ss"));
+        Assert.Equal(1, m_cManagement.execScheduledBackup(DateTime.Now));
+        HistoryData* p_cScheduled = m_p_cHistoryList->getHistoryData(0);
+        WaitForEnd(p_cScheduled);
+        Assert.Equal(0, m_cManagement.execScheduledBackup(DateTime.Now));
+        Assert.Equal('2', p_cScheduled->Status);
+        Assert.Equal('4', p_cScheduled->ErrorCode);
+        Assert.Equal(5, Detail(new string(p_cScheduled->ClientAutobackupId))["bad.txt"]);
+        Application.DoEvents();
+
+        // The history (saved for the next start) and its screen list both runs.
+        Assert.Equal(2, VELRINIXBackupEngine.loadBackupHistoryList(Module1.acxi(m_session.LoginData))->getCount());
+        VELRINIXBackupStateForm frmHistory = new VELRINIXBackupStateForm();
+        frmHistory.setBackupHistoryList(m_p_cHistoryList);
+        Assert.Equal(0, (int)StorageSession.Call(frmHistory, "dispScreen2", 0));
+        Panel pnlHistoryList = StorageSession.Field<Panel>(frmHistory, "pnlHistoryList");
+        Assert.Equal(2, pnlHistoryList.Controls.OfType<Button>().Count());
+        m_cManagement.closeAllErrorSkipDialogs();
+    }
+
+    [Fact]
+    public void RestoreBringsTheBackupFolderBackIntoTheChosenFolder()
+    {
+        BackupFolderData* p_cFolder = SetUpFolder();
+        m_session.LocalFile("a.txt", "one");
+        m_session.LocalFile("sub/b.txt", "two");
+        RunNow(p_cFolder);
+
+        string sDest = Path.Combine(m_session.DataFolder, "restored");
+        HistoryList* p_cRestoreHistoryList = NativeMemory.New<HistoryList>();
+        VELRINIXRestoreManagement cRestoreManagement = new VELRINIXRestoreManagement();
+        cRestoreManagement.setLoginData(m_session.LoginData);
+        cRestoreManagement.setConnectSettings(m_session.ConnectSettings);
+        cRestoreManagement.setForceLogout(m_p_bForceLogout);
+        cRestoreManagement.setRestoreHistoryList(p_cRestoreHistoryList);
+        cRestoreManagement.setNotifyIcon(m_cNotifyIcon);
+
+        // The restore destination screen: the chosen folder, then 復元 (its list worker, then the run).
+        VELRINIXRestoreSettings3Form frmRestore = new VELRINIXRestoreSettings3Form(new string(p_cFolder->ToFolderId), "PC1", '1', null);
+        frmRestore.setLoginData(m_session.LoginData);
+        frmRestore.setConnectSettings(m_session.ConnectSettings);
+        frmRestore.setForceLogout(m_p_bForceLogout);
+        frmRestore.setRestoreHistoryList(p_cRestoreHistoryList);
+        frmRestore.setRestoreManagement(cRestoreManagement);
+        StorageSession.Field<VELRINIXLabel>(frmRestore, "lblRestoreFolder").Text = sDest;
+        Assert.Equal(0, (int)StorageSession.Call(frmRestore, "restore", true));
+        StorageSession.Pump(() => 1 == p_cRestoreHistoryList->getCount() && '0' != p_cRestoreHistoryList->getHistoryData(0)->Status && !cRestoreManagement.checkRestoreExec());
+        HistoryData* p_cRestore = p_cRestoreHistoryList->getHistoryData(0);
+        Assert.Equal('1', p_cRestore->Status);
+        Assert.Equal("one", File.ReadAllText(Path.Combine(sDest, "PC1", "a.txt")));
+        Assert.Equal("two", File.ReadAllText(Path.Combine(sDest, "PC1", "sub", "b.txt")));
+        Assert.Equal(1, NativeSettingsStore.LoadHistoryList(Module1.acxi(m_session.LoginData), "RestoreHistory")->getCount());
+        cRestoreManagement.Dispose();
+    }
+
+    [Fact]
+    public void CancelStopsTheRunningBackup()
+    {
+        BackupFolderData* p_cFolder = SetUpFolder();
+        for (int i = 0; i < 40; i++)
+        {
+            m_session.LocalFile("f" + i + ".txt", new string('x', 1000));
+        }
+        HistoryData* p_cHistoryData = m_cManagement.execBackupFolder(p_cFolder, null);
+        Assert.Equal('2', m_cManagement.checkExecBackup(p_cFolder->ClientAutobackupId));
+        m_cManagement.cancelBackupAll();
+        WaitForEnd(p_cHistoryData);
+        Assert.Equal('2', p_cHistoryData->Status);
+        Assert.Equal('1', p_cHistoryData->ErrorCode);
+        Assert.True(ServerFiles(p_cFolder).Count < 40);
+    }
+}

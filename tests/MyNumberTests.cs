@@ -1,0 +1,408 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Windows.Forms;
+using Bratadex.Data;
+using Bratadex.Http;
+using Bratadex.Http.ResponseData;
+using Bratadex.Http.Thread;
+using Bratadex.Http.VELRINIX;
+using VELRINIX;
+using Xunit;
+
+/// <summary>
+/// My Number: handling rights, the employee register (screens and CSV), an employee's record and
+/// collection requests, against stubs/StorageService as the account "mynumber" (which holds the
+/// rights) on a free port with an empty data folder.
+/// </summary>
+public class MyNumberTests : IDisposable
+{
+    private readonly StorageService.Server m_server;
+    private readonly string m_folder;
+    private readonly string m_session;
+
+    public MyNumberTests()
+    {
+        m_folder = Path.Combine(Path.GetTempPath(), "mynumber-test-" + Guid.NewGuid().ToString("N"));
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        m_server = new StorageService.Server(port, m_folder);
+        m_server.Start();
+        CInterface.Domain = m_server.BaseAddress;
+        CInterface.UserAgent = "MyNumberTests";
+        CInterface.Protocol = '2';
+        m_session = LogIn("mynumber", "mynumber-pass");
+    }
+
+    public void Dispose()
+    {
+        m_server.Stop();
+        Directory.Delete(m_folder, true);
+    }
+
+    private static string LogIn(string loginId, string password)
+    {
+        CInterfaceImageAuthLogin login = new CInterfaceImageAuthLogin { LoginId = loginId, Password = password };
+        login.SyncRequest();
+        return login.SessionId;
+    }
+
+    /// <summary>Runs the action while message boxes are closed as they open; the number of boxes shown.</summary>
+    private static int Boxes(Action action)
+    {
+        int nShown = 0;
+        Timer closer = new Timer { Interval = 50 };
+        closer.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+            {
+                nShown++;
+                f.Close();
+            }
+        };
+        closer.Start();
+        action();
+        closer.Stop();
+        return nShown;
+    }
+
+    private static CRequestResultRetrievedEventArgs Result(CInterface request)
+    {
+        return new CRequestResultRetrievedEventArgs(request.SyncRequest());
+    }
+
+    private string Register(string controlNumber, string lastName, string department, params string[] families)
+    {
+        CInterfaceMyNumberCreateEmployee create = new CInterfaceMyNumberCreateEmployee
+        {
+            SessionId = m_session, ControlType = 0, ControlNumber = controlNumber, Department = department, LastName = lastName,
+            FirstName = "太郎", LastNameKana = "ヤマダ", FirstNameKana = "タロウ", Email = controlNumber + "@example.com",
+            Address = "東京都", Birthday = "1980/01/01",
+            FamilyList = families.Select(f => new CInterfaceDataMyNumberEmployeeFamily
+                { LastName = lastName, FirstName = f, LastNameKana = "ヤマダ", FirstNameKana = "カゾク", Birthday = "2010/01/01" }).ToList(),
+        };
+        return ((CMyNumberEmployeeCreationRoot)create.SyncRequest().XmlData).EmployeeId;
+    }
+
+    private CMyNumberEmployeeRoot Employee(string id)
+    {
+        return (CMyNumberEmployeeRoot)new CInterfaceMyNumberGetEmployee { SessionId = m_session, EmployeeId = id }.SyncRequest().XmlData;
+    }
+
+    [Fact]
+    public void Rights_ListedByPage_GrantedAndRevoked()
+    {
+        CMyNumberAuthListRoot page = (CMyNumberAuthListRoot)new CInterfaceMyNumberGetAuthList { SessionId = m_session, Limit = 2, Offset = 2 }.SyncRequest().XmlData;
+        Assert.Equal(4, decimal.ToInt32(page.Users.Total));
+        Assert.Equal(2, page.Users.User.Count);
+
+        CInterfaceMyNumberSetAuth set = new CInterfaceMyNumberSetAuth { SessionId = m_session };
+        set.RegisterAuthSetting("A0001", MyNumberAuthSetting.Allocation);
+        set.RegisterAuthSetting("A0004", MyNumberAuthSetting.Release);
+        Assert.Equal(200, set.SyncRequest().ResponseStatusCode);
+        Assert.Equal(200, new CInterfaceMyNumberGetEmployeeList { SessionId = LogIn("tester", "tester-pass") }.SyncRequest().ResponseStatusCode);
+        Assert.Equal(403, new CInterfaceMyNumberGetEmployeeList { SessionId = m_session }.SyncRequest().ResponseStatusCode);
+    }
+
+    [Fact]
+    public void MenuScreen_OpensTheListOnlyWithEmployees_AndNotWithoutRights()
+    {
+        FBSPROP0030 menu = new FBSPROP0030();
+        Func<string, bool> open = session =>
+        {
+            CInterfaceMyNumberGetEmployeeList list = new CInterfaceMyNumberGetEmployeeList { SessionId = session, Limit = 1, ListDisable = 1 };
+            StorageSession.Call(menu, "MyNumberGetEmployeeList_OnAsyncRequestResultRetrieved", null, Result(list));
+            return StorageSession.Field<Control>(menu, "btnOpen0050").Enabled;
+        };
+        Assert.False(open(m_session));
+        Register("001", "山田", "総務");
+        Assert.True(open(m_session));
+        Assert.Equal(1, Boxes(() => Assert.False(open(LogIn("tester", "tester-pass")))));
+        menu.Dispose();
+    }
+
+    [Fact]
+    public void Registration_WithTwoFamilyMembers_ConfirmationMasksTheNumber()
+    {
+        string id = Register("001", "山田", "総務", "花子", "次郎");
+        CMyNumberEmployeeRoot root = Employee(id);
+        Assert.Equal(2, root.Employee.Families.FamilyList.Count);
+
+        CEmployee employee = new CEmployee(root) { MyNumber = "123456789018" };
+        FBSPROP0211_EmployeeInfo confirmation = new FBSPROP0211_EmployeeInfo();
+        Assert.True(confirmation.SetEdit(employee));
+        Control self = StorageSession.Field<Control>(confirmation, "si");
+        Assert.Equal("************", StorageSession.Field<Label>(self, "lblMyNumberValue").Text);
+        Assert.Equal(2, StorageSession.Field<Control>(confirmation, "fi").Controls.OfType<FBSPROP0211_FamilyMemberInfo>().Count());
+        confirmation.Dispose();
+
+        Assert.Equal(409, new CInterfaceMyNumberCreateEmployee { SessionId = m_session, ControlNumber = "001", LastName = "x", FirstName = "y",
+            LastNameKana = "x", FirstNameKana = "y", Email = "a@example.com" }.SyncRequest().ResponseStatusCode);
+        Assert.Equal(400, new CInterfaceMyNumberCreateEmployee { SessionId = m_session, ControlNumber = "002", LastName = "x", FirstName = "y",
+            LastNameKana = "x", FirstNameKana = "y", Email = "not-a-mail" }.SyncRequest().ResponseStatusCode);
+    }
+
+    [Fact]
+    public void EmployeeList_SearchBoxQueryFiltersAndPages_DatesAreChecked()
+    {
+        for (int i = 0; i < 3; i++) Register("10" + i, "山田", "営業");
+        Register("200", "佐藤", "総務", "花子");
+        FBSPROP0050_SearchBox box = new FBSPROP0050_SearchBox();
+        Bratadex.Query.CEmployee query = null;
+        List<int> errors = new List<int>();
+        box.SearchEmployee += (s, e) => query = e.Query;
+        box.VELRINIXMessageCode += (s, e) => errors.Add(e.ErrorCode);
+        StorageSession.Field<TextBox>(box, "txtDepartment").Text = "営業";
+        StorageSession.Call(box, "btnSearch_OnCommand", null, null);
+
+        CInterfaceMyNumberGetEmployeeList list = new CInterfaceMyNumberGetEmployeeList
+        {
+            SessionId = m_session, Limit = 2, Offset = 2, ControlType = query.ControlType, Department = query.Department,
+            MyNumberStatus = query.MyNumberStatus, MyNumberFileStatus = query.MyNumberFile, IdentityFileStatus = query.IdentityFile,
+        };
+        CMyNumberEmployeeListRoot root = (CMyNumberEmployeeListRoot)list.SyncRequest().XmlData;
+        Assert.Equal(3, decimal.ToInt32(root.Employees.Total));
+        Assert.Equal("102", root.Employees.Employee.Single().ControlNumber);
+
+        StorageSession.Field<ComboBox>(box, "cmbFromYear").SelectedIndex = 1;
+        StorageSession.Call(box, "btnSearch_OnCommand", null, null);
+        StorageSession.Field<ComboBox>(box, "cmbFromMonth").SelectedIndex = 2;
+        StorageSession.Field<ComboBox>(box, "cmbFromDay").SelectedIndex = 1;
+        StorageSession.Field<ComboBox>(box, "cmbToYear").SelectedIndex = 1;
+        StorageSession.Field<ComboBox>(box, "cmbToMonth").SelectedIndex = 1;
+        StorageSession.Field<ComboBox>(box, "cmbToDay").SelectedIndex = 1;
+        StorageSession.Call(box, "btnSearch_OnCommand", null, null);
+        Assert.Equal(new[] { 109, 110 }, errors);
+        box.Dispose();
+    }
+
+    [Fact]
+    public void EmployeeListScreen_ListsRowsWithFamilies_CheckAllChecksEveryRow()
+    {
+        Register("001", "山田", "総務", "花子");
+        FBSPROP0050 screen = new FBSPROP0050();
+        StorageSession.Call(screen, "MyNumberGetEmployeeList_OnAsyncRequestResultRetrieved", null,
+            Result(new CInterfaceMyNumberGetEmployeeList { SessionId = m_session, Limit = 1000 }));
+        List<CEmployee> rows = StorageSession.Field<List<CEmployee>>(screen, "m_lstEmployee");
+        Assert.Equal(new[] { 0, 1 }, rows.Select(r => r.ControlKind));
+        StorageSession.Call(screen, "btnCheckOnAll_OnCommand", null, null);
+        Assert.True(rows.All(r => r.Checked));
+        screen.Dispose();
+    }
+
+    [Fact]
+    public void CsvImport_BadLineShowsItsError_GoodFileIsImported()
+    {
+        string path = Path.Combine(m_folder, "import.csv");
+        File.WriteAllText(path, "1,001,総務,山田,太郎,ヤマダ,タロウ,123456789018,t@example.com,東京都,1980/1/1,山田,花子,ヤマダ,ハナコ,,2010/1/1\n"
+            + "1,002,総務,佐藤,,サトウ,ジロウ,,s@example.com,,1990/1/1\n");
+        CInterfaceMyNumberEmployeeCsvImport import = new CInterfaceMyNumberEmployeeCsvImport { SessionId = m_session, FilePath = path };
+        CMyNumberEmployeeCsvImportRoot root = (CMyNumberEmployeeCsvImportRoot)import.SyncRequest().XmlData;
+        FBSPROP0221 confirmation = new FBSPROP0221();
+        Assert.Equal("氏名(名)が入力されていません。（2行目）", confirmation.ComposeImportErrorMessage(root.Errors.Error.Single()));
+        confirmation.Dispose();
+
+        File.WriteAllText(path, File.ReadAllText(path).Replace("佐藤,,", "佐藤,次郎,"));
+        root = (CMyNumberEmployeeCsvImportRoot)new CInterfaceMyNumberEmployeeCsvImport { SessionId = m_session, FilePath = path }.SyncRequest().XmlData;
+        Assert.Equal(0, decimal.ToInt32(root.Errors.Count));
+        CMyNumberEmployeeListRoot list = (CMyNumberEmployeeListRoot)new CInterfaceMyNumberGetEmployeeList { SessionId = m_session }.SyncRequest().XmlData;
+        Assert.Equal(3, decimal.ToInt32(list.Employees.Total));
+    }
+
+    [Fact]
+    public void CsvExport_CheckedTargetInEachFormat_AndTzeWithPassword()
+    {
+        string first = Register("001", "山田", "総務");
+        Register("002", "佐藤", "総務");
+        List<CInterfaceDataMyNumberEmployeeCsvUser> chosen = new List<CInterfaceDataMyNumberEmployeeCsvUser> { new CInterfaceDataMyNumberEmployeeCsvUser { Id = first, IdType = 1 } };
+        string path = Path.Combine(m_folder, "export.csv");
+        foreach (int format in new[] { 0, 1, 2 })
+        {
+            new CInterfaceMyNumberEmployeeCsvDownload { SessionId = m_session, FilePath = path, OutputType = format, TitleOutput = 1,
+                DataId = new List<string> { "control_number", "department" }, User = chosen }.SyncRequest();
+            string[] lines = File.ReadAllLines(path, Encoding.GetEncoding(932));
+            Assert.Equal(2, lines.Length);
+            Assert.StartsWith("001,", lines[1]);
+        }
+
+        CInterfaceMyNumberEmployeeCsvDownloadTatsuzin check = new CInterfaceMyNumberEmployeeCsvDownloadTatsuzin { SessionId = m_session, User = chosen, ExportWarning = 1 };
+        Assert.Equal(409, check.SyncRequest().ResponseStatusCode);
+        Edit(first, "123456789018", null);
+        CMyNumberEmployeeCsvExportRoot export = (CMyNumberEmployeeCsvExportRoot)check.SyncRequest().XmlData;
+        string tze = Path.Combine(m_folder, "export.csv.tze");
+        new CInterfaceMyNumberEmployeeCsvDownloadTatsuzin { SessionId = m_session, ExportWarning = 0, RequestId = export.RequestId,
+            Password = "Secret123", FilePath = tze }.SyncRequest();
+        byte[] data = File.ReadAllBytes(tze);
+        Assert.Equal("TZE1", Encoding.ASCII.GetString(data, 0, 4));
+        Assert.DoesNotContain("123456789018", Encoding.GetEncoding(932).GetString(data));
+    }
+
+    private CRequestResult Edit(string id, string myNumber, string imagePath)
+    {
+        CMyNumberEmployeeEmployee e = Employee(id).Employee;
+        CInterfaceMyNumberEditEmployee edit = new CInterfaceMyNumberEditEmployee
+        {
+            SessionId = m_session, EmployeeId = id, ControlNumber = e.ControlNumber, LastName = e.LastName, FirstName = e.FirstName,
+            LastNameKana = e.LastNameKana, FirstNameKana = e.FirstNameKana, Email = e.Email, MyNumber = myNumber,
+            IdentityFileList = imagePath == null ? null : new List<CInterfaceDataMyNumberEmployeeFile> {
+                new CInterfaceDataMyNumberEmployeeFile { FileName = Path.GetFileName(imagePath), FileData = File.ReadAllBytes(imagePath).ToList() } },
+            FamilyList = e.Families.FamilyList.Select(f => new CInterfaceDataMyNumberEmployeeFamily { FamilyId = f.FamilyId, LastName = f.LastName,
+                FirstName = f.FirstName, LastNameKana = f.LastNameKana, FirstNameKana = f.FirstNameKana, Birthday = f.Birthday }).ToList(),
+        };
+        return edit.SyncRequest();
+    }
+
+    [Fact]
+    public void Record_EditedWithNumberAndImage_RevealedPreviewedDeleted_BadNumberRefused()
+    {
+        string id = Register("001", "山田", "総務");
+        string image = Path.Combine(m_folder, "card.png");
+        using (Bitmap bitmap = new Bitmap(20, 10)) bitmap.Save(image, ImageFormat.Png);
+        Assert.Equal(200, Edit(id, "123456789018", image).ResponseStatusCode);
+        Assert.Equal(400, Edit(id, "123456789012", null).ResponseStatusCode);
+
+        CMyNumberMyNumberRoot number = (CMyNumberMyNumberRoot)new CInterfaceMyNumberMyNumber { SessionId = m_session, Id = id, IdType = 1 }.SyncRequest().XmlData;
+        Assert.Equal("123456789018", number.MyNumber);
+        string fileId = Employee(id).Employee.IdentitysFiles.IdentityFileList.Single().FileId;
+        CMyNumberPreviewImageRoot preview = (CMyNumberPreviewImageRoot)new CInterfaceMyNumberGetPreviewImage { SessionId = m_session, FileId = fileId, Limit = 2 }.SyncRequest().XmlData;
+        Assert.Equal(0, preview.NextPage);
+        using (Image page = Image.FromStream(new MemoryStream(Convert.FromBase64String(preview.Pages.Page.Single().Preview.Data))))
+        {
+            Assert.Equal(20, page.Width);
+        }
+
+        Assert.Equal(200, new CInterfaceMyNumberDeleteEmployee { SessionId = m_session, EmployeeId = id }.SyncRequest().ResponseStatusCode);
+        Assert.Equal(404, new CInterfaceMyNumberGetEmployee { SessionId = m_session, EmployeeId = id }.SyncRequest().ResponseStatusCode);
+    }
+
+    [Fact]
+    public void EditConfirmation_SendsTheRecordWithItsKeptFiles_ThenTheDoneScreen()
+    {
+        string id = Register("001", "山田", "総務", "花子");
+        string image = Path.Combine(m_folder, "card.png");
+        using (Bitmap bitmap = new Bitmap(8, 8)) bitmap.Save(image, ImageFormat.Png);
+        Edit(id, null, image);
+        CEmployee employee = new CEmployee(Employee(id));
+        employee.Department = "経理";
+        employee.IdentityFileList.Add(new CEmployeeFile { FileId = UploadImage("online.png"), SourceLocation = SourceLocation.Online, Dirty = true });
+        FBSPROP0071 confirmation = new FBSPROP0071();
+        Assert.True(confirmation.Show1(m_session, null, employee, null));
+        StorageSession.Call(confirmation, "btnExecute_OnCommand", null, null);
+        StorageSession.Pump(() => Application.OpenForms.OfType<FBSPROP0072>().Any());
+        CMyNumberEmployeeEmployee saved = Employee(id).Employee;
+        Assert.Equal("経理", saved.Department);
+        Assert.Equal(2, saved.IdentitysFiles.IdentityFileList.Count);
+        Assert.Single(saved.Families.FamilyList);
+        foreach (Form f in Application.OpenForms.OfType<FBSPROP0072>().ToList()) f.Dispose();
+        confirmation.Dispose();
+    }
+
+    /// <summary>An image file uploaded into the account's my folder; its file id.</summary>
+    private string UploadImage(string name)
+    {
+        string path = Path.Combine(m_folder, name);
+        using (Bitmap bitmap = new Bitmap(8, 8)) bitmap.Save(path, ImageFormat.Png);
+        string myFolder = ((CUploadFolder)new CInterfaceUploadFolder { SessionId = m_session, TargetFolder = FolderType.My }.SyncRequest().XmlData).FileId;
+        return ((CUploadFile)new CInterfaceUploadFile { SessionId = m_session, ParentFileId = myFolder, FilePath = path, Tag = new List<string>() }.SyncRequest().XmlData).FileId;
+    }
+
+    [Fact]
+    public void FilePicker_ListsAnOnlineFolder_HandsBackTheChosenFile()
+    {
+        string fileId = UploadImage("card.png");
+        string myFolder = ((CUploadFolder)new CInterfaceUploadFolder { SessionId = m_session, TargetFolder = FolderType.My }.SyncRequest().XmlData).FileId;
+        FBSPROP0230 picker = new FBSPROP0230();
+        typeof(FBSPROP0230).GetField("m_strSessionId", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(picker, m_session);
+        StorageSession.Call(picker, "m_GetOnlineDirInfo_AsyncRequestRetrieved1", null,
+            Result(new CInterfaceGetFileFolderList { SessionId = m_session, ParentFileId = myFolder, Limit = 100 }));
+        var listed = StorageSession.Field<List<Bratadex.FolderFileListData.CFolderFileListData>>(picker, "m_lstGetAllList");
+        listed.Single(d => d.FileId == fileId).SelectFlg = 1;
+        string[] chosen = (string[])((object[])StorageSession.Call(picker, "CreateSelectDatas", false)).Single();
+        Assert.Equal(fileId, chosen[1]);
+        picker.Dispose();
+    }
+
+    [Fact]
+    public void CollectionRequest_FormRefusesEmptyTitleAndReversedPeriod_CreateListEditResetCancel()
+    {
+        FBSPROP0120 form = new FBSPROP0120();
+        StorageSession.Field<TextBox>(form, "txtItemPurpose").Text = "目的";
+        Assert.False((bool)StorageSession.Call(form, "CheckValidation"));
+        StorageSession.Field<TextBox>(form, "txtItemTitle").Text = "年末調整";
+        DateTime dtStart = DateTime.Today, dtEnd = dtStart.AddDays(-1);
+        if (dtEnd.Year != dtStart.Year)
+        {
+            dtStart = dtStart.AddDays(1);
+            dtEnd = DateTime.Today;
+        }
+        foreach (string[] f in new[] { new[] { "Before", dtStart.ToString("yyyy/MM/dd") }, new[] { "After", dtEnd.ToString("yyyy/MM/dd") } })
+        {
+            string[] ymd = f[1].Split('/');
+            StorageSession.Field<ComboBox>(form, "cmbYear" + f[0]).Text = ymd[0];
+            StorageSession.Field<ComboBox>(form, "cmbMonth" + f[0]).Text = ymd[1];
+            StorageSession.Field<ComboBox>(form, "cmbDay" + f[0]).Text = ymd[2];
+        }
+        Assert.Equal(1, Boxes(() => Assert.False((bool)StorageSession.Call(form, "CheckValidation"))));
+        typeof(FBSPROP0120).GetField("m_strSessionId", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, m_session);
+        StorageSession.Call(form, "readRequestPurpose");
+        Assert.Equal(StorageService.MyNumberHandlers.DefaultPurpose.Replace("\n", "\r\n"), StorageSession.Field<TextBox>(form, "txtItemPurpose").Text);
+        form.Dispose();
+
+        string id = Register("001", "山田", "総務");
+        string start = DateTime.Today.ToString("yyyy/MM/dd"), end = DateTime.Today.AddDays(20).ToString("yyyy/MM/dd");
+        Assert.Equal(200, new CInterfaceMyNumberCreateRequest { SessionId = m_session, Title = "年末調整", Purpose = "目的",
+            EmployeeId = new List<string> { id }, RequestStart = start, RequestEnd = end }.SyncRequest().ResponseStatusCode);
+        CMyNumberRequestListRoot list = (CMyNumberRequestListRoot)new CInterfaceMyNumberGetRequestList { SessionId = m_session, Title = "年末" }.SyncRequest().XmlData;
+        string requestId = list.Requests.Request.Single().RequestId;
+        CMyNumberRequestRoot progress = (CMyNumberRequestRoot)new CInterfaceMyNumberGetRequest { SessionId = m_session, RequestId = requestId,
+            Filters = new List<int> { 0 } }.SyncRequest().XmlData;
+        Assert.Equal(1, decimal.ToInt32(progress.Employees.Total));
+
+        Assert.Equal(200, new CInterfaceMyNumberEditRequest { SessionId = m_session, RequestId = requestId, EmployeeId = new List<string> { id },
+            RequestStart = start, RequestEnd = DateTime.Today.AddDays(10).ToString("yyyy/MM/dd") }.SyncRequest().ResponseStatusCode);
+        Assert.Equal(200, new CInterfaceMyNumberResetRequestPassword { SessionId = m_session, RequestId = requestId, EmployeeId = id }.SyncRequest().ResponseStatusCode);
+        Assert.Equal(200, new CInterfaceMyNumberDeleteRequest { SessionId = m_session, RequestId = requestId }.SyncRequest().ResponseStatusCode);
+        list = (CMyNumberRequestListRoot)new CInterfaceMyNumberGetRequestList { SessionId = m_session }.SyncRequest().XmlData;
+        Assert.Equal(1, list.Requests.Request.Single().Cancel);
+    }
+
+    [Fact]
+    public void Review_SentInNumberApproved_SendBackNeedsAReason()
+    {
+        string id = Register("001", "山田", "総務");
+        new CInterfaceMyNumberCreateRequest { SessionId = m_session, Title = "t", Purpose = "p", EmployeeId = new List<string> { id },
+            RequestStart = DateTime.Today.ToString("yyyy/MM/dd"), RequestEnd = DateTime.Today.AddDays(5).ToString("yyyy/MM/dd") }.SyncRequest();
+        string requestId = ((CMyNumberRequestListRoot)new CInterfaceMyNumberGetRequestList { SessionId = m_session }.SyncRequest().XmlData).Requests.Request[0].RequestId;
+        string password = File.ReadAllText(Path.Combine(m_folder, "mynumber.xml")).Split(new[] { "<Password>" }, StringSplitOptions.None)[1].Split('<')[0];
+        using (WebClient collect = new WebClient())
+        {
+            collect.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+            collect.UploadString(m_server.BaseAddress + "/service/velrinix/mynumber/collect/" + requestId + "/" + id, "password=" + password + "&mynumber=123456789018");
+        }
+
+        FBSPROP0270 sendBack = new FBSPROP0270();
+        TextBox reason = StorageSession.Field<TextBox>(sendBack, "txtRemandComment");
+        reason.Text = "理由";
+        Assert.True(StorageSession.Field<Control>(sendBack, "btnRemand").Enabled);
+        reason.Text = "";
+        Assert.False(StorageSession.Field<Control>(sendBack, "btnRemand").Enabled);
+        sendBack.Dispose();
+        Assert.NotEqual(RequestStatus.Success, new CInterfaceMyNumberEmployee { SessionId = m_session, RequestId = requestId, EmployeeId = id,
+            Authentication = 0, RemandComment = "" }.SyncRequest().RequestStatus);
+        Assert.Equal(200, new CInterfaceMyNumberEmployee { SessionId = m_session, RequestId = requestId, EmployeeId = id,
+            Authentication = 0, RemandComment = "画像が不鮮明です" }.SyncRequest().ResponseStatusCode);
+        Assert.Equal("画像が不鮮明です", Employee(id).Employee.RemandComment);
+        Assert.Equal(200, new CInterfaceMyNumberEmployee { SessionId = m_session, RequestId = requestId, EmployeeId = id, Authentication = 1 }.SyncRequest().ResponseStatusCode);
+        CMyNumberRequestRoot progress = (CMyNumberRequestRoot)new CInterfaceMyNumberGetRequest { SessionId = m_session, RequestId = requestId }.SyncRequest().XmlData;
+        Assert.Equal(3, progress.Employees.Employee.Single().EmployeeStatus);
+        Assert.Equal("123456789018", Employee(id).Employee.MyNumber);
+    }
+}
