@@ -147,6 +147,10 @@ public unsafe class BackupTests : IDisposable
         HistoryData* p_cDelete = DeleteStateService.getInstance().getHistoryData(0);
         Assert.Equal(new string(p_cSecond->ClientAutobackupId), new string(p_cDelete->getTaskCode()));
         Assert.Equal(new[] { "sub/b.txt" }, Detail(new string(p_cDelete->ClientAutobackupId)).Keys.ToArray());
+        VELRINIXDeleteStateForm frmDelete = new VELRINIXDeleteStateForm();
+        frmDelete.setBackupManagement(m_cManagement);
+        StorageSession.Call(frmDelete, "bwAutobackupHistory_DoWork", new BackgroundWorker(), new DoWorkEventArgs(null));
+        Assert.Equal('1', p_cDelete->Status);
     }
 
     [Fact]

@@ -116,6 +116,10 @@ public unsafe class BrowseTests : IDisposable
             form.btnSearch_Click(null, EventArgs.Empty);
             WaitForList(form);
             Assert.Equal(new[] { "report-2024.txt" }, Names(form));
+            form.txtSearch.Text = "notes";
+            form.txtSearch_KeyDown(form.txtSearch, new KeyEventArgs(Keys.Return));
+            WaitForList(form);
+            Assert.Equal(new[] { "notes.txt" }, Names(form));
         }
     }
 

@@ -20,6 +20,12 @@ public unsafe class PreviewTests : IDisposable
         m_session.Dispose();
     }
 
+    /// <summary>This file's path when built, so the fixtures beside it are found from any output folder.</summary>
+    private static string SourceFile([System.Runtime.CompilerServices.CallerFilePath] string path = "")
+    {
+        return path;
+    }
+
     private VELRINIXPreviewForm OpenPreview(string fileId)
     {
         VELRINIXPreviewForm screen = new VELRINIXPreviewForm();
@@ -52,7 +58,7 @@ public unsafe class PreviewTests : IDisposable
     [Fact]
     public void TiffOfThreePages_PagesForwardAndWrapsToTheFirst()
     {
-        string fixture = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../data/pages3.tif");
+        string fixture = Path.Combine(Path.GetDirectoryName(SourceFile()), "data", "pages3.tif");
         using (VELRINIXPreviewForm screen = OpenPreview(m_session.Upload(m_session.MyFolderId, fixture)))
         {
             StorageSession.Pump(() => StorageSession.Field<Label>(screen, "lblLastPage").Visible);

@@ -104,13 +104,23 @@ public class SyncTests : IDisposable
         Assert.Equal(1503, CRequestResultCode.Of(Detail(m_author, fileId)));
     }
 
+    /// <summary>Whether the folder shows in the account's my folder, where the member right-clicks it.</summary>
+    private static bool ListedInMyFolder(string session, string fileId)
+    {
+        string my = ((CUploadFolder)new CInterfaceUploadFolder { SessionId = session, TargetFolder = FolderType.My }.SyncRequest().XmlData).FileId;
+        CFileFolderListRoot list = (CFileFolderListRoot)new CInterfaceGetFileFolderList { SessionId = session, ParentFileId = my }.SyncRequest().XmlData;
+        return list.Folders.Folder != null && list.Folders.Folder.Any(f => f.FileId == fileId);
+    }
+
     [Fact]
-    public void MemberWithdraws_AuthorCannot()
+    public void MemberSeesTheFolder_Withdraws_AuthorCannot()
     {
         string fileId = Create("共有");
+        Assert.True(ListedInMyFolder(m_member, fileId));
         Assert.Equal(1504, CRequestResultCode.Of(new CInterfaceSyncWithdrawal { SessionId = m_author, FileId = fileId }.SyncRequest()));
         Assert.Equal(0, CRequestResultCode.Of(new CInterfaceSyncWithdrawal { SessionId = m_member, FileId = fileId }.SyncRequest()));
         Assert.Equal(1503, CRequestResultCode.Of(Detail(m_member, fileId)));
+        Assert.False(ListedInMyFolder(m_member, fileId));
     }
 
     [Fact]

@@ -109,7 +109,7 @@ namespace StorageService
         {
             Node node = Target(call, false);
             if (node == null) return;
-            string parentType = (node.ParentId == null) ? "" : call.Store.Get(call.Account, node.ParentId).FileType;
+            string parentType = (node.ParentId == null) ? "" : call.Store.NodeById(node.ParentId).FileType;
             call.Xml(new XElement("file",
                 Common(call, node, parentType),
                 new XElement("folder_flg", node.IsFolder ? 1 : 0), new XElement("file_name", node.Name),
@@ -143,7 +143,7 @@ namespace StorageService
 
         public static XElement ListElement(Call call, Node n)
         {
-            string parentType = (n.ParentId == null) ? "" : call.Store.Get(call.Account, n.ParentId).FileType;
+            string parentType = (n.ParentId == null) ? "" : call.Store.NodeById(n.ParentId).FileType;
             XElement[] autoDelete =
             {
                 new XElement("auto_delete_propriety", 0), new XElement("auto_delete_date", ""),

@@ -130,26 +130,26 @@ namespace StorageService
         }
 
         /// <summary>
-        /// The account's node with this id, or null when there is none.
+        /// The account's node (or one in a sync folder it is a member of) with this id, or null when there is none.
         /// </summary>
         public Node Get(Account account, string id)
         {
             lock (Lock)
             {
                 Node node;
-                return (id != null && m_nodes.TryGetValue(id, out node) && node.AccountId == account.AccountId) ? node : null;
+                return (id != null && m_nodes.TryGetValue(id, out node) && (node.AccountId == account.AccountId || SharedWith(account, node))) ? node : null;
             }
         }
 
         /// <summary>
-        /// The children of a folder, or the account's areas when parent is null.
+        /// The children of a folder (the my area adds the sync folders the account is a member of), or the account's areas when parent is null.
         /// </summary>
         public List<Node> Children(Account account, Node parent)
         {
             lock (Lock)
             {
                 string parentId = (parent == null) ? null : parent.Id;
-                return m_nodes.Values.Where(n => n.AccountId == account.AccountId && n.ParentId == parentId).ToList();
+                return m_nodes.Values.Where(n => n.ParentId == parentId && (n.AccountId == account.AccountId || SharedWith(account, n))).Concat(MemberSyncFolders(account, parent)).ToList();
             }
         }
 

@@ -98,6 +98,26 @@ namespace StorageService
             lock (Lock) return SyncFolders.FirstOrDefault(s => s.Id == id && (s.AuthorId == account.AccountId || s.Members.Contains(account.AccountId)));
         }
 
+        /// <summary>
+        /// A node that is, or lies inside, a sync folder the account is a member of.
+        /// </summary>
+        public bool SharedWith(Account account, Node node)
+        {
+            lock (Lock) return SyncFolders.Any(s => s.Members.Contains(account.AccountId) && NodeById(s.Id) != null && IsInside(NodeById(s.Id), node));
+        }
+
+        /// <summary>
+        /// The sync folders the account is a member of; they show in its my area.
+        /// </summary>
+        public IEnumerable<Node> MemberSyncFolders(Account account, Node parent)
+        {
+            lock (Lock)
+            {
+                if (parent == null || parent.ParentId != null || parent.FileType != "1" || parent.AccountId != account.AccountId) return new Node[0];
+                return SyncFolders.Where(s => s.Members.Contains(account.AccountId)).Select(s => NodeById(s.Id)).Where(n => n != null).ToList();
+            }
+        }
+
         public List<SyncFolder> SyncFoldersOf(Account account)
         {
             lock (Lock) return SyncFolders.Where(s => s.AuthorId == account.AccountId || s.Members.Contains(account.AccountId)).ToList();

@@ -88,7 +88,17 @@ namespace VELRINIX
 			if (null != p_cHistoryData)
 			{
 				setButtonStopTextIdx(iIdx);
-				m_p_cBackupManagement.dispBackup(p_cHistoryData, 0, Location, null, null);
+				m_p_cBackupManagement.dispBackup(p_cHistoryData, 0, Location, null, visibleChangedBackupState2Form);
+			}
+		}
+
+		/// <summary>The progress screen's tabs (restore / delete status) hide it with the screen to open next: this screen opens it.</summary>
+		private void visibleChangedBackupState2Form(object sender, EventArgs e)
+		{
+			VELRINIXBackupState2Form childForm = (VELRINIXBackupState2Form)sender;
+			if (!IsDisposed && !childForm.Visible && childForm.getParentClose() && 0 != childForm.getOpenFormId())
+			{
+				closeSelf(false, childForm.getOpenFormId());
 			}
 		}
 

@@ -307,7 +307,6 @@ namespace VELRINIX
                 NativeMemory.Set(cHistory.StartDate, NativeMemory.DATE, m_p_cHistoryData->StartDate);
                 NativeMemory.Set(cHistory.EndDate, NativeMemory.DATE, VELRINIXBackupEngine.now());
                 cHistory.Status = Array.Exists(aiStatus, s => 5 == s) ? '2' : '1';
-                cHistory.ClientManageFlg = '0';
                 cHistory.FileCount = aiStatus.Length;
                 fixed (int* pa_iStatus = aiStatus)
                 fixed (int* pa_iError = aiError)

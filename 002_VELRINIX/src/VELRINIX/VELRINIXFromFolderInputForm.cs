@@ -249,8 +249,12 @@ namespace VELRINIX
 			{
 				closeSelf(this.m_p_cBackupTimingInputForm.getParentClose());
 			}
-			this.m_p_cBackupTimingInputForm.Dispose();
-			this.m_p_cBackupTimingInputForm = null;
+			// closeSelf raises this form's FormClosed, which already disposes the timing form and clears the field.
+			if (this.m_p_cBackupTimingInputForm != null)
+			{
+				this.m_p_cBackupTimingInputForm.Dispose();
+				this.m_p_cBackupTimingInputForm = null;
+			}
 		}
 
 		private void VELRINIXFromFolderInputForm_FormClosed(object sender, FormClosedEventArgs e)

@@ -13,8 +13,8 @@ namespace VELRINIX
         public static char getFileKind(FileData* p) { return Module1.getFileKind(p); }
         public static void copyFileData(FileData* dst, FileData* src) { Module1.copyFileData(dst, src); }
         public static void clearFileData(FileData* p) { Module1.clearFileData(p); }
-        /// <summary>The online-storage root (file type '1').</summary>
-        public static bool isRootFolder(FileData* p) { return p != null && p->FileType == '1'; }
+        /// <summary>The online-storage root above the top folders (its path of ids names no folder).</summary>
+        public static bool isRootFolder(FileData* p) { return p != null && (p->FileIdPath[0] == '\0' || (p->FileIdPath[0] == '/' && p->FileIdPath[1] == '\0')); }
         /// <summary>A node the client makes itself (no file id on the server).</summary>
         public static bool isVirtualFolder(FileData* p) { return p != null && p->FileId[0] == '\0'; }
         public static char* getNickname(LoginData* p) { return Module1.acxk(p); }

@@ -131,8 +131,8 @@ namespace VELRINIX
 
     public enum FILE_LIST_API_MODE
     {
-        FILE_LIST_API_MODE_FOLDERCLICK,
-        FILE_LIST_API_MODE_SEARCH,
+        FILE_LIST_API_MODE_FOLDERCLICK = 1,
+        FILE_LIST_API_MODE_SEARCH = 2,
     }
 
     /// <summary>
