@@ -98,6 +98,7 @@ public unsafe class CoreScreensTests : IDisposable
         }
         Assert.False(form.IsFilled());
         Assert.Equal(3307, form.checkInputValue());
+        Assert.NotEmpty(new string(VELRINIX.Module1.ahwp(3307)));
         form.Dispose();
     }
 
@@ -174,6 +175,7 @@ public unsafe class CoreScreensTests : IDisposable
         File.WriteAllLines(Path.Combine(m_storage, "terminal_keys.txt"), new[] { "KEY-123" });
         CRequestResult wrong = new CInterfaceTerminalAuthKey { AuthKey = "KEY-999" }.SyncRequest();
         Assert.Equal(1401, CRequestResultCode.Of(wrong));
+        Assert.NotEmpty(new string(VELRINIX.Module1.ahwp(1401)));
         CRequestResult right = new CInterfaceTerminalAuthKey { AuthKey = "KEY-123", TerminalName = "pc" }.SyncRequest();
         Assert.False(string.IsNullOrEmpty(((CTerminalAuthRoot)right.XmlData).TerminalAuthId));
     }

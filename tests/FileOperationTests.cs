@@ -177,19 +177,38 @@ public unsafe class FileOperationTests : IDisposable
     }
 
     [Fact]
-    public void Upload_FilesAndAFolderWithItsContents()
+    public void DropOnTheList_UploadsFilesAndAFolderWithItsContents()
     {
         using (VELRINIXFolderListForm form = m_session.NewFolderListForm())
         {
             m_session.LocalFile("dir/sub/in.txt", "333");
             string[] paths = { m_session.LocalFile("one.txt", "1"), m_session.LocalFile("two.txt", "22"), Path.Combine(m_session.LocalFolder, "dir") };
-            form.asyncUpload(paths, m_session.Item(m_session.MyFolderId).getFileData(), "tag1", 3);
+            form.m_p_cWidgetSettings = NativeMemory.New<WidgetSettings>();
+            form.m_p_cFileListFileData = m_session.Item(m_session.MyFolderId).getFileData();
+            form.lvFileList_DragDrop(form.lvFileList, new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
             StorageSession.Pump(() => !form.bwUpload.IsBusy);
             Dictionary<string, VELRINIXFolderListForm.CFileEntry> top = m_session.List(m_session.MyFolderId);
             Assert.Equal(new[] { "dir", "one.txt", "two.txt" }, top.Keys.OrderBy(k => k).ToArray());
             string sub = m_session.List(top["dir"].FileId)["sub"].FileId;
             Assert.Equal(3, m_session.List(sub)["in.txt"].FileSize);
         }
+    }
+
+    [Fact]
+    public void PasteOfFilesOnTheClipboard_UploadsThemIntoTheListedFolder()
+    {
+        using (VELRINIXFolderListForm form = m_session.NewFolderListForm())
+        {
+            System.Collections.Specialized.StringCollection paths = new System.Collections.Specialized.StringCollection();
+            paths.Add(m_session.LocalFile("clip.txt", "c"));
+            Clipboard.SetFileDropList(paths);
+            form.m_p_cWidgetSettings = NativeMemory.New<WidgetSettings>();
+            form.m_p_cFileListFileData = m_session.Item(m_session.MyFolderId).getFileData();
+            form.tmiPaste_Click(form, EventArgs.Empty);
+            StorageSession.Pump(() => !form.bwUpload.IsBusy);
+            Clipboard.Clear();
+        }
+        Assert.True(m_session.List(m_session.MyFolderId).ContainsKey("clip.txt"));
     }
 
     [Fact]

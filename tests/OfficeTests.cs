@@ -85,10 +85,21 @@ public unsafe class OfficeTests : IDisposable
         Assert.NotNull(VELRINIXOfficeNewForm.checkFileName(""));
         Assert.NotNull(VELRINIXOfficeNewForm.checkFileName("a:b"));
         Assert.Null(VELRINIXOfficeNewForm.checkFileName("議事録"));
-        NewFile("議事録.docx", "docx");
-        NewFile("予算.xlsx", "xlsx");
-        NewFile("提案.pptx", "pptx");
-        Assert.Subset(new HashSet<string>(m_session.List(m_session.MyFolderId).Keys), new HashSet<string> { "議事録.docx", "予算.xlsx", "提案.pptx" });
+        using (VELRINIXFolderListForm form = NewFolderListForm())
+        {
+            form.setBackupManagement(new VELRINIXBackupManagement());
+            form.setRestoreManagement(new VELRINIXRestoreManagement());
+            form.m_p_cWindowSettings = NativeMemory.New<WindowSettings>();
+            form.Show();
+            StorageSession.Pump(() => null != form.m_p_cFileListFileData && !form.bwFileList.IsBusy);
+            NewFile("議事録.docx", "docx");
+            NewFile("予算.xlsx", "xlsx");
+            NewFile("提案.pptx", "pptx");
+            // The editor window of the new file closes: my folder's list is read again and shows them.
+            form.AddReloadFileListOnBrowserClosedData(NativeMemory.New<BrowserData>());
+            StorageSession.Pump(() => 3 == form.lvFileList.Items.Count);
+            Assert.Subset(new HashSet<string>(form.lvFileList.Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text)), new HashSet<string> { "議事録.docx", "予算.xlsx", "提案.pptx" });
+        }
     }
 
     [Fact]

@@ -64,16 +64,17 @@ public unsafe class StartTests : IDisposable
         {
             try
             {
-                // The background workers report back to this thread (Mono's own WinForms context
-                // posts to the first UI thread of the process).
-                PumpContext context = new PumpContext();
-                SynchronizationContext.SetSynchronizationContext(context);
+                // Mono's WinForms context posts every background worker's completion to one control
+                // made on the first UI thread of the process: point it at this thread meanwhile.
+                FieldInfo fiInvoke = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+                Control cMarshal = new Control();
+                cMarshal.CreateControl();
+                object oPrevious = fiInvoke == null ? null : fiInvoke.GetValue(null);
+                if (fiInvoke != null) fiInvoke.SetValue(null, cMarshal);
                 VELRINIXApp app = new VELRINIXApp();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 250 };
-                int nTicks = 0;
                 timer.Tick += (s, e) =>
                 {
-                    nTicks++;
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
                     {
                         m_boxes.Add(f.Text);
@@ -85,17 +86,15 @@ public unsafe class StartTests : IDisposable
                 DateTime dtEnd = DateTime.Now.AddSeconds(60);
                 while (!bDone && DateTime.Now < dtEnd)
                 {
-                    SynchronizationContext.SetSynchronizationContext(context);
                     Application.DoEvents();
-                    context.Run();
                     Thread.Sleep(20);
                 }
                 timer.Stop();
-                System.IO.File.AppendAllText("/tmp/probe-F/diag.txt", DateTime.Now + " done=" + bDone + " login=" + (app.m_p_cLoginForm != null ? app.m_p_cLoginForm.Visible.ToString() : "null") + " img=" + (app.m_p_cImageAuthLoginForm != null) + " folders=" + (app.m_p_cFoldersForm != null) + " main=" + (app.m_p_cFolderListScreen != null) + " isLogin=" + FIL.isLogin(app.m_p_cLoginData) + " forms=" + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Visible ? "+" : "-"))) + " boxes=" + m_boxes.Count + " ticks=" + nTicks + " thread=" + Thread.CurrentThread.ManagedThreadId + "\n");
                 app.exitApplication();
                 Application.DoEvents();
                 // Unregisters the program's IPC channel, so the next start can open it again.
                 app.Dispose();
+                if (fiInvoke != null) fiInvoke.SetValue(null, oPrevious);
             }
             catch (Exception ex)
             {
@@ -107,24 +106,6 @@ public unsafe class StartTests : IDisposable
         thread.Join();
         if (exThread != null) throw exThread;
         return bDone;
-    }
-
-    /// <summary>Runs what the background workers post, in the loop of the thread that owns it.</summary>
-    private class PumpContext : SynchronizationContext
-    {
-        private readonly System.Collections.Concurrent.ConcurrentQueue<KeyValuePair<SendOrPostCallback, object>> m_queue =
-            new System.Collections.Concurrent.ConcurrentQueue<KeyValuePair<SendOrPostCallback, object>>();
-
-        public override void Post(SendOrPostCallback d, object state)
-        {
-            m_queue.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
-        }
-
-        public void Run()
-        {
-            KeyValuePair<SendOrPostCallback, object> item;
-            while (m_queue.TryDequeue(out item)) item.Key(item.Value);
-        }
     }
 
     private static object Field(object o, string strName)

@@ -75,6 +75,7 @@ public class SyncTests : IDisposable
     {
         CRequestResult unknown = new CInterfaceSyncCheckId { SessionId = m_author, LoginId = "nobody", Email = "x@example.com" }.SyncRequest();
         Assert.Equal(1501, CRequestResultCode.Of(unknown));
+        unsafe { Assert.NotEmpty(new string(VELRINIX.Module1.ahwp(1501))); }
 
         string fileId = Create("共有");
         CSyncFolderInfo info = CSyncFolderInfo.FromDetail(((CSyncGetFolderDetailRoot)Detail(m_author, fileId).XmlData).File);

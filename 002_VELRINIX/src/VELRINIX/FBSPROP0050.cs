@@ -1116,6 +1116,8 @@ namespace VELRINIX
                 {
                     CEmployee employee = new CEmployee(xmlEmployee);
                     employee.Checked = this.GetSelection(employee);
+                    // FBSPROP0240 counts every row it is handed as a target.
+                    if (this.m_enumCommandTarget == CommandTarget.Checked && employee.Checked == false) continue;
                     lstEmployee.Add(employee);
                 }
             }

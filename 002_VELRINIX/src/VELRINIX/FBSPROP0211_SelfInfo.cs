@@ -97,6 +97,10 @@ namespace VELRINIX {
             ctrValue.Size = new Size(580, 14);
             ctrValue.TabIndex = nTabIndex;
             ctrValue.TabStop = false;
+            Label lblValue = ctrValue as Label;
+            if (lblValue != null) {
+                lblValue.AutoSize = true;
+            }
             TextBox txtValue = ctrValue as TextBox;
             if (txtValue != null) {
                 txtValue.BorderStyle = BorderStyle.None;

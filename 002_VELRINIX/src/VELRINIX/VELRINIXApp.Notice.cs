@@ -108,13 +108,19 @@ namespace VELRINIX
         //--------------------------------------------------------------------------------
         public unsafe void showStorageCapacity()
         {
+            showStorageCapacity(m_p_cLoginData, m_p_cConnectSettings);
+        }
+
+        /// <summary>The tray's and the main screen's capacity item.</summary>
+        public static unsafe void showStorageCapacity(LoginData* p_cLoginData, ConnectSettings* p_cConnectSettings)
+        {
             CInterfaceGetCapacity cGetCapacity = new CInterfaceGetCapacity();
             CRequestResult rr = null;
             CCapacityRoot cRoot = null;
             int nRC = 0;
 
-            cGetCapacity.SessionId = new string(m_p_cLoginData->SessionId);
-            cGetCapacity.TerminalAuthId = new string(m_p_cConnectSettings->TerminalAuthId);
+            cGetCapacity.SessionId = new string(p_cLoginData->SessionId);
+            cGetCapacity.TerminalAuthId = new string(p_cConnectSettings->TerminalAuthId);
             rr = cGetCapacity.SyncRequest();
             nRC = Bratadex.VELRINIXThread.CRequestResultCode.Of(rr);
             if (nRC != 0)

@@ -237,6 +237,7 @@ namespace VELRINIX
                     m_p_cGroupfolderData = Module1.cloneFileData(p);
                 }
             }
+            SetGlobalParam();
         }
 
         /// <summary>Loads a folder's subfolders for the node being expanded.</summary>

@@ -333,7 +333,12 @@ namespace VELRINIX
             VELRINIXExForm screen = (VELRINIXExForm)sender;
             m_pointLocation = screen.getLocation();
             bool bOpenUpdate = false;
-            if (screen == m_p_cOfficeFileSelectionScreen) m_p_cOfficeFileSelectionScreen = null;
+            if (screen == m_p_cOfficeFileSelectionScreen)
+            {
+                // 保存先へ移動・削除したファイルを一覧に反映する
+                m_p_cOfficeFileSelectionScreen = null;
+                reloadFileList();
+            }
             if (screen == m_p_cOfficeReminderScreen) m_p_cOfficeReminderScreen = null;
             if (screen == m_p_cOfficeUnsupportedFileScreen) m_p_cOfficeUnsupportedFileScreen = null;
             if (screen == m_p_cOfficeExclusiveControlFileUpdateScreen)

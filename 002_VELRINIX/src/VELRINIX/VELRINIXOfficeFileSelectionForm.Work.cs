@@ -97,8 +97,8 @@ namespace VELRINIX
                 Label lblName = new Label();
                 lblName.ForeColor = Color.Black;
                 lblName.AutoEllipsis = true;
-                lblName.Location = new Point(5, 8);
-                lblName.Size = new Size(300, 14);
+                lblName.Location = new Point(5, 6);
+                lblName.Size = new Size(300, 18);
                 lblName.Text = new string(p->Name) + ((1 == p->Exclusion) ? "（編集中）" : "");
                 RadioButton rdoSave = new RadioButton();
                 rdoSave.ForeColor = Color.Black;

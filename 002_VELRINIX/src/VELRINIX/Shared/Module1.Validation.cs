@@ -161,7 +161,10 @@ namespace VELRINIX
         public static int getClipboardFileDropList(ref StringCollection oPaths)
         {
             if (!Clipboard.ContainsFileDropList()) return 0;
-            oPaths = Clipboard.GetFileDropList();
+            // Mono lists another program's files on the clipboard but hands no list over.
+            StringCollection oList = Clipboard.GetFileDropList();
+            if (oList == null) return 0;
+            oPaths = oList;
             return 1;
         }
 
