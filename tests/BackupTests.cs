@@ -173,7 +173,12 @@ public unsafe class BackupTests : IDisposable
         Assert.Equal('2', p_cScheduled->Status);
         Assert.Equal('4', p_cScheduled->ErrorCode);
         Assert.Equal(5, Detail(new string(p_cScheduled->ClientAutobackupId))["bad.txt"]);
-        Application.DoEvents();
+
+        // The error-skip dialog's detail button asks the App to show that run.
+        System.Collections.ArrayList lstDialogs = StorageSession.Field<System.Collections.ArrayList>(m_cManagement, "m_p_cErrorSkipDialogList");
+        StorageSession.Pump(() => 0 < lstDialogs.Count);
+        StorageSession.Call(lstDialogs[0], "btnOK_Click", null, EventArgs.Empty);
+        Assert.Equal(new string(p_cScheduled->ClientAutobackupId), m_cManagement.getForceDisplayClientAutobackupId());
 
         // The history (saved for the next start) and its screen list both runs.
         Assert.Equal(2, VELRINIXBackupEngine.loadBackupHistoryList(Module1.acxi(m_session.LoginData))->getCount());

@@ -149,6 +149,8 @@ public unsafe class FileOperationTests : IDisposable
             txtFileName.Text = "a:b";
             Assert.Equal(1012, StorageSession.Call(screen, "exec"));
             Assert.False(screen.getExecFlg());
+            // The refusal is shown to the user: the message table holds its text.
+            Assert.NotEmpty(new string(Module1.ahwp(1012)));
             txtFileName.Text = "新しい";
             Assert.Equal(0, StorageSession.Call(screen, "exec"));
             Assert.True(screen.getExecFlg());

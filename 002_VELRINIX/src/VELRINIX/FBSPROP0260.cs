@@ -183,11 +183,13 @@ namespace VELRINIX
         /// <summary>One caption and its value in the white panel.</summary>
         private void InitializeItem(Label lblHead, Label lblItem, string strCaption, string strName, int nTop)
         {
+            lblHead.AutoSize = true;
             lblHead.BackColor = Color.Transparent;
             lblHead.Location = new Point(41, nTop);
             lblHead.Name = "lblHead" + strName;
             lblHead.Size = new Size(130, 12);
             lblHead.Text = strCaption;
+            lblItem.AutoSize = true;
             lblItem.BackColor = Color.Transparent;
             lblItem.Location = new Point(181, nTop);
             lblItem.Name = "lblItem" + strName;

@@ -221,6 +221,11 @@ namespace VELRINIX
             {
                 m_p_cErrorSkipDialogList.Remove(sender);
             }
+            // 「詳細画面」ボタン: VELRINIXApp のタイマーがその履歴を表示する
+            if ((int)EnErrorSkipFormButtonType.Right == ((VELRINIXErrorSkipDialogForm)sender).getPushButton())
+            {
+                setForceDisplayClientAutobackupId(((VELRINIXErrorSkipDialogForm)sender).getParam1());
+            }
             ((VELRINIXErrorSkipDialogForm)sender).Dispose();
         }
     }

@@ -1021,10 +1021,10 @@ namespace VELRINIX
             launchIe(CInterface.Domain, null, null, null, null);
         }
 
-        /// <summary>Brings this window to the front, as the tray icon's capacity item does.</summary>
-        public void tmiStorageRemainingCapacity_Click(object sender, EventArgs e)
+        /// <summary>Shows the used and free space, as the tray icon's capacity item does.</summary>
+        public unsafe void tmiStorageRemainingCapacity_Click(object sender, EventArgs e)
         {
-            activateSelf();
+            VELRINIXApp.showStorageCapacity(m_p_cLoginData, m_p_cConnectSettings);
         }
 
         public void tmiLogout_Click(object sender, EventArgs e)

@@ -230,8 +230,9 @@ namespace VELRINIX
 
         /// <summary>
         /// Shows the file list's right-click items that apply: with nothing selected only paste,
-        /// create folder and (for a folder) the sync items; a selection adds the file items, with
-        /// preview, rename, generations and properties for a single file.
+        /// create folder and the new sync folder item; a selection adds the file items, with
+        /// preview, rename, generations and properties for a single file, and the sync folder's
+        /// edit, delete and detail for a single folder.
         /// </summary>
         public unsafe void makeRightClickMenu(VELRINIXListView lvFileList, ContextMenuStrip cmsRightClickMenu, ToolStripMenuItem tmiCopy, ToolStripMenuItem tmiCut, ToolStripMenuItem tmiPaste, ToolStripMenuItem tmiSyncFldNew, ToolStripMenuItem tmiSyncFldEdit, ToolStripMenuItem tmiSyncFldDel, ToolStripMenuItem tmiSyncFldDetail, ToolStripMenuItem tmiAutoDeleteSetting, ToolStripMenuItem tmiPreview, ToolStripMenuItem tmiRename, ToolStripMenuItem tmiTagSettings, ToolStripMenuItem tmiDelete, ToolStripMenuItem tmiDownload, ToolStripMenuItem tmiGenerationDownload, ToolStripMenuItem tmiProperty, ToolStripMenuItem tmiCreateFolder, ToolStripMenuItem tmiRestore, ToolStripMenuItem tmiOffice, ToolStripMenuItem tmiOfficeNew, ToolStripMenuItem tmiOfficeEdit, ToolStripMenuItem tmiOfficeCopy, ToolStripMenuItem tmiOfficeUpdate, ToolStripSeparator tss1, ToolStripSeparator tss2, ToolStripSeparator tss3, ToolStripSeparator tss4, ToolStripSeparator tssOffice, ToolStripSeparator tssSync, ToolStripSeparator tssAutoDelete)
         {
@@ -248,11 +249,9 @@ namespace VELRINIX
             tmiCut.Visible = 0 < iCount && !bSecurity;
             tmiPaste.Visible = bListed;
             tmiPaste.Enabled = null != m_a_oSourceFileList || 0 != Module1.isClipboardFileDropList();
-            tmiSyncFldNew.Visible = false;
-            tmiSyncFldEdit.Visible = false;
-            tmiSyncFldDel.Visible = false;
-            tmiSyncFldDetail.Visible = false;
-            tssSync.Visible = false;
+            tmiSyncFldNew.Visible = 0 == iCount && bListed && !bSecurity;
+            tmiSyncFldEdit.Visible = tmiSyncFldDel.Visible = tmiSyncFldDetail.Visible = 1 == iCount && !bSingleFile && !bSecurity;
+            tssSync.Visible = tmiSyncFldNew.Visible || tmiSyncFldDetail.Visible;
             tmiAutoDeleteSetting.Visible = 0 < iCount && !bSecurity;
             tssAutoDelete.Visible = 0 < iCount && !bSecurity;
             tmiPreview.Visible = bSingleFile;

@@ -62,6 +62,10 @@ namespace VELRINIX
 			if( null != this.m_p_cErrorSkipDialogList ) {
 				this.m_p_cErrorSkipDialogList.Remove( sender );
 			}
+			// 「詳細画面」ボタン: VELRINIXApp のタイマーがその履歴を表示する
+			if( ( int )EnErrorSkipFormButtonType.Right == (( VELRINIXErrorSkipDialogForm )sender).getPushButton() ) {
+				setForceDisplayClientRestoreId( (( VELRINIXErrorSkipDialogForm )sender).getParam1() );
+			}
 			(( VELRINIXErrorSkipDialogForm )sender).Dispose();
 		}
 	}
