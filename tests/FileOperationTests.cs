@@ -285,22 +285,23 @@ public unsafe class FileOperationTests : IDisposable
     }
 
     [Fact]
-    public void CopyFiles_CopiesTheEntriesIntoTheFolder()
+    public void CopyAndPaste_CopiesTheEntriesIntoTheFolder()
     {
         string sub = m_session.CreateFolder(m_session.MyFolderId, "sub");
         string a = m_session.Upload(m_session.MyFolderId, m_session.LocalFile("a.txt", "a"));
-        Bratadex.VELRINIXCopy.CCopyFiles copy = new Bratadex.VELRINIXCopy.CCopyFiles();
-        Bratadex.VELRINIXCopy.CCopyFilesEventArgs result = null;
-        copy.AsyncCopyFilesCompleted += (s, e) => result = e;
-        FileList* items = NativeMemory.New<FileList>();
-        items->m_cItems.Add(Module1.cloneFileData(m_session.Item(a).getFileData()));
-        LoginData* login = NativeMemory.New<LoginData>();
-        *login = *m_session.LoginData;
-        copy.SetParam(NativeMemory.New<ConnectSettings>(), NativeMemory.New<ClientData>(), login, Module1.cloneFileData(m_session.Item(sub).getFileData()), items, '0');
-        Assert.True(copy.AsyncCopyFiles());
-        StorageSession.Pump(() => null != result);
-        Assert.Equal(0, result.RC);
-        Assert.Equal(1, result.SuccessCount);
+        using (VELRINIXFolderListForm form = m_session.NewFolderListForm())
+        {
+            form.m_p_cClientData = NativeMemory.New<ClientData>();
+            form.m_p_cFileListFileData = m_session.Item(m_session.MyFolderId).getFileData();
+            VELRINIXListViewItem item = m_session.Item(a);
+            // The list keeps a selection once it has its window, as when it is shown.
+            IntPtr hWnd = form.lvFileList.Handle;
+            form.lvFileList.Items.Add(item);
+            item.Selected = true;
+            form.copyInFileList(form.lvFileList);
+            form.pasteInFileList(m_session.Item(sub).getFileData());
+            StorageSession.Pump(() => !form.isCopying());
+        }
         Assert.True(m_session.List(sub).ContainsKey("a.txt"));
         Assert.True(m_session.List(m_session.MyFolderId).ContainsKey("a.txt"));
     }

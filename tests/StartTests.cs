@@ -60,16 +60,18 @@ public unsafe class StartTests : IDisposable
     {
         bool bDone = false;
         Exception exThread = null;
+        // Read here, on the test's own thread: the first read makes Mono's context control on the
+        // reading thread, and the later tests of the process need it alive.
+        FieldInfo fiInvoke = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+        object oPrevious = fiInvoke == null ? null : fiInvoke.GetValue(null);
         Thread thread = new Thread(() =>
         {
             try
             {
                 // Mono's WinForms context posts every background worker's completion to one control
                 // made on the first UI thread of the process: point it at this thread meanwhile.
-                FieldInfo fiInvoke = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
                 Control cMarshal = new Control();
                 cMarshal.CreateControl();
-                object oPrevious = fiInvoke == null ? null : fiInvoke.GetValue(null);
                 if (fiInvoke != null) fiInvoke.SetValue(null, cMarshal);
                 VELRINIXApp app = new VELRINIXApp();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 250 };
@@ -131,10 +133,12 @@ public unsafe class StartTests : IDisposable
         Run(app =>
         {
             TypeAndLogIn(app, "tester", "tester-pass", ref bSent);
-            if (!bMain && app.m_p_cFolderListScreen != null)
+            // A first login (no backup set yet) starts with the backup destination screen.
+            VELRINIXForm frmMain = (VELRINIXForm)app.m_p_cFolderListScreen ?? app.m_p_cToFolderInputForm;
+            if (!bMain && frmMain != null)
             {
                 bMain = FIL.isLogin(app.m_p_cLoginData);
-                app.m_p_cFolderListScreen.closeSelf(true, 5);
+                frmMain.closeSelf(true, 5);
                 return false;
             }
             bLoggedOut = bMain && app.m_p_cLoginForm != null && !FIL.isLogin(app.m_p_cLoginData);
@@ -214,7 +218,7 @@ public unsafe class StartTests : IDisposable
         Run(app => { TypeAndLogIn(app, "tester", "tester-pass", ref bFirst); return app.m_p_cFoldersForm != null || app.m_p_cFolderListScreen != null; });
 
         bool bAuto = false;
-        Run(app => bAuto = app.m_p_cLoginForm == null && FIL.isLogin(app.m_p_cLoginData) && (app.m_p_cFoldersForm != null || app.m_p_cFolderListScreen != null));
+        Run(app => bAuto = app.m_p_cLoginForm == null && FIL.isLogin(app.m_p_cLoginData) && (app.m_p_cFoldersForm != null || app.m_p_cFolderListScreen != null || app.m_p_cToFolderInputForm != null));
         Assert.True(bAuto);
     }
 

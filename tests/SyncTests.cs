@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.Serialization;
 using Bratadex.Http;
 using Bratadex.Http.ResponseData;
 using Bratadex.Http.VELRINIX;
@@ -122,6 +123,27 @@ public class SyncTests : IDisposable
         Assert.Equal(0, CRequestResultCode.Of(new CInterfaceSyncWithdrawal { SessionId = m_member, FileId = fileId }.SyncRequest()));
         Assert.Equal(1503, CRequestResultCode.Of(Detail(m_member, fileId)));
         Assert.False(ListedInMyFolder(m_member, fileId));
+    }
+
+    [Fact]
+    public unsafe void MembersLogin_PollsAtOnce_NoticeShowsAndKeepsTheFolder()
+    {
+        string fileId = Create("共有");
+        string config = Path.Combine(Path.GetTempPath(), "sync-config-" + Guid.NewGuid().ToString("N"));
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+        VELRINIXApp app = (VELRINIXApp)FormatterServices.GetUninitializedObject(typeof(VELRINIXApp));
+        app.m_p_cLoginData = NativeMemory.New<LoginData>();
+        NativeMemory.Set(app.m_p_cLoginData->SessionId, NativeMemory.NAME, m_member);
+        NativeMemory.Set(app.m_p_cLoginData->LoginId, NativeMemory.NAME, "mynumber");
+        app.m_p_cConnectSettings = NativeMemory.New<ConnectSettings>();
+        Bratadex.VELRINIX.CParam.m_p_cLoginData = null;
+        app.startSyncUpdateNotify();
+        StorageSession.Pump(() => app.m_frmProg0270.Visible);
+        FBSPROG0270_NotificationData data = new FBSPROG0270_NotificationData();
+        data.Load();
+        Assert.True(data.UpdateFolderDictionary.ContainsKey(fileId));
+        app.stopSyncUpdateNotify();
+        Directory.Delete(config, true);
     }
 
     [Fact]

@@ -152,7 +152,7 @@ namespace VELRINIX
             m_p_cActiveTime = NativeMemory.New<ActiveTime>();
             m_p_cActiveTime->LastActiveTime = DateTime.Now.Ticks;
             m_p_cBackupHistoryList = VELRINIXBackupEngine.loadBackupHistoryList(pAccountId);
-            m_p_cRestoreHistoryList = NativeMemory.New<HistoryList>();
+            m_p_cRestoreHistoryList = NativeSettingsStore.LoadHistoryList(pAccountId, "RestoreHistory");
             m_p_cNoticeList = NativeMemory.New<NoticeList>();
             iRet = makeDeleteHistoryList();
             if (0 != iRet)
@@ -184,6 +184,9 @@ namespace VELRINIX
             m_p_cRestoreManagement.setForceLogout(m_p_bForceLogout);
             m_p_cRestoreManagement.setRestoreHistoryList(m_p_cRestoreHistoryList);
             m_p_cRestoreManagement.setNotifyIcon(ntiTaskTray);
+            // 状態画面が互いの実行中を確認する
+            VELRINIXBackupManagement.m_rm = m_p_cRestoreManagement;
+            VELRINIXRestoreManagement.m_bm = m_p_cBackupManagement;
 
             // タイマー開始
             *m_p_bForceLogout = false;
@@ -346,6 +349,11 @@ namespace VELRINIX
                 m_p_cFolderListScreen.setForceDisplayClientRestoreId(p_sForceDisplayClientRestoreId);
                 m_p_cFolderListScreen.activateSelf();
             }
+            // エラースキップ画面の「詳細画面」などから：その履歴を表示する
+            m_p_cFolderListScreen.forceDisplayHistory();
+            // タスクトレイの自動削除メニューから：データ一覧画面の同じメニューで開く
+            if (bForceDisplayAutoDeleteList) m_p_cFolderListScreen.tmiAutoDeleteList_Click(null, EventArgs.Empty);
+            if (bForceDisplayAutoDeleteMailSetting) m_p_cFolderListScreen.tmiAutoDeleteMailSetting_Click(null, EventArgs.Empty);
         }
 
         //--------------------------------------------------------------------------------
@@ -608,9 +616,14 @@ namespace VELRINIX
                 afterLogout();
                 openForm((byte)Module1.VELRINIXProgramIndex.PROG0180);
             }
-            else if (10 == iOpenFormId || 19 == iOpenFormId)
+            else if (10 == iOpenFormId)
             {
                 openForm((byte)Module1.VELRINIXProgramIndex.PROG0190);
+            }
+            else if (19 == iOpenFormId)
+            {
+                // バックアップ未設定（初回）: バックアップ先の入力から始める
+                openForm((byte)Module1.VELRINIXProgramIndex.PROG0200);
             }
         }
 

@@ -86,6 +86,9 @@ namespace VELRINIX
                 return;
             }
             m_frmProg0270 = new FBSPROG0270();
+            // The notice keeps its folders under the login id it reads from CParam; the first poll
+            // answers before the main screen has handed CParam its data.
+            Bratadex.VELRINIX.CParam.m_p_cLoginData = m_p_cLoginData;
             m_frmProg0270.WaitForUpdate(new string(m_p_cLoginData->SessionId), new string(m_p_cConnectSettings->TerminalAuthId));
         }
 

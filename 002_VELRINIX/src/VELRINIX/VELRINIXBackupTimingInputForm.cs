@@ -124,7 +124,8 @@ namespace VELRINIX
 				VELRINIXCommon.displayError(1109);
 				return;
 			}
-			closeSelf(false);
+			// 設定完了: 呼び出し元の画面ごと閉じ、バックアップ設定画面(1)に戻る
+			closeSelf(true, 1);
 		}
 
 		protected override void Dispose(bool disposing)

@@ -281,15 +281,21 @@ namespace VELRINIX
 			{
 				return 0;
 			}
-			OnCopyFiles(*p_cToFileData);
+			copyFiles(p_cToFileData);
 			return 0;
 		}
 
-		/// <summary>
-		/// Copies the entries on the clipboard into pToFolder with CCopyFiles, which asks about
-		/// each name already there. The copy gets its own copies of the session data.
-		/// </summary>
 		protected override unsafe bool OnCopyFiles(FileData pToFolder)
+		{
+			return copyFiles(&pToFolder);
+		}
+
+		/// <summary>
+		/// Copies the entries on the clipboard into the folder with CCopyFiles, which asks about
+		/// each name already there. The copy gets its own copies of the session data. (The folder
+		/// goes by pointer: Mono aborts on passing a FileData, tens of KB, by value.)
+		/// </summary>
+		private unsafe bool copyFiles(FileData* p_cToFolder)
 		{
 			FileList* p_cItemFileList = NativeMemory.New<FileList>();
 			foreach (object item in m_a_oSourceFileList)
@@ -306,7 +312,7 @@ namespace VELRINIX
 			*p_cClientData = *m_p_cClientData;
 			LoginData* p_cLoginData = NativeMemory.New<LoginData>();
 			*p_cLoginData = *m_p_cLoginData;
-			m_AfxCopyFiles.SetParam(p_cConnectSettings, p_cClientData, p_cLoginData, Module1.cloneFileData(&pToFolder), p_cItemFileList, '0');
+			m_AfxCopyFiles.SetParam(p_cConnectSettings, p_cClientData, p_cLoginData, Module1.cloneFileData(p_cToFolder), p_cItemFileList, '0');
 			return m_AfxCopyFiles.AsyncCopyFiles();
 		}
 

@@ -262,7 +262,7 @@ namespace VELRINIX
             tmiGenerationDownload.Visible = bSingleFile;
             tmiProperty.Visible = 0 < iCount;
             tmiCreateFolder.Visible = 0 == iCount && bListed && !bSecurity;
-            tmiRestore.Visible = false;
+            tmiRestore.Visible = 1 == iCount && bSecurity;
             tmiOffice.Visible = bListed && !bSecurity;
             tssOffice.Visible = bListed && !bSecurity;
             tmiOfficeEdit.Visible = tmiOfficeCopy.Visible = bSingleFile; tmiOfficeUpdate.Visible = true;

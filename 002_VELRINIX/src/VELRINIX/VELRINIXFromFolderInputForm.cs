@@ -155,7 +155,8 @@ namespace VELRINIX
 					}
 					else
 					{
-						closeSelf(false);
+						// 設定完了: 呼び出し元の画面ごと閉じ、バックアップ設定画面(1)に戻る
+						closeSelf(true, 1);
 					}
 					return;
 				}
