@@ -149,8 +149,12 @@ namespace VELRINIX
 			{
 				showSelf();
 			}
-			this.m_p_cRestoreSettings3Form.Dispose();
-			this.m_p_cRestoreSettings3Form = null;
+			// closeSelf raises this form's FormClosed, which already disposes the child and clears the field.
+			if (null != this.m_p_cRestoreSettings3Form)
+			{
+				this.m_p_cRestoreSettings3Form.Dispose();
+				this.m_p_cRestoreSettings3Form = null;
+			}
 		}
 
 		private void VELRINIXRestoreSettings2Form_FormClosed(object sender, FormClosedEventArgs e)
