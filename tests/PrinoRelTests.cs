@@ -30,12 +30,17 @@ namespace Tests
             using (var process = Process.Start(info)) { var text = process.StandardOutput.ReadToEnd(); process.WaitForExit(); return text; }
         }
 
-        /// <summary>The visible top-level window whose title ends like PrinoRel's, with that title.</summary>
-        static Tuple<ulong, string> WaitForWindow()
+        static string[] Windows()
+        {
+            return Run("xdotool", "search --onlyvisible --name \"\"").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+
+        /// <summary>The visible top-level window, not among those open before, whose title ends like PrinoRel's, with that title.</summary>
+        static Tuple<ulong, string> WaitForWindow(string[] before)
         {
             for (var i = 0; i < 60; i++)
             {
-                foreach (var id in Run("xdotool", "search --onlyvisible --name \"\"").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (var id in Windows().Except(before))
                 {
                     var title = Run("xdotool", "getwindowname " + id).Trim();
                     if (title.EndsWith("専用ツール")) return Tuple.Create(ulong.Parse(id), title);
@@ -79,10 +84,11 @@ namespace Tests
         [InlineData("https://login.example.org/", "フレッツ・あずけ～る　専用ツール")]
         public void FiveArguments_OpenTheTitledWindow_AndClosingByHandExitsWithCode3(string loginUrl, string title)
         {
+            var before = Windows();
             var process = Start(loginUrl, "user01", "secret", "done", "failed");
             try
             {
-                var window = WaitForWindow();
+                var window = WaitForWindow(before);
                 Assert.NotNull(window);
                 Assert.Equal(title, window.Item2);
                 CloseByHand(window.Item1);
