@@ -8,12 +8,7 @@ namespace VELRINIX
 		/// <summary>The X-VELRINIX-Error-Code the service sent, or 0 when there is none.</summary>
 		private static int GetResponseErrorCode(Hashtable htResponseHeader)
 		{
-			int iErrorCode = 0;
-			if (htResponseHeader != null && htResponseHeader["X-VELRINIX-Error-Code"] != null)
-			{
-				int.TryParse(htResponseHeader["X-VELRINIX-Error-Code"].ToString(), out iErrorCode);
-			}
-			return iErrorCode;
+			return Module1.GetResponseMessageCode(htResponseHeader);
 		}
 
 		/// <summary>Logs where the failed poll came from and shows the error of the code.</summary>

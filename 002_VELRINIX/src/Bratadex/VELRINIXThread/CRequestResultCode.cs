@@ -22,8 +22,8 @@ namespace Bratadex.VELRINIXThread
             {
                 return 0;
             }
-            if (rr.ResponseHeader != null && rr.ResponseHeader["X-VELRINIX-Error-Code"] != null
-                && int.TryParse(rr.ResponseHeader["X-VELRINIX-Error-Code"].ToString(), out nCode) && nCode != 0)
+            nCode = global::VELRINIX.Module1.GetResponseMessageCode(rr.ResponseHeader);
+            if (nCode != 0)
             {
                 return nCode;
             }

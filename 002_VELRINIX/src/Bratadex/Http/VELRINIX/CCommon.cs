@@ -13,9 +13,7 @@ namespace Bratadex.Http.VELRINIX
         /// </summary>
         public static int MyNumberEmployeeCsvExportWarning(Hashtable htResponseHeader)
         {
-            int nCode = 0;
-            if (htResponseHeader != null) int.TryParse(htResponseHeader["X-VELRINIX-Error-Code"] as string, out nCode);
-            return nCode;
+            return global::VELRINIX.Module1.GetResponseMessageCode(htResponseHeader);
         }
     }
 }
