@@ -6,6 +6,8 @@ using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.ComponentModel;
+using System.Windows.Forms;
 using Afx.AutoDel;
 using Bratadex.Data;
 using Bratadex.Http;
@@ -16,9 +18,10 @@ using VELRINIX;
 using Xunit;
 
 /// <summary>
-/// Auto-delete against stubs/StorageService (setting, list, CSV, pre-deletion mail and address
-/// book) through the requests and data the screens use, and the notification mail through a
-/// local SMTP server (Debian's python3-aiosmtpd) that the test starts.
+/// Auto-delete against stubs/StorageService: the setting through the requests and data its screens
+/// use; the list with its CSV and the pre-deletion mail settings with the address book through
+/// their screens; the notification mail through a local SMTP server (Debian's python3-aiosmtpd)
+/// that the test starts.
 /// </summary>
 public unsafe class AutoDeleteTests : IDisposable
 {
@@ -64,87 +67,219 @@ public unsafe class AutoDeleteTests : IDisposable
         }
     }
 
+    /// <summary>The main screen shown with the session; its first load hands the login data to the screens it opens.</summary>
+    private VELRINIXFolderListForm ShowMainScreen()
+    {
+        VELRINIXFolderListForm form = m_session.NewFolderListForm();
+        form.setBackupManagement(new VELRINIXBackupManagement());
+        form.setRestoreManagement(new VELRINIXRestoreManagement());
+        form.m_p_cWindowSettings = NativeMemory.New<WindowSettings>();
+        form.Show();
+        StorageSession.Pump(() => null != form.m_p_cFileListFileData && !form.bwFileList.IsBusy);
+        return form;
+    }
+
+    /// <summary>
+    /// Runs the action while a timer hands each step to the dialogs it opens (a step returns true
+    /// when done); after 20 s the dialogs still open are closed, so a stuck step fails the test.
+    /// </summary>
+    private static void Driving(Action action, params Func<bool>[] steps)
+    {
+        int iStep = 0;
+        DateTime limit = DateTime.Now.AddSeconds(20);
+        Timer driver = new Timer { Interval = 100 };
+        driver.Tick += delegate
+        {
+            if (iStep < steps.Length && steps[iStep]()) iStep++;
+            if (DateTime.Now > limit) foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close();
+        };
+        driver.Start();
+        action();
+        driver.Stop();
+        Assert.Equal(steps.Length, iStep);
+    }
+
+    private static T Open<T>() where T : Form
+    {
+        return Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+    }
+
     [Fact]
     public void List_ShowsTheFolder_CsvGoesToTheStorageAndToAFile()
     {
-        string folderId = FolderWithAutoDelete("期限付き");
-        List<CAutoDeleteFile> folders = FBSPRON0160.ToInfo((CAutoDeleteDetailRoot)new CInterfaceAutoDeleteList { SessionId = m_session.SessionId, AutoDeleteType = '1' }.SyncRequest().XmlData).Files;
-        Assert.Equal(new[] { "期限付き" }, VELRINIXAutoDeleteListForm.pageOf(folders, 1).Select(f => f.FileName));
-        Assert.Empty(VELRINIXAutoDeleteListForm.pageOf(folders, 2));
-
-        CAutoDeleteCsvRoot csv = (CAutoDeleteCsvRoot)new CInterfaceAutoDeleteCsv { SessionId = m_session.SessionId, FileId = m_session.MyFolderId, SaveFileName = 1 }.SyncRequest().XmlData;
-        CAutoDeleteCsvUpdateRoot update = (CAutoDeleteCsvUpdateRoot)new CInterfaceAutoDeleteCsvUpdate { SessionId = m_session.SessionId, RequestId = csv.RequestId, Limit = 1 }.SyncRequest().XmlData;
-        Assert.Equal("1", update.Requests.Request[0].Status);
-        Assert.Contains(csv.FileName, m_session.List(m_session.MyFolderId).Keys);
-
-        string zip = Path.Combine(m_session.LocalFolder, "autodelinfo.zip");
-        Assert.Equal(0, CRequestResultCode.Of(new CInterfaceAutoDeleteCsvDownload { SessionId = m_session.SessionId, FilePath = zip }.SyncRequest()));
-        using (ZipArchive archive = ZipFile.OpenRead(zip))
+        FolderWithAutoDelete("期限付き");
+        using (VELRINIXFolderListForm main = ShowMainScreen())
         {
-            Assert.EndsWith(".csv", archive.Entries.Single().Name);
+            // The settings menu's 自動削除設定状況一覧 (the first commit hides the item) opens the list.
+            main.tmiAutoDeleteList_Click(null, EventArgs.Empty);
+            VELRINIXAutoDeleteListForm list = Application.OpenForms.OfType<VELRINIXAutoDeleteListForm>().Single();
+            BackgroundWorker bw = StorageSession.Field<BackgroundWorker>(list, "bwGetAutoDeleteList");
+            Control page = StorageSession.Field<Control>(list, "lblPage");
+            StorageSession.Pump(() => !bw.IsBusy && page.Text.StartsWith("0件中"));
+            StorageSession.Call(list, "btnAutoDeleteType2_Click", null, EventArgs.Empty);
+            StorageSession.Pump(() => !bw.IsBusy && page.Text.StartsWith("1件中"));
+            Assert.Equal("期限付き", ((Control)StorageSession.Field<System.Collections.ArrayList>(list, "m_p_cFileNameTextList")[0]).Text);
+
+            // To the storage: my folder chosen on FBSPRON0140, saved from FBSPRON0150, then the done notice.
+            Driving(() => StorageSession.Call(list, "btnCsvOutToAzk_Click", null, EventArgs.Empty), () =>
+            {
+                FBSPRON0140 choose = Open<FBSPRON0140>();
+                TreeView tree = (null == choose) ? null : StorageSession.Field<TreeView>(choose, "trvFolderList");
+                TreeNode my = (null == tree) ? null : tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).FirstOrDefault(n => n.Text == "マイフォルダ");
+                if (null == my) return false;
+                tree.SelectedNode = my;
+                choose.BeginInvoke(new MethodInvoker(() => StorageSession.Call(choose, "btnSelect_OnCommand", null, null)));
+                return true;
+            }, () =>
+            {
+                FBSPRON0150 save = Open<FBSPRON0150>();
+                if (null == save) return false;
+                StorageSession.Call(save, "btnSave_Click", null, EventArgs.Empty);
+                return true;
+            });
+            FBSPROG0280 notice = Application.OpenForms.OfType<FBSPROG0280>().Single();
+            StorageSession.Call(notice, "tmrNotify_OnTick", null, EventArgs.Empty);
+            StorageSession.Pump(() => notice.Visible);
+            Assert.Single(m_session.List(m_session.MyFolderId).Keys, k => k.StartsWith("autodelinfo_") && k.EndsWith(".csv"));
+            notice.Close();
+
+            // To a local file: the path the save dialog gives.
+            string zip = Path.Combine(m_session.LocalFolder, "autodelinfo.zip");
+            CInterfaceAutoDeleteCsvDownload download = StorageSession.Field<CInterfaceAutoDeleteCsvDownload>(list, "m_AutoDeleteCsvDownload");
+            StorageSession.Call(list, "AutoDeleteCsvDownload_Request", zip);
+            StorageSession.Pump(() => !download.IsAsyncBusy());
+            using (ZipArchive archive = ZipFile.OpenRead(zip))
+            {
+                Assert.EndsWith(".csv", archive.Entries.Single().Name);
+            }
+            list.Close();
         }
     }
 
     [Fact]
     public void MailSettings_RecipientsFromTheAddressBookByKanaRow_AMalformedAddressIsRefused()
     {
-        Assert.False(VELRINIXPublic.CheckEMailAddr("yamada@", false));
         CAddressBookAddRoot book = new CAddressBookAddRoot();
         book.AddressList.Address.Add(new CAddressBookAddAdr("山田", "ヤマダ", new[] { "yamada@example.com", "y2@example.com" }, new string[0]));
         book.AddressList.Address.Add(new CAddressBookAddAdr("佐藤", "サトウ", new[] { "sato@example.com" }, new string[0]));
         Assert.Equal(0, CRequestResultCode.Of(new CInterfaceAddressBookAdd { SessionId = m_session.SessionId, AddressBook = book }.SyncRequest()));
+        Bratadex.VELRINIX.CParam.m_p_cLoginData = m_session.LoginData;
+        Bratadex.VELRINIX.CParam.m_p_cConnectSettings = m_session.ConnectSettings;
 
-        CRequestResult ya = new CInterfaceAddressBook { SessionId = m_session.SessionId, Filter = AddressBookFilter.Ya }.SyncRequest();
-        List<CAdrMember> members = FBSPRON0210.ToMembers((CAddressBookRoot)ya.XmlData, new List<CAdrMemberGroup>());
-        Assert.Equal(new[] { "yamada@example.com", "y2@example.com" }, members.Select(m => m.Email));
-        Assert.Equal(new[] { 0, 1 }, members.Select(m => m.ItemIndex));
+        // FBSPRON0200, as 変更 on the auto-delete setting screen opens it: off, nobody yet.
+        FBSPRON0200 settings = new FBSPRON0200();
+        settings.Show1(null);
+        StorageSession.Pump(() => StorageSession.Field<RadioButton>(settings, "rdoSetting2").Checked);
+        StorageSession.Field<RadioButton>(settings, "rdoSetting1").Checked = true;
+        List<CAutoDeleteNotification> recipients = StorageSession.Field<List<CAutoDeleteNotification>>(settings, "m_lstNotification");
 
-        CInterfaceAutoDeleteMail mail = new CInterfaceAutoDeleteMail { SessionId = m_session.SessionId, Notification = 1 };
-        mail.AddressList = members.Take(1).Select(m => m.Email + "," + m.UserName).ToList();
-        Assert.Equal(0, CRequestResultCode.Of(mail.SyncRequest()));
+        // 追加: the address book's ヤ row lists 山田's two addresses; the first is taken.
+        Driving(() => StorageSession.Call(settings, "btnAdd_OnCommand", null, null), () =>
+        {
+            FBSPRON0210 pick = Open<FBSPRON0210>();
+            List<CAdrMember> rows = (null == pick) ? null : StorageSession.Field<List<CAdrMember>>(pick, "m_lstAdrMember");
+            if (null == rows || 3 != rows.Count) return false;
+            StorageSession.Call(pick, "tbNotificationList_OnClick", null, new CTabButtonClickEventArgs(AddressBookFilter.Ya));
+            return true;
+        }, () =>
+        {
+            FBSPRON0210 pick = Open<FBSPRON0210>();
+            List<CAdrMember> rows = StorageSession.Field<List<CAdrMember>>(pick, "m_lstAdrMember");
+            if (new[] { "yamada@example.com", "y2@example.com" }.SequenceEqual(rows.Select(m => m.Email)) == false) return false;
+            StorageSession.Call(pick, "AddAdrMemberChecked", rows[0]);
+            pick.BeginInvoke(new MethodInvoker(() => StorageSession.Call(pick, "btnAdd_OnCommand", null, null)));
+            return true;
+        });
+        Assert.Equal(new[] { "yamada@example.com" }, recipients.Select(r => r.Email));
+
+        // 直接入力 (FBSPRON0230): a malformed address is refused with its message, a good one is added.
+        using (FBSPRON0230 input = new FBSPRON0230())
+        {
+            StorageSession.Field<TextBox>(input, "txtName").Text = "上司";
+            TextBox email = StorageSession.Field<TextBox>(input, "txtEmail");
+            email.Text = "boss@";
+            Driving(() => StorageSession.Call(input, "btnAdd_OnCommand", null, null), () =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                if (null != box) box.Close();
+                return null != box;
+            });
+            Assert.Single(recipients);
+            email.Text = "boss@example.com";
+            StorageSession.Call(input, "btnAdd_OnCommand", null, null);
+        }
+        Assert.Equal(new[] { "yamada@example.com", "boss@example.com" }, recipients.Select(r => r.Email));
+
+        // 削除 of the checked one, then 設定: the service keeps the switch and the recipient.
+        recipients[1].Checked = true;
+        StorageSession.Call(settings, "btnDel_OnCommand", null, null);
+        StorageSession.Call(settings, "btnSet_OnCommand", null, null);
+        StorageSession.Pump(() => settings.IsDisposed);
         CAutoDeleteMailUserListRoot users = (CAutoDeleteMailUserListRoot)new CInterfaceAutoDeleteMailUserList { SessionId = m_session.SessionId }.SyncRequest().XmlData;
         Assert.Equal("1", users.Notification);
         Assert.Equal("yamada@example.com", users.Users.User.Single().Email);
     }
 
-    private static bool TrySend(NotifyMailParam param)
-    {
-        try
-        {
-            NotifyMail.Send(param);
-            return true;
-        }
-        catch (System.Net.Mail.SmtpException)
-        {
-            return false;
-        }
-    }
-
-    [Fact]
-    public void NotificationMail_ArrivesAtTheSmtpServer()
+    /// <summary>A local SMTP server (Debian's python3-aiosmtpd) keeping what it receives in mailbox/new.</summary>
+    public static Process StartSmtp(string mailbox, out int port)
     {
         TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        port = ((IPEndPoint)listener.LocalEndpoint).Port;
         listener.Stop();
-        string mailbox = Path.Combine(m_session.LocalFolder, "mailbox");
         Process smtp = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m aiosmtpd -n -l 127.0.0.1:" + port + " -c aiosmtpd.handlers.Mailbox " + mailbox) { UseShellExecute = false });
+        int iPort = port;
+        StorageSession.Pump(() =>
+        {
+            try { using (new TcpClient("127.0.0.1", iPort)) return true; }
+            catch (SocketException) { return false; }
+        });
+        return smtp;
+    }
+
+    /// <summary>Mail settings pointing at the local server, switched on.</summary>
+    public static NotifyMailSettings* MailSettings(int port)
+    {
+        NotifyMailSettings* settings = NativeMemory.New<NotifyMailSettings>();
+        settings->Enabled = true;
+        NativeMemory.Set(settings->Host, 256, "127.0.0.1");
+        settings->Port = port;
+        NativeMemory.Set(settings->MailFrom, 256, "tool@example.com");
+        NativeMemory.Set(settings->MailTo1, 256, "tester@example.com");
+        return settings;
+    }
+
+    [Fact]
+    public void NotificationMail_TestMailArrivesAndTheSettingsAreKept()
+    {
+        string sPrevious = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(m_session.DataFolder, "config"));
+        string mailbox = Path.Combine(m_session.LocalFolder, "mailbox");
+        int port;
+        Process smtp = StartSmtp(mailbox, out port);
         try
         {
-            NotifyMailSettings* settings = NativeMemory.New<NotifyMailSettings>();
-            NativeMemory.Set(settings->Host, 256, "127.0.0.1");
-            settings->Port = port;
-            NativeMemory.Set(settings->MailFrom, 256, "tool@example.com");
-            NativeMemory.Set(settings->MailTo1, 256, "tester@example.com");
-            NotifyMailParam param = new NotifyMailParam { subject = "バックアップ完了", body = "バックアップが完了しました。", settings = settings };
-            bool sent = false;
-            StorageSession.Pump(() => sent || (sent = TrySend(param)));
-            string mail = File.ReadAllText(Directory.GetFiles(Path.Combine(mailbox, "new")).Single());
-            Assert.Contains("tester@example.com", mail);
+            VELRINIXNotifyMailSettingForm form = new VELRINIXNotifyMailSettingForm();
+            form.setLoginData(m_session.LoginData);
+            form.setConnectSettings(m_session.ConnectSettings);
+            form.Show();
+            StorageSession.Field<TextBox>(form, "txtHost").Text = "127.0.0.1";
+            StorageSession.Field<TextBox>(form, "txtPort").Text = port.ToString();
+            StorageSession.Field<TextBox>(form, "txtMailFrom").Text = "tool@example.com";
+            StorageSession.Field<TextBox>(form, "txtMailTo1").Text = "tester@example.com";
+            StorageSession.Call(form, "btnSendTestMail_Click", null, EventArgs.Empty);
+            Control complete = StorageSession.Field<Control>(form, "btnComplete");
+            StorageSession.Pump(() => complete.Enabled);
+            Assert.Contains("tester@example.com", File.ReadAllText(Directory.GetFiles(Path.Combine(mailbox, "new")).Single()));
+            StorageSession.Call(form, "btnComplete_Click", null, EventArgs.Empty);
+            NotifyMailSettings* saved = NativeSettingsStore.LoadNotifyMailSettings();
+            Assert.Equal("127.0.0.1", new string(saved->Host));
+            Assert.Equal(port, saved->Port);
         }
         finally
         {
             smtp.Kill();
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", sPrevious);
         }
     }
 }

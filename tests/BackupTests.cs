@@ -226,6 +226,35 @@ public unsafe class BackupTests : IDisposable
     }
 
     [Fact]
+    public void NoticeMailFollowsARunThatSkippedAFileAndNotOneThatCompleted()
+    {
+        string sPrevious = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(m_session.DataFolder, "config"));
+        string sMailbox = Path.Combine(m_session.DataFolder, "mailbox");
+        int iPort;
+        Process smtp = AutoDeleteTests.StartSmtp(sMailbox, out iPort);
+        try
+        {
+            Assert.Equal(0, NativeSettingsStore.SaveNotifyMailSettings(AutoDeleteTests.MailSettings(iPort)));
+            BackupFolderData* p_cFolder = SetUpFolder();
+            m_session.LocalFile("a.txt", "one");
+            Assert.Equal('1', RunNow(p_cFolder)->Status);
+            Process.Start("ln", "-s /nonexistent/file " + Path.Combine(m_session.LocalFolder, "bad.txt")).WaitForExit();
+            Assert.Equal('2', RunNow(p_cFolder)->Status);
+            string sNew = Path.Combine(sMailbox, "new");
+            StorageSession.Pump(() => Directory.Exists(sNew) && 0 < Directory.GetFiles(sNew).Length);
+            System.Threading.Thread.Sleep(500);
+            Assert.Contains(m_session.LocalFolder, File.ReadAllText(Directory.GetFiles(sNew).Single()));
+            m_cManagement.closeAllErrorSkipDialogs();
+        }
+        finally
+        {
+            smtp.Kill();
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", sPrevious);
+        }
+    }
+
+    [Fact]
     public void CancelStopsTheRunningBackup()
     {
         BackupFolderData* p_cFolder = SetUpFolder();

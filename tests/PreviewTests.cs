@@ -26,15 +26,15 @@ public unsafe class PreviewTests : IDisposable
         return path;
     }
 
-    private VELRINIXPreviewForm OpenPreview(string fileId)
+    /// <summary>The main screen's プレビュー(開く) on the file, and the screen it opened for it.</summary>
+    private T OpenFromMainScreen<T>(VELRINIXFolderListForm form, string fileId) where T : Form
     {
-        VELRINIXPreviewForm screen = new VELRINIXPreviewForm();
-        screen.setLoginData(m_session.LoginData);
-        screen.setConnectSettings(m_session.ConnectSettings);
-        screen.setForceLogout((bool*)NativeMemory.New<bool>());
-        screen.setItem(m_session.Item(fileId));
-        screen.Show();
-        return screen;
+        VELRINIXListViewItem item = m_session.Item(fileId);
+        IntPtr hWnd = form.lvFileList.Handle;
+        form.lvFileList.Items.Add(item);
+        item.Selected = true;
+        Assert.Equal(0, form.previewInFileList(form.lvFileList, false));
+        return Application.OpenForms.OfType<T>().Last();
     }
 
     [Fact]
@@ -46,7 +46,8 @@ public unsafe class PreviewTests : IDisposable
             using (Graphics g = Graphics.FromImage(bitmap)) g.Clear(Color.Red);
             bitmap.Save(path, ImageFormat.Png);
         }
-        using (VELRINIXPreviewForm screen = OpenPreview(m_session.Upload(m_session.MyFolderId, path)))
+        using (VELRINIXFolderListForm form = m_session.NewFolderListForm())
+        using (VELRINIXPreviewForm screen = OpenFromMainScreen<VELRINIXPreviewForm>(form, m_session.Upload(m_session.MyFolderId, path)))
         {
             StorageSession.Pump(() => StorageSession.Field<Label>(screen, "lblLastPage").Visible);
             Assert.Equal("1", StorageSession.Field<Label>(screen, "lblLastPage").Text);
@@ -59,7 +60,8 @@ public unsafe class PreviewTests : IDisposable
     public void TiffOfThreePages_PagesForwardAndWrapsToTheFirst()
     {
         string fixture = Path.Combine(Path.GetDirectoryName(SourceFile()), "data", "pages3.tif");
-        using (VELRINIXPreviewForm screen = OpenPreview(m_session.Upload(m_session.MyFolderId, fixture)))
+        using (VELRINIXFolderListForm form = m_session.NewFolderListForm())
+        using (VELRINIXPreviewForm screen = OpenFromMainScreen<VELRINIXPreviewForm>(form, m_session.Upload(m_session.MyFolderId, fixture)))
         {
             StorageSession.Pump(() => StorageSession.Field<Label>(screen, "lblLastPage").Visible);
             Assert.Equal("3", StorageSession.Field<Label>(screen, "lblLastPage").Text);
@@ -88,8 +90,11 @@ public unsafe class PreviewTests : IDisposable
             }
         };
         closer.Start();
-        VELRINIXPreviewForm screen = OpenPreview(m_session.Upload(m_session.MyFolderId, path));
-        StorageSession.Pump(() => !screen.Visible);
+        using (VELRINIXFolderListForm form = m_session.NewFolderListForm())
+        {
+            VELRINIXPreviewForm screen = OpenFromMainScreen<VELRINIXPreviewForm>(form, m_session.Upload(m_session.MyFolderId, path));
+            StorageSession.Pump(() => !screen.Visible);
+        }
         closer.Stop();
         Assert.NotEmpty(shown);
     }
@@ -102,10 +107,9 @@ public unsafe class PreviewTests : IDisposable
         string id = m_session.Upload(m_session.MyFolderId, path);
         File.WriteAllText(path, "22");
         new CInterfaceUploadFile { SessionId = m_session.SessionId, ParentFileId = m_session.MyFolderId, FilePath = path, Tag = new List<string> { "t1", "t2" } }.SyncRequest();
-        using (VELRINIXFileDetailForm2 screen = new VELRINIXFileDetailForm2())
+        using (VELRINIXFolderListForm form = m_session.NewFolderListForm())
+        using (VELRINIXFileDetailForm2 screen = OpenFromMainScreen<VELRINIXFileDetailForm2>(form, id))
         {
-            screen.SetParam(m_session.SessionId, "", id, "/マイフォルダ/twice.txt", null, null);
-            screen.Show();
             Control tags = StorageSession.Field<Control>(screen, "lblTagValue");
             StorageSession.Pump(() => !string.IsNullOrEmpty(tags.Text));
             Assert.Equal("t1,t2", tags.Text);

@@ -130,7 +130,7 @@ namespace StorageService
             Node node = FolderHandlers.Target(call, false);
             if (node == null) return null;
             Node area = call.Store.Area(call.Account, "backup");
-            if (node.Id != area.Id && !call.Store.IsInside(node, area))
+            if (node.Id != area.Id && !call.Store.IsInside(area, node))
             {
                 call.Error(404, 1301, "not in the security space");
                 return null;

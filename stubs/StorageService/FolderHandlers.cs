@@ -14,6 +14,7 @@ namespace StorageService
             server.Add("GET", "/defaultfolder", DefaultFolder);
             server.Add("GET", "/folder/list", List);
             server.Add("GET", "/folder/{id}/list", List);
+            server.Add("GET", "/folder//list", List); // an empty parent id (the file picker's root entries) lists the top level
             server.Add("POST", "/folder/{id}", CreateFolder);
             server.Add("GET", "/file/{id}", File);
             server.Add("GET", "/file/info/{id}", File);

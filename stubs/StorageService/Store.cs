@@ -206,7 +206,7 @@ namespace StorageService
                 Generation generation = new Generation { Number = node.Generations.Count + 1, Date = Now(), Size = new FileInfo(uploadedPath).Length };
                 File.Copy(uploadedPath, BlobPath(node, generation.Number), true);
                 node.Generations.Add(generation);
-                node.ModifiedTime = generation.Date;
+                node.SaveTime = node.ModifiedTime = generation.Date;
                 Save();
                 return node;
             }

@@ -622,6 +622,8 @@ namespace VELRINIX
 		  )
 		{
 			Debug.WriteLine(String.Format("curr page = {0}", e.NewCurrPage));
+			// dispScreen moving the pager to a new search's first page is no page change to fetch.
+			if ((e.NewCurrPage - 1) == lPageOffset) return;
 
 			dispProcessingScreen("取得中", true);
 

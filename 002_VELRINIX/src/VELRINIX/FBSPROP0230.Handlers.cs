@@ -108,8 +108,8 @@ namespace VELRINIX
         }
 
         /// <summary>
-        /// Draws a listing: the total is what the earlier pages held plus this page, or the counts
-        /// the reply names when they are larger.
+        /// Draws a listing: the total is what the earlier pages held plus this page, or the whole
+        /// count the reply names (its Result-All-Count header) when that is larger.
         /// </summary>
         private void ShowDirInfo(List<CFolderFileListData> lstData, decimal nReplyCount)
         {
@@ -166,7 +166,7 @@ namespace VELRINIX
                 this.CancelAsync();
                 return;
             }
-            this.ShowDirInfo(this.CreateOnlineDataList(this.m_xmlOnlineDir, out nReplyCount), nReplyCount);
+            this.ShowDirInfo(this.CreateOnlineDataList(this.m_xmlOnlineDir, out nReplyCount), Math.Max(nReplyCount, VELRINIXFolderListInvoke.getResultAllCount(e.RequestResult)));
         }
 
         /// <summary>
@@ -216,7 +216,7 @@ namespace VELRINIX
             }
             if (this.m_xmlSecurityDir.Folders != null) nReplyCount += this.m_xmlSecurityDir.Folders.Count;
             if (this.m_xmlSecurityDir.Files != null) nReplyCount += this.m_xmlSecurityDir.Files.Count;
-            this.ShowDirInfo(this.CreateSecurityDataList(), nReplyCount);
+            this.ShowDirInfo(this.CreateSecurityDataList(), Math.Max(nReplyCount, VELRINIXFolderListInvoke.getResultAllCount(e.RequestResult)));
         }
 
         /// <summary>

@@ -214,7 +214,7 @@ namespace VELRINIX
             this.ComposeItemDataList(this.m_lstSearchList, this.xmlSearchList);
             if (this.xmlSearchList != null && this.xmlSearchList.Folders != null) nReplyCount += this.xmlSearchList.Folders.Count;
             if (this.xmlSearchList != null && this.xmlSearchList.Files != null) nReplyCount += this.xmlSearchList.Files.Count;
-            this.m_nSearchResultCount = Math.Max(this.lPageOffset * 100 + this.m_lstSearchList.Count, decimal.ToInt32(nReplyCount));
+            this.m_nSearchResultCount = Math.Max(this.lPageOffset * 100 + this.m_lstSearchList.Count, Math.Max(decimal.ToInt32(nReplyCount), VELRINIXFolderListInvoke.getResultAllCount(e.RequestResult)));
             this.SetPaging(this.m_nSearchResultCount);
             this.btnSelectFileReg.Enabled = false;
             this.btnSelectFolderFileReg.Enabled = false;

@@ -135,9 +135,19 @@ namespace VELRINIX
             if (m_frm0261 == null || m_frm0261.IsDisposed)
             {
                 m_frm0261 = new FBSPROP0261();
+                m_frm0261.FormClosed += new FormClosedEventHandler(closedProp0261Screen);
             }
             this.Hide();
             m_frm0261.Show1(m_strSessionId, m_strTerminalAuthId, this);
+        }
+
+        /// <summary>The done screen's button closes it with open-form id 60: back to the progress list.</summary>
+        private void closedProp0261Screen(object sender, FormClosedEventArgs e)
+        {
+            if (60 == ((FBSPROP0261)sender).getOpenFormId())
+            {
+                btnBack_Click(sender, e);
+            }
         }
 
         public FBSPROP0260() : base()

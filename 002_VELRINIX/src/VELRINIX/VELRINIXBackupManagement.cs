@@ -649,11 +649,12 @@ namespace VELRINIX
                     this.asyncDisplayDialog(1114, new string(Module1.acuq(velriNixBackupState2Form.getHistoryData())));
                 }
             }
-            // 通知メール（設定が有効な場合のみ送信される）。SMTPの応答を待つため画面のスレッドでは送らない
+            // 通知メール（設定が有効で、すべて正常に完了したのではない場合のみ送信される）。SMTPの応答を待つため画面のスレッドでは送らない
             VELRINIX.HistoryData* p_cNoticeHistory = velriNixBackupState2Form.getHistoryData();
-            string sNoticeTitle = "バックアップ完了：" + new string(p_cNoticeHistory->BackupFolder);
+            string sNoticeTitle = "バックアップ結果：" + new string(p_cNoticeHistory->BackupFolder);
             string sNoticeBody = "バックアップフォルダ：" + new string(p_cNoticeHistory->BackupFolder) + "\r\n開始：" + new string(p_cNoticeHistory->StartDate) + "\r\n終了：" + new string(p_cNoticeHistory->EndDate) + "\r\nファイル数：" + p_cNoticeHistory->FileCount + (velriNixBackupState2Form.getErrorSkipFlg() ? "\r\nエラーのためスキップしたファイルがあります。" : "");
-            System.Threading.ThreadPool.QueueUserWorkItem(delegate { VELRINIX.NotifyMail.SendBackupNotice(sNoticeTitle, sNoticeBody); });
+            if ('1' != p_cNoticeHistory->Status)
+                System.Threading.ThreadPool.QueueUserWorkItem(delegate { VELRINIX.NotifyMail.SendBackupNotice(sNoticeTitle, sNoticeBody); });
             velriNixBackupState2Form = null;
         }
 

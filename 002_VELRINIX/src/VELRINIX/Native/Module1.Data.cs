@@ -47,10 +47,8 @@ namespace VELRINIX
 
         public static bool isSecuritySpaceFile(FileData* p, LoginData* pLogin) { return p != null && p->StorageFolder == '3'; }
         public static bool actd(FileData* p, LoginData* pLogin) { return isSecuritySpaceFile(p, pLogin); }
-        public static bool flsd_is_mystorage(FileData* p, LoginData* pLogin)
-        {
-            return p != null && pLogin != null && 0 == string.CompareOrdinal(new string(p->RootAccountId), new string(pLogin->RootAccountId));
-        }
+        /// <summary>Whether the entry's tree node is in the security space tree (else the online storage tree).</summary>
+        public static bool flsd_is_mystorage(FileData* p, LoginData* pLogin) { return isSecuritySpaceFile(p, pLogin); }
         /// <summary>Manual-backup folder (storage sub folder '2').</summary>
         public static bool acte(FileData* p) { return p->StorageSubFolder == '2'; }
         public static bool isFileDataShortcut(FileData* p) { return p->FileType == 's'; }
