@@ -305,4 +305,33 @@ public unsafe class FileOperationTests : IDisposable
         Assert.True(m_session.List(sub).ContainsKey("a.txt"));
         Assert.True(m_session.List(m_session.MyFolderId).ContainsKey("a.txt"));
     }
+
+    [Fact]
+    public void CutAndPaste_IntoASecuritySpaceFolder_LeavesTheOnlineTree()
+    {
+        string backup = ((CUploadFolder)new CInterfaceUploadFolder { SessionId = m_session.SessionId, TargetFolder = FolderType.Backup }.SyncRequest().XmlData).FileId;
+        string vm = m_session.CreateFolder(backup, "vm");
+        string sub = m_session.CreateFolder(m_session.MyFolderId, "sub");
+        using (VELRINIXFolderListForm form = m_session.NewFolderListForm())
+        {
+            form.setBackupManagement(new VELRINIXBackupManagement());
+            form.setRestoreManagement(new VELRINIXRestoreManagement());
+            form.m_p_cWindowSettings = NativeMemory.New<WindowSettings>();
+            form.Show();
+            StorageSession.Pump(() => null != form.m_p_cFileListFileData && !form.bwFileList.IsBusy && 1 == form.trvSecuritySpace.Nodes.Count && !form.bwGetManualSecuritySpace.IsBusy);
+            TreeNode my = form.trvOnlineStorage.Nodes[0].Nodes.Cast<TreeNode>().Single(n => "マイフォルダ" == n.Text);
+            TreeNode area = form.trvSecuritySpace.Nodes[0].Nodes[0];
+            my.Expand();
+            area.Expand();
+            StorageSession.Pump(() => 1 == my.Nodes.Count && "sub" == my.Nodes[0].Text && 1 == area.Nodes.Count && "vm" == area.Nodes[0].Text);
+            form.lvFileList.Items.Cast<ListViewItem>().Single(i => "sub" == i.Text).Selected = true;
+            form.cutInFileList(form.lvFileList);
+            form.pasteInSecuritySpace(form.trvSecuritySpace, (VELRINIXTreeNode)area.Nodes[0]);
+            StorageSession.Pump(() => !form.bwMove.IsBusy);
+            Application.DoEvents();
+            Assert.Empty(my.Nodes);
+        }
+        CRequestResult inside = new CInterfaceGetSecurityFileFolderList { SessionId = m_session.SessionId, ParentFileId = vm }.SyncRequest();
+        Assert.Equal(sub, ((CSecurityFileFolderListRoot)inside.XmlData).Folders.Folder.Single().FileId);
+    }
 }

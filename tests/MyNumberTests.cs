@@ -130,7 +130,7 @@ public class MyNumberTests : IDisposable
     }
 
     [Fact]
-    public void Registration_WithTwoFamilyMembers_ConfirmationMasksTheNumber()
+    public void Registration_WithTwoFamilyMembers_ConfirmationMasksTheNumber_FormRefusesEmptyAndBadMail()
     {
         string id = Register("001", "山田", "総務", "花子", "次郎");
         CMyNumberEmployeeRoot root = Employee(id);
@@ -144,10 +144,17 @@ public class MyNumberTests : IDisposable
         Assert.Equal(2, StorageSession.Field<Control>(confirmation, "fi").Controls.OfType<FBSPROP0211_FamilyMemberInfo>().Count());
         confirmation.Dispose();
 
-        Assert.Equal(409, new CInterfaceMyNumberCreateEmployee { SessionId = m_session, ControlNumber = "001", LastName = "x", FirstName = "y",
-            LastNameKana = "x", FirstNameKana = "y", Email = "a@example.com" }.SyncRequest().ResponseStatusCode);
-        Assert.Equal(400, new CInterfaceMyNumberCreateEmployee { SessionId = m_session, ControlNumber = "002", LastName = "x", FirstName = "y",
-            LastNameKana = "x", FirstNameKana = "y", Email = "not-a-mail" }.SyncRequest().ResponseStatusCode);
+        // The form's own checks: 次へ needs every required field; a malformed mail address is refused.
+        FBSPROP0210_SelfInfo form = new FBSPROP0210_SelfInfo();
+        foreach (string[] field in new[] { new[] { "txtControlNumber", "002" }, new[] { "txtLastName", "佐藤" }, new[] { "txtLastNameKana", "サトウ" },
+            new[] { "txtFirstNameKana", "ジロウ" }, new[] { "txtEmail", "not-a-mail" }, new[] { "txtEmail2", "not-a-mail" } })
+            StorageSession.Field<TextBox>(form, field[0]).Text = field[1];
+        Assert.False(form.ValidRequired());
+        StorageSession.Field<TextBox>(form, "txtFirstName").Text = "次郎";
+        Assert.True(form.ValidRequired());
+        List<string> lstParam = new List<string>();
+        Assert.Equal(Bratadex.VELRINIXMessageCode.MEPCP106, form.ValidFormat(ref lstParam));
+        form.Dispose();
     }
 
     [Fact]
@@ -185,21 +192,37 @@ public class MyNumberTests : IDisposable
     }
 
     [Fact]
-    public void EmployeeListScreen_ListsRowsWithFamilies_CheckAllChecksEveryRow()
+    public void EmployeeListScreen_ListsRowsWithFamilies_CheckAllChecksEveryRow_CheckedExportNeedsAChecked_CollectionForCheckedEmployees()
     {
         Register("001", "山田", "総務", "花子");
         FBSPROP0050 screen = new FBSPROP0050();
-        StorageSession.Call(screen, "MyNumberGetEmployeeList_OnAsyncRequestResultRetrieved", null,
-            Result(new CInterfaceMyNumberGetEmployeeList { SessionId = m_session, Limit = 1000 }));
+        // The page is listed again; the "checked targets" entry of the export menu follows the checks.
+        Func<bool> checkedEntry = () =>
+        {
+            StorageSession.Call(screen, "MyNumberGetEmployeeList_OnAsyncRequestResultRetrieved", null,
+                Result(new CInterfaceMyNumberGetEmployeeList { SessionId = m_session, Limit = 1000 }));
+            return StorageSession.Field<ToolStripMenuItem>(StorageSession.Field<Control>(screen, "mbSaveCsv"), "tsmiCommand3").Enabled;
+        };
+        Assert.False(checkedEntry());
         List<CEmployee> rows = StorageSession.Field<List<CEmployee>>(screen, "m_lstEmployee");
         Assert.Equal(new[] { 0, 1 }, rows.Select(r => r.ControlKind));
         StorageSession.Call(screen, "btnCheckOnAll_OnCommand", null, null);
         Assert.True(rows.All(r => r.Checked));
+        Assert.True(checkedEntry());
+        // A collection request for the checked targets starts with the employees among them only.
+        typeof(FBSPROP0050).GetField("m_strSessionId", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(screen, m_session);
+        typeof(FBSPROP0050).GetField("m_enumCommandTarget", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(screen, Bratadex.CommandTarget.Checked);
+        StorageSession.Call(screen, "WriteCsv", new CInterfaceMyNumberGetEmployeeList { SessionId = m_session, Limit = 0 }.SyncRequest().XmlData, 1);
+        FBSPROP0120 request = StorageSession.Field<FBSPROP0120>(screen, "m_frm0120");
+        Assert.Equal("001", StorageSession.Field<List<CMNCollectionTarget>>(request, "m_lstClcTgt").Single().ControlNumber);
+        request.Dispose();
+        StorageSession.Call(screen, "btnCheckOffAll_OnCommand", null, null);
+        Assert.False(checkedEntry());
         screen.Dispose();
     }
 
     [Fact]
-    public void CsvImport_BadLineShowsItsError_GoodFileIsImported()
+    public void CsvImport_BadLineShowsItsError_ElevenDependantsRefused_GoodFileIsImported()
     {
         string path = Path.Combine(m_folder, "import.csv");
         File.WriteAllText(path, "1,001,総務,山田,太郎,ヤマダ,タロウ,123456789018,t@example.com,東京都,1980/1/1,山田,花子,ヤマダ,ハナコ,,2010/1/1\n"
@@ -208,6 +231,10 @@ public class MyNumberTests : IDisposable
         CMyNumberEmployeeCsvImportRoot root = (CMyNumberEmployeeCsvImportRoot)import.SyncRequest().XmlData;
         FBSPROP0221 confirmation = new FBSPROP0221();
         Assert.Equal("氏名(名)が入力されていません。（2行目）", confirmation.ComposeImportErrorMessage(root.Errors.Error.Single()));
+        string limit = Path.Combine(m_folder, "limit.csv");
+        File.WriteAllText(limit, "1,003,総務,田中,一郎,タナカ,イチロウ,,u@example.com,,1990/1/1" + string.Concat(Enumerable.Repeat(",田中,花子,タナカ,ハナコ,,2010/1/1", 11)) + "\n");
+        root = (CMyNumberEmployeeCsvImportRoot)new CInterfaceMyNumberEmployeeCsvImport { SessionId = m_session, FilePath = limit }.SyncRequest().XmlData;
+        Assert.Equal("CSVファイルの形式が正しくありません。（1行目）", confirmation.ComposeImportErrorMessage(root.Errors.Error.Single()));
         confirmation.Dispose();
 
         File.WriteAllText(path, File.ReadAllText(path).Replace("佐藤,,", "佐藤,次郎,"));
@@ -358,19 +385,39 @@ public class MyNumberTests : IDisposable
 
         string id = Register("001", "山田", "総務");
         string start = DateTime.Today.ToString("yyyy/MM/dd"), end = DateTime.Today.AddDays(20).ToString("yyyy/MM/dd");
-        Assert.Equal(200, new CInterfaceMyNumberCreateRequest { SessionId = m_session, Title = "年末調整", Purpose = "目的",
-            EmployeeId = new List<string> { id }, RequestStart = start, RequestEnd = end }.SyncRequest().ResponseStatusCode);
-        CMyNumberRequestListRoot list = (CMyNumberRequestListRoot)new CInterfaceMyNumberGetRequestList { SessionId = m_session, Title = "年末" }.SyncRequest().XmlData;
-        string requestId = list.Requests.Request.Single().RequestId;
+        foreach (string title in new[] { "年末調整" }.Concat(Enumerable.Range(1, 100).Select(i => "定例" + i)))
+        {
+            Assert.Equal(200, new CInterfaceMyNumberCreateRequest { SessionId = m_session, Title = title, Purpose = "目的",
+                EmployeeId = new List<string> { id }, RequestStart = start, RequestEnd = end }.SyncRequest().ResponseStatusCode);
+        }
+        // The status list: page 2 of 2 holds the oldest request; a title search from there lists only it.
+        FBSPROP0100 status = new FBSPROP0100();
+        typeof(FBSPROP0100).GetField("m_strSessionId", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(status, m_session);
+        StorageSession.Call(status, "Form_Load", null, EventArgs.Empty);
+        FBSPROP0050_Page pager = StorageSession.Field<FBSPROP0050_Page>(status, "pgPaging");
+        pager.btnNext_OnCommand(null, null);
+        Assert.Equal("年末調整", StorageSession.Field<List<CMNCollectionState>>(status, "m_lstCollectionState").Single().Title);
+        StorageSession.Field<TextBox>(status, "txtSearchTitle").Text = "年末";
+        StorageSession.Call(status, "btnSearchTitle_Click", null, EventArgs.Empty);
+        string requestId = StorageSession.Field<List<CMNCollectionState>>(status, "m_lstCollectionState").Single().RequestID;
+        Assert.Equal(1, pager.CurrPage);
         CMyNumberRequestRoot progress = (CMyNumberRequestRoot)new CInterfaceMyNumberGetRequest { SessionId = m_session, RequestId = requestId,
             Filters = new List<int> { 0 } }.SyncRequest().XmlData;
         Assert.Equal(1, decimal.ToInt32(progress.Employees.Total));
 
         Assert.Equal(200, new CInterfaceMyNumberEditRequest { SessionId = m_session, RequestId = requestId, EmployeeId = new List<string> { id },
             RequestStart = start, RequestEnd = DateTime.Today.AddDays(10).ToString("yyyy/MM/dd") }.SyncRequest().ResponseStatusCode);
-        Assert.Equal(200, new CInterfaceMyNumberResetRequestPassword { SessionId = m_session, RequestId = requestId, EmployeeId = id }.SyncRequest().ResponseStatusCode);
+        // The password reset's done screen returns to the list it came from.
+        FBSPROP0260 reset = new FBSPROP0260();
+        reset.Show1(m_session, null, requestId, new CMNCollectionTarget { EmployeeId = id }, status);
+        StorageSession.Call(reset, "MyNumberResetRequestPassword_OnAsyncRequestResultRetrieved", null,
+            Result(new CInterfaceMyNumberResetRequestPassword { SessionId = m_session, RequestId = requestId, EmployeeId = id }));
+        StorageSession.Call(StorageSession.Field<FBSPROP0261>(reset, "m_frm0261"), "btnBackTitle_Click", null, EventArgs.Empty);
+        Assert.True(status.Visible);
+        reset.Dispose();
+        status.Dispose();
         Assert.Equal(200, new CInterfaceMyNumberDeleteRequest { SessionId = m_session, RequestId = requestId }.SyncRequest().ResponseStatusCode);
-        list = (CMyNumberRequestListRoot)new CInterfaceMyNumberGetRequestList { SessionId = m_session }.SyncRequest().XmlData;
+        CMyNumberRequestListRoot list = (CMyNumberRequestListRoot)new CInterfaceMyNumberGetRequestList { SessionId = m_session, Title = "年末" }.SyncRequest().XmlData;
         Assert.Equal(1, list.Requests.Request.Single().Cancel);
     }
 

@@ -55,9 +55,9 @@ namespace Bratadex
     			// while m_p_cLoginData below is still overwritten, so the two can disagree.
     			if (pLoginData != null && (*pLoginData).strSessionId != null)
     			{
-    				// Copies the session ID into a managed string so it stays readable even after
+    				// Copies the login ID into a managed string so it stays readable even after
     				// the login data behind the pointer changes.
-    				LoginId = new string((*pLoginData).strSessionId);
+    				LoginId = new string((*pLoginData).szLoginId);
     			}
 
 				// ログイン情報をセットする。

@@ -46,7 +46,7 @@ namespace VELRINIX
         /// <summary>
         /// メモリイメージ作成用コンテキスト
         /// </summary>
-        public readonly CAfxMemDC m_memDC;
+        public readonly CAfxMemDC m_memDC = new CAfxMemDC();
 
         /// <summary>
         /// コンポーネント

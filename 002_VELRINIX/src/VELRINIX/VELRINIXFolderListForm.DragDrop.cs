@@ -274,7 +274,8 @@ namespace VELRINIX
 					return iRet;
 				}
 				iRet = asyncMove(m_a_oSourceFileList, m_p_cSourceParentFileData, p_cToFileData, m_iSourceControl, iToControl, 1);
-				releaseSourceFileList();
+				// The move's worker owns the cut entries now and releases them when they have left the trees.
+				m_a_oSourceFileList = null;
 				return iRet;
 			}
 			if (isCopying())

@@ -417,8 +417,12 @@ namespace VELRINIX
 			aState = (object[])e.UserState;
 			if (-1 == (int)aState[0])
 			{
-				// Moved folders leave their old place in the trees.
+				// Moved folders leave their old place in the trees; the moved entries are then released.
 				deleteTreeNode(trvOnlineStorage, trvSecuritySpace, (object[])aState[1], false);
+				foreach (object oItem in (object[])aState[1])
+				{
+					((IDisposable)oItem).Dispose();
+				}
 			}
 		}
 

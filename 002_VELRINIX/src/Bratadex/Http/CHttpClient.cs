@@ -20,6 +20,17 @@ namespace Bratadex.Http
         /// </summary>
         private const string MultipartBoundary = "----------ThIs_Is_tHe_bouNdaRY";
 
+        /// <summary>
+        /// Mono's GetResponse waits for a task that needs a free pool thread, so a page of
+        /// thumbnail downloads, each blocking a pool thread, left none to finish any request.
+        /// </summary>
+        static CHttpClient()
+        {
+            int nWorker, nPort;
+            System.Threading.ThreadPool.GetMinThreads(out nWorker, out nPort);
+            System.Threading.ThreadPool.SetMinThreads(Math.Max(nWorker, 200), nPort);
+        }
+
         public static CRequestResult RequestSync(CRequestParam rp)
         {
             return CHttpClient.RequestMessage(rp);

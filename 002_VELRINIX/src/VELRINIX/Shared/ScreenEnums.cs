@@ -11,14 +11,17 @@ namespace VELRINIX
         Hide,
     }
 
-    /// <summary>Where a file of a my-number record comes from.</summary>
+    /// <summary>
+    /// Where a file of a my-number record comes from. The edit screen's preview takes 1 and 2 for
+    /// the files the service holds; the detail screen names the record's files Workflow.
+    /// </summary>
     public enum SourceLocation
     {
         Default,
-        Local,
         Online,
         MyNumber,
-        Workflow,
+        Local,
+        Workflow = MyNumber,
     }
 
     public enum FileImageBoxMode
@@ -150,11 +153,14 @@ namespace VELRINIX
         CLOSE_SOURCE_LOGOUT = 5,
     }
 
-    /// <summary>Menu state numbers of FBSPROP0050_MenuButton.SetToolStripMenuEnabled.</summary>
+    /// <summary>
+    /// Menu command numbers of FBSPROP0050_MenuButton.SetToolStripMenuEnabled: CheckOff is the
+    /// checked-targets entry (3), CheckOn the searched-targets entry (2).
+    /// </summary>
     public static class ButtonState
     {
-        public const int CheckOff = 0;
-        public const int CheckOn = 1;
+        public const int CheckOff = 3;
+        public const int CheckOn = 2;
     }
 
     partial class VELRINIXCommon
