@@ -285,6 +285,25 @@ public unsafe class FileOperationTests : IDisposable
     }
 
     [Fact]
+    public void DragMove_DroppedOnAFolderOfTheList_MovesAfterTheDrop()
+    {
+        string sub = m_session.CreateFolder(m_session.MyFolderId, "sub");
+        string a = m_session.Upload(m_session.MyFolderId, m_session.LocalFile("a.txt", "a"));
+        using (VELRINIXFolderListForm form = m_session.NewFolderListForm())
+        {
+            form.m_p_cFileListFileData = m_session.Item(m_session.MyFolderId).getFileData();
+            IntPtr hWnd = form.lvFileList.Handle;
+            form.lvFileList.Items.Add(m_session.Item(sub)).Selected = true;
+            form.m_dropItems = new object[] { m_session.Item(a) };
+            form.m_iDropSourceControl = form.m_iDropTargetControl = 3;
+            form.lvFileList_DragDrop(form.lvFileList, new DragEventArgs(new DataObject(), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+            StorageSession.Pump(() => null == form.m_dropItems && !form.bwMove.IsBusy);
+        }
+        Assert.Equal(new[] { "sub" }, m_session.List(m_session.MyFolderId).Keys.ToArray());
+        Assert.True(m_session.List(sub).ContainsKey("a.txt"));
+    }
+
+    [Fact]
     public void CopyAndPaste_CopiesTheEntriesIntoTheFolder()
     {
         string sub = m_session.CreateFolder(m_session.MyFolderId, "sub");

@@ -272,7 +272,7 @@ public class MyNumberTests : IDisposable
         Assert.DoesNotContain("123456789018", Encoding.GetEncoding(932).GetString(data));
     }
 
-    private CRequestResult Edit(string id, string myNumber, string imagePath)
+    private CRequestResult Edit(string id, string myNumber, string imagePath, string relationFileId = null)
     {
         CMyNumberEmployeeEmployee e = Employee(id).Employee;
         CInterfaceMyNumberEditEmployee edit = new CInterfaceMyNumberEditEmployee
@@ -283,6 +283,7 @@ public class MyNumberTests : IDisposable
                 new CInterfaceDataMyNumberEmployeeFile { FileName = Path.GetFileName(imagePath), FileData = File.ReadAllBytes(imagePath).ToList() } },
             FamilyList = e.Families.FamilyList.Select(f => new CInterfaceDataMyNumberEmployeeFamily { FamilyId = f.FamilyId, LastName = f.LastName,
                 FirstName = f.FirstName, LastNameKana = f.LastNameKana, FirstNameKana = f.FirstNameKana, Birthday = f.Birthday }).ToList(),
+            RelationFileList = relationFileId == null ? null : new List<CInterfaceDataMyNumberEmployeeFile> { new CInterfaceDataMyNumberEmployeeFile { FileId = relationFileId } },
         };
         return edit.SyncRequest();
     }
@@ -305,6 +306,21 @@ public class MyNumberTests : IDisposable
         {
             Assert.Equal(20, page.Width);
         }
+        // The detail screen opens the stored image in the page viewer, which counts its pages.
+        FBSPROP0060 detail = new FBSPROP0060();
+        typeof(FBSPROP0060).GetField("m_strSessionId", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(detail, m_session);
+        int nPages = 0, nTicks = 0;
+        Timer closer = new Timer { Interval = 100 };
+        closer.Tick += (s, e) =>
+        {
+            FBSPROP0290 viewer = Application.OpenForms.OfType<FBSPROP0290>().FirstOrDefault();
+            if (viewer != null && (!StorageSession.Field<Label>(viewer, "lblCalculating").Visible && (nPages = viewer.CountPage()) > 0 || ++nTicks > 200)) viewer.Close();
+        };
+        closer.Start();
+        StorageSession.Call(detail, "EmployeeInfo_OnPreviewFile", new PictureBox(), new Bratadex.EventArgs.CPreviewFileEventArgs(null, fileId, SourceLocation.MyNumber, true));
+        closer.Stop();
+        Assert.Equal(1, nPages);
+        detail.Dispose();
 
         Assert.Equal(200, new CInterfaceMyNumberDeleteEmployee { SessionId = m_session, EmployeeId = id }.SyncRequest().ResponseStatusCode);
         Assert.Equal(404, new CInterfaceMyNumberGetEmployee { SessionId = m_session, EmployeeId = id }.SyncRequest().ResponseStatusCode);
@@ -345,11 +361,13 @@ public class MyNumberTests : IDisposable
     public void FilePicker_ListsAnOnlineFolder_HandsBackTheChosenFile()
     {
         string fileId = UploadImage("card.png");
+        UploadImage("license.png");
         string myFolder = ((CUploadFolder)new CInterfaceUploadFolder { SessionId = m_session, TargetFolder = FolderType.My }.SyncRequest().XmlData).FileId;
         FBSPROP0230 picker = new FBSPROP0230();
         typeof(FBSPROP0230).GetField("m_strSessionId", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(picker, m_session);
         StorageSession.Call(picker, "m_GetOnlineDirInfo_AsyncRequestRetrieved1", null,
-            Result(new CInterfaceGetFileFolderList { SessionId = m_session, ParentFileId = myFolder, Limit = 100 }));
+            Result(new CInterfaceGetFileFolderList { SessionId = m_session, ParentFileId = myFolder, Limit = 1 }));
+        Assert.Equal(2, StorageSession.Field<int>(picker, "m_nResultAllCount"));
         var listed = StorageSession.Field<List<Bratadex.FolderFileListData.CFolderFileListData>>(picker, "m_lstGetAllList");
         listed.Single(d => d.FileId == fileId).SelectFlg = 1;
         string[] chosen = (string[])((object[])StorageSession.Call(picker, "CreateSelectDatas", false)).Single();
@@ -425,6 +443,7 @@ public class MyNumberTests : IDisposable
     public void Review_SentInNumberApproved_SendBackNeedsAReason()
     {
         string id = Register("001", "山田", "総務");
+        Edit(id, null, null, UploadImage("doc.png"));
         new CInterfaceMyNumberCreateRequest { SessionId = m_session, Title = "t", Purpose = "p", EmployeeId = new List<string> { id },
             RequestStart = DateTime.Today.ToString("yyyy/MM/dd"), RequestEnd = DateTime.Today.AddDays(5).ToString("yyyy/MM/dd") }.SyncRequest();
         string requestId = ((CMyNumberRequestListRoot)new CInterfaceMyNumberGetRequestList { SessionId = m_session }.SyncRequest().XmlData).Requests.Request[0].RequestId;
@@ -435,17 +454,24 @@ public class MyNumberTests : IDisposable
             collect.UploadString(m_server.BaseAddress + "/service/velrinix/mynumber/collect/" + requestId + "/" + id, "password=" + password + "&mynumber=123456789018");
         }
 
-        FBSPROP0270 sendBack = new FBSPROP0270();
+        Assert.NotEqual(RequestStatus.Success, new CInterfaceMyNumberEmployee { SessionId = m_session, RequestId = requestId, EmployeeId = id,
+            Authentication = 0, RemandComment = "" }.SyncRequest().RequestStatus);
+
+        // The send-back screen opens from the review of the submission and returns to the progress without an error.
+        VELRINIXExForm progressScreen = new VELRINIXExForm();
+        FBSPROP0060 review = new FBSPROP0060();
+        Assert.True(review.Show2(m_session, null, id, requestId, "t", 1, progressScreen));
+        StorageSession.Call(review, "btnRemand_OnCommand", null, null);
+        FBSPROP0270 sendBack = Application.OpenForms.OfType<FBSPROP0270>().Single();
         TextBox reason = StorageSession.Field<TextBox>(sendBack, "txtRemandComment");
         reason.Text = "理由";
         Assert.True(StorageSession.Field<Control>(sendBack, "btnRemand").Enabled);
         reason.Text = "";
         Assert.False(StorageSession.Field<Control>(sendBack, "btnRemand").Enabled);
-        sendBack.Dispose();
-        Assert.NotEqual(RequestStatus.Success, new CInterfaceMyNumberEmployee { SessionId = m_session, RequestId = requestId, EmployeeId = id,
-            Authentication = 0, RemandComment = "" }.SyncRequest().RequestStatus);
-        Assert.Equal(200, new CInterfaceMyNumberEmployee { SessionId = m_session, RequestId = requestId, EmployeeId = id,
-            Authentication = 0, RemandComment = "画像が不鮮明です" }.SyncRequest().ResponseStatusCode);
+        reason.Text = "画像が不鮮明です";
+        Assert.Equal(0, Boxes(() => { StorageSession.Call(sendBack, "btnRemand_OnCommand", null, null); StorageSession.Pump(() => sendBack.IsDisposed); }));
+        Assert.True(review.IsDisposed && progressScreen.Visible);
+        progressScreen.Dispose();
         Assert.Equal("画像が不鮮明です", Employee(id).Employee.RemandComment);
         Assert.Equal(200, new CInterfaceMyNumberEmployee { SessionId = m_session, RequestId = requestId, EmployeeId = id, Authentication = 1 }.SyncRequest().ResponseStatusCode);
         CMyNumberRequestRoot progress = (CMyNumberRequestRoot)new CInterfaceMyNumberGetRequest { SessionId = m_session, RequestId = requestId }.SyncRequest().XmlData;

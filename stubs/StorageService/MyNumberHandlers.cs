@@ -481,7 +481,7 @@ namespace StorageService
                 Node node = call.Store.Get(call.Account, part.Text);
                 if (node == null) return "relation file";
                 p.Relations.Add(new MnRelation { FileId = node.Id, FilePath = call.Store.PathOf(node, false), FileIdPath = call.Store.PathOf(node, true),
-                    Folder = node.IsFolder ? 1 : 0, Preview = node.IsImage ? 1 : 0, AccountId = node.AccountId, LoginId = call.Account.LoginId });
+                    Folder = node.IsFolder ? 1 : 0, Preview = PreviewHandlers.Supports(node) ? 1 : 0, AccountId = node.AccountId, LoginId = call.Account.LoginId });
             }
             return error;
         }

@@ -140,6 +140,14 @@ namespace VELRINIX
 			btnBack_OnCommand(this, null);
 		}
 
+		/// <summary>
+		/// Back to the calling screen as the back button does; FBSPROP0270 returns through it after a send-back.
+		/// </summary>
+		internal void Back()
+		{
+			btnBack_OnCommand(this, null);
+		}
+
 		private void EmployeeInfo_OnVELRINIXFileLinkClicked(object sender, Bratadex.EventArgs.CFBSFileLinkClickedEventArgs e)
 		{
 			MyNumberFileLink.Open(m_strSessionId, m_strTerminalAuthId, e, this);

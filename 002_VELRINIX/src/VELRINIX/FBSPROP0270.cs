@@ -746,7 +746,8 @@ namespace VELRINIX
         }
 
         /// <summary>
-        /// 差し戻しの結果: on success the review screen comes back with the record read again.
+        /// 差し戻しの結果: on success the review screen goes back to the request's progress, which is
+        /// read again, as approve and deny do.
         /// </summary>
         private void MyNumberEmployee_OnAsyncRequestResultRetrieved(object sender, CRequestResultRetrievedEventArgs e)
         {
@@ -757,17 +758,11 @@ namespace VELRINIX
             {
                 return;
             }
-            if (this.m_frmBackTo != null && !this.m_frmBackTo.IsDisposed)
+            frmReview = this.m_frmBackTo as FBSPROP0060;
+            if (frmReview != null && !frmReview.IsDisposed)
             {
-                this.m_frmBackTo.setLocation(this.Location);
-                this.m_frmBackTo.Location = this.Location;
-                this.m_frmBackTo.Show();
-                this.m_frmBackTo.Activate();
-                frmReview = this.m_frmBackTo as FBSPROP0060;
-                if (frmReview != null)
-                {
-                    frmReview.GetEmployee();
-                }
+                frmReview.Location = this.Location;
+                frmReview.Back();
             }
             this.Close();
         }

@@ -55,6 +55,22 @@ namespace VELRINIX
 
         #endregion
 
+        /// <summary>
+        /// Builds the strip and joins its buttons, canvas and own size and state to the handlers
+        /// below.
+        /// </summary>
+        public FBSPROP0290_ThumbnailView()
+        {
+            InitializeComponent();
+            this.EnabledChanged += new EventHandler(this.OnEnableChanged);
+            this.Resize += new EventHandler(this.OnResize);
+            this.picCanvas.Resize += new EventHandler(this.OnCanvasResize);
+            this.picCanvas.Paint += new PaintEventHandler(this.OnCanvasPaint);
+            this.picCanvas.MouseDown += new MouseEventHandler(this.OnCanvasMouseDown);
+            this.btnL.Click += new EventHandler(this.OnLButtonClick);
+            this.btnR.Click += new EventHandler(this.OnRButtonClick);
+        }
+
         #region パブリック・メソッド
 
         /// <summary>
