@@ -119,12 +119,20 @@ public unsafe class StorageSession : IDisposable
 
     public static object Call(object target, string method, params object[] args)
     {
-        return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        for (Type type = target.GetType(); ; type = type.BaseType)
+        {
+            MethodInfo found = type.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+            if (found != null) return found.Invoke(target, args);
+        }
     }
 
     public static T Field<T>(object target, string name)
     {
-        return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        for (Type type = target.GetType(); ; type = type.BaseType)
+        {
+            FieldInfo found = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+            if (found != null) return (T)found.GetValue(target);
+        }
     }
 }
 

@@ -19,9 +19,9 @@ namespace VELRINIX
 		private System.Windows.Forms.Panel pnlBottom;
 		private VELRINIXImageLabelButton btnDownload;
 		private VELRINIXImageLabelButton btnCancel;
-		private System.Windows.Forms.Label label1;
+		protected System.Windows.Forms.Label label1;
 		private System.Windows.Forms.Label lblFilePath;
-		private System.Windows.Forms.ListView lvGeneration;
+		protected System.Windows.Forms.ListView lvGeneration;
 		private System.Windows.Forms.ColumnHeader clhTargetDate;
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.TextBox txtDownloadPath;
@@ -207,7 +207,7 @@ namespace VELRINIX
 		/// 世代とダウンロード先が選ばれている時だけダウンロードボタンを活性にする
 		/// </summary>
 		// --------------------------------------
-		private void changeDownloadEnabled()
+		protected void changeDownloadEnabled()
 		{
 			this.btnDownload.Enabled = ( 0 < lvGeneration.SelectedIndices.Count && 0 < txtDownloadPath.Text.Trim().Length );
 		}
@@ -249,11 +249,21 @@ namespace VELRINIX
 			}
 			this.btnDownload.Enabled = false;
 			nIndex = lvGeneration.SelectedIndices[0];
-			m_sTargetDate = m_lstTargetDate[nIndex];
+			keepSelection( nIndex );
 			m_sDownloadPath = txtDownloadPath.Text.Trim();
 			m_bExecFlg = true;
 			this.Visible = false;
 			this.closeSelf( false );
+		}
+
+		// --------------------------------------
+		/// <summary>
+		/// 一覧で選ばれた行（nIndex）の値を保持する
+		/// </summary>
+		// --------------------------------------
+		protected virtual void keepSelection( int nIndex )
+		{
+			m_sTargetDate = m_lstTargetDate[nIndex];
 		}
 
 		protected override void Dispose( [MarshalAs( UnmanagedType.U1 )] bool bDisposing )
