@@ -223,10 +223,7 @@ public unsafe class AutoDeleteTests : IDisposable
     /// <summary>A local SMTP server (Debian's python3-aiosmtpd) keeping what it receives in mailbox/new.</summary>
     public static Process StartSmtp(string mailbox, out int port)
     {
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
+        port = StorageSession.FreePort();
         Process smtp = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-m aiosmtpd -n -l 127.0.0.1:" + port + " -c aiosmtpd.handlers.Mailbox " + mailbox) { UseShellExecute = false });
         int iPort = port;
         StorageSession.Pump(() =>

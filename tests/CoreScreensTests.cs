@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
@@ -31,15 +29,7 @@ public unsafe class CoreScreensTests : IDisposable
         m_config = Path.Combine(Path.GetTempPath(), "core-config-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(m_config);
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_config);
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        m_server = new StorageService.Server(port, m_storage);
-        m_server.Start();
-        CInterface.Domain = m_server.BaseAddress;
-        CInterface.UserAgent = "CoreScreensTests";
-        CInterface.Protocol = '2';
+        m_server = StorageSession.StartServer(m_storage, "CoreScreensTests");
     }
 
     public void Dispose()

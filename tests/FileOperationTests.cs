@@ -32,15 +32,7 @@ public unsafe class StorageSession : IDisposable
         DataFolder = Path.Combine(Path.GetTempPath(), "storage-test-" + Guid.NewGuid().ToString("N"));
         LocalFolder = Path.Combine(Path.GetTempPath(), "local-test-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(LocalFolder);
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        Server = new StorageService.Server(port, DataFolder);
-        Server.Start();
-        CInterface.Domain = Server.BaseAddress;
-        CInterface.UserAgent = "FileOperationTests";
-        CInterface.Protocol = '2';
+        Server = StorageSession.StartServer(DataFolder, "FileOperationTests");
         CInterfaceImageAuthLogin login = new CInterfaceImageAuthLogin { LoginId = "tester", Password = "tester-pass" };
         login.SyncRequest();
         SessionId = login.SessionId;
@@ -55,6 +47,27 @@ public unsafe class StorageSession : IDisposable
         Server.Stop();
         Directory.Delete(DataFolder, true);
         Directory.Delete(LocalFolder, true);
+    }
+
+    /// <summary>A port that nothing on this machine listens on.</summary>
+    public static int FreePort()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
+
+    /// <summary>stubs/StorageService on a free port over dataFolder, with the program's transport pointed at it.</summary>
+    public static StorageService.Server StartServer(string dataFolder, string userAgent)
+    {
+        StorageService.Server server = new StorageService.Server(FreePort(), dataFolder);
+        server.Start();
+        CInterface.Domain = server.BaseAddress;
+        CInterface.UserAgent = userAgent;
+        CInterface.Protocol = '2';
+        return server;
     }
 
     /// <summary>The main screen with this session, not shown.</summary>

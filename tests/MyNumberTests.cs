@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
 using Bratadex.Data;
@@ -30,15 +29,7 @@ public class MyNumberTests : IDisposable
     public MyNumberTests()
     {
         m_folder = Path.Combine(Path.GetTempPath(), "mynumber-test-" + Guid.NewGuid().ToString("N"));
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        m_server = new StorageService.Server(port, m_folder);
-        m_server.Start();
-        CInterface.Domain = m_server.BaseAddress;
-        CInterface.UserAgent = "MyNumberTests";
-        CInterface.Protocol = '2';
+        m_server = StorageSession.StartServer(m_folder, "MyNumberTests");
         m_session = LogIn("mynumber", "mynumber-pass");
     }
 

@@ -4,8 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -34,15 +32,7 @@ public unsafe class StartTests : IDisposable
         m_config = Path.Combine(Path.GetTempPath(), "start-config-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(m_config);
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_config);
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        m_server = new StorageService.Server(port, m_storage);
-        m_server.Start();
-        CInterface.Domain = m_server.BaseAddress;
-        CInterface.UserAgent = "StartTests";
-        CInterface.Protocol = '2';
+        m_server = StorageSession.StartServer(m_storage, "StartTests");
     }
 
     public void Dispose()

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Runtime.Serialization;
 using Bratadex.Http;
 using Bratadex.Http.ResponseData;
@@ -26,15 +24,7 @@ public class SyncTests : IDisposable
     public SyncTests()
     {
         m_storage = Path.Combine(Path.GetTempPath(), "sync-storage-" + Guid.NewGuid().ToString("N"));
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        m_server = new StorageService.Server(port, m_storage);
-        m_server.Start();
-        CInterface.Domain = m_server.BaseAddress;
-        CInterface.UserAgent = "SyncTests";
-        CInterface.Protocol = '2';
+        m_server = StorageSession.StartServer(m_storage, "SyncTests");
         m_author = LogIn("tester", "tester-pass");
         m_member = LogIn("mynumber", "mynumber-pass");
     }

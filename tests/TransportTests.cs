@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using Bratadex.Http;
 using Bratadex.Http.ResponseData;
 using Bratadex.Http.VELRINIX;
@@ -20,26 +19,13 @@ public class TransportTests : IDisposable
     public TransportTests()
     {
         m_dataFolder = Path.Combine(Path.GetTempPath(), "storage-test-" + Guid.NewGuid().ToString("N"));
-        m_server = new StorageService.Server(FreePort(), m_dataFolder);
-        m_server.Start();
-        CInterface.Domain = m_server.BaseAddress;
-        CInterface.UserAgent = "TransportTests";
-        CInterface.Protocol = '2';
+        m_server = StorageSession.StartServer(m_dataFolder, "TransportTests");
     }
 
     public void Dispose()
     {
         m_server.Stop();
         Directory.Delete(m_dataFolder, true);
-    }
-
-    private static int FreePort()
-    {
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return port;
     }
 
     private static string LogIn()
@@ -124,7 +110,7 @@ public class TransportTests : IDisposable
     [Fact]
     public void NothingListening_IsATransportFailureWithTheWebException()
     {
-        CInterface.Domain = "http://127.0.0.1:" + FreePort();
+        CInterface.Domain = "http://127.0.0.1:" + StorageSession.FreePort();
         CInterfaceGetUserInfo info = new CInterfaceGetUserInfo { SessionId = "none", RetryRequest = 1, RetryWait = 0 };
         CRequestResult rr = info.SyncRequest();
         Assert.NotEqual(RequestStatus.Success, rr.RequestStatus);

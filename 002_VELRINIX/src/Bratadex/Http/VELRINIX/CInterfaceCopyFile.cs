@@ -69,6 +69,12 @@ namespace Bratadex.Http.VELRINIX
 
 
 
+        /// <summary>The last part of the request's address: copy here, move in CInterfaceMoveFile.</summary>
+        protected virtual string Operation
+        {
+            get { return "copy"; }
+        }
+
 	    /// <summary>
 	    /// Fails with InvalidArgment when FileId or SessionId is missing, or ToFolderId is empty; no request
 	    /// parameters are set in that case.
@@ -92,7 +98,7 @@ namespace Bratadex.Http.VELRINIX
 		        return false;
 	        }
 
-            this.m_RequestParam.InterfaceUri		= string.Format("/service/velrinix/file/{0}/copy", this.m_strFileId);
+            this.m_RequestParam.InterfaceUri		= string.Format("/service/velrinix/file/{0}/{1}", this.m_strFileId, this.Operation);
 	        this.m_RequestParam.RequestMethod		= RequestMethod.POST;
 	        this.m_RequestParam.ResponseDataType	= typeof(CCreateFolder);
 
