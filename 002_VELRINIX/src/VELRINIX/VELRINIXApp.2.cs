@@ -538,24 +538,8 @@ namespace VELRINIX
             m_p_cFBSPROA0180 = null;
             cForm.Dispose();
 
-            if (bSuccess)
-            {
-                // 同意済み：サービス利用可否を確認し直す
-                int iRet = checkServiceAvailable();
-                if (0 != iRet)
-                {
-                    VELRINIXCommon.displayError(iRet);
-                }
-            }
-            else if (bApplicationExit)
-            {
-                exitApplication();
-            }
-            else
-            {
-                afterLogout();
-                openForm((byte)Module1.VELRINIXProgramIndex.PROG0180);
-            }
+            // 同意済み：サービス利用可否を確認し直す
+            closedLoginStep(bSuccess, bApplicationExit, checkServiceAvailable);
         }
 
         //--------------------------------------------------------------------------------
@@ -575,10 +559,20 @@ namespace VELRINIX
             m_p_cFBSPROA0190 = null;
             cForm.Dispose();
 
+            // 登録済み：サービスを利用する
+            closedLoginStep(bSuccess, bApplicationExit, afterLogin);
+        }
+
+        //--------------------------------------------------------------------------------
+        // 【処理名】    VELRINIXApp.closedLoginStep
+        // 【機能概要】  ログイン後の手順画面（同意・メールアドレス登録）クローズ後の遷移
+        //               成功：fnNext（エラーは表示）、終了：アプリ終了、それ以外：ログイン画面
+        //--------------------------------------------------------------------------------
+        private void closedLoginStep(bool bSuccess, bool bApplicationExit, Func<int> fnNext)
+        {
             if (bSuccess)
             {
-                // 登録済み：サービスを利用する
-                int iRet = afterLogin();
+                int iRet = fnNext();
                 if (0 != iRet)
                 {
                     VELRINIXCommon.displayError(iRet);
