@@ -145,25 +145,38 @@ namespace VELRINIX
             return lstData;
         }
 
-        /// <summary>Reply of an online folder listing started with the processing screen.</summary>
-        private void m_GetOnlineDirInfo_AsyncRequestRetrieved1(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+        /// <summary>
+        /// Keeps the folder listing of an online reply in m_xmlOnlineDir. False when the listing
+        /// was cancelled (the flag is reset) or failed (the wait is cancelled).
+        /// </summary>
+        private bool readOnlineDirReply(Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e, string strHandler)
         {
-            decimal nReplyCount;
-
             if (this.bRootCancelFlg)
             {
                 this.bRootCancelFlg = false;
-                return;
+                return false;
             }
-            if (!MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0230.cs", "m_GetOnlineDirInfo_AsyncRequestRetrieved1"))
+            if (!MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0230.cs", strHandler))
             {
                 this.CancelAsync();
-                return;
+                return false;
             }
             this.m_xmlOnlineDir = e.RequestResult.XmlData as Bratadex.Http.ResponseData.CFileFolderListRoot;
             if (this.m_xmlOnlineDir == null)
             {
                 this.CancelAsync();
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>Reply of an online folder listing started with the processing screen.</summary>
+        private void m_GetOnlineDirInfo_AsyncRequestRetrieved1(object sender, Bratadex.Http.Thread.CRequestResultRetrievedEventArgs e)
+        {
+            decimal nReplyCount;
+
+            if (!this.readOnlineDirReply(e, "m_GetOnlineDirInfo_AsyncRequestRetrieved1"))
+            {
                 return;
             }
             this.ShowDirInfo(this.CreateOnlineDataList(this.m_xmlOnlineDir, out nReplyCount), Math.Max(nReplyCount, VELRINIXFolderListInvoke.getResultAllCount(e.RequestResult)));
@@ -177,20 +190,8 @@ namespace VELRINIX
         {
             decimal nReplyCount;
 
-            if (this.bRootCancelFlg)
+            if (!this.readOnlineDirReply(e, "m_GetOnlineDirInfo_AsyncRequestRetrieved2"))
             {
-                this.bRootCancelFlg = false;
-                return;
-            }
-            if (!MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0230.cs", "m_GetOnlineDirInfo_AsyncRequestRetrieved2"))
-            {
-                this.CancelAsync();
-                return;
-            }
-            this.m_xmlOnlineDir = e.RequestResult.XmlData as Bratadex.Http.ResponseData.CFileFolderListRoot;
-            if (this.m_xmlOnlineDir == null)
-            {
-                this.CancelAsync();
                 return;
             }
             List<CFolderFileListData> lstData = this.CreateOnlineDataList(this.m_xmlOnlineDir, out nReplyCount);

@@ -285,38 +285,16 @@ namespace VELRINIX
             }
         }
 
-        /// <summary>Places an Office screen like the other sub-screens and hands it the login state.</summary>
+        /// <summary>Places an Office screen like the other sub-screens and hands it the login state and the folder data.</summary>
         private unsafe void prepareOfficeScreen(VELRINIXExForm screen)
         {
-            if (0 != m_pointLocation.X || 0 != m_pointLocation.Y)
-            {
-                screen.setLocation(m_pointLocation);
-            }
-            else
-            {
-                screen.setLocation(new Point(Location.X + (Size.Width - screen.Size.Width) / 2, Location.Y + (Size.Height - screen.Size.Height) / 2));
-            }
-            screen.setLoginData(m_p_cLoginData);
-            screen.setLoginSettings(m_p_cLoginSettings);
-            screen.setBackupSettings(m_p_cBackupSettings);
-            screen.setWidgetSettings(m_p_cWidgetSettings);
-            screen.setNoticeSettings(m_p_cNoticeSettings);
-            screen.setConnectSettings(m_p_cConnectSettings);
-            screen.setActiveTime(m_p_cActiveTime);
-            screen.setClientData(m_p_cClientData);
-            screen.setForceLogout(m_p_bForceLogout);
-            screen.setBackupHistoryList(m_p_cBackupHistoryList);
-            screen.setRestoreHistoryList(m_p_cRestoreHistoryList);
-            screen.setDeleteHistoryList(m_p_cDeleteHistoryList);
-            screen.setBackupManagement(m_p_cBackupManagement);
-            screen.setRestoreManagement(m_p_cRestoreManagement);
+            prepareSubScreen(screen);
             screen.setMyfolderData(m_p_cMyfolderData);
             screen.setGroupfolderData(m_p_cGroupfolderData);
             screen.setAutobackupfolderData(m_p_cAutobackupfolderData);
             screen.setManualbackupfolderData(m_p_cManualbackupfolderData);
             screen.setAutobackupfolderList(m_p_cAutobackupfolderList);
             screen.setManualbackupfolderList(m_p_cManualbackupfolderList);
-            screen.setTmrBackup(tmrBackup);
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace VELRINIX
     public partial class VELRINIXFolderListInvoke : VELRINIXExForm
     {
         /// <summary>Places a sub-screen at the last position, or centred on this window.</summary>
-        private unsafe void prepareSubScreen(VELRINIXExForm screen)
+        protected unsafe void prepareSubScreen(VELRINIXExForm screen)
         {
             if (0 != m_pointLocation.X || 0 != m_pointLocation.Y)
             {
