@@ -68,7 +68,7 @@ namespace StorageService
         /// Folders, then files, filtered by kind, sorted by sort_by and order_by, paged by offset
         /// and limit (100 by default), with the count headers.
         /// </summary>
-        private static void Page(Call call, List<Node> nodes, Func<Node, XElement> element)
+        internal static void Page(Call call, List<Node> nodes, Func<Node, XElement> element, XElement head = null)
         {
             string kind = call.Query["kind"];
             Func<Node, string> key;
@@ -91,7 +91,7 @@ namespace StorageService
             call.Response.Headers["X-VELRINIX-Result-All-Count"] = all.Count.ToString();
             List<Node> pageFolders = page.Where(n => n.IsFolder).ToList();
             List<Node> pageFiles = page.Where(n => !n.IsFolder).ToList();
-            call.Xml(new XElement("folders", new XAttribute("count", pageFolders.Count), pageFolders.Select(element)),
+            call.Xml(head, new XElement("folders", new XAttribute("count", pageFolders.Count), pageFolders.Select(element)),
                 new XElement("files", new XAttribute("count", pageFiles.Count), pageFiles.Select(element)));
         }
 

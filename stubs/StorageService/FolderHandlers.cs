@@ -42,40 +42,14 @@ namespace StorageService
         }
 
         /// <summary>
-        /// Folders, then files, filtered by kind, sorted by sort_by and order_by, then paged by
-        /// offset and limit (100 by default); the count headers give the page's and the whole
-        /// list's length.
+        /// The children of the folder (the account's areas without an id), listed and paged as
+        /// BrowseHandlers.Page does, after parent_view_only.
         /// </summary>
         private static void List(Call call)
         {
             Node parent = null;
             if (call.Args.ContainsKey("id") && (parent = Target(call, true)) == null) return;
-            List<Node> children = call.Store.Children(call.Account, parent);
-            string kind = call.Query["kind"];
-            Func<Node, string> key;
-            switch (call.Query["sort_by"])
-            {
-                case "extension": key = n => n.Extension; break;
-                case "modified_time": key = n => n.ModifiedTime; break;
-                case "save_time": key = n => n.SaveTime; break;
-                default: key = n => n.Name; break;
-            }
-            bool desc = call.Query["order_by"] == "desc";
-            Func<IEnumerable<Node>, IEnumerable<Node>> sort = nodes => desc
-                ? nodes.OrderByDescending(key, StringComparer.OrdinalIgnoreCase).ThenByDescending(n => n.Name)
-                : nodes.OrderBy(key, StringComparer.OrdinalIgnoreCase).ThenBy(n => n.Name);
-            IEnumerable<Node> folders = (kind == null || kind == "folder") ? sort(children.Where(n => n.IsFolder)) : new Node[0];
-            IEnumerable<Node> files = sort(children.Where(n => !n.IsFolder && (kind == null || kind == "file" || (kind == "photo" && n.IsImage))));
-            List<Node> all = folders.Concat(files).ToList();
-            List<Node> page = all.Skip(call.QueryInt("offset", 0)).Take(call.QueryInt("limit", 100)).ToList();
-
-            call.Response.Headers["X-VELRINIX-Result-Count"] = page.Count.ToString();
-            call.Response.Headers["X-VELRINIX-Result-All-Count"] = all.Count.ToString();
-            List<Node> pageFolders = page.Where(n => n.IsFolder).ToList();
-            List<Node> pageFiles = page.Where(n => !n.IsFolder).ToList();
-            call.Xml(new XElement("parent_view_only", 0),
-                new XElement("folders", new XAttribute("count", pageFolders.Count), pageFolders.Select(n => ListElement(call, n))),
-                new XElement("files", new XAttribute("count", pageFiles.Count), pageFiles.Select(n => ListElement(call, n))));
+            BrowseHandlers.Page(call, call.Store.Children(call.Account, parent), n => ListElement(call, n), new XElement("parent_view_only", 0));
         }
 
         /// <summary>
