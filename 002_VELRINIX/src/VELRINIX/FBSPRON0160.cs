@@ -18,11 +18,8 @@ namespace VELRINIX
 	/// FBSPRON0160_AutoDeleteSetting and hands it to the confirmation screen FBSPRON0161, which
 	/// sends it.
 	/// </summary>
-	public partial class FBSPRON0160 : VELRINIXExForm
+	public partial class FBSPRON0160 : FBSPRON0160_FormBase
 	{
-		private System.ComponentModel.IContainer components = null;
-		private VELRINIXLabel lblTitle;
-		private Panel pnlSetting;
 		private FBSPRON0160_AutoDeleteSetting ctlSetting;
 		private VELRINIXImageButton btnCancel;
 		private VELRINIXImageButton btnNext;
@@ -253,15 +250,55 @@ namespace VELRINIX
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
 		protected override void Dispose(bool disposing)
 		{
+			try
+			{
+				if (disposing && null != m_frm0161)
+				{
+					m_frm0161.Dispose();
+					m_frm0161 = null;
+				}
+			}
+			finally
+			{
+				base.Dispose(disposing);
+			}
+		}
+
+		private void InitializeComponent()
+		{
+			this.ctlSetting = new FBSPRON0160_AutoDeleteSetting();
+			this.btnCancel = new VELRINIXImageButton();
+			this.btnNext = new VELRINIXImageButton();
+			this.btnCancel.Name = "btnCancel";
+			this.btnCancel.Text = "キャンセル";
+			this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
+			this.btnNext.Name = "btnNext";
+			this.btnNext.Text = "確認";
+			this.btnNext.Click += new EventHandler(this.btnNext_Click);
+			InitializeLayout("FBSPRON0160", "自動削除設定", this.ctlSetting, this.btnCancel, this.btnNext);
+			this.FormClosed += new FormClosedEventHandler(this.Form_Closed);
+			this.Shown += new EventHandler(this.Form_Shown);
+		}
+	}
+
+	/// <summary>
+	/// What the setting screen FBSPRON0160 and its confirmation screen FBSPRON0161 share: the
+	/// title over a scrolling panel that holds the screen's setting box, a button at each foot
+	/// corner (named, captioned and handled by the screen), and the disposal of the components.
+	/// </summary>
+	public class FBSPRON0160_FormBase : VELRINIXExForm
+	{
+		private System.ComponentModel.IContainer components = null;
+		private VELRINIXLabel lblTitle;
+		protected Panel pnlSetting;
+
+		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+		protected override void Dispose(bool disposing)
+		{
 			if (disposing)
 			{
 				try
 				{
-					if (null != m_frm0161)
-					{
-						m_frm0161.Dispose();
-						m_frm0161 = null;
-					}
 					if (components != null)
 					{
 						components.Dispose();
@@ -278,13 +315,11 @@ namespace VELRINIX
 			}
 		}
 
-		private void InitializeComponent()
+		/// <summary>The title is also the form's text; the buttons go left and right at the foot.</summary>
+		protected void InitializeLayout(string strName, string strTitle, Control ctlSetting, VELRINIXImageButton btnLeft, VELRINIXImageButton btnRight)
 		{
 			this.lblTitle = new VELRINIXLabel();
 			this.pnlSetting = new Panel();
-			this.ctlSetting = new FBSPRON0160_AutoDeleteSetting();
-			this.btnCancel = new VELRINIXImageButton();
-			this.btnNext = new VELRINIXImageButton();
 			this.pnlSetting.SuspendLayout();
 			this.SuspendLayout();
 			// 
@@ -298,13 +333,13 @@ namespace VELRINIX
 			this.lblTitle.ReadOnly = true;
 			this.lblTitle.Size = new Size(682, 12);
 			this.lblTitle.TabStop = false;
-			this.lblTitle.Text = "自動削除設定";
+			this.lblTitle.Text = strTitle;
 			// 
 			// pnlSetting
 			// 
 			this.pnlSetting.AutoScroll = true;
 			this.pnlSetting.BackColor = Color.White;
-			this.pnlSetting.Controls.Add(this.ctlSetting);
+			this.pnlSetting.Controls.Add(ctlSetting);
 			this.pnlSetting.Location = new Point(74, 65);
 			this.pnlSetting.Name = "pnlSetting";
 			this.pnlSetting.Size = new Size(690, 370);
@@ -312,54 +347,41 @@ namespace VELRINIX
 			// 
 			// ctlSetting
 			// 
-			this.ctlSetting.Location = new Point(0, 0);
-			this.ctlSetting.Name = "ctlSetting";
-			this.ctlSetting.TabIndex = 2;
+			ctlSetting.Location = new Point(0, 0);
+			ctlSetting.Name = "ctlSetting";
+			ctlSetting.TabIndex = 2;
 			// 
-			// btnCancel
+			// btnLeft, btnRight
 			// 
-			this.btnCancel.BackColor = Color.Transparent;
-			this.btnCancel.Cursor = Cursors.Hand;
-			this.btnCancel.FlatAppearance.BorderSize = 0;
-			this.btnCancel.FlatStyle = FlatStyle.Flat;
-			this.btnCancel.Location = new Point(74, 450);
-			this.btnCancel.Name = "btnCancel";
-			this.btnCancel.Size = new Size(138, 43);
-			this.btnCancel.TabIndex = 3;
-			this.btnCancel.Text = "キャンセル";
-			this.btnCancel.UseVisualStyleBackColor = false;
-			this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
+			InitializeButton(btnLeft, 74, 3);
+			InitializeButton(btnRight, 626, 4);
 			// 
-			// btnNext
-			// 
-			this.btnNext.BackColor = Color.Transparent;
-			this.btnNext.Cursor = Cursors.Hand;
-			this.btnNext.FlatAppearance.BorderSize = 0;
-			this.btnNext.FlatStyle = FlatStyle.Flat;
-			this.btnNext.Location = new Point(626, 450);
-			this.btnNext.Name = "btnNext";
-			this.btnNext.Size = new Size(138, 43);
-			this.btnNext.TabIndex = 4;
-			this.btnNext.Text = "確認";
-			this.btnNext.UseVisualStyleBackColor = false;
-			this.btnNext.Click += new EventHandler(this.btnNext_Click);
-			// 
-			// FBSPRON0160
+			// form
 			// 
 			this.AutoScaleDimensions = new SizeF(6F, 12F);
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.BackColor = Color.White;
 			this.ClientSize = new Size(834, 520);
-			this.Controls.Add(this.btnNext);
-			this.Controls.Add(this.btnCancel);
+			this.Controls.Add(btnRight);
+			this.Controls.Add(btnLeft);
 			this.Controls.Add(this.pnlSetting);
 			this.Controls.Add(this.lblTitle);
-			this.Name = "FBSPRON0160";
-			this.Text = "自動削除設定";
-			this.FormClosed += new FormClosedEventHandler(this.Form_Closed);
-			this.Shown += new EventHandler(this.Form_Shown);
+			this.Name = strName;
+			this.Text = strTitle;
 			this.pnlSetting.ResumeLayout(false);
 			this.ResumeLayout(false);
+		}
+
+		private static void InitializeButton(VELRINIXImageButton btn, int nX, int nTabIndex)
+		{
+			btn.BackColor = Color.Transparent;
+			btn.Cursor = Cursors.Hand;
+			btn.FlatAppearance.BorderSize = 0;
+			btn.FlatStyle = FlatStyle.Flat;
+			btn.Location = new Point(nX, 450);
+			btn.Size = new Size(138, 43);
+			btn.TabIndex = nTabIndex;
+			btn.UseVisualStyleBackColor = false;
 		}
 	}
 }

@@ -13,11 +13,8 @@ namespace VELRINIX
 	/// 自動削除設定確認画面: shows the setting made on FBSPRON0160 and sends it to the service.
 	/// ShowDialog1 answers true once the service has taken it.
 	/// </summary>
-	public partial class FBSPRON0161 : VELRINIXExForm
+	public partial class FBSPRON0161 : FBSPRON0160_FormBase
 	{
-		private System.ComponentModel.IContainer components = null;
-		private VELRINIXLabel lblTitle;
-		private Panel pnlSetting;
 		private FBSPRON0161_AutoDeleteSetting ctlSetting;
 		private VELRINIXImageButton btnBack;
 		private VELRINIXImageButton btnSet;
@@ -115,109 +112,18 @@ namespace VELRINIX
 			Close();
 		}
 
-		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing)
-			{
-				try
-				{
-					if (components != null)
-					{
-						components.Dispose();
-					}
-				}
-				finally
-				{
-					base.Dispose(true);
-				}
-			}
-			else
-			{
-				base.Dispose(false);
-			}
-		}
-
 		private void InitializeComponent()
 		{
-			this.lblTitle = new VELRINIXLabel();
-			this.pnlSetting = new Panel();
 			this.ctlSetting = new FBSPRON0161_AutoDeleteSetting();
 			this.btnBack = new VELRINIXImageButton();
 			this.btnSet = new VELRINIXImageButton();
-			this.pnlSetting.SuspendLayout();
-			this.SuspendLayout();
-			// 
-			// lblTitle
-			// 
-			this.lblTitle.BackColor = Color.White;
-			this.lblTitle.BorderStyle = BorderStyle.None;
-			this.lblTitle.Font = new Font("MS UI Gothic", 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(128)));
-			this.lblTitle.Location = new Point(74, 41);
-			this.lblTitle.Name = "lblTitle";
-			this.lblTitle.ReadOnly = true;
-			this.lblTitle.Size = new Size(682, 12);
-			this.lblTitle.TabStop = false;
-			this.lblTitle.Text = "自動削除設定（確認）";
-			// 
-			// pnlSetting
-			// 
-			this.pnlSetting.AutoScroll = true;
-			this.pnlSetting.BackColor = Color.White;
-			this.pnlSetting.Controls.Add(this.ctlSetting);
-			this.pnlSetting.Location = new Point(74, 65);
-			this.pnlSetting.Name = "pnlSetting";
-			this.pnlSetting.Size = new Size(690, 370);
-			this.pnlSetting.TabIndex = 1;
-			// 
-			// ctlSetting
-			// 
-			this.ctlSetting.Location = new Point(0, 0);
-			this.ctlSetting.Name = "ctlSetting";
-			this.ctlSetting.TabIndex = 2;
-			// 
-			// btnBack
-			// 
-			this.btnBack.BackColor = Color.Transparent;
-			this.btnBack.Cursor = Cursors.Hand;
-			this.btnBack.FlatAppearance.BorderSize = 0;
-			this.btnBack.FlatStyle = FlatStyle.Flat;
-			this.btnBack.Location = new Point(74, 450);
 			this.btnBack.Name = "btnBack";
-			this.btnBack.Size = new Size(138, 43);
-			this.btnBack.TabIndex = 3;
 			this.btnBack.Text = "戻る";
-			this.btnBack.UseVisualStyleBackColor = false;
 			this.btnBack.Click += new EventHandler(this.btnBack_Click);
-			// 
-			// btnSet
-			// 
-			this.btnSet.BackColor = Color.Transparent;
-			this.btnSet.Cursor = Cursors.Hand;
-			this.btnSet.FlatAppearance.BorderSize = 0;
-			this.btnSet.FlatStyle = FlatStyle.Flat;
-			this.btnSet.Location = new Point(626, 450);
 			this.btnSet.Name = "btnSet";
-			this.btnSet.Size = new Size(138, 43);
-			this.btnSet.TabIndex = 4;
 			this.btnSet.Text = "設定";
-			this.btnSet.UseVisualStyleBackColor = false;
 			this.btnSet.Click += new EventHandler(this.btnSet_Click);
-			// 
-			// FBSPRON0161
-			// 
-			this.AutoScaleDimensions = new SizeF(6F, 12F);
-			this.AutoScaleMode = AutoScaleMode.Font;
-			this.BackColor = Color.White;
-			this.ClientSize = new Size(834, 520);
-			this.Controls.Add(this.btnSet);
-			this.Controls.Add(this.btnBack);
-			this.Controls.Add(this.pnlSetting);
-			this.Controls.Add(this.lblTitle);
-			this.Name = "FBSPRON0161";
-			this.Text = "自動削除設定（確認）";
-			this.pnlSetting.ResumeLayout(false);
-			this.ResumeLayout(false);
+			InitializeLayout("FBSPRON0161", "自動削除設定（確認）", this.ctlSetting, this.btnBack, this.btnSet);
 		}
 	}
 }
