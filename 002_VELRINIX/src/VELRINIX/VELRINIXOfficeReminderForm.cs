@@ -9,24 +9,43 @@ namespace VELRINIX
     /// <summary>
     /// MS Office Onlineで編集したファイルの更新を促す画面（Office文書のロック確認画面）を表すクラスです。
     /// </summary>
-    public partial class VELRINIXOfficeReminderForm : VELRINIXExForm
+    public partial class VELRINIXOfficeReminderForm : VELRINIXOfficeNoticeFormBase
     {
-        private System.ComponentModel.Container components;
-        private VELRINIXLabel lblTitle;
-        private VELRINIXLabel lblMessage1;
-        private VELRINIXImageButton btnClose;
-
-
         /// <summary>
         /// VELRINIXOfficeReminderFormのインスタンスを初期化します。
         /// </summary>
         public VELRINIXOfficeReminderForm()
+            : base("VELRINIXOfficeReminderForm", "MS Office Onlineファイル 編集終了", "MS Office Onlineで編集したファイルは、オンラインストレージ上でロックされています。\r\n右クリックメニューの[MS Office Online]-[ファイルの更新]で保存または削除してください。", 75, false)
+        {
+        }
+    }
+
+    /// <summary>
+    /// MS Office Onlineのお知らせ画面（編集終了・編集できないファイル・処理完了）に共通の画面を表すクラスです。
+    /// タイトルとメッセージ、[閉じる]ボタンを持ちます。
+    /// </summary>
+    public class VELRINIXOfficeNoticeFormBase : VELRINIXExForm
+    {
+        private System.ComponentModel.Container components;
+        private VELRINIXLabel lblTitle;
+        protected VELRINIXLabel lblMessage1;
+        private VELRINIXImageButton btnClose;
+
+
+        /// <summary>[閉じる]で呼び出し元の画面も閉じるかどうか</summary>
+        private bool m_bParentClose;
+
+        /// <summary>
+        /// VELRINIXOfficeNoticeFormBaseのインスタンスを初期化します。
+        /// </summary>
+        protected VELRINIXOfficeNoticeFormBase(string p_sName, string p_sTitle, string p_sMessage, int iMessageHeight, bool bParentClose)
         {
             bool bSuccess = false;
 
             try
             {
-                this.InitializeComponent();
+                this.m_bParentClose = bParentClose;
+                this.InitializeComponent(p_sName, p_sTitle, p_sMessage, iMessageHeight);
 
                 // This places the screen in form group 4 like the other Office screens.
                 this.m_iFormGroup = 4;
@@ -45,7 +64,14 @@ namespace VELRINIX
             }
         }
 
-        private void InitializeComponent()
+        /// <summary>
+        /// [閉じる]ボタンとメッセージの間に、派生画面のコントロールを追加します。
+        /// </summary>
+        protected virtual void addControls()
+        {
+        }
+
+        private void InitializeComponent(string p_sName, string p_sTitle, string p_sMessage, int iMessageHeight)
         {
             this.lblTitle = new VELRINIXLabel();
             this.lblMessage1 = new VELRINIXLabel();
@@ -62,7 +88,7 @@ namespace VELRINIX
             this.lblTitle.ReadOnly = true;
             this.lblTitle.Size = new Size(400, 14);
             this.lblTitle.TabStop = false;
-            this.lblTitle.Text = "MS Office Onlineファイル 編集終了";
+            this.lblTitle.Text = p_sTitle;
             // 
             // lblMessage1
             // 
@@ -73,9 +99,9 @@ namespace VELRINIX
             this.lblMessage1.Multiline = true;
             this.lblMessage1.Name = "lblMessage1";
             this.lblMessage1.ReadOnly = true;
-            this.lblMessage1.Size = new Size(500, 75);
+            this.lblMessage1.Size = new Size(500, iMessageHeight);
             this.lblMessage1.TabStop = false;
-            this.lblMessage1.Text = "MS Office Onlineで編集したファイルは、オンラインストレージ上でロックされています。\r\n右クリックメニューの[MS Office Online]-[ファイルの更新]で保存または削除してください。";
+            this.lblMessage1.Text = p_sMessage;
             // 
             // btnClose
             // 
@@ -92,16 +118,17 @@ namespace VELRINIX
             this.btnClose.UseVisualStyleBackColor = false;
             this.btnClose.Click += new EventHandler(this.btnClose_Click);
             // 
-            // VELRINIXOfficeReminderForm
+            // VELRINIXOfficeNoticeFormBase
             // 
             this.AutoScaleDimensions = new SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
             this.ClientSize = new Size(678, 450);
             this.Controls.Add(this.btnClose);
+            this.addControls();
             this.Controls.Add(this.lblMessage1);
             this.Controls.Add(this.lblTitle);
-            this.Name = "VELRINIXOfficeReminderForm";
+            this.Name = p_sName;
             this.ShowIcon = true;
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -112,7 +139,7 @@ namespace VELRINIX
         /// </summary>
         private void btnClose_Click(object sender, EventArgs e)
         {
-            this.closeSelf(false);
+            this.closeSelf(this.m_bParentClose);
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

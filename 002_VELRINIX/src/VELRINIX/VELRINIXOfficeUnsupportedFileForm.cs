@@ -1,22 +1,12 @@
 using System;
-using System.ComponentModel;
-using System.Drawing;
-using System.Reflection;
-using System.Windows.Forms;
 
 namespace VELRINIX
 {
     /// <summary>
     /// MS Office Onlineで編集（保存）できないファイルのお知らせ画面を表すクラスです。
     /// </summary>
-    public partial class VELRINIXOfficeUnsupportedFileForm : VELRINIXExForm
+    public partial class VELRINIXOfficeUnsupportedFileForm : VELRINIXOfficeNoticeFormBase
     {
-        private System.ComponentModel.Container components;
-        private VELRINIXLabel lblTitle;
-        private VELRINIXLabel lblMessage1;
-        private VELRINIXImageButton btnClose;
-
-
         /// <summary>対象ファイル名</summary>
         private string m_p_sFileName;
 
@@ -24,29 +14,9 @@ namespace VELRINIX
         /// VELRINIXOfficeUnsupportedFileFormのインスタンスを初期化します。
         /// </summary>
         public VELRINIXOfficeUnsupportedFileForm()
+            : base("VELRINIXOfficeUnsupportedFileForm", "MS Office Onlineファイル 編集できないファイル", "選択したファイルはMS Office Onlineで編集できない形式です。\r\n編集できるファイルは、Word（.docx）、Excel（.xlsx）、PowerPoint（.pptx）です。", 75, false)
         {
-            bool bSuccess = false;
-
-            try
-            {
-                this.InitializeComponent();
-                this.m_p_sFileName = null;
-
-                // This places the screen in form group 4 like the other Office screens.
-                this.m_iFormGroup = 4;
-
-                this.btnClose.ImageNormal = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("btnClose.png"));
-                this.btnClose.ImageHover = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("btnCloseOver.png"));
-
-                bSuccess = true;
-            }
-            finally
-            {
-                if (false == bSuccess)
-                {
-                    base.Dispose(true);
-                }
-            }
+            this.m_p_sFileName = null;
         }
 
         /// <summary>
@@ -58,99 +28,6 @@ namespace VELRINIX
             if (false == string.IsNullOrEmpty(p_sFileName))
             {
                 this.lblMessage1.Text = string.Format("{0}\r\n\r\n", p_sFileName) + this.lblMessage1.Text;
-            }
-        }
-
-        private void InitializeComponent()
-        {
-            this.lblTitle = new VELRINIXLabel();
-            this.lblMessage1 = new VELRINIXLabel();
-            this.btnClose = new VELRINIXImageButton();
-            this.SuspendLayout();
-            // 
-            // lblTitle
-            // 
-            this.lblTitle.BackColor = Color.White;
-            this.lblTitle.BorderStyle = BorderStyle.None;
-            this.lblTitle.Font = new Font("MS UI Gothic", 12f, FontStyle.Bold, GraphicsUnit.Pixel, 0x80);
-            this.lblTitle.Location = new Point(88, 71);
-            this.lblTitle.Name = "lblTitle";
-            this.lblTitle.ReadOnly = true;
-            this.lblTitle.Size = new Size(400, 14);
-            this.lblTitle.TabStop = false;
-            this.lblTitle.Text = "MS Office Onlineファイル 編集できないファイル";
-            // 
-            // lblMessage1
-            // 
-            this.lblMessage1.BackColor = Color.White;
-            this.lblMessage1.BorderStyle = BorderStyle.None;
-            this.lblMessage1.Font = new Font("MS UI Gothic", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 0x80);
-            this.lblMessage1.Location = new Point(88, 110);
-            this.lblMessage1.Multiline = true;
-            this.lblMessage1.Name = "lblMessage1";
-            this.lblMessage1.ReadOnly = true;
-            this.lblMessage1.Size = new Size(500, 75);
-            this.lblMessage1.TabStop = false;
-            this.lblMessage1.Text = "選択したファイルはMS Office Onlineで編集できない形式です。\r\n編集できるファイルは、Word（.docx）、Excel（.xlsx）、PowerPoint（.pptx）です。";
-            // 
-            // btnClose
-            // 
-            this.btnClose.BackColor = Color.Transparent;
-            this.btnClose.Cursor = Cursors.Hand;
-            this.btnClose.FlatAppearance.BorderSize = 0;
-            this.btnClose.FlatStyle = FlatStyle.Flat;
-            this.btnClose.Location = new Point(270, 360);
-            this.btnClose.Margin = new System.Windows.Forms.Padding(0);
-            this.btnClose.Name = "btnClose";
-            this.btnClose.Text = "閉じる";
-            this.btnClose.Size = new Size(138, 43);
-            this.btnClose.TabIndex = 1;
-            this.btnClose.UseVisualStyleBackColor = false;
-            this.btnClose.Click += new EventHandler(this.btnClose_Click);
-            // 
-            // VELRINIXOfficeUnsupportedFileForm
-            // 
-            this.AutoScaleDimensions = new SizeF(6f, 12f);
-            this.AutoScaleMode = AutoScaleMode.Font;
-            this.BackColor = Color.White;
-            this.ClientSize = new Size(678, 450);
-            this.Controls.Add(this.btnClose);
-            this.Controls.Add(this.lblMessage1);
-            this.Controls.Add(this.lblTitle);
-            this.Name = "VELRINIXOfficeUnsupportedFileForm";
-            this.ShowIcon = true;
-            this.ResumeLayout(false);
-            this.PerformLayout();
-        }
-
-        /// <summary>
-        /// [閉じる]ボタンクリック時に発生するイベントです。
-        /// </summary>
-        private void btnClose_Click(object sender, EventArgs e)
-        {
-            this.closeSelf(false);
-        }
-
-        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                try
-                {
-                    if (null != this.components)
-                    {
-                        this.components.Dispose();
-                    }
-                }
-                finally
-                {
-                    base.Dispose(true);
-                }
-            }
-            else
-            {
-                base.Dispose(false);
             }
         }
     }
