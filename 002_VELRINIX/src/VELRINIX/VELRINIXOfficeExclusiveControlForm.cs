@@ -9,55 +9,22 @@ namespace VELRINIX
     /// <summary>
     /// Office文書の排他制御確認画面（他のユーザーが編集中）を表すクラスです。
     /// </summary>
-    public partial class VELRINIXOfficeExclusiveControlForm : VELRINIXExForm
+    public partial class VELRINIXOfficeExclusiveControlForm : VELRINIXOfficeExclusiveControlFormBase
     {
-        private System.ComponentModel.Container components;
-        private VELRINIXLabel lblTitle;
-        private VELRINIXLabel lblMessage1;
-        private VELRINIXImageButton btnCancel;
-        private VELRINIXImageButton btnOpenToOffice;
-
-
         /// <summary>対象ファイルID</summary>
         private string m_p_sFileId;
 
         /// <summary>編集中のユーザーのニックネーム</summary>
         private string m_p_sNickname;
 
-        /// <summary>コピーして開くかどうか</summary>
-        private bool m_bOpenCopyFlg;
-
         /// <summary>
         /// VELRINIXOfficeExclusiveControlFormのインスタンスを初期化します。
         /// </summary>
         public VELRINIXOfficeExclusiveControlForm()
+            : base("VELRINIXOfficeExclusiveControlForm", "MS Office Onlineファイル 編集中", "このファイルは他のユーザーが編集中です。\r\nコピーを作成して開くことができます。", "btnOpenToOffice", "MS Office Onlineで開く", 208, "btnOpenToOffice")
         {
-            bool bSuccess = false;
-
-            try
-            {
-                this.InitializeComponent();
-                this.m_p_sFileId = null;
-                this.m_p_sNickname = null;
-                this.m_bOpenCopyFlg = false;
-
-                // This places the screen in form group 4 like the other Office screens.
-                this.m_iFormGroup = 4;
-
-                this.btnCancel.ImageNormal = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("btnCancel.png"));
-                this.btnCancel.ImageHover = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("btnCancelOver.png"));
-                this.btnOpenToOffice.ImageNormal = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("btnOpenToOffice.png"));
-                this.btnOpenToOffice.ImageHover = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("btnOpenToOfficeOver.png"));
-
-                bSuccess = true;
-            }
-            finally
-            {
-                if (false == bSuccess)
-                {
-                    base.Dispose(true);
-                }
-            }
+            this.m_p_sFileId = null;
+            this.m_p_sNickname = null;
         }
 
         /// <summary>対象ファイルIDを設定します。</summary>
@@ -87,15 +54,64 @@ namespace VELRINIX
         /// <summary>[コピーして開く]が選ばれたかを返します。</summary>
         public bool getOpenCopyFlg()
         {
-            return this.m_bOpenCopyFlg;
+            return this.m_bOkFlg;
+        }
+    }
+
+    /// <summary>
+    /// Office文書の排他制御確認画面（編集中・自分が編集中・未更新）に共通の画面を表すクラスです。
+    /// タイトルとメッセージ、[キャンセル]ボタンと先へ進むボタン（[MS Office Onlineで開く]または[次へ]）を持ちます。
+    /// </summary>
+    public class VELRINIXOfficeExclusiveControlFormBase : VELRINIXExForm
+    {
+        private System.ComponentModel.Container components;
+        private VELRINIXLabel lblTitle;
+        protected VELRINIXLabel lblMessage1;
+        private VELRINIXImageButton btnCancel;
+        private VELRINIXImageButton btnOk;
+
+
+        /// <summary>先へ進むボタンが選ばれたかどうか</summary>
+        protected bool m_bOkFlg;
+
+        /// <summary>
+        /// VELRINIXOfficeExclusiveControlFormBaseのインスタンスを初期化します。
+        /// 先へ進むボタンの画像は、p_sOkImageの.pngとOver.pngです。
+        /// </summary>
+        protected VELRINIXOfficeExclusiveControlFormBase(string p_sName, string p_sTitle, string p_sMessage, string p_sOkName, string p_sOkText, int iOkWidth, string p_sOkImage)
+        {
+            bool bSuccess = false;
+
+            try
+            {
+                this.InitializeComponent(p_sName, p_sTitle, p_sMessage, p_sOkName, p_sOkText, iOkWidth);
+                this.m_bOkFlg = false;
+
+                // This places the screen in form group 4 like the other Office screens.
+                this.m_iFormGroup = 4;
+
+                this.btnCancel.ImageNormal = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("btnCancel.png"));
+                this.btnCancel.ImageHover = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("btnCancelOver.png"));
+                this.btnOk.ImageNormal = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream(p_sOkImage + ".png"));
+                this.btnOk.ImageHover = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream(p_sOkImage + "Over.png"));
+
+                bSuccess = true;
+            }
+            finally
+            {
+                if (false == bSuccess)
+                {
+                    base.Dispose(true);
+                }
+            }
         }
 
-        private void InitializeComponent()
+        private void InitializeComponent(string p_sName, string p_sTitle, string p_sMessage, string p_sOkName, string p_sOkText, int iOkWidth)
         {
             this.lblTitle = new VELRINIXLabel();
             this.lblMessage1 = new VELRINIXLabel();
             this.btnCancel = new VELRINIXImageButton();
-            this.btnOpenToOffice = new VELRINIXImageButton();
+            this.btnOk = new VELRINIXImageButton();
             this.SuspendLayout();
             // 
             // lblTitle
@@ -108,7 +124,7 @@ namespace VELRINIX
             this.lblTitle.ReadOnly = true;
             this.lblTitle.Size = new Size(400, 14);
             this.lblTitle.TabStop = false;
-            this.lblTitle.Text = "MS Office Onlineファイル 編集中";
+            this.lblTitle.Text = p_sTitle;
             // 
             // lblMessage1
             // 
@@ -121,7 +137,7 @@ namespace VELRINIX
             this.lblMessage1.ReadOnly = true;
             this.lblMessage1.Size = new Size(500, 75);
             this.lblMessage1.TabStop = false;
-            this.lblMessage1.Text = "このファイルは他のユーザーが編集中です。\r\nコピーを作成して開くことができます。";
+            this.lblMessage1.Text = p_sMessage;
             // 
             // btnCancel
             // 
@@ -138,32 +154,32 @@ namespace VELRINIX
             this.btnCancel.UseVisualStyleBackColor = false;
             this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
             // 
-            // btnOpenToOffice
+            // btnOk
             // 
-            this.btnOpenToOffice.BackColor = Color.Transparent;
-            this.btnOpenToOffice.Cursor = Cursors.Hand;
-            this.btnOpenToOffice.FlatAppearance.BorderSize = 0;
-            this.btnOpenToOffice.FlatStyle = FlatStyle.Flat;
-            this.btnOpenToOffice.Location = new Point(406, 360);
-            this.btnOpenToOffice.Margin = new System.Windows.Forms.Padding(0);
-            this.btnOpenToOffice.Name = "btnOpenToOffice";
-            this.btnOpenToOffice.Text = "MS Office Onlineで開く";
-            this.btnOpenToOffice.Size = new Size(208, 43);
-            this.btnOpenToOffice.TabIndex = 2;
-            this.btnOpenToOffice.UseVisualStyleBackColor = false;
-            this.btnOpenToOffice.Click += new EventHandler(this.btnOpenToOffice_Click);
+            this.btnOk.BackColor = Color.Transparent;
+            this.btnOk.Cursor = Cursors.Hand;
+            this.btnOk.FlatAppearance.BorderSize = 0;
+            this.btnOk.FlatStyle = FlatStyle.Flat;
+            this.btnOk.Location = new Point(406, 360);
+            this.btnOk.Margin = new System.Windows.Forms.Padding(0);
+            this.btnOk.Name = p_sOkName;
+            this.btnOk.Text = p_sOkText;
+            this.btnOk.Size = new Size(iOkWidth, 43);
+            this.btnOk.TabIndex = 2;
+            this.btnOk.UseVisualStyleBackColor = false;
+            this.btnOk.Click += new EventHandler(this.btnOk_Click);
             // 
-            // VELRINIXOfficeExclusiveControlForm
+            // VELRINIXOfficeExclusiveControlFormBase
             // 
             this.AutoScaleDimensions = new SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
             this.ClientSize = new Size(678, 450);
             this.Controls.Add(this.btnCancel);
-            this.Controls.Add(this.btnOpenToOffice);
+            this.Controls.Add(this.btnOk);
             this.Controls.Add(this.lblMessage1);
             this.Controls.Add(this.lblTitle);
-            this.Name = "VELRINIXOfficeExclusiveControlForm";
+            this.Name = p_sName;
             this.ShowIcon = true;
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -174,17 +190,17 @@ namespace VELRINIX
         /// </summary>
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            this.m_bOpenCopyFlg = false;
+            this.m_bOkFlg = false;
             this.closeSelf(false);
         }
 
         /// <summary>
-        /// [コピーして開く]ボタンクリック時に発生するイベントです。
-        /// 閉じた後、呼び出し元がコピーの作成と編集を始めます。
+        /// 先へ進むボタンクリック時に発生するイベントです。
+        /// 閉じた後、呼び出し元が選ばれた処理（コピーの作成と編集、編集の続き、ファイルの更新）を始めます。
         /// </summary>
-        private void btnOpenToOffice_Click(object sender, EventArgs e)
+        private void btnOk_Click(object sender, EventArgs e)
         {
-            this.m_bOpenCopyFlg = true;
+            this.m_bOkFlg = true;
             this.closeSelf(false);
         }
 
