@@ -8,30 +8,12 @@ namespace VELRINIX
 	/// 同期フォルダ完了: tells that the create, change, delete or withdrawal is done; the main
 	/// screen's sync folder list is brought up to date as it opens.
 	/// </summary>
-	public class FBSPROM0140 : VELRINIXExForm
+	public class FBSPROM0140 : FBSPROM0000_Form
 	{
 		private VELRINIXLabel lblMessage;
 		private Button btnOk;
-		private FBSPROM0000 m_frmHost;
 
-		public FBSPROM0140()
-		{
-			bool flag = false;
-			try
-			{
-				InitializeComponent();
-				flag = true;
-			}
-			finally
-			{
-				if (!flag)
-				{
-					base.Dispose(true);
-				}
-			}
-		}
-
-		private void InitializeComponent()
+		protected override void InitializeComponent()
 		{
 			this.lblMessage = new VELRINIXLabel();
 			this.btnOk = new Button();
@@ -76,14 +58,6 @@ namespace VELRINIX
 		private void btnOk_Click(object sender, EventArgs e)
 		{
 			Close();
-		}
-
-		private void Form_Closed(object sender, FormClosedEventArgs e)
-		{
-			if (m_frmHost != null && !m_frmHost.IsDisposed)
-			{
-				m_frmHost.activateSelf();
-			}
 		}
 	}
 }

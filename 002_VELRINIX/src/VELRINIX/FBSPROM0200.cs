@@ -12,9 +12,8 @@ namespace VELRINIX
 	/// 参加者追加: a member given by login id and mail address; the service checks the pair
 	/// (POST /sync/id/check) and the member joins the input screen it was opened from.
 	/// </summary>
-	public class FBSPROM0200 : VELRINIXExForm
+	public class FBSPROM0200 : FBSPROM0000_Form
 	{
-		private VELRINIXLabel lblTitle;
 		private Label lblLoginId;
 		private TextBox txtLoginId;
 		private Label lblEmail;
@@ -24,26 +23,8 @@ namespace VELRINIX
 
 		private VELRINIXExForm m_frmBackTo;
 
-		public FBSPROM0200()
+		protected override void InitializeComponent()
 		{
-			bool flag = false;
-			try
-			{
-				InitializeComponent();
-				flag = true;
-			}
-			finally
-			{
-				if (!flag)
-				{
-					base.Dispose(true);
-				}
-			}
-		}
-
-		private void InitializeComponent()
-		{
-			this.lblTitle = new VELRINIXLabel();
 			this.lblLoginId = new Label();
 			this.txtLoginId = new TextBox();
 			this.lblEmail = new Label();
@@ -51,12 +32,7 @@ namespace VELRINIX
 			this.btnAdd = new Button();
 			this.btnClose = new Button();
 			this.SuspendLayout();
-			this.lblTitle.BorderStyle = BorderStyle.None;
-			this.lblTitle.Font = new Font("MS UI Gothic", 16F, FontStyle.Bold, GraphicsUnit.Pixel, ((byte)(128)));
-			this.lblTitle.Location = new Point(40, 16);
-			this.lblTitle.ReadOnly = true;
-			this.lblTitle.Size = new Size(400, 20);
-			this.lblTitle.Text = "参加者追加";
+			InitializeTitle(new Point(40, 16), 400, "参加者追加");
 			this.lblLoginId.Location = new Point(40, 60);
 			this.lblLoginId.Size = new Size(100, 20);
 			this.lblLoginId.Text = "ログインID";
@@ -120,7 +96,6 @@ namespace VELRINIX
 			CSyncCheckIdRoot cRoot = null;
 			CSyncFolderMember cMember = null;
 			bool bRet = false;
-			int nRC = 0;
 
 			cSyncCheckId.SessionId = new string(CParam.m_p_cLoginData->SessionId);
 			cSyncCheckId.TerminalAuthId = new string(CParam.m_p_cConnectSettings->TerminalAuthId);
@@ -129,21 +104,15 @@ namespace VELRINIX
 			dispProcessingScreen("処理中", true);
 			rr = cSyncCheckId.SyncRequest();
 			hideProcessingScreen();
-			nRC = Bratadex.VELRINIXThread.CRequestResultCode.Of(rr);
-			if (nRC != 0)
+			if (!CheckResult(rr))
 			{
-				VELRINIXCommon.displayError(nRC);
 				return;
 			}
 			cRoot = rr.XmlData as CSyncCheckIdRoot;
 			cMember = new CSyncFolderMember(cRoot.AccountId, cSyncCheckId.LoginId, cSyncCheckId.Email);
-			if (m_frmBackTo is FBSPROM0100)
+			if (m_frmBackTo is FBSPROM0000_InputForm)
 			{
-				bRet = ((FBSPROM0100)m_frmBackTo).AddMember(cMember);
-			}
-			else if (m_frmBackTo is FBSPROM0110)
-			{
-				bRet = ((FBSPROM0110)m_frmBackTo).AddMember(cMember);
+				bRet = ((FBSPROM0000_InputForm)m_frmBackTo).AddMember(cMember);
 			}
 			if (bRet)
 			{

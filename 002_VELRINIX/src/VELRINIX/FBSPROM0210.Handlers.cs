@@ -16,10 +16,8 @@ namespace VELRINIX
                 return;
             }
             hideProcessingScreen();
-            int nRC = Bratadex.VELRINIXThread.CRequestResultCode.Of(e.RequestResult);
-            if (nRC != 0)
+            if (!FBSPROM0000_Form.CheckResult(e.RequestResult))
             {
-                VELRINIXCommon.displayError(nRC);
                 return;
             }
             CSyncGetHistoryListRoot cRoot = e.RequestResult.XmlData as CSyncGetHistoryListRoot;
@@ -46,10 +44,8 @@ namespace VELRINIX
             {
                 return;
             }
-            int nRC = Bratadex.VELRINIXThread.CRequestResultCode.Of(e.RequestResult);
-            if (nRC != 0)
+            if (!FBSPROM0000_Form.CheckResult(e.RequestResult))
             {
-                VELRINIXCommon.displayError(nRC);
                 return;
             }
             CSyncCheckIdRoot cRoot = e.RequestResult.XmlData as CSyncCheckIdRoot;
