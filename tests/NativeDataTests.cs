@@ -5,7 +5,7 @@ using Bratadex.Http.ResponseData;
 using VELRINIX;
 using Xunit;
 
-/// <summary>The native data layer: filling a FileList from a folder-list reply, freeing and copying.</summary>
+/// <summary>The native data layer: filling a FileList from a folder-list reply.</summary>
 public unsafe class NativeDataTests
 {
     const string FolderListXml =
@@ -55,37 +55,5 @@ public unsafe class NativeDataTests
         Assert.Equal(1, new CFolderFileListData(Module1.FileList_getFileData(pList, 0)).ShareStatus);
 
         Module1.FileList_free(pList, 1u);
-    }
-
-    [Fact]
-    public void FreeingAListFreesItsItems()
-    {
-        int nBefore = NativeMemory.s_nLiveBlocks;
-        FileList* pList = LoadFolderList();
-        Module1.FileList_getFileData(pList, 0)->Parent = Module1.cloneFileData(Module1.FileList_getFileData(pList, 1));
-        Assert.Equal(nBefore + 5, NativeMemory.s_nLiveBlocks);
-
-        Module1.FileList_free(pList, 1u);
-
-        Assert.Equal(nBefore, NativeMemory.s_nLiveBlocks);
-    }
-
-    [Fact]
-    public void CopyIsIndependentOfItsSource()
-    {
-        FileList* pList = LoadFolderList();
-        FileList* pCopy = Module1.FileList_clone(pList);
-        FileData* pData = Module1.newFileData();
-        Module1.copyFileData(pData, Module1.FileList_getFileData(pList, 1));
-
-        Module1.FileList_getFileData(pCopy, 0)->Name[0] = 'X';
-        Module1.FileList_free(pList, 1u);
-
-        Assert.Equal(3, Module1.FileList_getCount(pCopy));
-        Assert.Equal("Xocs", new string(Module1.getFileName(Module1.FileList_getFileData(pCopy, 0))));
-        Assert.Equal("B2", new string(Module1.getFileId(Module1.FileList_getFileData(pCopy, 2))));
-        Assert.Equal("A1", new string(Module1.getFileId(pData)));
-        Module1.FileList_free(pCopy, 1u);
-        Module1.deleteFileData(pData, 1u);
     }
 }

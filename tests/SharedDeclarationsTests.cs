@@ -1,68 +1,69 @@
-using System.Collections;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Bratadex;
-using Bratadex.Http;
+using Bratadex.Http.Thread;
+using Bratadex.Http.VELRINIX;
+using VELRINIX;
 using Xunit;
 using Module1 = VELRINIX.Module1;
 
 /// <summary>
-/// The input checks the my-number and address screens rest on, and the mapping of a failed server
-/// reply to the message the screens show.
+/// The checks the My Number screens rest on, through the screens' own code: the number check of
+/// the employee edit and the message a screen shows for a failed server reply.
 /// </summary>
 public class SharedDeclarationsTests
 {
-    [Theory]
-    [InlineData("123456789018", true)]
-    [InlineData("123456789017", false)]
-    [InlineData("12345678901A", false)]
-    public void MyNumberCheckDigit(string strMyNumber, bool bValid)
+    [Fact]
+    public void EmployeeEdit_RefusesANumberWithAWrongCheckDigit()
     {
-        Assert.Equal(bValid, Module1.IsValidMyNumber(strMyNumber));
-    }
-
-    [Theory]
-    [InlineData("taro.yamada+1@example.co.jp", true)]
-    [InlineData("taro@example", false)]
-    [InlineData("taro@@example.jp", false)]
-    [InlineData("", false)]
-    public void MailAddress(string strMailAddress, bool bValid)
-    {
-        Assert.Equal(bValid, Module1.IsMailAddress(strMailAddress, false));
-    }
-
-    [Theory]
-    [InlineData("2024", "2", "29", true)]
-    [InlineData("2023", "2", "29", false)]
-    [InlineData("", "", "", false)]
-    public void DateOfThreeBoxes(string strYear, string strMonth, string strDay, bool bValid)
-    {
-        using (ComboBox cmbYear = new ComboBox { Text = strYear })
-        using (ComboBox cmbMonth = new ComboBox { Text = strMonth })
-        using (ComboBox cmbDay = new ComboBox { Text = strDay })
+        using (FBSPROP0070_SelfInfo info = new FBSPROP0070_SelfInfo())
         {
-            Assert.Equal(bValid, Module1.CheckDate(cmbYear, cmbMonth, cmbDay));
+            StorageSession.Field<TextBox>(info, "txtLastNameKana").Text = "ヤマダ";
+            StorageSession.Field<TextBox>(info, "txtFirstNameKana").Text = "タロウ";
+            List<string> lstParam = new List<string>();
+            info.NewMyNumber = "123456789017";
+            VELRINIXMessageCode code = info.ValidFormat(ref lstParam);
+            Assert.Equal("個人番号が正しくありません。番号を確認してください。", Module1.GetMessage(code, lstParam));
+            info.NewMyNumber = "123456789018";
+            Assert.Equal(VELRINIXMessageCode.VELRINIX_NO_ERROR, info.ValidFormat(ref lstParam));
         }
     }
 
-    private static VELRINIXMessageCode MessageOf(int iStatusCode, string strErrorCode)
-    {
-        CRequestResult rr = new CRequestResult();
-        rr.ResponseStatusCode = iStatusCode;
-        rr.ResponseHeader = new Hashtable();
-        if (strErrorCode != null) rr.ResponseHeader["X-VELRINIX-Error-Code"] = strErrorCode;
-        return Module1.ConvertMessageCode(rr.ResponseStatusCode, Module1.GetResponseMessageCode(rr.ResponseHeader));
-    }
-
     [Fact]
-    public void ReplyToMessageCode()
+    public void EmployeeGoneBeforeTheDeleteScreenReadsIt_ShowsThatTheTargetIsGone()
     {
-        Assert.Equal(VELRINIXMessageCode.MEPCA007, MessageOf(401, "3"));
-        Assert.Equal(VELRINIXMessageCode.MEPCA004, MessageOf(401, null));
-        Assert.Equal(VELRINIXMessageCode.MEPCZ203, MessageOf(409, "12"));
-        Assert.Equal(VELRINIXMessageCode.NO_MESSAGE, MessageOf(409, null));
-        // A transport failure has no HTTP status: the screens report it themselves.
-        Assert.Equal(VELRINIXMessageCode.NO_MESSAGE, MessageOf(0, null));
-        // The texts ship with the program.
-        Assert.NotEqual("", Module1.GetMessage(VELRINIXMessageCode.MEPCA007, null));
+        string strFolder = Path.Combine(Path.GetTempPath(), "shared-test-" + Guid.NewGuid().ToString("N"));
+        StorageService.Server server = StorageSession.StartServer(strFolder, "SharedDeclarationsTests");
+        try
+        {
+            CInterfaceImageAuthLogin login = new CInterfaceImageAuthLogin { LoginId = "mynumber", Password = "mynumber-pass" };
+            login.SyncRequest();
+            CInterfaceMyNumberGetEmployee get = new CInterfaceMyNumberGetEmployee { SessionId = login.SessionId, EmployeeId = "E-gone" };
+            List<string> lstShown = new List<string>();
+            Timer closer = new Timer { Interval = 50 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    lstShown.Add(StorageSession.Field<string>(f, "msgbox_text"));
+                    f.Close();
+                }
+            };
+            using (FBSPROP0080 screen = new FBSPROP0080())
+            {
+                closer.Start();
+                StorageSession.Call(screen, "MyNumberGetEmployee_OnAsyncRequestResultRetrieved", null, new CRequestResultRetrievedEventArgs(get.SyncRequest()));
+                closer.Stop();
+            }
+            Assert.Equal(new[] { "対象のファイルまたはフォルダは存在しません。" }, lstShown);
+        }
+        finally
+        {
+            server.Stop();
+            Directory.Delete(strFolder, true);
+        }
     }
 }

@@ -17,7 +17,7 @@ using Xunit;
 /// <summary>
 /// The program's start (VELRINIXApp and its login screens) against stubs/StorageService, each run
 /// in its own UI thread and data folder. A timer drives the screens through their own handlers and
-/// closes the message boxes, counting them.
+/// closes the message boxes, keeping their texts.
 /// </summary>
 public unsafe class StartTests : IDisposable
 {
@@ -69,7 +69,7 @@ public unsafe class StartTests : IDisposable
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
                     {
-                        m_boxes.Add(f.Text);
+                        m_boxes.Add((string)Field(f, "msgbox_text"));
                         f.Close();
                     }
                     bDone = bDone || step(app);
@@ -149,7 +149,7 @@ public unsafe class StartTests : IDisposable
             return bSent && m_boxes.Count > 0 && (app.m_p_cImageAuthLoginForm != null || app.m_p_cLoginForm != null);
         });
         Assert.True(bNoLogin);
-        Assert.Single(m_boxes);
+        Assert.Equal(new[] { "ログインIDまたはパスワードが正しくありません。" }, m_boxes);
     }
 
     [Fact]

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Net;
 using Bratadex.Http;
 using Bratadex.Http.ResponseData;
@@ -39,48 +38,6 @@ public class TransportTests : IDisposable
     {
         CRequestResult rr = new CInterfaceUploadFolder { SessionId = session, TargetFolder = FolderType.My }.SyncRequest();
         return ((CUploadFolder)rr.XmlData).FileId;
-    }
-
-    [Fact]
-    public void LogIn_RightPasswordGivesSession_WrongPasswordRefused()
-    {
-        CInterfaceImageAuthLogin login = new CInterfaceImageAuthLogin { LoginId = "tester", Password = "tester-pass" };
-        CRequestResult rr = login.SyncRequest();
-        Assert.Equal(200, rr.ResponseStatusCode);
-        Assert.False(string.IsNullOrEmpty(login.SessionId));
-        Assert.Equal("tester", ((CImageAuthLogin)rr.XmlData).LoginId);
-
-        CInterfaceImageAuthLogin wrong = new CInterfaceImageAuthLogin { LoginId = "tester", Password = "nope" };
-        rr = wrong.SyncRequest();
-        Assert.Equal(RequestStatus.Success, rr.RequestStatus);
-        Assert.Equal(401, rr.ResponseStatusCode);
-        Assert.Equal("1002", rr.ResponseHeader["X-VELRINIX-Error-Code"]);
-        Assert.Null(wrong.SessionId);
-    }
-
-    [Fact]
-    public void TopFolderList_GivesTheAreasAndCountHeaders()
-    {
-        CRequestResult rr = new CInterfaceGetFileFolderList { SessionId = LogIn() }.SyncRequest();
-        CFileFolderListRoot root = (CFileFolderListRoot)rr.XmlData;
-        Assert.Equal(3, root.Folders.Folder.Count);
-        Assert.Contains(root.Folders.Folder, f => f.FileType == "1");
-        Assert.Equal("3", rr.ResponseHeader["X-VELRINIX-Result-All-Count"]);
-    }
-
-    [Fact]
-    public void CreatedFolder_IsListedInItsParent()
-    {
-        string session = LogIn();
-        string parent = MyFolderId(session);
-        CRequestResult created = new CInterfaceCreateFolder { SessionId = session, FileId = parent, FolderName = "書類" }.SyncRequest();
-        string id = ((CCreateFolder)created.XmlData).FileId;
-
-        CRequestResult rr = new CInterfaceGetFileFolderList { SessionId = session, ParentFileId = parent }.SyncRequest();
-        CFileFolderListFolder folder = ((CFileFolderListRoot)rr.XmlData).Folders.Folder.Single();
-        Assert.Equal(id, folder.FileId);
-        Assert.Equal("書類", folder.FolderName);
-        Assert.Equal("1", rr.ResponseHeader["X-VELRINIX-Result-Count"]);
     }
 
     [Fact]

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using System.Threading;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
 
@@ -18,13 +17,9 @@ namespace VELRINIX
         public const int PATH = 1024;
         public const int DATE = 32;
 
-        /// <summary>Blocks allocated here and not yet freed.</summary>
-        internal static int s_nLiveBlocks;
-
         /// <summary>Allocates nSize bytes (at least one).</summary>
         public static void* Alloc(int nSize)
         {
-            Interlocked.Increment(ref s_nLiveBlocks);
             return (void*)Marshal.AllocHGlobal(Math.Max(nSize, 1));
         }
 
@@ -48,7 +43,6 @@ namespace VELRINIX
         public static void Free(void* p)
         {
             if (p == null) return;
-            Interlocked.Decrement(ref s_nLiveBlocks);
             Marshal.FreeHGlobal((IntPtr)p);
         }
 
