@@ -1,4 +1,5 @@
 using System;
+using Bratadex.Http.ResponseData;
 
 namespace Bratadex.Http.VELRINIX
 {
@@ -11,25 +12,62 @@ namespace Bratadex.Http.VELRINIX
 
     public class CInterfaceGetNoticeList : CInterface
     {
-        public string SessionId;
-        public string TerminalAuthId;
+        private string m_strSessionId;
+        private string m_strTerminalAuthId;
 
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public CInterfaceGetNoticeList()
+            : base()
+        {
+            m_strSessionId = null;
+            m_strTerminalAuthId = null;
+        }
+
+        /// <summary>
+        /// セッションID
+        /// </summary>
+        public string SessionId
+        {
+            set { m_strSessionId = value; }
+            get { return m_strSessionId; }
+        }
+
+        /// <summary>
+        /// 端末認証ID
+        /// </summary>
+        public string TerminalAuthId
+        {
+            set { m_strTerminalAuthId = value; }
+            get { return m_strTerminalAuthId; }
+        }
+
+        /// <summary>
+        /// 要求処理
+        /// </summary>
         protected override bool OnRequest()
         {
-            if (!base.OnRequest()) return false;
-
-            if (string.IsNullOrEmpty(SessionId))
+            if (!base.OnRequest())
             {
-                this.m_RequestResult.RequestStatus = RequestStatus.InvalidArgment;
                 return false;
             }
-            this.m_RequestParam.InterfaceUri = "/service/velrinix/notice/list";
-            this.m_RequestParam.RequestMethod = RequestMethod.GET;
-            this.m_RequestParam.ResponseDataType = typeof(Bratadex.Http.ResponseData.CNoticeListRoot);
-            this.m_RequestParam.AddRequestHeader("X-VELRINIX-Session-id", SessionId);
-            if (CInterface.Protocol == '1' && !String.IsNullOrEmpty(TerminalAuthId))
+            else if (string.IsNullOrEmpty(m_strSessionId))
             {
-                this.m_RequestParam.AddRequestHeader("X-VELRINIX-Terminal-auth-id", TerminalAuthId);
+                m_RequestResult.RequestStatus = RequestStatus.InvalidArgment;
+                return false;
+            }
+
+            // 要求情報作成
+            m_RequestParam.InterfaceUri = "/service/velrinix/notice/list";
+            m_RequestParam.RequestMethod = RequestMethod.GET;
+            m_RequestParam.ResponseDataType = typeof(CNoticeListRoot);
+
+            // 要求ヘッダ追加
+            m_RequestParam.AddRequestHeader("X-VELRINIX-Session-id", m_strSessionId);
+            if (Protocol == '1' && !string.IsNullOrEmpty(m_strTerminalAuthId))
+            {
+                m_RequestParam.AddRequestHeader("X-VELRINIX-Terminal-auth-id", m_strTerminalAuthId);
             }
             return true;
         }
@@ -44,25 +82,62 @@ namespace Bratadex.Http.VELRINIX
 
     public class CInterfaceGetCapacity : CInterface
     {
-        public string SessionId;
-        public string TerminalAuthId;
+        private string m_strSessionId;
+        private string m_strTerminalAuthId;
 
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public CInterfaceGetCapacity()
+            : base()
+        {
+            m_strSessionId = null;
+            m_strTerminalAuthId = null;
+        }
+
+        /// <summary>
+        /// セッションID
+        /// </summary>
+        public string SessionId
+        {
+            set { m_strSessionId = value; }
+            get { return m_strSessionId; }
+        }
+
+        /// <summary>
+        /// 端末認証ID
+        /// </summary>
+        public string TerminalAuthId
+        {
+            set { m_strTerminalAuthId = value; }
+            get { return m_strTerminalAuthId; }
+        }
+
+        /// <summary>
+        /// 要求処理
+        /// </summary>
         protected override bool OnRequest()
         {
-            if (!base.OnRequest()) return false;
-
-            if (string.IsNullOrEmpty(SessionId))
+            if (!base.OnRequest())
             {
-                this.m_RequestResult.RequestStatus = RequestStatus.InvalidArgment;
                 return false;
             }
-            this.m_RequestParam.InterfaceUri = "/service/velrinix/capacity";
-            this.m_RequestParam.RequestMethod = RequestMethod.GET;
-            this.m_RequestParam.ResponseDataType = typeof(Bratadex.Http.ResponseData.CCapacityRoot);
-            this.m_RequestParam.AddRequestHeader("X-VELRINIX-Session-id", SessionId);
-            if (CInterface.Protocol == '1' && !String.IsNullOrEmpty(TerminalAuthId))
+            else if (string.IsNullOrEmpty(m_strSessionId))
             {
-                this.m_RequestParam.AddRequestHeader("X-VELRINIX-Terminal-auth-id", TerminalAuthId);
+                m_RequestResult.RequestStatus = RequestStatus.InvalidArgment;
+                return false;
+            }
+
+            // 要求情報作成
+            m_RequestParam.InterfaceUri = "/service/velrinix/capacity";
+            m_RequestParam.RequestMethod = RequestMethod.GET;
+            m_RequestParam.ResponseDataType = typeof(CCapacityRoot);
+
+            // 要求ヘッダ追加
+            m_RequestParam.AddRequestHeader("X-VELRINIX-Session-id", m_strSessionId);
+            if (Protocol == '1' && !string.IsNullOrEmpty(m_strTerminalAuthId))
+            {
+                m_RequestParam.AddRequestHeader("X-VELRINIX-Terminal-auth-id", m_strTerminalAuthId);
             }
             return true;
         }

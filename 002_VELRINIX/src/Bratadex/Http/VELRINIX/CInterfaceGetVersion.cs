@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using Bratadex.Http.ResponseData;
 
 namespace Bratadex.Http.VELRINIX
 {
@@ -11,23 +13,60 @@ namespace Bratadex.Http.VELRINIX
 
     public class CInterfaceGetVersion : CInterface
     {
-        public string SessionId;
-        public string TerminalAuthId;
+        private string m_strSessionId;
+        private string m_strTerminalAuthId;
 
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public CInterfaceGetVersion()
+            : base()
+        {
+            m_strSessionId = null;
+            m_strTerminalAuthId = null;
+        }
+
+        /// <summary>
+        /// セッションID
+        /// </summary>
+        public string SessionId
+        {
+            set { m_strSessionId = value; }
+            get { return m_strSessionId; }
+        }
+
+        /// <summary>
+        /// 端末認証ID
+        /// </summary>
+        public string TerminalAuthId
+        {
+            set { m_strTerminalAuthId = value; }
+            get { return m_strTerminalAuthId; }
+        }
+
+        /// <summary>
+        /// 要求処理
+        /// </summary>
         protected override bool OnRequest()
         {
-            if (!base.OnRequest()) return false;
-
-            this.m_RequestParam.InterfaceUri = "/service/velrinix/version";
-            this.m_RequestParam.RequestMethod = RequestMethod.GET;
-            this.m_RequestParam.ResponseDataType = typeof(Bratadex.Http.ResponseData.CVersionRoot);
-            if (!string.IsNullOrEmpty(SessionId))
+            if (!base.OnRequest())
             {
-                this.m_RequestParam.AddRequestHeader("X-VELRINIX-Session-id", SessionId);
+                return false;
             }
-            if (CInterface.Protocol == '1' && !String.IsNullOrEmpty(TerminalAuthId))
+
+            // 要求情報作成
+            m_RequestParam.InterfaceUri = "/service/velrinix/version";
+            m_RequestParam.RequestMethod = RequestMethod.GET;
+            m_RequestParam.ResponseDataType = typeof(CVersionRoot);
+
+            // 要求ヘッダ追加
+            if (!string.IsNullOrEmpty(m_strSessionId))
             {
-                this.m_RequestParam.AddRequestHeader("X-VELRINIX-Terminal-auth-id", TerminalAuthId);
+                m_RequestParam.AddRequestHeader("X-VELRINIX-Session-id", m_strSessionId);
+            }
+            if (Protocol == '1' && !string.IsNullOrEmpty(m_strTerminalAuthId))
+            {
+                m_RequestParam.AddRequestHeader("X-VELRINIX-Terminal-auth-id", m_strTerminalAuthId);
             }
             return true;
         }
@@ -42,24 +81,61 @@ namespace Bratadex.Http.VELRINIX
 
     public class CInterfaceDownloadInstaller : CInterface
     {
-        public string SessionId;
-        public string TerminalAuthId;
+        private string m_strSessionId;
+        private string m_strTerminalAuthId;
 
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public CInterfaceDownloadInstaller()
+            : base()
+        {
+            m_strSessionId = null;
+            m_strTerminalAuthId = null;
+        }
+
+        /// <summary>
+        /// セッションID
+        /// </summary>
+        public string SessionId
+        {
+            set { m_strSessionId = value; }
+            get { return m_strSessionId; }
+        }
+
+        /// <summary>
+        /// 端末認証ID
+        /// </summary>
+        public string TerminalAuthId
+        {
+            set { m_strTerminalAuthId = value; }
+            get { return m_strTerminalAuthId; }
+        }
+
+        /// <summary>
+        /// 要求処理
+        /// </summary>
         protected override bool OnRequest()
         {
-            if (!base.OnRequest()) return false;
-
-            this.m_RequestParam.InterfaceUri = "/service/velrinix/version/installer";
-            this.m_RequestParam.RequestMethod = RequestMethod.GET;
-            this.m_RequestParam.ResponseBodyMode = ResponseBodyMode.BinaryData;
-            this.m_RequestParam.ResponseBodyByteList = new System.Collections.Generic.List<byte>();
-            if (!string.IsNullOrEmpty(SessionId))
+            if (!base.OnRequest())
             {
-                this.m_RequestParam.AddRequestHeader("X-VELRINIX-Session-id", SessionId);
+                return false;
             }
-            if (CInterface.Protocol == '1' && !String.IsNullOrEmpty(TerminalAuthId))
+
+            // 要求情報作成
+            m_RequestParam.InterfaceUri = "/service/velrinix/version/installer";
+            m_RequestParam.RequestMethod = RequestMethod.GET;
+            m_RequestParam.ResponseBodyMode = ResponseBodyMode.BinaryData;
+            m_RequestParam.ResponseBodyByteList = new List<byte>();
+
+            // 要求ヘッダ追加
+            if (!string.IsNullOrEmpty(m_strSessionId))
             {
-                this.m_RequestParam.AddRequestHeader("X-VELRINIX-Terminal-auth-id", TerminalAuthId);
+                m_RequestParam.AddRequestHeader("X-VELRINIX-Session-id", m_strSessionId);
+            }
+            if (Protocol == '1' && !string.IsNullOrEmpty(m_strTerminalAuthId))
+            {
+                m_RequestParam.AddRequestHeader("X-VELRINIX-Terminal-auth-id", m_strTerminalAuthId);
             }
             return true;
         }
