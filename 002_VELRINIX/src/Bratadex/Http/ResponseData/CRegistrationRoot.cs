@@ -8,10 +8,27 @@ namespace Bratadex.Http.ResponseData
     [XmlRoot("response")]
     public class CRegistrationRoot
     {
-        [XmlElement("login_id")]
-        public string LoginId { get; set; }
+        private string m_strLoginId;
+        private string m_strEmail;
 
+        /// <summary>
+        /// ログインID
+        /// </summary>
+        [XmlElement("login_id")]
+        public string LoginId
+        {
+            get { return m_strLoginId; }
+            set { m_strLoginId = value; }
+        }
+
+        /// <summary>
+        /// メールアドレス
+        /// </summary>
         [XmlElement("email")]
-        public string Email { get; set; }
+        public string Email
+        {
+            get { return m_strEmail; }
+            set { m_strEmail = value; }
+        }
     }
 }

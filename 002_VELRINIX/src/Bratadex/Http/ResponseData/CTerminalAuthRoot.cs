@@ -8,7 +8,16 @@ namespace Bratadex.Http.ResponseData
     [XmlRoot("response")]
     public class CTerminalAuthRoot
     {
+        private string m_strTerminalAuthId;
+
+        /// <summary>
+        /// 端末認証ID
+        /// </summary>
         [XmlElement("terminal_auth_id")]
-        public string TerminalAuthId { get; set; }
+        public string TerminalAuthId
+        {
+            get { return m_strTerminalAuthId; }
+            set { m_strTerminalAuthId = value; }
+        }
     }
 }

@@ -8,7 +8,16 @@ namespace Bratadex.Http.ResponseData
     [XmlRoot("response")]
     public class CVersionRoot
     {
+        private string m_strVersion;
+
+        /// <summary>
+        /// バージョン
+        /// </summary>
         [XmlElement("version")]
-        public string Version { get; set; }
+        public string Version
+        {
+            get { return m_strVersion; }
+            set { m_strVersion = value; }
+        }
     }
 }

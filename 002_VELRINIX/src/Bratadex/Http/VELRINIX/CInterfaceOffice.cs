@@ -18,14 +18,37 @@ namespace Bratadex.Http.VELRINIX
         private readonly Dictionary<string, string> m_dicBody = new Dictionary<string, string>();
         private readonly List<string> m_lstUpdate = new List<string>();
 
+        private string m_strSessionId;
+        private string m_strTerminalAuthId;
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
         public CInterfaceOffice(Kind eKind)
             : base()
         {
             m_eKind = eKind;
+            m_strSessionId = null;
+            m_strTerminalAuthId = null;
         }
 
-        public string SessionId { get; set; }
-        public string TerminalAuthId { get; set; }
+        /// <summary>
+        /// セッションID
+        /// </summary>
+        public string SessionId
+        {
+            set { m_strSessionId = value; }
+            get { return m_strSessionId; }
+        }
+
+        /// <summary>
+        /// 端末認証ID
+        /// </summary>
+        public string TerminalAuthId
+        {
+            set { m_strTerminalAuthId = value; }
+            get { return m_strTerminalAuthId; }
+        }
 
         /// <summary>A form field of the request (parent_file_id, file_name, extension, file_id, edit_type).</summary>
         public void SetValue(string strKey, string strValue)
@@ -39,13 +62,16 @@ namespace Bratadex.Http.VELRINIX
             m_lstUpdate.Add(strUniqueId + "," + strSaveType + "," + (strSaveDestFileId ?? ""));
         }
 
+        /// <summary>
+        /// 要求処理
+        /// </summary>
         protected override bool OnRequest()
         {
             if (!base.OnRequest())
             {
                 return false;
             }
-            if (string.IsNullOrEmpty(SessionId))
+            else if (string.IsNullOrEmpty(m_strSessionId))
             {
                 m_RequestResult.RequestStatus = RequestStatus.InvalidArgment;
                 return false;
@@ -66,10 +92,10 @@ namespace Bratadex.Http.VELRINIX
             {
                 m_RequestParam.AddRequestHeader("content-type", "application/x-www-form-urlencoded");
             }
-            m_RequestParam.AddRequestHeader("X-VELRINIX-Session-id", SessionId);
-            if (Protocol == '1' && !string.IsNullOrEmpty(TerminalAuthId))
+            m_RequestParam.AddRequestHeader("X-VELRINIX-Session-id", m_strSessionId);
+            if (Protocol == '1' && !string.IsNullOrEmpty(m_strTerminalAuthId))
             {
-                m_RequestParam.AddRequestHeader("X-VELRINIX-Terminal-auth-id", TerminalAuthId);
+                m_RequestParam.AddRequestHeader("X-VELRINIX-Terminal-auth-id", m_strTerminalAuthId);
             }
             foreach (KeyValuePair<string, string> kv in m_dicBody)
             {
@@ -90,22 +116,71 @@ namespace Bratadex.Http.VELRINIX
     [XmlRoot("response")]
     public class COfficeRoot
     {
+        private string m_strStatus;
+        private string m_strFileId;
+        private string m_strFileName;
+        private string m_strNickname;
+        private string m_strAccessUrl;
+        private string m_strContextToken;
+
+        /// <summary>
+        /// ステータス
+        /// </summary>
         [XmlElement("status")]
-        public string Status { get; set; }
+        public string Status
+        {
+            get { return m_strStatus; }
+            set { m_strStatus = value; }
+        }
 
+        /// <summary>
+        /// ファイルID
+        /// </summary>
         [XmlElement("file_id")]
-        public string FileId { get; set; }
+        public string FileId
+        {
+            get { return m_strFileId; }
+            set { m_strFileId = value; }
+        }
 
+        /// <summary>
+        /// ファイル名
+        /// </summary>
         [XmlElement("file_name")]
-        public string FileName { get; set; }
+        public string FileName
+        {
+            get { return m_strFileName; }
+            set { m_strFileName = value; }
+        }
 
+        /// <summary>
+        /// ニックネーム
+        /// </summary>
         [XmlElement("nickname")]
-        public string Nickname { get; set; }
+        public string Nickname
+        {
+            get { return m_strNickname; }
+            set { m_strNickname = value; }
+        }
 
+        /// <summary>
+        /// アクセスURL
+        /// </summary>
         [XmlElement("access_url")]
-        public string AccessUrl { get; set; }
+        public string AccessUrl
+        {
+            get { return m_strAccessUrl; }
+            set { m_strAccessUrl = value; }
+        }
 
+        /// <summary>
+        /// コンテキストトークン
+        /// </summary>
         [XmlElement("context_token")]
-        public string ContextToken { get; set; }
+        public string ContextToken
+        {
+            get { return m_strContextToken; }
+            set { m_strContextToken = value; }
+        }
     }
 }
