@@ -49,12 +49,22 @@ public unsafe class AutoDeleteTests : IDisposable
     public void SetOnAFolder_TheFilesInItGetTheirDate_AnEmptyPeriodIsRefused()
     {
         string folderId = FolderWithAutoDelete("期限付き");
-        m_session.Upload(folderId, m_session.LocalFile("a.txt", "a"));
+        string fileId = m_session.Upload(folderId, m_session.LocalFile("a.txt", "a"));
         CAutoDeleteInfo info = FBSPRON0160.ToInfo((CAutoDeleteDetailRoot)new CInterfaceAutoDeleteDetail { SessionId = m_session.SessionId, FileIdList = new List<string> { folderId } }.SyncRequest().XmlData);
         Assert.Equal(1, info.Files.Single().AutoDelete);
         Assert.Equal(30, info.Files.Single().RetentionPeriod);
         CAutoDeleteInfo files = FBSPRON0160.ToInfo((CAutoDeleteDetailRoot)new CInterfaceAutoDeleteList { SessionId = m_session.SessionId, FileId = folderId }.SyncRequest().XmlData);
         Assert.Equal(DateTime.Today.AddDays(31).ToString("yyyy/MM/dd"), files.Files.Single().AutoDeleteDate);
+        // The file's property screen shows the same date.
+        using (VELRINIXPropertyForm screen = new VELRINIXPropertyForm())
+        {
+            screen.setLoginData(m_session.LoginData);
+            screen.setConnectSettings(m_session.ConnectSettings);
+            screen.setForceLogout((bool*)NativeMemory.New<bool>());
+            screen.setItems(new object[] { m_session.Item(fileId) });
+            screen.Show();
+            Assert.Equal(DateTime.Today.AddDays(31).ToString("yyyy/MM/dd"), StorageSession.Field<Label>(screen, "lblAutoDeleteDate").Text);
+        }
 
         using (FBSPRON0160_AutoDeleteSetting box = new FBSPRON0160_AutoDeleteSetting())
         {

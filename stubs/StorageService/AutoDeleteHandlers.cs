@@ -92,18 +92,35 @@ namespace StorageService
                 new XElement("files", new XAttribute("count", nodes.Count(n => !n.IsFolder)), nodes.Where(n => !n.IsFolder).Select(n => Entry(call, n, all, "file"))));
         }
 
+        /// <summary>
+        /// auto_delete, auto_delete_date and auto_delete_state of a folder or file: on when a setting
+        /// applies to it; a file's date from that setting, and state 1 once the day has come (the
+        /// file waits for its deletion).
+        /// </summary>
+        public static XElement[] State(Call call, Node n, Dictionary<string, AutoDeleteSetting> all)
+        {
+            AutoDeleteSetting s = call.Store.AutoDeleteOf(n, all);
+            DateTime? date = (s == null || n.IsFolder) ? null : s.DeleteDate(n);
+            return new[]
+            {
+                new XElement("auto_delete", s == null ? 0 : 1), new XElement("auto_delete_date", date.HasValue ? date.Value.ToString("yyyy/MM/dd") : ""),
+                new XElement("auto_delete_state", date.HasValue && date.Value <= DateTime.Today ? 1 : 0),
+            };
+        }
+
         private static XElement Entry(Call call, Node n, Dictionary<string, AutoDeleteSetting> all, string name)
         {
             AutoDeleteSetting s = call.Store.AutoDeleteOf(n, all);
             DateTime? date = (s == null || n.IsFolder) ? null : s.DeleteDate(n);
+            XElement[] state = State(call, n, all);
             return new XElement(name,
                 new XElement("file_id", n.Id), new XElement("file_path", call.Store.PathOf(n, false)), new XElement("file_id_path", call.Store.PathOf(n, true)),
                 new XElement("file_type", n.FileType), new XElement("storage_folder", n.StorageFolder),
                 new XElement(n.IsFolder ? "folder_name" : "file_name", n.Name), new XElement("save_time", n.ModifiedTime),
                 new XElement("thumb_url", FolderHandlers.ThumbUrl(n)),
-                new XElement("auto_delete", s == null ? 0 : 1), new XElement("auto_delete_propriety", 1),
+                state[0], new XElement("auto_delete_propriety", 1),
                 new XElement("count_start_date_set", s == null ? 0 : s.CountStartDateSet), new XElement("count_start_date", s == null ? "" : s.CountStartDate),
-                new XElement("auto_delete_date", date.HasValue ? date.Value.ToString("yyyy/MM/dd") : ""), new XElement("auto_delete_state", s == null ? 0 : 1),
+                state[1], state[2],
                 new XElement("retention_period_unit", s == null ? 0 : s.Unit), new XElement("retention_period", s == null ? 0 : s.Period),
                 new XElement("auto_delete_days", date.HasValue ? (int)(date.Value - DateTime.Today).TotalDays : 0));
         }

@@ -78,7 +78,7 @@ namespace StorageService
         }
 
         /// <summary>
-        /// /file/{id} and /file/info/{id}: the node with its tags and generations.
+        /// /file/{id} and /file/info/{id}: the node with its tags, generations and auto-delete state.
         /// </summary>
         private static void File(Call call)
         {
@@ -90,11 +90,11 @@ namespace StorageService
                 new XElement("folder_flg", node.IsFolder ? 1 : 0), new XElement("file_name", node.Name),
                 new XElement("save_time", node.SaveTime), new XElement("modified_time", node.ModifiedTime),
                 new XElement("file_size", node.Size), new XElement("extension", node.Extension),
-                new XElement("thumb_url", ThumbUrl(node)), new XElement("preview_url", ""),
+                new XElement("thumb_url", ThumbUrl(node)), new XElement("preview_url", PreviewHandlers.Url(node)),
                 new XElement("share_status", 0), new XElement("attachment", 0), new XElement("exclusion", 0), new XElement("view_only", 0),
-                new XElement("auto_delete", ""), new XElement("office_support_file", 0), new XElement("preview_support_file", PreviewHandlers.Supports(node) ? 1 : 0),
-                new XElement("file_placement_limit", ""), new XElement("auto_delete_propriety", 0), new XElement("auto_delete_date", ""),
-                new XElement("auto_delete_state", ""), new XElement("sync_configuration", ""),
+                new XElement("office_support_file", 0), new XElement("preview_support_file", PreviewHandlers.Supports(node) ? 1 : 0),
+                new XElement("file_placement_limit", ""), new XElement("auto_delete_propriety", 0),
+                AutoDeleteHandlers.State(call, node, call.Store.AutoDeleteSettings()), new XElement("sync_configuration", ""),
                 new XElement("tags", new XAttribute("count", node.Tags.Count), node.Tags.Select(t => new XElement("tag", new XElement("tag_name", t)))),
                 new XElement("generations", new XAttribute("count", node.Generations.Count), node.Generations.Select(g => new XElement("generation",
                     new XElement("target_date", g.Date), new XElement("generation_number", g.Number), new XElement("file_size", g.Size))))));
@@ -121,20 +121,20 @@ namespace StorageService
             string parentType = (n.ParentId == null) ? "" : call.Store.NodeById(n.ParentId).FileType;
             XElement[] autoDelete =
             {
-                new XElement("auto_delete_propriety", 0), new XElement("auto_delete_date", ""),
-                new XElement("auto_delete_state", ""), new XElement("sync_configuration", ""),
+                new XElement("auto_delete_propriety", 0), new XElement("sync_configuration", ""),
             };
+            XElement[] state = AutoDeleteHandlers.State(call, n, call.Store.AutoDeleteSettings());
             if (n.IsFolder)
             {
                 return new XElement("folder", Common(call, n, parentType), new XElement("folder_name", n.Name),
                     new XElement("save_time", n.SaveTime), new XElement("thumb_url", ""), new XElement("share_status", 0),
-                    new XElement("view_only", 0), new XElement("auto_delete", ""), new XElement("file_placement_limit", ""), autoDelete);
+                    new XElement("view_only", 0), state, new XElement("file_placement_limit", ""), autoDelete);
             }
             return new XElement("file", Common(call, n, parentType), new XElement("file_name", n.Name),
                 new XElement("save_time", n.SaveTime), new XElement("modified_time", n.ModifiedTime), new XElement("file_size", n.Size),
-                new XElement("extension", n.Extension), new XElement("thumb_url", ThumbUrl(n)), new XElement("preview_url", ""),
+                new XElement("extension", n.Extension), new XElement("thumb_url", ThumbUrl(n)), new XElement("preview_url", PreviewHandlers.Url(n)),
                 new XElement("share_status", 0), new XElement("attachment", 0), new XElement("exclusion", 0), new XElement("view_only", 0),
-                new XElement("auto_delete", ""), new XElement("file_placement_limit", ""), new XElement("office_support_file", 0),
+                state, new XElement("file_placement_limit", ""), new XElement("office_support_file", 0),
                 new XElement("preview_support_file", PreviewHandlers.Supports(n) ? 1 : 0), autoDelete);
         }
     }

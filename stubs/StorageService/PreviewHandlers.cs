@@ -1,5 +1,6 @@
 // The storage service stand-in's preview: the pages of a file it holds as base64 JPEG images. An
 // image file is one page, each frame of a multi-page TIFF one page; other files have no preview.
+// A file's preview_url answers its first page as a JPEG image.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -17,6 +18,7 @@ namespace StorageService
         public static void Register(Server server)
         {
             server.Add("GET", "/preview/{id}/download", Download);
+            server.Add("GET", "/preview/{id}", FirstPage);
         }
 
         /// <summary>Whether the file has a preview (its list entry's preview_support_file).</summary>
@@ -25,21 +27,43 @@ namespace StorageService
             return !node.IsFolder && (node.IsImage || node.Extension == "tif" || node.Extension == "tiff");
         }
 
+        /// <summary>A file's preview_url (its first page, as FirstPage answers it); "" for a file without a preview.</summary>
+        public static string Url(Node node)
+        {
+            return Supports(node) ? "/service/velrinix/preview/" + node.Id : "";
+        }
+
         /// <summary>
-        /// Pages offset+1 .. offset+limit of the latest generation; next_page is the number of the
-        /// page after them, 0 when there is none. A file without a preview, or whose bytes are no
-        /// image, is a 415.
+        /// The pages of the latest generation of the route's file, or null after the reply: a file
+        /// without a preview, or whose bytes are no image, is a 415.
         /// </summary>
-        private static void Download(Call call)
+        private static List<byte[]> Pages(Call call)
         {
             Node node = FolderHandlers.Target(call, false);
-            if (node == null) return;
+            if (node == null) return null;
             List<byte[]> pages = Supports(node) && node.Generations.Count > 0 ? Pages(call.Store.BlobPath(node, node.Generations.Count)) : null;
             if (pages == null)
             {
                 call.Error(415, 1307, "the file can't be previewed");
-                return;
             }
+            return pages;
+        }
+
+        /// <summary>The first page as a JPEG image: what a file's preview_url answers.</summary>
+        private static void FirstPage(Call call)
+        {
+            List<byte[]> pages = Pages(call);
+            if (pages != null) call.Bytes(200, pages[0], "image/jpeg");
+        }
+
+        /// <summary>
+        /// Pages offset+1 .. offset+limit; next_page is the number of the page after them, 0 when
+        /// there is none.
+        /// </summary>
+        private static void Download(Call call)
+        {
+            List<byte[]> pages = Pages(call);
+            if (pages == null) return;
             int offset = Math.Max(0, call.QueryInt("offset", 0));
             int limit = Math.Max(1, call.QueryInt("limit", 2));
             List<XElement> sent = new List<XElement>();
