@@ -128,12 +128,18 @@ public unsafe class OfficeTests : IDisposable
         string folderId = m_session.CreateFolder(m_session.MyFolderId, "保存先");
         Exception error;
         Run(NewFolderListForm().bwOfficeFileEdit_DoWork, new object[] { fileId, "0" }, out error);
+        // The edit began a minute ago; a file of that name was uploaded into its folder since.
+        File.WriteAllText(Path.Combine(m_session.DataFolder, "office.txt"), fileId + "\tA0001\ttoken\t" + DateTime.Now.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss") + "\n");
+        m_session.Upload(m_session.MyFolderId, m_session.LocalFile("議事録.docx", "newer"));
 
         CInterfaceOffice list = new CInterfaceOffice(CInterfaceOffice.Kind.UpdateList) { SessionId = m_session.SessionId };
         FileList* p_cFileList = VELRINIXOfficeFileSelectionForm.loadOfficeUpdateList(list.SyncRequest().XmlString);
         Assert.Equal(1, p_cFileList->getCount());
         FileData* p = p_cFileList->getFileData(0);
         Assert.Equal("議事録.docx", new string(p->Name));
+        // The list offers deleting the edit; saving it is chosen instead, into another folder.
+        Assert.Equal(1, p->OfficeSaveType);
+        p->OfficeSaveType = 0;
         NativeMemory.Set(p->SaveDestFileId, NativeMemory.ID, folderId);
 
         VELRINIXOfficeConfirmExecutionForm confirm = new VELRINIXOfficeConfirmExecutionForm();

@@ -126,19 +126,27 @@ namespace StorageService
             return call => call.Bytes(200, Encoding.UTF8.GetBytes("<html><head><meta charset=\"UTF-8\"></head><body>" + text + "</body></html>"), "text/html; charset=UTF-8");
         }
 
-        /// <summary>The caller's files taken into MS Office Online, with the folders they are in.</summary>
+        /// <summary>
+        /// The caller's files taken into MS Office Online, with the folders they are in. exclusion 1:
+        /// another account has the file in MS Office Online too; overlap 1: a file of that name was
+        /// saved into its folder after the edit began, and save_type 1 then offers to delete the
+        /// edit rather than save over it.
+        /// </summary>
         private static void UpdateList(Call call)
         {
-            List<Node> files = call.Store.OfficeEdits().Where(e => e.AccountId == call.Account.AccountId)
-                .Select(e => call.Store.Get(call.Account, e.FileId)).Where(n => n != null).ToList();
+            List<OfficeEdit> edits = call.Store.OfficeEdits();
+            Dictionary<string, OfficeEdit> mine = edits.Where(e => e.AccountId == call.Account.AccountId).GroupBy(e => e.FileId).ToDictionary(g => g.Key, g => g.First());
+            List<Node> files = mine.Keys.Select(id => call.Store.Get(call.Account, id)).Where(n => n != null).ToList();
+            Func<Node, int> overlap = n => string.CompareOrdinal(n.SaveTime, mine[n.Id].Start) > 0 ? 1 : 0;
             List<Node> folders = files.Select(n => call.Store.Get(call.Account, n.ParentId)).Where(n => n != null).GroupBy(n => n.Id).Select(g => g.First()).ToList();
             call.Xml(new XElement("folders", new XAttribute("count", folders.Count), folders.Select(f => new XElement("folder",
                     new XElement("file_id", f.Id), new XElement("file_path", call.Store.PathOf(f, false)), new XElement("file_name", f.Name)))),
                 new XElement("files", new XAttribute("count", files.Count), files.Select(n => new XElement("file",
                     new XElement("unique_id", n.Id), new XElement("file_path", call.Store.PathOf(call.Store.Get(call.Account, n.ParentId), false)),
                     new XElement("file_id", n.Id), new XElement("file_name", n.Name), new XElement("created_time", n.SaveTime),
-                    new XElement("modified_time", n.ModifiedTime), new XElement("thumb_url", ""), new XElement("overlap", 0),
-                    new XElement("exclusion", 0), new XElement("save_type", 0)))));
+                    new XElement("modified_time", n.ModifiedTime), new XElement("thumb_url", ""), new XElement("overlap", overlap(n)),
+                    new XElement("exclusion", edits.Any(e => e.FileId == n.Id && e.AccountId != call.Account.AccountId) ? 1 : 0),
+                    new XElement("save_type", overlap(n))))));
         }
 
         /// <summary>
