@@ -89,7 +89,7 @@ namespace StorageService
             fields.AddRange(new[]
             {
                 new XElement("share", 1), new XElement("contest", 0), new XElement("profile", 0), new XElement("office_license", 0),
-                new XElement("security_folder_access", 1), new XElement("oem_enterprise_code", OemCode(a)), new XElement("service_identifier", ""),
+                new XElement("security_folder_access", a.SecurityFolderAccess), new XElement("oem_enterprise_code", OemCode(a)), new XElement("service_identifier", ""),
                 new XElement("mynumber_auth", a.MyNumberAuth),
             });
             return fields;

@@ -12,7 +12,7 @@ namespace StorageService
     public class Account
     {
         public string LoginId, Password, AccountId, Nickname, Email;
-        public int Registration, Locked, MyNumberAuth, Authority;
+        public int Registration, Locked, MyNumberAuth, Authority, SecurityFolderAccess;
 
         public static Account Parse(string line)
         {
@@ -21,12 +21,13 @@ namespace StorageService
             {
                 LoginId = f[0], Password = f[1], AccountId = f[2], Nickname = f[3], Email = f[4],
                 Registration = int.Parse(f[5]), Locked = int.Parse(f[6]), MyNumberAuth = int.Parse(f[7]), Authority = int.Parse(f[8]),
+                SecurityFolderAccess = int.Parse(f[9]),
             };
         }
 
         public override string ToString()
         {
-            return string.Join("\t", LoginId, Password, AccountId, Nickname, Email, Registration, Locked, MyNumberAuth, Authority);
+            return string.Join("\t", LoginId, Password, AccountId, Nickname, Email, Registration, Locked, MyNumberAuth, Authority, SecurityFolderAccess);
         }
     }
 
@@ -124,7 +125,7 @@ namespace StorageService
         {
             lock (Lock)
             {
-                string header = "# login_id\tpassword\taccount_id\tnickname\temail\tregistration\tlocked\tmynumber_auth\tauthority";
+                string header = "# login_id\tpassword\taccount_id\tnickname\temail\tregistration\tlocked\tmynumber_auth\tauthority\tsecurity_folder_access";
                 File.WriteAllLines(Path.Combine(m_folder, "accounts.txt"), new[] { header }.Concat(m_accounts.Select(a => a.ToString())));
             }
         }
