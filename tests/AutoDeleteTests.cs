@@ -63,7 +63,9 @@ public unsafe class AutoDeleteTests : IDisposable
             screen.setForceLogout((bool*)NativeMemory.New<bool>());
             screen.setItems(new object[] { m_session.Item(fileId) });
             screen.Show();
-            Assert.Equal(DateTime.Today.AddDays(31).ToString("yyyy/MM/dd"), StorageSession.Field<Label>(screen, "lblAutoDeleteDate").Text);
+            Label date = StorageSession.Field<Label>(screen, "lblAutoDeleteDate");
+            Assert.True(date.Visible);
+            Assert.Equal(DateTime.Today.AddDays(31).ToString("yyyy/MM/dd"), date.Text);
         }
 
         using (FBSPRON0160_AutoDeleteSetting box = new FBSPRON0160_AutoDeleteSetting())

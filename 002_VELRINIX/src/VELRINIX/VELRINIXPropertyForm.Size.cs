@@ -26,7 +26,10 @@ namespace VELRINIX
                 lblFileNameValue.Text = new string(m_p_cFileData->Name);
                 lblFileType.Text = ('1' == m_p_cFileData->FolderFlg) ? "フォルダ" : new string(m_p_cFileData->Extension).ToUpperInvariant() + " ファイル";
                 lblSaveTime.Text = new string(m_p_cFileData->SaveTime);
-                lblAutoDeleteDate.Text = new string(m_p_cFileData->AutoDeleteDate);
+                // The auto-delete row shows only for an entry with auto-delete, "-" without a date (as the detail screen does).
+                string sAutoDeleteDate = new string(m_p_cFileData->AutoDeleteDate);
+                lblAutoDeleteDate.Text = (0 < sAutoDeleteDate.Length) ? sAutoDeleteDate : "-";
+                lblAutoDeleteDateTitle.Visible = lblAutoDeleteDate.Visible = m_p_cFileData->AutoDelete;
             }
             else
             {
