@@ -56,13 +56,8 @@ public unsafe class AutoDeleteTests : IDisposable
         CAutoDeleteInfo files = FBSPRON0160.ToInfo((CAutoDeleteDetailRoot)new CInterfaceAutoDeleteList { SessionId = m_session.SessionId, FileId = folderId }.SyncRequest().XmlData);
         Assert.Equal(DateTime.Today.AddDays(31).ToString("yyyy/MM/dd"), files.Files.Single().AutoDeleteDate);
         // The file's property screen shows the same date.
-        using (VELRINIXPropertyForm screen = new VELRINIXPropertyForm())
+        using (VELRINIXPropertyForm screen = m_session.ShowPropertyScreen(fileId))
         {
-            screen.setLoginData(m_session.LoginData);
-            screen.setConnectSettings(m_session.ConnectSettings);
-            screen.setForceLogout((bool*)NativeMemory.New<bool>());
-            screen.setItems(new object[] { m_session.Item(fileId) });
-            screen.Show();
             Label date = StorageSession.Field<Label>(screen, "lblAutoDeleteDate");
             Assert.True(date.Visible);
             Assert.Equal(DateTime.Today.AddDays(31).ToString("yyyy/MM/dd"), date.Text);

@@ -149,13 +149,8 @@ public unsafe class BrowseTests : IDisposable
         string docs = m_session.CreateFolder(m_session.MyFolderId, "docs");
         m_session.Upload(docs, m_session.LocalFile("a.txt", "12345"));
         m_session.Upload(m_session.CreateFolder(docs, "sub"), m_session.LocalFile("b.txt", "123"));
-        using (VELRINIXPropertyForm screen = new VELRINIXPropertyForm())
+        using (VELRINIXPropertyForm screen = m_session.ShowPropertyScreen(docs))
         {
-            screen.setLoginData(m_session.LoginData);
-            screen.setConnectSettings(m_session.ConnectSettings);
-            screen.setForceLogout((bool*)NativeMemory.New<bool>());
-            screen.setItems(new object[] { m_session.Item(docs) });
-            screen.Show();
             Label lblFileSize = StorageSession.Field<Label>(screen, "lblFileSize");
             StorageSession.Pump(() => lblFileSize.Text.Length > 0);
             Assert.Contains("(8 バイト) / 2 ファイル", lblFileSize.Text);

@@ -118,6 +118,18 @@ public unsafe class StorageSession : IDisposable
         return item;
     }
 
+    /// <summary>The property screen of the entry with this id, shown as the main screen shows it.</summary>
+    public VELRINIXPropertyForm ShowPropertyScreen(string fileId)
+    {
+        VELRINIXPropertyForm screen = new VELRINIXPropertyForm();
+        screen.setLoginData(LoginData);
+        screen.setConnectSettings(ConnectSettings);
+        screen.setForceLogout((bool*)NativeMemory.New<bool>());
+        screen.setItems(new object[] { Item(fileId) });
+        screen.Show();
+        return screen;
+    }
+
     /// <summary>Runs the screen's messages until the condition holds (at most 20 s).</summary>
     public static void Pump(Func<bool> done)
     {
