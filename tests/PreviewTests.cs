@@ -113,6 +113,7 @@ public unsafe class PreviewTests : IDisposable
             Control tags = StorageSession.Field<Control>(screen, "lblTagValue");
             StorageSession.Pump(() => !string.IsNullOrEmpty(tags.Text));
             Assert.Equal("t1,t2", tags.Text);
+            Assert.False(StorageSession.Field<Control>(screen, "lblImageLoading").Visible);
         }
     }
 

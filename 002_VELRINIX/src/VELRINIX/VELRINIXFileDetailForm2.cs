@@ -1184,6 +1184,11 @@ namespace VELRINIX
                             }
                         }
                     }
+                    else
+                    {
+                        // サムネイルなし: サムネイルファイルダウンロード処理中を非表示
+                        this.HideProcessingImage();
+                    }
 
                     // 属性表示
                     this.DisplayValue(fileInfoFile.FilePath, fileInfoFile.FileName, fileInfoFile.SaveTime, fileInfoFile.AutoDelete, fileInfoFile.AutoDeleteDate, fileInfoFile.AutoDeleteState, fileInfoFile.ShareStatus, fileInfoFile.ViewOnly, fileInfoFile.Attachment, fileInfoFile.FileSize, strTags);
@@ -1437,6 +1442,11 @@ namespace VELRINIX
                                 return;
                             }
                         }
+                    }
+                    else
+                    {
+                        // サムネイルなし: サムネイルファイルダウンロード処理中を非表示
+                        this.HideProcessingImage();
                     }
 
                     // 属性表示
