@@ -5,6 +5,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Bratadex.Http.ResponseData;
+using Bratadex.FolderFileListData;
+using Bratadex.Http.VELRINIX;
 using VELRINIX;
 using Xunit;
 
@@ -191,12 +194,19 @@ public unsafe class BackupTests : IDisposable
     }
 
     [Fact]
-    public void RestoreBringsTheBackupFolderBackIntoTheChosenFolder()
+    public void RestoreBringsTheBackupFolderBackAsItWasAtTheChosenPoint()
     {
         BackupFolderData* p_cFolder = SetUpFolder();
-        m_session.LocalFile("a.txt", "one");
+        string sA = m_session.LocalFile("a.txt", "one");
         m_session.LocalFile("sub/b.txt", "two");
         RunNow(p_cFolder);
+        // A second run a second later: a changed file and a new one, after the first run's restore point.
+        System.Threading.Thread.Sleep(1100);
+        File.WriteAllText(sA, "one, changed");
+        File.SetLastWriteTimeUtc(sA, DateTime.UtcNow.AddMinutes(1));
+        m_session.LocalFile("c.txt", "later");
+        RunNow(p_cFolder);
+        string sPoint = ((CFileRoot)new CInterfaceGetFile { SessionId = m_session.SessionId, FileId = ServerFiles(p_cFolder)["sub/b.txt"] }.SyncRequest().XmlData).File.Generations.Generation[0].TargetDate;
 
         string sDest = Path.Combine(m_session.DataFolder, "restored");
         HistoryList* p_cRestoreHistoryList = NativeMemory.New<HistoryList>();
@@ -207,8 +217,11 @@ public unsafe class BackupTests : IDisposable
         cRestoreManagement.setRestoreHistoryList(p_cRestoreHistoryList);
         cRestoreManagement.setNotifyIcon(m_cNotifyIcon);
 
-        // The restore destination screen: the chosen folder, then 復元 (its list worker, then the run).
-        VELRINIXRestoreSettings3Form frmRestore = new VELRINIXRestoreSettings3Form(new string(p_cFolder->ToFolderId), "PC1", '1', null);
+        // The restore destination screen for the folder as the security space lists it: the chosen
+        // folder, then 復元 (its list worker, then the run).
+        FileData* p_cSource = m_session.Item(new string(p_cFolder->ToFolderId)).getFileData();
+        VELRINIXRestoreSettings3Form frmRestore = new VELRINIXRestoreSettings3Form(new string(VELRINIXNative.FileData_getFromFileId(p_cSource)),
+            new string(VELRINIXNative.FileData_getFromFilePath(p_cSource)), '1', sPoint);
         frmRestore.setLoginData(m_session.LoginData);
         frmRestore.setConnectSettings(m_session.ConnectSettings);
         frmRestore.setForceLogout(m_p_bForceLogout);
@@ -221,6 +234,7 @@ public unsafe class BackupTests : IDisposable
         Assert.Equal('1', p_cRestore->Status);
         Assert.Equal("one", File.ReadAllText(Path.Combine(sDest, "PC1", "a.txt")));
         Assert.Equal("two", File.ReadAllText(Path.Combine(sDest, "PC1", "sub", "b.txt")));
+        Assert.False(File.Exists(Path.Combine(sDest, "PC1", "c.txt")));
         Assert.Equal(1, NativeSettingsStore.LoadHistoryList(Module1.acxi(m_session.LoginData), "RestoreHistory")->getCount());
         cRestoreManagement.Dispose();
     }

@@ -750,14 +750,14 @@ namespace VELRINIX
 			}
 		}
 
-		private class CGenerationChoice
+		public class CGenerationChoice
 		{
 			public int Number;
 			public long Size;
 		}
 
 		/// <summary>The newest generation saved at or before sTargetDate, null when there is none.</summary>
-		private static CGenerationChoice findGeneration(string sFileId, string sTargetDate, string sSessionId, string sTerminalAuthId)
+		internal static CGenerationChoice findGeneration(string sFileId, string sTargetDate, string sSessionId, string sTerminalAuthId)
 		{
 			CGenerationChoice oChoice = null;
 			string sChosenDate = null;

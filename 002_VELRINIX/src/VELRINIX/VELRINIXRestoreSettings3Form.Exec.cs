@@ -32,6 +32,7 @@ namespace VELRINIX
 			NativeMemory.Set(cHistory.RestoreId, NativeMemory.ID, m_p_sFromFileId);
 			NativeMemory.Set(cHistory.RestoreDestName, NativeMemory.PATH, lblRestoreFolder.Text);
 			NativeMemory.Set(cHistory.OrgFolderPath, NativeMemory.PATH, m_p_sFromFilePath);
+			NativeMemory.Set(cHistory.TargetDate, NativeMemory.DATE, m_p_sTargetDate);
 			cHistory.SelectFileListMode = ('1' == m_chFolderFlg) ? '1' : '0';
 			cHistory.FileCount = Module1.getBackupFileListCount(m_p_cBackupFileList);
 			cHistory.Status = '0';
@@ -51,14 +52,15 @@ namespace VELRINIX
 			return 0;
 		}
 
-		/// <summary>The files under the restored folder (or the one file), all present in the backup.</summary>
+		/// <summary>The files under the restored folder (or the one file) at the chosen restore point, all present in the backup.</summary>
 		private unsafe void bwRestoreFileList_DoWork(object sender, DoWorkEventArgs e)
 		{
 			List<KeyValuePair<string, string>> lstFiles = new List<KeyValuePair<string, string>>();
+			string sSessionId = new string(Module1.getSessionId(m_p_cLoginData));
+			string sTerminalAuthId = (null == m_p_cConnectSettings) ? null : new string(Module1.getTerminalAuthId(m_p_cConnectSettings));
 			if ('1' == m_chFolderFlg)
 			{
-				int iRet = VELRINIXBackupEngine.listServerFiles(new string(Module1.getSessionId(m_p_cLoginData)),
-					(null == m_p_cConnectSettings) ? null : new string(Module1.getTerminalAuthId(m_p_cConnectSettings)), m_p_sFromFileId, "", lstFiles);
+				int iRet = VELRINIXBackupEngine.listServerFiles(sSessionId, sTerminalAuthId, m_p_sFromFileId, "", lstFiles);
 				if (0 != iRet)
 				{
 					throw new Exception(iRet.ToString());
@@ -68,6 +70,7 @@ namespace VELRINIX
 			{
 				lstFiles.Add(new KeyValuePair<string, string>(m_p_sFromFilePath, m_p_sFromFileId));
 			}
+			VELRINIXBackupEngine.generationsAt(sSessionId, sTerminalAuthId, m_p_sTargetDate, lstFiles);
 			BackupFileList* p_cList = NativeMemory.New<BackupFileList>();
 			foreach (KeyValuePair<string, string> kv in lstFiles)
 			{

@@ -223,8 +223,8 @@ namespace VELRINIX
         }
 
         /// <summary>
-        /// Worker: lists what to restore (the folder's files, or the one file) and downloads each
-        /// into the destination folder, keeping the folders below the restored one.
+        /// Worker: lists what to restore (the folder's files, or the one file, as of the restore point)
+        /// and downloads each into the destination folder, keeping the folders below the restored one.
         /// </summary>
         private void bwRestore_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -249,6 +249,7 @@ namespace VELRINIX
             {
                 lstFiles.Add(new KeyValuePair<string, string>(Path.GetFileName(new string(m_p_cHistoryData->OrgFolderPath)), sSourceId));
             }
+            List<VELRINIXFolderListForm.CGenerationChoice> lstGeneration = VELRINIXBackupEngine.generationsAt(sSessionId, sTerminalAuthId, new string(m_p_cHistoryData->TargetDate), lstFiles);
             m_p_cHistoryData->FileCount = lstFiles.Count;
             int[] aiStatus = new int[lstFiles.Count];
             for (int i = 0; i < lstFiles.Count; i++)
@@ -266,7 +267,7 @@ namespace VELRINIX
                 else
                 {
                     bw.ReportProgress(0, new object[] { i, 3 });
-                    int iRet = VELRINIXBackupEngine.downloadFile(sSessionId, sTerminalAuthId, lstFiles[i].Value, Path.Combine(sDest, lstFiles[i].Key.Replace('/', Path.DirectorySeparatorChar)));
+                    int iRet = VELRINIXBackupEngine.downloadFile(sSessionId, sTerminalAuthId, lstFiles[i].Value, lstGeneration[i], Path.Combine(sDest, lstFiles[i].Key.Replace('/', Path.DirectorySeparatorChar)));
                     if (9006 == iRet || 1132 == iRet || 1133 == iRet)
                     {
                         throw new Exception(iRet.ToString());

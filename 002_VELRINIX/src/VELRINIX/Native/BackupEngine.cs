@@ -325,13 +325,19 @@ namespace VELRINIX
             return (0 != codeOf(rr)) ? codeOf(rr) : (String.IsNullOrEmpty(sFileId) ? 1106 : 0);
         }
 
-        public static int downloadFile(string sSessionId, string sTerminalAuthId, string sFileId, string sLocalPath)
+        /// <summary>The file, or with oGeneration that generation of it.</summary>
+        public static int downloadFile(string sSessionId, string sTerminalAuthId, string sFileId, VELRINIXFolderListForm.CGenerationChoice oGeneration, string sLocalPath)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(sLocalPath));
             CInterfaceDownloadFile iDownload = new CInterfaceDownloadFile();
             iDownload.SessionId = sSessionId;
             iDownload.TerminalAuthId = sTerminalAuthId;
             iDownload.FileId = sFileId;
+            if (null != oGeneration)
+            {
+                iDownload.GenerationNumber = oGeneration.Number;
+                iDownload.FileSize = oGeneration.Size;
+            }
             iDownload.FilePath = sLocalPath;
             return codeOf(iDownload.SyncRequest());
         }
@@ -343,6 +349,29 @@ namespace VELRINIX
             iDelete.TerminalAuthId = sTerminalAuthId;
             iDelete.FileId = sFileId;
             return codeOf(iDelete.SyncRequest());
+        }
+
+        /// <summary>
+        /// The files as they were at the restore point sTargetDate: each file's generation of then (the
+        /// one the generation download takes), a file saved only later left out of lstFiles. Without a
+        /// restore point the files stay as they are now (null generations).
+        /// </summary>
+        public static List<VELRINIXFolderListForm.CGenerationChoice> generationsAt(string sSessionId, string sTerminalAuthId, string sTargetDate, List<KeyValuePair<string, string>> lstFiles)
+        {
+            List<VELRINIXFolderListForm.CGenerationChoice> lstGeneration = new List<VELRINIXFolderListForm.CGenerationChoice>();
+            for (int i = 0; i < lstFiles.Count; )
+            {
+                VELRINIXFolderListForm.CGenerationChoice oChoice = String.IsNullOrEmpty(sTargetDate) ? null
+                    : VELRINIXFolderListForm.findGeneration(lstFiles[i].Value, sTargetDate, sSessionId, sTerminalAuthId);
+                if (!String.IsNullOrEmpty(sTargetDate) && null == oChoice)
+                {
+                    lstFiles.RemoveAt(i);
+                    continue;
+                }
+                lstGeneration.Add(oChoice);
+                i++;
+            }
+            return lstGeneration;
         }
 
         /// <summary>

@@ -30,6 +30,7 @@ namespace VELRINIX
             NativeMemory.Set(p->FileId, NativeMemory.ID, fileId);
             // 復元・世代の元ファイル（セキュリティスペースの一覧ではバックアップ領域のそのファイル）
             NativeMemory.Set(p->FromFileId, NativeMemory.ID, fileId);
+            NativeMemory.Set(p->FromFilePath, NativeMemory.PATH, filePath);
             NativeMemory.Set(p->FilePath, NativeMemory.PATH, filePath);
             NativeMemory.Set(p->FileIdPath, NativeMemory.PATH, fileIdPath);
             NativeMemory.Set(p->FilePathWithNickname, NativeMemory.PATH, filePathWithNickname);

@@ -102,6 +102,8 @@ namespace VELRINIX
         public int FileCount;
         /// <summary>Non-zero while the run updates this entry (the delete forms call it m_bHistoryCopying).</summary>
         public byte m_bUpdating;
+        /// <summary>The restore point a restore brings back ("YYYY/MM/DD hh:mm:ss"; empty: the newest).</summary>
+        public fixed char TargetDate[NativeMemory.DATE];
 
         public byte m_bHistoryCopying { get { return m_bUpdating; } set { m_bUpdating = value; } }
 
