@@ -44,11 +44,8 @@ public unsafe class BackupTests : IDisposable
         m_session.Dispose();
     }
 
-    /// <summary>
-    /// The destination "PC1" made in the backup area by the destination screen's worker, and the
-    /// local folder as its source (the source folder screen's step).
-    /// </summary>
-    private BackupFolderData* SetUpFolder()
+    /// <summary>The destination "PC1" made in the backup area by the destination screen's worker; its id.</summary>
+    private string CreateDestination()
     {
         VELRINIXToFolderInputForm frmToFolder = new VELRINIXToFolderInputForm();
         frmToFolder.setLoginData(m_session.LoginData);
@@ -56,7 +53,13 @@ public unsafe class BackupTests : IDisposable
         frmToFolder.setBackupSettings(m_p_cSettings);
         StorageSession.Field<TextBox>(frmToFolder, "txtFolderName").Text = "PC1";
         StorageSession.Call(frmToFolder, "bwCreateFolder_DoWork", null, new DoWorkEventArgs(null));
-        Assert.Equal(0, VELRINIXFromFolderInputForm.addBackupFolder(m_p_cSettings, m_session.LocalFolder, StorageSession.Field<string>(frmToFolder, "m_p_sToFolderId")));
+        return StorageSession.Field<string>(frmToFolder, "m_p_sToFolderId");
+    }
+
+    /// <summary>The destination and the local folder as its source (the source folder screen's step).</summary>
+    private BackupFolderData* SetUpFolder()
+    {
+        Assert.Equal(0, VELRINIXFromFolderInputForm.addBackupFolder(m_p_cSettings, m_session.LocalFolder, CreateDestination()));
         return m_p_cSettings->getBackupFolderData(0);
     }
 
@@ -98,9 +101,15 @@ public unsafe class BackupTests : IDisposable
     [Fact]
     public void BackupSetupIsSavedAndComesBackAtTheNextStart()
     {
-        BackupFolderData* p_cFolder = SetUpFolder();
-        VELRINIXBackupTimingInputForm frmTiming = new VELRINIXBackupTimingInputForm();
-        frmTiming.setBackupSettings(m_p_cSettings);
+        // The source folder screen: the chosen folder, then its 次へ (at its designed size) to the timing screen.
+        VELRINIXFromFolderInputForm frmFromFolder = new VELRINIXFromFolderInputForm();
+        frmFromFolder.setBackupSettings(m_p_cSettings);
+        frmFromFolder.setToFolderId(CreateDestination());
+        frmFromFolder.setFromFolderPath(m_session.LocalFolder);
+        Assert.Equal(new System.Drawing.Size(138, 43), StorageSession.Field<VELRINIXImageButton>(frmFromFolder, "btnNext").Size);
+        StorageSession.Call(frmFromFolder, "btnNext_Click", null, EventArgs.Empty);
+        BackupFolderData* p_cFolder = m_p_cSettings->getBackupFolderData(0);
+        VELRINIXBackupTimingInputForm frmTiming = StorageSession.Field<VELRINIXBackupTimingInputForm>(frmFromFolder, "m_p_cBackupTimingInputForm");
         frmTiming.setTiming(true, 3, 30);
         StorageSession.Call(frmTiming, "btnComplete_Click", null, EventArgs.Empty);
         VELRINIXCompDiffOnBackupSettingForm frmCompDiff = new VELRINIXCompDiffOnBackupSettingForm();
@@ -154,6 +163,9 @@ public unsafe class BackupTests : IDisposable
         frmDelete.setBackupManagement(m_cManagement);
         StorageSession.Call(frmDelete, "bwAutobackupHistory_DoWork", new BackgroundWorker(), new DoWorkEventArgs(null));
         Assert.Equal('1', p_cDelete->Status);
+        // Its row's 容量 is the deleted file's ("two").
+        Assert.Equal(0, (int)StorageSession.Call(frmDelete, "dispScreen2", 0));
+        Assert.Equal("3 B", StorageSession.Field<Panel>(frmDelete, "pnlHistoryList").Controls.OfType<Label>().Single(l => 513 == l.Left).Text);
     }
 
     [Fact]
@@ -190,6 +202,8 @@ public unsafe class BackupTests : IDisposable
         Assert.Equal(0, (int)StorageSession.Call(frmHistory, "dispScreen2", 0));
         Panel pnlHistoryList = StorageSession.Field<Panel>(frmHistory, "pnlHistoryList");
         Assert.Equal(2, pnlHistoryList.Controls.OfType<Button>().Count());
+        // 容量: what each run transferred (the scheduled run: nothing; the manual one: "one").
+        Assert.Equal(new[] { "0 B", "3 B" }, pnlHistoryList.Controls.OfType<Label>().Where(l => 453 == l.Left).Select(l => l.Text).ToArray());
         m_cManagement.closeAllErrorSkipDialogs();
     }
 

@@ -20,7 +20,8 @@ namespace VELRINIX
 
         private static unsafe string[] deleteHistoryRowTexts(HistoryData* p)
         {
-            return new string[] { new string(p->StartDate), new string(p->EndDate), new string(p->BackupFolder), p->FileCount.ToString(), "" };
+            return new string[] { new string(p->StartDate), new string(p->EndDate), new string(p->BackupFolder), p->FileCount.ToString(),
+                VELRINIXBackupEngine.detailSizeText(new string(p->ClientAutobackupId), false) };
         }
 
         private void disposedDeleteState2(object sender, EventArgs e)

@@ -77,6 +77,8 @@ namespace VELRINIX
 			this.btnSelectFolder.Size = new System.Drawing.Size(144, 43);
 			this.btnSelectFolder.TabIndex = 1;
 			this.btnSelectFolder.Click += new System.EventHandler(this.btnSelectFolder_Click);
+			// Keeps its designed size (138x43): sized to the placeholder image it shrinks to a few pixels.
+			this.btnNext.AutoSize = false;
 			this.btnNext.BackColor = System.Drawing.Color.Transparent;
 			this.btnNext.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.btnNext.Enabled = false;

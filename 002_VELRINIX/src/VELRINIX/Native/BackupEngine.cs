@@ -152,6 +152,23 @@ namespace VELRINIX
             return p_cList;
         }
 
+        /// <summary>
+        /// The 容量 of a saved run as its history row shows it: the size of its files as its detail
+        /// screen counts them (with bCompletedOnly only those transferred, status 4).
+        /// </summary>
+        public static string detailSizeText(string sRunId, bool bCompletedOnly)
+        {
+            List<int> lstStatus = new List<int>();
+            BackupFileList* p_cList = loadBackupDetail(sRunId, lstStatus, new List<int>());
+            long llSize = 0;
+            for (int i = 0; i < lstStatus.Count; i++)
+            {
+                llSize += (!bCompletedOnly || 4 == lstStatus[i]) ? Module1.getBackupFileData(p_cList, i)->FileSize : 0;
+            }
+            Module1.deleteBackupFileList(p_cList, 1);
+            return VELRINIXFolderListForm.formatFileSize(llSize);
+        }
+
         private static List<string[]> readLines(string sName, int nFields)
         {
             List<string[]> lst = new List<string[]>();
