@@ -55,9 +55,21 @@ public unsafe class BrowseTests : IDisposable
         WaitForList(form);
     }
 
+    /// <summary>A left click on the node as Mono's tree gets it: mouse down, click, then up.</summary>
+    private static void Click(TreeView tree, TreeNode node)
+    {
+        MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X + 2, node.Bounds.Y + node.Bounds.Height / 2, 0);
+        foreach (string method in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
+        {
+            typeof(Control).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(tree, new object[] { e });
+        }
+    }
+
     [Fact]
     public void TreesAndList_ShowTheAreasAndAFolderPageByPageInEitherOrder()
     {
+        string backup = ((CUploadFolder)new CInterfaceUploadFolder { SessionId = m_session.SessionId, TargetFolder = FolderType.Backup }.SyncRequest().XmlData).FileId;
+        m_session.CreateFolder(backup, "PC1");
         string many = m_session.CreateFolder(m_session.MyFolderId, "many");
         for (int i = 0; i < VELRINIXFolderListInvoke.FILE_LIST_PAGE_SIZE + 1; i++)
         {
@@ -79,6 +91,21 @@ public unsafe class BrowseTests : IDisposable
             WaitForList(form);
             Assert.Equal("1", form.txtCurrentPage.Text);
             Assert.Equal("f100", Names(form)[0]);
+
+            // A folder of the security tree, a folder of the online tree, then the security tree's
+            // バックアップ: that click only clears the selection the listing left behind; the next one lists it.
+            TreeNode backupNode = form.trvSecuritySpace.Nodes[0].Nodes[0];
+            backupNode.Expand();
+            StorageSession.Pump(() => 1 == backupNode.Nodes.Count && "PC1" == backupNode.Nodes[0].Text);
+            Click(form.trvSecuritySpace, backupNode.Nodes[0]);
+            WaitForList(form);
+            form.trvOnlineStorage.SelectedNode = form.trvOnlineStorage.Nodes[0].Nodes[0];
+            WaitForList(form);
+            Click(form.trvSecuritySpace, backupNode);
+            Assert.Null(form.trvSecuritySpace.SelectedNode);
+            Click(form.trvSecuritySpace, backupNode);
+            WaitForList(form);
+            Assert.Equal("バックアップ", new string(form.m_p_cFileListFileData->Name));
         }
     }
 

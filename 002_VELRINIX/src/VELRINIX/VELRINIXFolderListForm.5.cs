@@ -314,8 +314,9 @@ public partial class VELRINIXFolderListForm : VELRINIXFolderListInvoke
                 {
                     
                     // Root nodes (those without a parent) can never be selected. The cancel keeps
-                    // the selection, and with it the listing, on real folders.
-                    if (null == e.Node.Parent)
+                    // the selection, and with it the listing, on real folders. Mono also raises the
+                    // event with no node, which is left alone as the online tree's handler does.
+                    if (null != e.Node && null == e.Node.Parent)
                     {
                         
                         e.Cancel = true;
