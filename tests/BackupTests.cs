@@ -5,6 +5,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Bratadex.Http.ResponseData;
+using Bratadex.FolderFileListData;
+using Bratadex.Http.VELRINIX;
 using VELRINIX;
 using Xunit;
 
@@ -41,11 +44,8 @@ public unsafe class BackupTests : IDisposable
         m_session.Dispose();
     }
 
-    /// <summary>
-    /// The destination "PC1" made in the backup area by the destination screen's worker, and the
-    /// local folder as its source (the source folder screen's step).
-    /// </summary>
-    private BackupFolderData* SetUpFolder()
+    /// <summary>The destination "PC1" made in the backup area by the destination screen's worker; its id.</summary>
+    private string CreateDestination()
     {
         VELRINIXToFolderInputForm frmToFolder = new VELRINIXToFolderInputForm();
         frmToFolder.setLoginData(m_session.LoginData);
@@ -53,7 +53,13 @@ public unsafe class BackupTests : IDisposable
         frmToFolder.setBackupSettings(m_p_cSettings);
         StorageSession.Field<TextBox>(frmToFolder, "txtFolderName").Text = "PC1";
         StorageSession.Call(frmToFolder, "bwCreateFolder_DoWork", null, new DoWorkEventArgs(null));
-        Assert.Equal(0, VELRINIXFromFolderInputForm.addBackupFolder(m_p_cSettings, m_session.LocalFolder, StorageSession.Field<string>(frmToFolder, "m_p_sToFolderId")));
+        return StorageSession.Field<string>(frmToFolder, "m_p_sToFolderId");
+    }
+
+    /// <summary>The destination and the local folder as its source (the source folder screen's step).</summary>
+    private BackupFolderData* SetUpFolder()
+    {
+        Assert.Equal(0, VELRINIXFromFolderInputForm.addBackupFolder(m_p_cSettings, m_session.LocalFolder, CreateDestination()));
         return m_p_cSettings->getBackupFolderData(0);
     }
 
@@ -95,9 +101,15 @@ public unsafe class BackupTests : IDisposable
     [Fact]
     public void BackupSetupIsSavedAndComesBackAtTheNextStart()
     {
-        BackupFolderData* p_cFolder = SetUpFolder();
-        VELRINIXBackupTimingInputForm frmTiming = new VELRINIXBackupTimingInputForm();
-        frmTiming.setBackupSettings(m_p_cSettings);
+        // The source folder screen: the chosen folder, then its 次へ (at its designed size) to the timing screen.
+        VELRINIXFromFolderInputForm frmFromFolder = new VELRINIXFromFolderInputForm();
+        frmFromFolder.setBackupSettings(m_p_cSettings);
+        frmFromFolder.setToFolderId(CreateDestination());
+        frmFromFolder.setFromFolderPath(m_session.LocalFolder);
+        Assert.Equal(new System.Drawing.Size(138, 43), StorageSession.Field<VELRINIXImageButton>(frmFromFolder, "btnNext").Size);
+        StorageSession.Call(frmFromFolder, "btnNext_Click", null, EventArgs.Empty);
+        BackupFolderData* p_cFolder = m_p_cSettings->getBackupFolderData(0);
+        VELRINIXBackupTimingInputForm frmTiming = StorageSession.Field<VELRINIXBackupTimingInputForm>(frmFromFolder, "m_p_cBackupTimingInputForm");
         frmTiming.setTiming(true, 3, 30);
         StorageSession.Call(frmTiming, "btnComplete_Click", null, EventArgs.Empty);
         VELRINIXCompDiffOnBackupSettingForm frmCompDiff = new VELRINIXCompDiffOnBackupSettingForm();
@@ -151,6 +163,9 @@ public unsafe class BackupTests : IDisposable
         frmDelete.setBackupManagement(m_cManagement);
         StorageSession.Call(frmDelete, "bwAutobackupHistory_DoWork", new BackgroundWorker(), new DoWorkEventArgs(null));
         Assert.Equal('1', p_cDelete->Status);
+        // Its row's 容量 is the deleted file's ("two").
+        Assert.Equal(0, (int)StorageSession.Call(frmDelete, "dispScreen2", 0));
+        Assert.Equal("3 B", StorageSession.Field<Panel>(frmDelete, "pnlHistoryList").Controls.OfType<Label>().Single(l => 513 == l.Left).Text);
     }
 
     [Fact]
@@ -187,16 +202,25 @@ public unsafe class BackupTests : IDisposable
         Assert.Equal(0, (int)StorageSession.Call(frmHistory, "dispScreen2", 0));
         Panel pnlHistoryList = StorageSession.Field<Panel>(frmHistory, "pnlHistoryList");
         Assert.Equal(2, pnlHistoryList.Controls.OfType<Button>().Count());
+        // 容量: what each run transferred (the scheduled run: nothing; the manual one: "one").
+        Assert.Equal(new[] { "0 B", "3 B" }, pnlHistoryList.Controls.OfType<Label>().Where(l => 453 == l.Left).Select(l => l.Text).ToArray());
         m_cManagement.closeAllErrorSkipDialogs();
     }
 
     [Fact]
-    public void RestoreBringsTheBackupFolderBackIntoTheChosenFolder()
+    public void RestoreBringsTheBackupFolderBackAsItWasAtTheChosenPoint()
     {
         BackupFolderData* p_cFolder = SetUpFolder();
-        m_session.LocalFile("a.txt", "one");
+        string sA = m_session.LocalFile("a.txt", "one");
         m_session.LocalFile("sub/b.txt", "two");
         RunNow(p_cFolder);
+        // A second run a second later: a changed file and a new one, after the first run's restore point.
+        System.Threading.Thread.Sleep(1100);
+        File.WriteAllText(sA, "one, changed");
+        File.SetLastWriteTimeUtc(sA, DateTime.UtcNow.AddMinutes(1));
+        m_session.LocalFile("c.txt", "later");
+        RunNow(p_cFolder);
+        string sPoint = ((CFileRoot)new CInterfaceGetFile { SessionId = m_session.SessionId, FileId = ServerFiles(p_cFolder)["sub/b.txt"] }.SyncRequest().XmlData).File.Generations.Generation[0].TargetDate;
 
         string sDest = Path.Combine(m_session.DataFolder, "restored");
         HistoryList* p_cRestoreHistoryList = NativeMemory.New<HistoryList>();
@@ -207,8 +231,11 @@ public unsafe class BackupTests : IDisposable
         cRestoreManagement.setRestoreHistoryList(p_cRestoreHistoryList);
         cRestoreManagement.setNotifyIcon(m_cNotifyIcon);
 
-        // The restore destination screen: the chosen folder, then 復元 (its list worker, then the run).
-        VELRINIXRestoreSettings3Form frmRestore = new VELRINIXRestoreSettings3Form(new string(p_cFolder->ToFolderId), "PC1", '1', null);
+        // The restore destination screen for the folder as the security space lists it: the chosen
+        // folder, then 復元 (its list worker, then the run).
+        FileData* p_cSource = m_session.Item(new string(p_cFolder->ToFolderId)).getFileData();
+        VELRINIXRestoreSettings3Form frmRestore = new VELRINIXRestoreSettings3Form(new string(VELRINIXNative.FileData_getFromFileId(p_cSource)),
+            new string(VELRINIXNative.FileData_getFromFilePath(p_cSource)), '1', sPoint);
         frmRestore.setLoginData(m_session.LoginData);
         frmRestore.setConnectSettings(m_session.ConnectSettings);
         frmRestore.setForceLogout(m_p_bForceLogout);
@@ -221,6 +248,7 @@ public unsafe class BackupTests : IDisposable
         Assert.Equal('1', p_cRestore->Status);
         Assert.Equal("one", File.ReadAllText(Path.Combine(sDest, "PC1", "a.txt")));
         Assert.Equal("two", File.ReadAllText(Path.Combine(sDest, "PC1", "sub", "b.txt")));
+        Assert.False(File.Exists(Path.Combine(sDest, "PC1", "c.txt")));
         Assert.Equal(1, NativeSettingsStore.LoadHistoryList(Module1.acxi(m_session.LoginData), "RestoreHistory")->getCount());
         cRestoreManagement.Dispose();
     }

@@ -152,6 +152,23 @@ namespace VELRINIX
             return p_cList;
         }
 
+        /// <summary>
+        /// The 容量 of a saved run as its history row shows it: the size of its files as its detail
+        /// screen counts them (with bCompletedOnly only those transferred, status 4).
+        /// </summary>
+        public static string detailSizeText(string sRunId, bool bCompletedOnly)
+        {
+            List<int> lstStatus = new List<int>();
+            BackupFileList* p_cList = loadBackupDetail(sRunId, lstStatus, new List<int>());
+            long llSize = 0;
+            for (int i = 0; i < lstStatus.Count; i++)
+            {
+                llSize += (!bCompletedOnly || 4 == lstStatus[i]) ? Module1.getBackupFileData(p_cList, i)->FileSize : 0;
+            }
+            Module1.deleteBackupFileList(p_cList, 1);
+            return VELRINIXFolderListForm.formatFileSize(llSize);
+        }
+
         private static List<string[]> readLines(string sName, int nFields)
         {
             List<string[]> lst = new List<string[]>();
@@ -325,13 +342,19 @@ namespace VELRINIX
             return (0 != codeOf(rr)) ? codeOf(rr) : (String.IsNullOrEmpty(sFileId) ? 1106 : 0);
         }
 
-        public static int downloadFile(string sSessionId, string sTerminalAuthId, string sFileId, string sLocalPath)
+        /// <summary>The file, or with oGeneration that generation of it.</summary>
+        public static int downloadFile(string sSessionId, string sTerminalAuthId, string sFileId, VELRINIXFolderListForm.CGenerationChoice oGeneration, string sLocalPath)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(sLocalPath));
             CInterfaceDownloadFile iDownload = new CInterfaceDownloadFile();
             iDownload.SessionId = sSessionId;
             iDownload.TerminalAuthId = sTerminalAuthId;
             iDownload.FileId = sFileId;
+            if (null != oGeneration)
+            {
+                iDownload.GenerationNumber = oGeneration.Number;
+                iDownload.FileSize = oGeneration.Size;
+            }
             iDownload.FilePath = sLocalPath;
             return codeOf(iDownload.SyncRequest());
         }
@@ -343,6 +366,29 @@ namespace VELRINIX
             iDelete.TerminalAuthId = sTerminalAuthId;
             iDelete.FileId = sFileId;
             return codeOf(iDelete.SyncRequest());
+        }
+
+        /// <summary>
+        /// The files as they were at the restore point sTargetDate: each file's generation of then (the
+        /// one the generation download takes), a file saved only later left out of lstFiles. Without a
+        /// restore point the files stay as they are now (null generations).
+        /// </summary>
+        public static List<VELRINIXFolderListForm.CGenerationChoice> generationsAt(string sSessionId, string sTerminalAuthId, string sTargetDate, List<KeyValuePair<string, string>> lstFiles)
+        {
+            List<VELRINIXFolderListForm.CGenerationChoice> lstGeneration = new List<VELRINIXFolderListForm.CGenerationChoice>();
+            for (int i = 0; i < lstFiles.Count; )
+            {
+                VELRINIXFolderListForm.CGenerationChoice oChoice = String.IsNullOrEmpty(sTargetDate) ? null
+                    : VELRINIXFolderListForm.findGeneration(lstFiles[i].Value, sTargetDate, sSessionId, sTerminalAuthId);
+                if (!String.IsNullOrEmpty(sTargetDate) && null == oChoice)
+                {
+                    lstFiles.RemoveAt(i);
+                    continue;
+                }
+                lstGeneration.Add(oChoice);
+                i++;
+            }
+            return lstGeneration;
         }
 
         /// <summary>
