@@ -46,7 +46,7 @@ public unsafe class StartTests : IDisposable
     /// Starts the program and pumps its messages, calling step on every tick until it returns true
     /// or 60 s pass; then the program is ended. True when step returned true.
     /// </summary>
-    private bool Run(Func<VELRINIXApp, bool> step)
+    internal bool Run(Func<VELRINIXApp, bool> step)
     {
         bool bDone = false;
         Exception exThread = null;
@@ -106,7 +106,7 @@ public unsafe class StartTests : IDisposable
     }
 
     /// <summary>Types the id and password into the login form and presses its Next button, once.</summary>
-    private static bool TypeAndLogIn(VELRINIXApp app, string strId, string strPass, ref bool bSent)
+    internal static bool TypeAndLogIn(VELRINIXApp app, string strId, string strPass, ref bool bSent)
     {
         if (bSent || app.m_p_cLoginForm == null || !app.m_p_cLoginForm.Visible) return false;
         ((TextBox)Field(app.m_p_cLoginForm, "txtLoginId")).Text = strId;

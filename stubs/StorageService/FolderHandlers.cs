@@ -109,8 +109,8 @@ namespace StorageService
         {
             return new[]
             {
-                new XElement("file_id", node.Id), new XElement("file_path", call.Store.PathOf(node, false)),
-                new XElement("file_id_path", call.Store.PathOf(node, true)), new XElement("file_type", node.FileType),
+                new XElement("file_id", node.Id), new XElement("file_path", call.Store.PathOf(node, false, call.Account)),
+                new XElement("file_id_path", call.Store.PathOf(node, true, call.Account)), new XElement("file_type", node.FileType),
                 new XElement("parent_file_type", parentType), new XElement("storage_sub_folder", "0"),
                 new XElement("storage_folder", node.StorageFolder),
             };

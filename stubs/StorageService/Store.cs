@@ -162,12 +162,17 @@ namespace StorageService
             return Children(account, null).First(n => n.FileType == type);
         }
 
-        public string PathOf(Node node, bool ids)
+        /// <summary>
+        /// The node's names (or ids) from its area down; to a member (viewer) a sync folder lies in
+        /// the member's own my area, where its listing shows it.
+        /// </summary>
+        public string PathOf(Node node, bool ids, Account viewer = null)
         {
             lock (Lock)
             {
                 string path = "";
-                for (Node n = node; n != null; n = (n.ParentId == null) ? null : m_nodes[n.ParentId])
+                for (Node n = node; n != null; n = (viewer != null && n.AccountId != viewer.AccountId && SyncFolderOf(viewer, n.Id) != null) ? Area(viewer, "my")
+                    : (n.ParentId == null) ? null : m_nodes[n.ParentId])
                 {
                     path = "/" + (ids ? n.Id : n.Name) + path;
                 }

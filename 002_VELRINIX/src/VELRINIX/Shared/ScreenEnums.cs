@@ -180,7 +180,8 @@ namespace VELRINIX.Sync
     public enum FolderGridMode
     {
         None,
-        Author,
+        // The author's members: login ID and e-mail, as None lays them out.
+        Author = None,
         Participant,
         AddMember,
     }
