@@ -36,18 +36,18 @@ public unsafe class BrowseTests : IDisposable
         return form;
     }
 
-    private static void WaitForList(VELRINIXFolderListForm form)
+    internal static void WaitForList(VELRINIXFolderListForm form)
     {
         StorageSession.Pump(() => null != form.m_p_cFileListFileData && !form.bwFileList.IsBusy);
         Application.DoEvents();
     }
 
-    private static string[] Names(VELRINIXFolderListForm form)
+    internal static string[] Names(VELRINIXFolderListForm form)
     {
         return form.lvFileList.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
     }
 
-    private static void Open(VELRINIXFolderListForm form, string name)
+    internal static void Open(VELRINIXFolderListForm form, string name)
     {
         ListViewItem item = form.lvFileList.Items.Cast<ListViewItem>().First(i => i.Text == name);
         item.Selected = true;

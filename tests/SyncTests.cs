@@ -54,19 +54,8 @@ public unsafe class SyncTests : IDisposable
         form.setRestoreManagement(new VELRINIXRestoreManagement());
         form.m_p_cWindowSettings = NativeMemory.New<WindowSettings>();
         form.Show();
-        WaitForList(form);
+        BrowseTests.WaitForList(form);
         return form;
-    }
-
-    private static void WaitForList(VELRINIXFolderListForm form)
-    {
-        StorageSession.Pump(() => null != form.m_p_cFileListFileData && !form.bwFileList.IsBusy);
-        Application.DoEvents();
-    }
-
-    private static string[] Names(VELRINIXFolderListForm form)
-    {
-        return form.lvFileList.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
     }
 
     private static void Select(VELRINIXFolderListForm form, string name)
@@ -88,7 +77,7 @@ public unsafe class SyncTests : IDisposable
         FBSPROM0140 completed = Screen<FBSPROM0140>();
         StorageSession.Call(completed, "btnOk_Click", null, EventArgs.Empty);
         StorageSession.Pump(() => completed.IsDisposed);
-        WaitForList(form);
+        BrowseTests.WaitForList(form);
     }
 
     /// <summary>
@@ -150,7 +139,7 @@ public unsafe class SyncTests : IDisposable
             Assert.Equal(new[] { "mynumber" }, info.SyncFolderInfo.Members.Select(m => m.LoginId));
             StorageSession.Call(input, "btnNext_Click", null, EventArgs.Empty);
             ExecAndComplete(form, Screen<FBSPROM0101>());
-            Assert.Contains("共有", Names(form));
+            Assert.Contains("共有", BrowseTests.Names(form));
             VELRINIXListViewItem item = (VELRINIXListViewItem)form.lvFileList.Items.Cast<ListViewItem>().First(i => i.Text == "共有");
             return new string(Module1.FileId(item.getFileData()));
         }
@@ -162,7 +151,7 @@ public unsafe class SyncTests : IDisposable
         string fileId = Create(m_author);
         using (VELRINIXFolderListForm form = MainScreen(m_member))
         {
-            Assert.Equal(new[] { "共有" }, Names(form));
+            Assert.Equal(new[] { "共有" }, BrowseTests.Names(form));
             Assert.Equal(fileId, new string(Module1.FileId(((VELRINIXListViewItem)form.lvFileList.Items[0]).getFileData())));
         }
     }
@@ -191,7 +180,7 @@ public unsafe class SyncTests : IDisposable
         }
         using (VELRINIXFolderListForm form = MainScreen(m_member))
         {
-            Assert.Empty(Names(form));
+            Assert.Empty(BrowseTests.Names(form));
         }
     }
 
@@ -202,14 +191,12 @@ public unsafe class SyncTests : IDisposable
         using (VELRINIXFolderListForm form = MainScreen(m_member))
         {
             string my = new string(Module1.FileId(form.m_p_cFileListFileData));
-            Select(form, "共有");
-            form.lvFileList_KeyDown(form.lvFileList, new KeyEventArgs(Keys.Enter));
-            WaitForList(form);
+            BrowseTests.Open(form, "共有");
             Assert.Equal("マイフォルダ", form.lblBreadcrumb1.Text);
             List<string> boxes = Boxes(() =>
             {
                 form.lblBreadcrumb1_LinkClicked(form.lblBreadcrumb1, null);
-                WaitForList(form);
+                BrowseTests.WaitForList(form);
             }, n => false);
             Assert.Empty(boxes);
             Assert.Equal(my, new string(Module1.FileId(form.m_p_cFileListFileData)));
@@ -219,7 +206,7 @@ public unsafe class SyncTests : IDisposable
             FBSPROM0130 detail = Screen<FBSPROM0130>();
             StorageSession.Pump(() => StorageSession.Field<Button>(detail, "btnExec").Visible);
             ExecAndComplete(form, detail);
-            Assert.Empty(Names(form));
+            Assert.Empty(BrowseTests.Names(form));
         }
     }
 
