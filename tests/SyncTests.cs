@@ -106,7 +106,8 @@ public unsafe class SyncTests : IDisposable
         };
         timer.Start();
         action();
-        timer.Stop();
+        timer.Dispose();
+        poster.Dispose();
         return texts;
     }
 
