@@ -67,6 +67,8 @@ namespace VELRINIX
 			this.nudMinute.Maximum = 59;
 			this.nudMinute.Name = "nudMinute";
 			this.nudMinute.Size = new System.Drawing.Size(50, 19);
+			// Keeps its designed size (138x43): sized to the placeholder image it shrinks to a few pixels.
+			this.btnComplete.AutoSize = false;
 			this.btnComplete.BackColor = System.Drawing.Color.Transparent;
 			this.btnComplete.Cursor = System.Windows.Forms.Cursors.Hand;
 			this.btnComplete.FlatAppearance.BorderSize = 0;
