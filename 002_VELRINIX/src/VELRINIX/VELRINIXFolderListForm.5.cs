@@ -939,7 +939,7 @@ public partial class VELRINIXFolderListForm : VELRINIXFolderListInvoke
 
                     tmiAutoDeleteMailSetting.Visible = false;
 
-                    tmiMyNumberManager.Visible = (null != m_p_cLoginData && 1 == m_p_cLoginData->MyNumberAuth);
+                    tmiMyNumberManager.Visible = false;
 
                 }
                 

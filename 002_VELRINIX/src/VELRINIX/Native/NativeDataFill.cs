@@ -178,7 +178,7 @@ namespace VELRINIX
 
         static LoginData* NewLoginData(string accountId, string loginId, string nickname, string email, int registration,
             int authority, int plan, int officeLicense, int securityFolderAccess, string oemCode, string serviceIdentifier,
-            int myNumberAuth, string sessionId)
+            string sessionId)
         {
             LoginData* p = NativeMemory.New<LoginData>();
             NativeMemory.Set(p->AccountId, NativeMemory.ID, accountId);
@@ -194,7 +194,6 @@ namespace VELRINIX
             p->Plan = plan;
             p->OfficeLicense = officeLicense;
             p->SecurityFolderAccess = securityFolderAccess;
-            p->MyNumberAuth = myNumberAuth;
             p->ServiceStatus = registration == 1 ? '1' : '0';
             p->LoggedIn = !string.IsNullOrEmpty(sessionId);
             return p;
@@ -205,7 +204,7 @@ namespace VELRINIX
         {
             if (r == null) return null;
             return NewLoginData(r.AccountId, r.LoginId, r.Nickname, r.Email, r.Registration, r.Authority, r.Plan, r.OfficeLicense,
-                r.SecurityFolderAccess, r.OemEnterpriseCode, r.ServiceIdentifier, r.MyNumberAuth, strSessionId);
+                r.SecurityFolderAccess, r.OemEnterpriseCode, r.ServiceIdentifier, strSessionId);
         }
 
         /// <summary>The user from the (image-auth) login reply, with the session the login gave.</summary>
@@ -213,7 +212,7 @@ namespace VELRINIX
         {
             if (r == null) return null;
             return NewLoginData(r.AccountId, r.LoginId, r.Nickname, r.Email, r.Registration, r.Authority, r.Plan, r.OfficeLicense,
-                r.SecurityFolderAccess, r.OemEnterpriseCode, r.ServiceIdentifier, NativeMemory.ToInt(r.MynumberAuth), strSessionId);
+                r.SecurityFolderAccess, r.OemEnterpriseCode, r.ServiceIdentifier, strSessionId);
         }
 
         #endregion

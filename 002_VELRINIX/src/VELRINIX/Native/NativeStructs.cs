@@ -41,7 +41,6 @@ namespace VELRINIX
         public int Plan;
         public int OfficeLicense;
         public int SecurityFolderAccess;
-        public int MyNumberAuth;
         public bool LoggedIn;
 
         public char* acLoginAccountId { get { fixed (char* p = AccountId) { return p; } } }
