@@ -46,23 +46,23 @@ public class MyNumberTests : IDisposable
         return login.SessionId;
     }
 
-    /// <summary>Runs the action while message boxes are closed as they open; the number of boxes shown.</summary>
-    private static int Boxes(Action action)
+    /// <summary>Runs the action while message boxes are closed as they open; the texts of the boxes shown.</summary>
+    private static List<string> Boxes(Action action)
     {
-        int nShown = 0;
+        List<string> lstShown = new List<string>();
         Timer closer = new Timer { Interval = 50 };
         closer.Tick += (s, e) =>
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
             {
-                nShown++;
+                lstShown.Add((string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f));
                 f.Close();
             }
         };
         closer.Start();
         action();
         closer.Stop();
-        return nShown;
+        return lstShown;
     }
 
     private static CRequestResultRetrievedEventArgs Result(CInterface request)
@@ -116,7 +116,7 @@ public class MyNumberTests : IDisposable
         Assert.False(open(m_session));
         Register("001", "山田", "総務");
         Assert.True(open(m_session));
-        Assert.Equal(1, Boxes(() => Assert.False(open(LogIn("tester", "tester-pass")))));
+        Assert.Single(Boxes(() => Assert.False(open(LogIn("tester", "tester-pass")))));
         menu.Dispose();
     }
 
@@ -182,34 +182,72 @@ public class MyNumberTests : IDisposable
         box.Dispose();
     }
 
+    /// <summary>The rows the list screen shows once its next list reply has been handled.</summary>
+    private static List<CEmployee> Listed(FBSPROP0050 screen, Action request)
+    {
+        List<CEmployee> before = StorageSession.Field<List<CEmployee>>(screen, "m_lstEmployee");
+        request();
+        StorageSession.Pump(() => StorageSession.Field<List<CEmployee>>(screen, "m_lstEmployee") != before || before.Count == 0 && !StorageSession.Field<CInterface>(screen, "m_MyNumberGetEmployeeList").IsAsyncBusy());
+        return StorageSession.Field<List<CEmployee>>(screen, "m_lstEmployee");
+    }
+
     [Fact]
-    public void EmployeeListScreen_ListsRowsWithFamilies_CheckAllChecksEveryRow_CheckedExportNeedsAChecked_CollectionForCheckedEmployees()
+    public unsafe void EmployeeListScreen_FromTheMenu_ListsRowsWithFamilies_CsvAndCollectionForTheChecked_ServiceErrorShowsItsMessage()
     {
         Register("001", "山田", "総務", "花子");
-        FBSPROP0050 screen = new FBSPROP0050();
-        // The page is listed again; the "checked targets" entry of the export menu follows the checks.
-        Func<bool> checkedEntry = () =>
-        {
-            StorageSession.Call(screen, "MyNumberGetEmployeeList_OnAsyncRequestResultRetrieved", null,
-                Result(new CInterfaceMyNumberGetEmployeeList { SessionId = m_session, Limit = 1000 }));
-            return StorageSession.Field<ToolStripMenuItem>(StorageSession.Field<Control>(screen, "mbSaveCsv"), "tsmiCommand3").Enabled;
-        };
-        Assert.False(checkedEntry());
-        List<CEmployee> rows = StorageSession.Field<List<CEmployee>>(screen, "m_lstEmployee");
+        // The main screen's My Number item (the first commit hides it) opens the menu, and its list button the list.
+        VELRINIXFolderListForm main = new VELRINIXFolderListForm();
+        main.m_p_cLoginData = NativeMemory.New<LoginData>();
+        NativeMemory.Set(main.m_p_cLoginData->SessionId, NativeMemory.NAME, m_session);
+        main.m_p_cConnectSettings = NativeMemory.New<ConnectSettings>();
+        main.m_p_bForceLogout = (bool*)NativeMemory.New<bool>();
+        main.tmrMessage.Enabled = false;
+        main.tmiMyNumberInfoManager_Click(null, EventArgs.Empty);
+        FBSPROP0030 menu = Application.OpenForms.OfType<FBSPROP0030>().Single();
+        StorageSession.Pump(() => StorageSession.Field<Control>(menu, "btnOpen0050").Enabled);
+        StorageSession.Call(menu, "btnOpen0050_OnCommand", null, null);
+        FBSPROP0050 screen = Application.OpenForms.OfType<FBSPROP0050>().Single();
+        StorageSession.Pump(() => StorageSession.Field<List<CEmployee>>(screen, "m_lstEmployee").Count == 2);
+        // Listed again (as paging does), the rows show without the processing overlay.
+        List<CEmployee> rows = Listed(screen, () => screen.Search(false));
         Assert.Equal(new[] { 0, 1 }, rows.Select(r => r.ControlKind));
+        Assert.Null(StorageSession.Field<Panel>(screen, "m_p_pnlProcessingScreen"));
+        Func<bool> checkedEntry = () => StorageSession.Field<ToolStripMenuItem>(StorageSession.Field<Control>(screen, "mbSaveCsv"), "tsmiCommand3").Enabled;
+        Assert.False(checkedEntry());
         StorageSession.Call(screen, "btnCheckOnAll_OnCommand", null, null);
         Assert.True(rows.All(r => r.Checked));
         Assert.True(checkedEntry());
-        // A collection request for the checked targets starts with the employees among them only.
-        typeof(FBSPROP0050).GetField("m_strSessionId", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(screen, m_session);
-        typeof(FBSPROP0050).GetField("m_enumCommandTarget", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(screen, Bratadex.CommandTarget.Checked);
-        StorageSession.Call(screen, "WriteCsv", new CInterfaceMyNumberGetEmployeeList { SessionId = m_session, Limit = 0 }.SyncRequest().XmlData, 1);
+
+        // The CSV export of the checked targets opens with both rows; a collection request takes the employee only.
+        List<CEmployee> exported = null;
+        Timer closer = new Timer { Interval = 100 };
+        closer.Tick += (s, e) =>
+        {
+            FBSPROP0240 export = Application.OpenForms.OfType<FBSPROP0240>().FirstOrDefault();
+            if (export == null) return;
+            exported = StorageSession.Field<List<CEmployee>>(export, "m_lstEmployee");
+            export.Close();
+        };
+        closer.Start();
+        StorageSession.Call(screen, "mbSaveCsv_OnCommand", null, new Bratadex.EventArgs.CMenuButtonCommandEventArgs(Bratadex.CommandTarget.Checked));
+        StorageSession.Pump(() => exported != null);
+        closer.Stop();
+        Assert.Equal(new[] { 0, 1 }, exported.Select(r => r.ControlKind));
+        StorageSession.Call(screen, "mbOrderCollection_OnCommand", null, new Bratadex.EventArgs.CMenuButtonCommandEventArgs(Bratadex.CommandTarget.Checked));
+        StorageSession.Pump(() => StorageSession.Field<FBSPROP0120>(screen, "m_frm0120") != null);
         FBSPROP0120 request = StorageSession.Field<FBSPROP0120>(screen, "m_frm0120");
         Assert.Equal("001", StorageSession.Field<List<CMNCollectionTarget>>(request, "m_lstClcTgt").Single().ControlNumber);
         request.Dispose();
-        StorageSession.Call(screen, "btnCheckOffAll_OnCommand", null, null);
-        Assert.False(checkedEntry());
+
+        // With the rights taken away, the service's error reply gives the message shown.
+        CInterfaceMyNumberSetAuth revoke = new CInterfaceMyNumberSetAuth { SessionId = m_session };
+        revoke.RegisterAuthSetting("A0004", MyNumberAuthSetting.Release);
+        revoke.SyncRequest();
+        Assert.Equal(new[] { "処理を完了できませんでした。このアカウントにはマイナンバーの利用権限がありません。" },
+            Boxes(() => Assert.Empty(Listed(screen, () => screen.Search(false)))));
         screen.Dispose();
+        menu.Dispose();
+        main.Dispose();
     }
 
     [Fact]
@@ -386,7 +424,7 @@ public class MyNumberTests : IDisposable
             StorageSession.Field<ComboBox>(form, "cmbMonth" + f[0]).Text = ymd[1];
             StorageSession.Field<ComboBox>(form, "cmbDay" + f[0]).Text = ymd[2];
         }
-        Assert.Equal(1, Boxes(() => Assert.False((bool)StorageSession.Call(form, "CheckValidation"))));
+        Assert.Single(Boxes(() => Assert.False((bool)StorageSession.Call(form, "CheckValidation"))));
         typeof(FBSPROP0120).GetField("m_strSessionId", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, m_session);
         StorageSession.Call(form, "readRequestPurpose");
         Assert.Equal(StorageService.MyNumberHandlers.DefaultPurpose.Replace("\n", "\r\n"), StorageSession.Field<TextBox>(form, "txtItemPurpose").Text);
@@ -460,7 +498,7 @@ public class MyNumberTests : IDisposable
         reason.Text = "";
         Assert.False(StorageSession.Field<Control>(sendBack, "btnRemand").Enabled);
         reason.Text = "画像が不鮮明です";
-        Assert.Equal(0, Boxes(() => { StorageSession.Call(sendBack, "btnRemand_OnCommand", null, null); StorageSession.Pump(() => sendBack.IsDisposed); }));
+        Assert.Empty(Boxes(() => { StorageSession.Call(sendBack, "btnRemand_OnCommand", null, null); StorageSession.Pump(() => sendBack.IsDisposed); }));
         Assert.True(review.IsDisposed && progressScreen.Visible);
         progressScreen.Dispose();
         Assert.Equal("画像が不鮮明です", Employee(id).Employee.RemandComment);

@@ -117,7 +117,7 @@ namespace StorageService
             {
                 if (call.Account.MyNumberAuth != 1)
                 {
-                    call.Error(403, 1401, "the account has no My Number rights");
+                    call.Error(403, 1401, "このアカウントにはマイナンバーの利用権限がありません。");
                     return;
                 }
                 lock (s_lock) handler(call);
@@ -1029,9 +1029,7 @@ namespace StorageService
                 MnEmployee missing = rows.Select(r => r.Employee).FirstOrDefault(e => string.IsNullOrEmpty(e.MyNumber));
                 if (missing != null)
                 {
-                    call.Response.Headers["X-VELRINIX-Error-Code"] = "146";
-                    byte[] body = Encoding.UTF8.GetBytes(new XDocument(new XElement("response", new XElement("control_number", missing.ControlNumber))).ToString());
-                    call.Bytes(409, body, "application/xml; charset=UTF-8");
+                    call.Error(409, 146, "管理番号" + missing.ControlNumber + "の個人番号が登録されていません。", new XElement("control_number", missing.ControlNumber));
                     return;
                 }
                 List<XElement> warnings = new List<XElement>();

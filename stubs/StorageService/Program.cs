@@ -224,22 +224,32 @@ namespace StorageService
             return ms.ToArray();
         }
 
+        /// <summary>A reply of success: result code 0 in its global part, then the content.</summary>
         public void Xml(params object[] content)
         {
-            XDocument doc = new XDocument(new XDeclaration("1.0", "UTF-8", null), new XElement("response", content));
-            byte[] body = Encoding.UTF8.GetBytes(doc.Declaration + "\n" + doc.Root);
-            Bytes(200, body, "application/xml; charset=UTF-8");
+            Reply(200, 0, content);
         }
 
         /// <summary>
-        /// An error reply: the status code, the error code and text headers the client reads, and
-        /// an empty response element.
+        /// An error reply: the status code, the error code and text headers, and in the body result
+        /// code 1 and the error part the client reads (terminal error kind 6, an error of the
+        /// service's application, with the error code and the text as its instruction), then any
+        /// content of the error.
         /// </summary>
-        public void Error(int status, int errorCode, string text)
+        public void Error(int status, int errorCode, string text, params object[] content)
         {
             Response.Headers["X-VELRINIX-Error-Code"] = errorCode.ToString();
-            Response.Headers["X-VELRINIX-Error-String"] = text;
-            Bytes(status, Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n<response />"), "application/xml; charset=UTF-8");
+            Response.Headers["X-VELRINIX-Error-String"] = Uri.EscapeDataString(text);
+            Reply(status, 1, new XElement("param", new XElement("error",
+                new XElement("terminal_error_kind", 6), new XElement("error_items", ""), new XElement("terminal_error_instruction", text),
+                new XElement("error_disp", new XElement("error_code", errorCode)), new XElement("error_instruction", text))), content);
+        }
+
+        private void Reply(int status, int resultCode, params object[] content)
+        {
+            XDocument doc = new XDocument(new XDeclaration("1.0", "UTF-8", null),
+                new XElement("response", new XElement("global", new XElement("result_code", resultCode)), content));
+            Bytes(status, Encoding.UTF8.GetBytes(doc.Declaration + "\n" + doc.Root), "application/xml; charset=UTF-8");
         }
 
         public void Bytes(int status, byte[] body, string contentType)

@@ -59,6 +59,8 @@ namespace Bratadex
         MEPCZ126 = 46,
         MEPCZ203 = 47,
         MEPCZ217 = 48,
+        MEPCZ218 = 57,
+        MEPCZ219 = 58,
         MEPCZ501 = 49,
         MEPCZ902 = 50,
         MEPCZ903 = 51,

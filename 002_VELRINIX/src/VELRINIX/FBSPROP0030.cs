@@ -192,7 +192,7 @@ namespace VELRINIX
 
                 // The handler is bound once here, so repeated loads of this form do not add
                 // duplicate handlers.
-                m_MyNumberGetEmployeeList.OnAsyncRequestResultRetrieved += new Bratadex.Http.Thread.RequestResultRetrievedHandler(MyNumberGetEmployeeList_OnAsyncRequestResultRetrieved);
+                ((Bratadex.Http.VELRINIX.CInterface)m_MyNumberGetEmployeeList).OnAsyncRequestResultRetrieved += new Bratadex.Http.Thread.RequestResultRetrievedHandler(MyNumberGetEmployeeList_OnAsyncRequestResultRetrieved);
                 bOk = true;
             }
             finally

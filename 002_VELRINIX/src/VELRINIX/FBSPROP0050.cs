@@ -11,8 +11,11 @@ using Bratadex.VELRINIX;
 using Bratadex.Http;
 using Bratadex.Http.VELRINIX;
 using Bratadex.Http.Thread;
+using Afx.Delegate;
 using Bratadex.Http.ResponseData;
 using Bratadex.Delegate;
+using RequestResultRetrievedHandler = Afx.Delegate.RequestResultRetrievedHandler;
+using VELRINIXErrorHandler = Afx.Delegate.VELRINIXErrorHandler;
 using Bratadex.EventArgs;
 
 namespace VELRINIX
@@ -226,7 +229,7 @@ namespace VELRINIX
                 this.sbxEmployee.BoxCollapse += new System.EventHandler(this.sbxEmployee_OnBoxCollapse);
                 this.sbxEmployee.BoxExpand += new System.EventHandler(this.sbxEmployee_OnBoxExpand);
                 this.sbxEmployee.SearchEmployee += new SearchEmployeeHandler(this.sbxEmployee_OnSearch);
-                this.sbxEmployee.VELRINIXMessageCode += new VELRINIXErrorHandler(this.sbxEmployee_OnVELRINIXError);
+                this.sbxEmployee.VELRINIXMessageCode += new Bratadex.Delegate.VELRINIXErrorHandler(this.sbxEmployee_OnVELRINIXError);
                 this.grdEmployee.GridRowCheckLayouted += new GridRowLayoutedHandler(this.grdEmployee_OnGridRowCheckLayouted);
                 this.grdEmployee.GridRowLayouted += new GridRowLayoutedHandler(this.grdEmployee_OnGridRowLayouted);
                 this.grdEmployee.GridRowCommandLayouted += new GridRowLayoutedHandler(this.grdEmployee_OnGridRowCommandLayouted);
@@ -859,35 +862,115 @@ namespace VELRINIX
         }
         #endregion
         #region EMPLOYEE_GET_EMPLOYEE_LIST
-        private void MyNumberGetEmployeeList_OnAsyncRequestResultRetrieved(object sender, CRequestResultRetrievedEventArgs e)
+        private void MyNumberGetEmployeeList_OnAsyncRequestResultRetrieved(CAsyncHttp sAsyncHttp, RequestResultRetrievedEventArgs e)
         {
-            CRequestResult requestResult = e.RequestResult;
-            CMyNumberEmployeeListRoot xmlEmployeeList = null;
-            int nTotalCount = 0;
+            String strMessage = null;
+
+            String strResultCode = null;
+            int nTerminalErrorKind;
+            String strErrorItems = null;
+            String strTerminalErrorInstruction = null;
+            String strErrorInstruction = null;
+
+            int intResultCode;
+            int intMessageCode;
+            CIHParam cIHParam;
+            VELRINIXErrorHandler VELRINIXErrorHandler = null;
 
             List<CEmployee> lstEmployee = new List<CEmployee>();
 
             List<CEmployee> resultEmployee1 = new List<CEmployee>();
+            List<CEmployee> resultEmployee2 = new List<CEmployee>();
 
-            // The current list is emptied before the result is checked. On any error path the
+            CInterfaceMyNumberGetEmployeeList im = (CInterfaceMyNumberGetEmployeeList)sAsyncHttp;
+            // The current list is emptied before the result code is checked. On any error path the
             // grid's row callbacks therefore find no rows and skip their work, and m_lstEmployee
             // stays empty until a successful response.
             this.m_lstEmployee.Clear();
+            strMessage = e.ResponseText;
 
-            if (MyNumberRequestResult.IsSuccess(requestResult, "FBSPROP0050.cs", "MyNumberGetEmployeeList_OnAsyncRequestResultRetrieved"))
+            this.setSessionId(sAsyncHttp.SessionId);
+            strResultCode = this.getIHGlobalResultCode(strMessage);
+
+            if (Int32.TryParse(strResultCode, out intResultCode) == true)
             {
-                        xmlEmployeeList = requestResult.XmlData as CMyNumberEmployeeListRoot;
-                        if (xmlEmployeeList != null && xmlEmployeeList.Employees != null)
+                switch (intResultCode)
+                {
+                    default:
+                        // A parsed nonzero result code is handled the same way as an unparseable
+                        // one in the else branch below. Terminal error kind 6 maps the server
+                        // error code to a message, other kinds map the kind itself, and no kind
+                        // falls back to the HTTP status.
+                        nTerminalErrorKind = this.getIHParamErrorTerminalErrorKind(strMessage);
+
+                        if (nTerminalErrorKind > 0)
                         {
-                            nTotalCount = decimal.ToInt32(xmlEmployeeList.Employees.Total);
-                            if (xmlEmployeeList.Employees.Employee != null)
+                            switch (nTerminalErrorKind)
                             {
-                                foreach (CMyNumberEmployee xmlEmployee in xmlEmployeeList.Employees.Employee)
-                                {
-                                    lstEmployee.Add(new CEmployee(xmlEmployee));
-                                }
+                                case 6:
+                                    strErrorItems = this.getIHParamErrorErrorItems(strMessage);
+                                    strTerminalErrorInstruction = this.getIHParamErrorTerminalErrorInstruction(strMessage);
+                                    cIHParam = this.getIHParamErrorErrorDisp(strMessage);
+                                    strErrorInstruction = this.getIHParamErrorErrorInstruction(strMessage);
+
+                                    // A message code of 0 means no mapping was found, so the
+                                    // generic message is shown instead.
+                                    intMessageCode = this.getMessageCodeErrorCode(cIHParam.m_strErrorCode, "", "");
+
+                                    if (intMessageCode == 0)
+                                    {
+                                        Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
+                                    }
+                                    else
+                                    {
+                                        VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
+                                        VELRINIXErrorHandler((int)intMessageCode, strErrorInstruction);
+                                    }
+                                    break;
+
+                                default:
+                                    strErrorItems = this.getIHParamErrorErrorItems(strMessage);
+                                    strTerminalErrorInstruction = this.getIHParamErrorTerminalErrorInstruction(strMessage);
+                                    intMessageCode = this.getMessageCodeTerminalErrorKind(nTerminalErrorKind, "", "");
+
+                                    // 端末との通信に失敗しました処理（サーバからERROR_KINDを取得して判定する）
+                                    if (intMessageCode == 0)
+                                    {
+                                        Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
+                                    }
+                                    else
+                                    {
+                                        VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
+                                        VELRINIXErrorHandler((int)intMessageCode, strTerminalErrorInstruction);
+                                    }
+                                    break;
                             }
                         }
+                        else
+                        {
+                            intMessageCode = this.getMessageCodeHTTPStatusCode(sAsyncHttp.IHHTTPStatusCode.ToString(), "", "");
+
+                            // Paging reads Offset as page index times 1000 and the constructor
+                            // sets Limit to 1000 as a literal, not from m_nRowsPerPage. If the
+                            // page size changes, these two values, m_nRowsPerPage and the LastPage
+                            // formula must all be changed together. Example: page 3 is offset 2,
+                            // so the request starts at 2000.
+                            if (intMessageCode == 0)
+                            {
+                                Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
+                            }
+                            else
+                            {
+                                VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
+                                VELRINIXErrorHandler((int)intMessageCode, sAsyncHttp.Response);
+                            }
+                        }
+                        break;
+                    
+                    case 0:
+                        im.ReadPersonalInfo(strMessage);
+
+                        lstEmployee = im.PersonalInfoList;
 
                         // Copies the remembered selection onto each fetched row so checkboxes
                         // redraw correctly when returning to a page that was already visited.
@@ -907,17 +990,16 @@ namespace VELRINIX
                         // raises the row callbacks, and those callbacks index m_lstEmployee by
                         // RealRow.
                         this.m_lstEmployee = lstEmployee;
-                        this.grdEmployee.GridCtrl.ComposeRows(this.m_lstEmployee.Count);
-                        this.grdEmployee.GridCtrl.Layout();
+                        this.grdEmployee.Layout(sAsyncHttp.SessionId, CFBS.WinAFXURL, this.m_lstEmployee.Count, 0);
                         
                         pgEmployee.CurrPage = this.m_nPageOffset + 1;
-                        if (nTotalCount > 0)
+                        if (im.TotalCount > 0)
                         {
                             // LastPage is ceil(TotalCount / m_nRowsPerPage) without floating
                             // point. With 2500 rows this gives (2499 / 1000) + 1 = 3. With exactly
                             // 1000 rows it gives 999 / 1000 + 1 = 1. A TotalCount of zero falls to
                             // the else branch so the pager never shows page 0.
-                            pgEmployee.LastPage = (nTotalCount - 1) / this.m_nRowsPerPage + 1;
+                            pgEmployee.LastPage = (im.TotalCount - 1) / this.m_nRowsPerPage + 1;
                         }
                         else
                         {
@@ -970,6 +1052,67 @@ namespace VELRINIX
                         this.hideProcessingScreen();
 
                         this.setLocation(this.Location);
+                        break;
+                }
+            }
+            else
+            {
+                nTerminalErrorKind = this.getIHParamErrorTerminalErrorKind(strMessage);
+                if (nTerminalErrorKind > 0)
+                {
+                    switch(nTerminalErrorKind)
+                    {
+                        case 6:
+                            strErrorItems = this.getIHParamErrorErrorItems(strMessage);
+                            strTerminalErrorInstruction = this.getIHParamErrorTerminalErrorInstruction(strMessage);
+                            cIHParam = this.getIHParamErrorErrorDisp(strMessage);
+                            strErrorInstruction = this.getIHParamErrorErrorInstruction(strMessage);
+
+                            intMessageCode = this.getMessageCodeErrorCode(cIHParam.m_strErrorCode, "", "");
+
+                            if (intMessageCode == 0)
+                            {
+                                Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
+                            }
+                            else
+                            {
+                                VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
+                                VELRINIXErrorHandler((int)intMessageCode, strErrorInstruction);
+                            }
+                            break;
+
+                        default:
+                            strErrorItems = this.getIHParamErrorErrorItems(strMessage);
+                            strTerminalErrorInstruction = this.getIHParamErrorTerminalErrorInstruction(strMessage);
+                            intMessageCode = this.getMessageCodeTerminalErrorKind(nTerminalErrorKind, "", "");
+
+                            // 端末との通信に失敗しました処理
+                            if (intMessageCode == 0)
+                            {
+                                Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
+                            }
+                            else
+                            {
+                                VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
+                                VELRINIXErrorHandler((int)intMessageCode, strTerminalErrorInstruction);
+                            }
+                            break;
+                    }
+                }
+                else
+                {
+                    intMessageCode = this.getMessageCodeHTTPStatusCode(sAsyncHttp.IHHTTPStatusCode.ToString(), "", "");
+
+                    if (intMessageCode == 0)
+                    {
+                        Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
+                    }
+                    else
+                    {
+                        VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
+                        VELRINIXErrorHandler((int)intMessageCode, sAsyncHttp.Response);
+                    }
+                }
             }
         }
         #endregion
@@ -1040,25 +1183,167 @@ namespace VELRINIX
         /// Same error handling as the list callback, but on success the raw Contents are handed to
         /// WriteCsv and the grid is left untouched.
         /// </summary>
-        private void MyNumberGetEmployeeList2_OnAsyncRequestResultRetrieved(object sender, CRequestResultRetrievedEventArgs e)
+        private void MyNumberGetEmployeeList2_OnAsyncRequestResultRetrieved(CAsyncHttp sAsyncHttp, RequestResultRetrievedEventArgs e)
         {
-            CRequestResult requestResult = e.RequestResult;
+            String strMessage = null;
 
-            if (MyNumberRequestResult.IsSuccess(requestResult, "FBSPROP0050.cs", "MyNumberGetEmployeeList2_OnAsyncRequestResultRetrieved"))
+            String strResultCode = null;
+            int nTerminalErrorKind;
+            String strErrorItems = null;
+            String strTerminalErrorInstruction = null;
+            String strErrorInstruction = null;
+
+            int intResultCode;
+            int intMessageCode;
+            CIHParam cIHParam;
+            VELRINIXErrorHandler VELRINIXErrorHandler = null;
+
+            CInterfaceMyNumberGetEmployeeList im = (CInterfaceMyNumberGetEmployeeList)sAsyncHttp;
+            strMessage = e.ResponseText;
+
+            this.setSessionId(sAsyncHttp.SessionId);
+            strResultCode = this.getIHGlobalResultCode(strMessage);
+
+            if (Int32.TryParse(strResultCode, out intResultCode) == true)
             {
+                switch (intResultCode)
+                {
+                    default:
+                        nTerminalErrorKind = this.getIHParamErrorTerminalErrorKind(strMessage);
+
+                        if (nTerminalErrorKind > 0)
+                        {
+                            switch (nTerminalErrorKind)
+                            {
+                                case 6:
+                                    strErrorItems = this.getIHParamErrorErrorItems(strMessage);
+                                    strTerminalErrorInstruction = this.getIHParamErrorTerminalErrorInstruction(strMessage);
+                                    cIHParam = this.getIHParamErrorErrorDisp(strMessage);
+                                    strErrorInstruction = this.getIHParamErrorErrorInstruction(strMessage);
+
+                                    intMessageCode = this.getMessageCodeErrorCode(cIHParam.m_strErrorCode, "", "");
+
+                                    // 端末とサーバのアプリ間でエラーが発生しました処理
+                                    if (intMessageCode == 0)
+                                    {
+                                        Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
+                                    }
+                                    else
+                                    {
+                                        VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
+                                        VELRINIXErrorHandler((int)intMessageCode, strErrorInstruction);
+                                    }
+                                    break;
+
+                                default:
+                                    strErrorItems = this.getIHParamErrorErrorItems(strMessage);
+                                    strTerminalErrorInstruction = this.getIHParamErrorTerminalErrorInstruction(strMessage);
+                                    intMessageCode = this.getMessageCodeTerminalErrorKind(nTerminalErrorKind, "", "");
+
+                                    // 端末との通信に失敗しました処理（サーバからERROR_KINDを取得して判定する）
+                                    if (intMessageCode == 0)
+                                    {
+                                        Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
+                                    }
+                                    else
+                                    {
+                                        VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
+                                        VELRINIXErrorHandler((int)intMessageCode, strTerminalErrorInstruction);
+                                    }
+                                    break;
+                            }
+                        }
+                        else
+                        {
+                            intMessageCode = this.getMessageCodeHTTPStatusCode(sAsyncHttp.IHHTTPStatusCode.ToString(), "", "");
+
+                            if (intMessageCode == 0)
+                            {
+                                Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
+                            }
+                            else
+                            {
+                                VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
+                                VELRINIXErrorHandler((int)intMessageCode, sAsyncHttp.Response);
+                            }
+                        }
+                        break;
+
+                    case 0:
                         // Both branches make the same call. m_nCommandButton (0 for CSV, 1 for
                         // collection) is passed through so WriteCsv can choose the output.
                         if (this.m_nCommandButton == 0)
                         {
-                            this.WriteCsv(requestResult.XmlData as CMyNumberEmployeeListRoot, this.m_nCommandButton);
+                            this.WriteCsv(e.Contents, this.m_nCommandButton);
                         }
                         else
                         {
-                            this.WriteCsv(requestResult.XmlData as CMyNumberEmployeeListRoot, this.m_nCommandButton);
+                            this.WriteCsv(e.Contents, this.m_nCommandButton);
                         }
+                        break;
+                }
+            }
+            else
+            {
+                nTerminalErrorKind = this.getIHParamErrorTerminalErrorKind(strMessage);
+                if (nTerminalErrorKind > 0)
+                {
+                    switch (nTerminalErrorKind)
+                    {
+                        case 6:
+                            strErrorItems = this.getIHParamErrorErrorItems(strMessage);
+                            strTerminalErrorInstruction = this.getIHParamErrorTerminalErrorInstruction(strMessage);
+                            cIHParam = this.getIHParamErrorErrorDisp(strMessage);
+                            strErrorInstruction = this.getIHParamErrorErrorInstruction(strMessage);
+
+                            intMessageCode = this.getMessageCodeErrorCode(cIHParam.m_strErrorCode, "", "");
+
+                            // 端末とサーバのアプリ間でエラーが発生しました処理
+                            if (intMessageCode == 0)
+                            {
+                                Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
+                            }
+                            else
+                            {
+                                VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
+                                VELRINIXErrorHandler((int)intMessageCode, strErrorInstruction);
+                            }
+                            break;
+
+                        default:
+                            strErrorItems = this.getIHParamErrorErrorItems(strMessage);
+                            strTerminalErrorInstruction = this.getIHParamErrorTerminalErrorInstruction(strMessage);
+                            intMessageCode = this.getMessageCodeTerminalErrorKind(nTerminalErrorKind, "", "");
+
+                            // 端末との通信に失敗しました処理
+                            if (intMessageCode == 0)
+                            {
+                                Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
+                            }
+                            else
+                            {
+                                VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
+                                VELRINIXErrorHandler((int)intMessageCode, strTerminalErrorInstruction);
+                            }
+                            break;
+                    }
+                }
+                else
+                {
+                    intMessageCode = this.getMessageCodeHTTPStatusCode(sAsyncHttp.IHHTTPStatusCode.ToString(), "", "");
+
+                    if (intMessageCode == 0)
+                    {
+                        Module1.ahel(VELRINIXMessageCode.MEPCZ902, null);
+                    }
+                    else
+                    {
+                        VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
+                        VELRINIXErrorHandler((int)intMessageCode, sAsyncHttp.Response);
+                    }
+                }
             }
         }
-
         #endregion
         #region Methodss
         /// <summary>
@@ -1095,13 +1380,22 @@ namespace VELRINIX
         }
 
         /// <summary>
+        /// The session the last reply was requested with; the next requests and screens use it.
+        /// </summary>
+        private void setSessionId(String strSessionId)
+        {
+            this.m_strSessionId = strSessionId;
+        }
+
+        /// <summary>
         /// Hands the fetched rows, each marked with its remembered selection, on to the chosen
         /// command: 0 opens the CSV export (FBSPROP0240, which picks the checked rows itself when
         /// the target is Checked), 1 starts a collection request (FBSPROP0120) for the employees
         /// themselves among the targets; family rows are not collection targets.
         /// </summary>
-        private void WriteCsv(CMyNumberEmployeeListRoot xmlEmployeeList, int nCommandButton)
+        private void WriteCsv(object objContents, int nCommandButton)
         {
+            CMyNumberEmployeeListRoot xmlEmployeeList = objContents as CMyNumberEmployeeListRoot;
             List<CEmployee> lstEmployee = new List<CEmployee>();
             List<CMNCollectionTarget> lstTarget = new List<CMNCollectionTarget>();
             CMNCollectionTarget target = null;

@@ -160,6 +160,19 @@ namespace VELRINIX
         }
         #endregion
 
+        #region [ メソッド ]
+        /// <summary>
+        /// 行を構成してレイアウトし、縦スクロール位置を設定します。セッションIDと接続先は行を取得したものです
+        /// (行はテキストのセルだけで、どちらも使いません)。
+        /// </summary>
+        public void Layout(string strSessionId, string strUrl, int nRowDataCount, int nVScrollPosition)
+        {
+            this.m_GridSync.ComposeRows(nRowDataCount);
+            this.m_GridSync.Layout();
+            this.m_GridSync.SetVScrollPosition(nVScrollPosition);
+        }
+        #endregion
+
         #region [ コンストラクタ / デストラクタ ]
         /// <summary>
         /// 新しい FBSPROP0050_Grid クラスのインスタンスを構築します。

@@ -66,3 +66,9 @@ namespace VELRINIX
         }
     }
 }
+
+namespace Afx.Delegate
+{
+    public delegate void RequestResultRetrievedHandler(global::Bratadex.Http.VELRINIX.CAsyncHttp sAsyncHttp, global::Bratadex.Http.Thread.RequestResultRetrievedEventArgs e);
+    public delegate void VELRINIXErrorHandler(int nMessageCode, string strParam);
+}

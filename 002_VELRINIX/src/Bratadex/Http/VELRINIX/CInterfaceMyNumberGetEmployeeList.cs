@@ -8,7 +8,7 @@ namespace Bratadex.Http.VELRINIX
 	/// <summary>
 	/// マイナンバー 管理台帳 社員名簿一覧取得のデータインターフェースクラスです。(旧)社員一覧取得
 	/// </summary>
-	public class CInterfaceMyNumberGetEmployeeList : CInterface
+	public class CInterfaceMyNumberGetEmployeeList : CAsyncHttp
 	{
 		//  属性
 
@@ -36,6 +36,9 @@ namespace Bratadex.Http.VELRINIX
 
 		private string				m_strSessionId;					// セッションID
 		private string				m_strTerminalAuthId;			// 端末連携ID
+
+		private System.Collections.Generic.List<Bratadex.Data.CEmployee> m_lstPersonalInfo;	// 読取った社員名簿
+		private int					m_nTotalCount;					// 該当件数
 
 
 		//	コンストラクタ
@@ -278,7 +281,43 @@ namespace Bratadex.Http.VELRINIX
 			set { this.m_strTerminalAuthId = value; }
 		}
 
+		/// <summary>
+		/// ReadPersonalInfo で読取った社員名簿(社員と家族の行)を取得します。
+		/// </summary>
+		public System.Collections.Generic.List<Bratadex.Data.CEmployee> PersonalInfoList
+		{
+			get { return this.m_lstPersonalInfo; }
+		}
+
+		/// <summary>
+		/// ReadPersonalInfo で読取った該当件数を取得します。
+		/// </summary>
+		public int TotalCount
+		{
+			get { return this.m_nTotalCount; }
+		}
+
 		//	メソッド
+
+		/// <summary>
+		/// 応答の文字列から社員名簿と該当件数を読取ります。
+		/// </summary>
+		/// <param name="strMessage">応答の文字列</param>
+		public void ReadPersonalInfo(string strMessage)
+		{
+			CMyNumberEmployeeListRoot xmlRoot = (CMyNumberEmployeeListRoot)new System.Xml.Serialization.XmlSerializer(typeof(CMyNumberEmployeeListRoot)).Deserialize(new System.IO.StringReader(strMessage));
+
+			this.m_lstPersonalInfo = new System.Collections.Generic.List<Bratadex.Data.CEmployee>();
+			this.m_nTotalCount = 0;
+			if (xmlRoot.Employees == null) return;
+
+			this.m_nTotalCount = decimal.ToInt32(xmlRoot.Employees.Total);
+			if (xmlRoot.Employees.Employee == null) return;
+			foreach (CMyNumberEmployee xmlEmployee in xmlRoot.Employees.Employee)
+			{
+				this.m_lstPersonalInfo.Add(new Bratadex.Data.CEmployee(xmlEmployee));
+			}
+		}
 
 		/// <summary>
 		/// リクエストの実行前に呼出されます。
