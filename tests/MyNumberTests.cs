@@ -289,8 +289,18 @@ public class MyNumberTests : IDisposable
             Assert.StartsWith("001,", lines[1]);
         }
 
+        // The 達人 export of a person without a My Number: the export screen shows the service's message naming the person.
+        FBSPROP0240 screen = new FBSPROP0240();
+        typeof(FBSPROP0240).GetField("m_strSessionId", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(screen, m_session);
+        typeof(FBSPROP0240).GetField("m_lstEmployee", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(screen, new List<CEmployee> { new CEmployee(Employee(first)) });
+        screen.Show();
+        Assert.Equal(new[] { "処理を完了できませんでした。管理番号001の個人番号が登録されていません。" }, Boxes(() =>
+        {
+            StorageSession.Call(screen, "btnExecuteSub21_OnCommand", null, null);
+            StorageSession.Pump(() => StorageSession.Field<Panel>(screen, "m_p_pnlProcessingScreen") == null || !StorageSession.Field<Panel>(screen, "m_p_pnlProcessingScreen").Visible);
+        }));
+        screen.Dispose();
         CInterfaceMyNumberEmployeeCsvDownloadTatsuzin check = new CInterfaceMyNumberEmployeeCsvDownloadTatsuzin { SessionId = m_session, User = chosen, ExportWarning = 1 };
-        Assert.Equal(409, check.SyncRequest().ResponseStatusCode);
         Edit(first, "123456789018", null);
         CMyNumberEmployeeCsvExportRoot export = (CMyNumberEmployeeCsvExportRoot)check.SyncRequest().XmlData;
         string tze = Path.Combine(m_folder, "export.csv.tze");

@@ -842,6 +842,14 @@ namespace VELRINIX
             decimal nWarningCount = 0;
 
             this.hideProcessingScreen();
+            // An error of the service (a person without a My Number) is shown with its instruction, as FBSPROP0050 reads it.
+            string strMessage = (e.RequestResult == null) ? null : e.RequestResult.XmlString;
+            int nMessageCode = (6 == this.getIHParamErrorTerminalErrorKind(strMessage)) ? this.getMessageCodeErrorCode(this.getIHParamErrorErrorDisp(strMessage).m_strErrorCode, "FBSPROP0240.cs", "MyNumberEmployeeCsvDownloadTatsuzin_OnAsyncRequestResultRetrieved") : 0;
+            if (0 != nMessageCode)
+            {
+                this.VELRINIXError(nMessageCode, this.getIHParamErrorErrorInstruction(strMessage));
+                return;
+            }
             if (!MyNumberRequestResult.IsSuccess(e.RequestResult, "FBSPROP0240.cs", "MyNumberEmployeeCsvDownloadTatsuzin_OnAsyncRequestResultRetrieved"))
             {
                 return;
