@@ -88,9 +88,30 @@ public class MyNumberTests : IDisposable
         return (CMyNumberEmployeeRoot)new CInterfaceMyNumberGetEmployee { SessionId = m_session, EmployeeId = id }.SyncRequest().XmlData;
     }
 
+    /// <summary>The main screen (not shown) with the session of "mynumber", as its menu handlers read it.</summary>
+    private unsafe VELRINIXFolderListForm MainScreen()
+    {
+        VELRINIXFolderListForm main = new VELRINIXFolderListForm();
+        main.m_p_cLoginData = NativeMemory.New<LoginData>();
+        NativeMemory.Set(main.m_p_cLoginData->SessionId, NativeMemory.NAME, m_session);
+        main.m_p_cConnectSettings = NativeMemory.New<ConnectSettings>();
+        main.m_p_bForceLogout = (bool*)NativeMemory.New<bool>();
+        main.tmrMessage.Enabled = false;
+        return main;
+    }
+
     [Fact]
     public void Rights_ListedByPage_GrantedAndRevoked()
     {
+        // The main screen's hidden item for the handling rights opens their list of all four accounts.
+        using (VELRINIXFolderListForm main = MainScreen())
+        {
+            main.tmiMyNumberAuthManager_Click(null, EventArgs.Empty);
+            FBSPROP0010 rights = Application.OpenForms.OfType<FBSPROP0010>().Single();
+            StorageSession.Pump(() => StorageSession.Field<CMyNumberAuthListRoot>(rights, "xmlMyNumberAuthList") != null);
+            Assert.Equal(4, decimal.ToInt32(StorageSession.Field<CMyNumberAuthListRoot>(rights, "xmlMyNumberAuthList").Users.Total));
+            rights.Dispose();
+        }
         CMyNumberAuthListRoot page = (CMyNumberAuthListRoot)new CInterfaceMyNumberGetAuthList { SessionId = m_session, Limit = 2, Offset = 2 }.SyncRequest().XmlData;
         Assert.Equal(4, decimal.ToInt32(page.Users.Total));
         Assert.Equal(2, page.Users.User.Count);
@@ -196,12 +217,7 @@ public class MyNumberTests : IDisposable
     {
         Register("001", "山田", "総務", "花子");
         // The main screen's My Number item (the first commit hides it) opens the menu, and its list button the list.
-        VELRINIXFolderListForm main = new VELRINIXFolderListForm();
-        main.m_p_cLoginData = NativeMemory.New<LoginData>();
-        NativeMemory.Set(main.m_p_cLoginData->SessionId, NativeMemory.NAME, m_session);
-        main.m_p_cConnectSettings = NativeMemory.New<ConnectSettings>();
-        main.m_p_bForceLogout = (bool*)NativeMemory.New<bool>();
-        main.tmrMessage.Enabled = false;
+        VELRINIXFolderListForm main = MainScreen();
         main.tmiMyNumberInfoManager_Click(null, EventArgs.Empty);
         FBSPROP0030 menu = Application.OpenForms.OfType<FBSPROP0030>().Single();
         StorageSession.Pump(() => StorageSession.Field<Control>(menu, "btnOpen0050").Enabled);
