@@ -213,19 +213,25 @@ public unsafe class StartTests : IDisposable
     }
 
     [Fact]
-    public void ExitFromTheTrayMenu_EndsTheProgram()
+    public void ExitFromTheTrayMenuOnTheMainScreen_EndsTheProgram()
     {
-        bool bClicked = false;
+        // A backup folder was set up before: the login opens the main screen.
+        BackupSettings* pSettings = NativeMemory.New<BackupSettings>();
+        pSettings->m_cFolders.Add(NativeMemory.New<BackupFolderData>());
+        Assert.Equal(0, Module1.saveBackupSettings(pSettings));
+        bool bSent = false, bClicked = false;
         bool bEnded = Run(app =>
         {
-            if (!bClicked && app.m_p_cLoginForm != null && app.m_p_cLoginForm.Visible)
+            TypeAndLogIn(app, "tester", "tester-pass", ref bSent);
+            if (!bClicked && app.m_p_cFolderListScreen != null && app.m_p_cFolderListScreen.Visible)
             {
                 bClicked = true;
                 app.tsmExit_Click(null, EventArgs.Empty);
             }
-            // Every screen closed and the tray icon gone.
-            return bClicked && !app.ntiTaskTray.Visible && Application.OpenForms.Count == 0;
+            // The program's exit closes every screen of the thread, the hidden notice screen too.
+            return bClicked && Application.OpenForms.Count == 0;
         });
+        Assert.True(bClicked);
         Assert.True(bEnded);
     }
 

@@ -184,6 +184,8 @@ namespace VELRINIX
             NativeMemory.Set(p->AccountId, NativeMemory.ID, accountId);
             NativeMemory.Set(p->RootAccountId, NativeMemory.ID, accountId);
             NativeMemory.Set(p->LoginId, NativeMemory.NAME, loginId);
+            // The id typed at the login portal; the main screen's closing checks that one was given.
+            NativeMemory.Set(p->WebClientLoginPortalId, NativeMemory.ID, loginId);
             NativeMemory.Set(p->Nickname, NativeMemory.NAME, nickname);
             NativeMemory.Set(p->Email, NativeMemory.NAME, email);
             NativeMemory.Set(p->OemCode, NativeMemory.ID, oemCode);
