@@ -69,7 +69,7 @@ public unsafe class StartTests : IDisposable
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
                     {
-                        m_boxes.Add(f.Text);
+                        m_boxes.Add((string)Field(f, "msgbox_text"));
                         f.Close();
                     }
                     bDone = bDone || step(app);
@@ -139,17 +139,27 @@ public unsafe class StartTests : IDisposable
     }
 
     [Fact]
-    public void WrongPassword_ShowsTheErrorAndStaysOnALoginForm()
+    public void WrongPassword_ShowsTheErrorAndTheImageAuthLogin_WhichRefusesAWrongImageText()
     {
-        bool bSent = false, bNoLogin = false;
+        bool bSent = false, bImageSent = false, bNoLogin = false;
         Run(app =>
         {
             TypeAndLogIn(app, "tester", "wrong-pass", ref bSent);
+            VELRINIXImageAuthLoginForm form = app.m_p_cImageAuthLoginForm;
+            if (!bImageSent && form != null && form.Visible && null != Pointer.Unbox(Field(form, "m_p_cImageAuthData")))
+            {
+                // The right password with a text that is no image's code (the codes have five digits from 10000).
+                ((TextBox)Field(form, "txtLoginId")).Text = "tester";
+                ((TextBox)Field(form, "txtLoginPass")).Text = "tester-pass";
+                ((TextBox)Field(form, "txtCaptchaText")).Text = "00000";
+                form.GetType().GetMethod("btnNext_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                bImageSent = true;
+            }
             bNoLogin = !FIL.isLogin(app.m_p_cLoginData);
-            return bSent && m_boxes.Count > 0 && (app.m_p_cImageAuthLoginForm != null || app.m_p_cLoginForm != null);
+            return bImageSent && (m_boxes.Count > 1 || !bNoLogin);
         });
         Assert.True(bNoLogin);
-        Assert.Single(m_boxes);
+        Assert.Equal(new[] { "ログインIDまたはパスワードが正しくありません。", "画像の文字が正しくありません。" }, m_boxes);
     }
 
     [Fact]
@@ -168,16 +178,19 @@ public unsafe class StartTests : IDisposable
     }
 
     [Fact]
-    public void LockedAccount_ShowsTheLockScreen()
+    public void LockedAccount_ShowsTheLockScreenWithTheMinutesLeft()
     {
-        bool bSent = false, bLock = false;
+        bool bSent = false;
+        string strMessage = null;
         Run(app =>
         {
             TypeAndLogIn(app, "locked", "locked-pass", ref bSent);
-            bLock = app.m_p_cLoginForm != null && Field(app.m_p_cLoginForm, "m_p_cLoginLockForm") != null;
-            return bLock;
+            object oLock = app.m_p_cLoginForm == null ? null : Field(app.m_p_cLoginForm, "m_p_cLoginLockForm");
+            strMessage = oLock == null ? null : ((Control)Field(oLock, "lblCaptchaMessage")).Text;
+            return strMessage != null;
         });
-        Assert.True(bLock);
+        // The service's lock lasts 30 minutes from this first refusal.
+        Assert.Equal("入力されたログインIDはロックされています。\r\nロックは「30分」後に解除されます。", strMessage);
     }
 
     [Fact]

@@ -17,7 +17,9 @@ namespace StorageService
 
         /// <summary>
         /// A wrong login id or password is a 401 with error code 1002; a locked account a 403 with
-        /// 1004 and the time its lock ends. The session id comes back in X-VELRINIX-Session-id.
+        /// 1004, the minutes left and the time its lock ends (Unix seconds, as the client keeps it in
+        /// an int). A login of the image-auth screen (with image_auth_id) whose text is not the
+        /// image's code is a 401 with 1005. The session id comes back in X-VELRINIX-Session-id.
         /// </summary>
         private static void Login(Call call)
         {
@@ -27,10 +29,16 @@ namespace StorageService
                 call.Error(401, 1002, "login id or password is wrong");
                 return;
             }
-            if (account.Locked == 1)
+            if (call.Form["image_auth_id"] != null && !ImageAuthHandlers.Check(call.Form["image_auth_id"], call.Form["image_auth_text"]))
             {
-                call.Response.Headers["X-VELRINIX-Account-Release-Time"] = DateTime.Now.AddMinutes(30).ToString(Store.TimeFormat);
-                call.Response.Headers["X-VELRINIX-Account-Remaining-Time"] = "30";
+                call.Error(401, 1005, "image auth text is wrong");
+                return;
+            }
+            DateTime? release = call.Store.LockRelease(account);
+            if (release != null)
+            {
+                call.Response.Headers["X-VELRINIX-Account-Release-Time"] = new DateTimeOffset(release.Value).ToUnixTimeSeconds().ToString();
+                call.Response.Headers["X-VELRINIX-Account-Remaining-Time"] = Math.Ceiling((release.Value - DateTime.Now).TotalMinutes).ToString();
                 call.Error(403, 1004, "account is locked");
                 return;
             }

@@ -1,5 +1,6 @@
 // The storage service stand-in's image-auth endpoint: a new image of a random code, with its id.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -9,6 +10,8 @@ namespace StorageService
     public static class ImageAuthHandlers
     {
         private static readonly Random s_random = new Random();
+        /// <summary>The code of each image handed out, by its id, until a login uses it.</summary>
+        private static readonly Dictionary<string, string> s_codes = new Dictionary<string, string>();
 
         public static void Register(Server server)
         {
@@ -30,9 +33,26 @@ namespace StorageService
                 g.Clear(Color.White);
                 g.DrawString(code, font, Brushes.Black, 20, 8);
                 bitmap.Save(ms, ImageFormat.Png);
-                call.Response.Headers["X-VELRINIX-Image-Auth-Id"] = Guid.NewGuid().ToString("N");
+                string id = Guid.NewGuid().ToString("N");
+                lock (s_random) s_codes[id] = code;
+                call.Response.Headers["X-VELRINIX-Image-Auth-Id"] = id;
                 call.Bytes(200, ms.ToArray(), "image/png");
             }
+        }
+
+        /// <summary>
+        /// Whether the typed text is the code of the image handed out with the id; an image serves
+        /// one login only.
+        /// </summary>
+        public static bool Check(string id, string text)
+        {
+            string code;
+            lock (s_random)
+            {
+                if (id == null || !s_codes.TryGetValue(id, out code)) return false;
+                s_codes.Remove(id);
+            }
+            return code == text;
         }
     }
 }

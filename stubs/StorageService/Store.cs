@@ -63,6 +63,7 @@ namespace StorageService
         private readonly List<Account> m_accounts = new List<Account>();
         private readonly Dictionary<string, string> m_sessions = new Dictionary<string, string>();
         private readonly Dictionary<string, Node> m_nodes = new Dictionary<string, Node>();
+        private readonly Dictionary<string, DateTime> m_lockReleases = new Dictionary<string, DateTime>();
         private int m_nextId = 1001;
 
         public Store(string folder)
@@ -117,6 +118,29 @@ namespace StorageService
                 string accountId;
                 if (session == null || !m_sessions.TryGetValue(session, out accountId)) return null;
                 return m_accounts.First(a => a.AccountId == accountId);
+            }
+        }
+
+        /// <summary>
+        /// The end of a locked account's lock: a lock lasts 30 minutes from the first login it
+        /// refused. Past its end the lock is lifted (and saved) and null comes back, as for an
+        /// account that is not locked.
+        /// </summary>
+        public DateTime? LockRelease(Account account)
+        {
+            lock (Lock)
+            {
+                if (account.Locked != 1) return null;
+                DateTime release;
+                if (!m_lockReleases.TryGetValue(account.AccountId, out release))
+                {
+                    m_lockReleases[account.AccountId] = release = DateTime.Now.AddMinutes(30);
+                }
+                if (release > DateTime.Now) return release;
+                m_lockReleases.Remove(account.AccountId);
+                account.Locked = 0;
+                SaveAccounts();
+                return null;
             }
         }
 

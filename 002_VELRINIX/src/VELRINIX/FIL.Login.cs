@@ -9,21 +9,30 @@ namespace VELRINIX
     public static unsafe partial class FIL
     {
         /// <summary>
-        /// Logs in with the id and password (CInterfaceImageAuthLogin) and fills the login data in
-        /// place from the reply and its session id. Returns 0 on success, the service's error code
-        /// when it refuses (1002 wrong id or password, 1004 locked account ...), 1077 when the
-        /// service can't be reached and 1106 on any other reply.
+        /// Logs in with the id and password (CInterfaceImageAuthLogin), with the image's id and the
+        /// typed text on the image-auth screen (null elsewhere), and fills the login data in place
+        /// from the reply and its session id. Returns 0 on success, the service's error code when it
+        /// refuses (1002 wrong id or password, 1004 locked account, 1005 wrong image text ...), 1077
+        /// when the service can't be reached and 1106 on any other reply. A locked account's
+        /// remaining minutes and release time come back from the reply's headers (0 without).
         /// </summary>
-        public static int login(LoginData* pLoginData, string strLoginId, string strPassword)
+        public static int login(LoginData* pLoginData, string strLoginId, string strPassword, ImageAuthData* pImageAuthData,
+            string strImageAuthText, out int iAccountRemainingTime, out int iAccountReleaseTime)
         {
             CInterfaceImageAuthLogin cLogin = new CInterfaceImageAuthLogin();
             cLogin.LoginId = strLoginId;
             cLogin.Password = strPassword;
+            cLogin.ImageAuthId = null == pImageAuthData ? null : new string(pImageAuthData->ImageAuthId);
+            cLogin.ImageAuthText = strImageAuthText;
             CRequestResult rr = cLogin.SyncRequest();
+            iAccountRemainingTime = 0;
+            iAccountReleaseTime = 0;
             if (null == rr || RequestStatus.Success != rr.RequestStatus)
             {
                 return 1077;
             }
+            int.TryParse(rr.ResponseHeader["X-VELRINIX-Account-Remaining-Time"] as string, out iAccountRemainingTime);
+            int.TryParse(rr.ResponseHeader["X-VELRINIX-Account-Release-Time"] as string, out iAccountReleaseTime);
             if (200 != rr.ResponseStatusCode)
             {
                 int iCode = Module1.GetResponseMessageCode(rr.ResponseHeader);

@@ -26,7 +26,9 @@ namespace VELRINIX
             }
             string strLoginId = (string)this.Invoke(new Func<string>(() => this.txtLoginId.Text));
             string strLoginPass = (string)this.Invoke(new Func<string>(() => this.txtLoginPass.Text));
-            Int32 i_Result = FIL.login(m_p_cLoginData, strLoginId, strLoginPass);
+            string strCaptchaText = (string)this.Invoke(new Func<string>(() => this.txtCaptchaText.Text));
+            Int32 i_Result = FIL.login(m_p_cLoginData, strLoginId, strLoginPass, m_p_cImageAuthData, strCaptchaText,
+                out m_iAccountRemainingTime, out m_iAccountReleaseTime);
             if (0 != i_Result)
             {
                 throw new Exception(Convert.ToString(i_Result));

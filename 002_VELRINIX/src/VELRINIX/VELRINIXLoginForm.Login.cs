@@ -21,7 +21,7 @@ namespace VELRINIX
 			}
 			string strLoginId = (string)this.Invoke(new Func<string>(() => this.txtLoginId.Text));
 			string strLoginPass = (string)this.Invoke(new Func<string>(() => this.txtLoginPass.Text));
-			int iRet = FIL.login(this.m_p_cLoginData, strLoginId, strLoginPass);
+			int iRet = FIL.login(this.m_p_cLoginData, strLoginId, strLoginPass, null, null, out this.m_iAccountRemainingTime, out this.m_iAccountReleaseTime);
 			if (0 != iRet) {
 				throw new Exception(Convert.ToString(iRet));
 			}

@@ -13,6 +13,8 @@ namespace Bratadex.Http.VELRINIX
         private string m_strLoginId;
         private string m_strPassword;
         private string m_strSessionId;
+        private string m_strImageAuthId;
+        private string m_strImageAuthText;
 
         public CInterfaceImageAuthLogin()
         {
@@ -23,6 +25,26 @@ namespace Bratadex.Http.VELRINIX
             this.m_strLoginId = (string)null;
             this.m_strPassword = (string)null;
             this.m_strSessionId = (string)null;
+            this.m_strImageAuthId = (string)null;
+            this.m_strImageAuthText = (string)null;
+        }
+
+        /// <summary>
+        /// 画像認証ID（画像認証ログイン画面で取得した画像のID）
+        /// </summary>
+        public string ImageAuthId
+        {
+            set { m_strImageAuthId = value; }
+            get { return m_strImageAuthId; }
+        }
+
+        /// <summary>
+        /// 画像認証文字（画像を見て入力された文字）
+        /// </summary>
+        public string ImageAuthText
+        {
+            set { m_strImageAuthText = value; }
+            get { return m_strImageAuthText; }
         }
 
         public string LoginId
@@ -92,6 +114,12 @@ namespace Bratadex.Http.VELRINIX
                 // Both fields are form-encoded to match the content-type header set just above.
                 this.m_RequestParam.AddRequestBody("login_id", (string)null, this.m_strLoginId, true);
                 this.m_RequestParam.AddRequestBody("password", (string)null, this.m_strPassword, true);
+                // The image's id and the typed text go with the login of the image-auth screen.
+                if (!string.IsNullOrEmpty(this.m_strImageAuthId))
+                {
+                    this.m_RequestParam.AddRequestBody("image_auth_id", (string)null, this.m_strImageAuthId, true);
+                    this.m_RequestParam.AddRequestBody("image_auth_text", (string)null, this.m_strImageAuthText ?? string.Empty, true);
+                }
 
                 // The session id is read from this response header, not from the body.
                 this.m_RequestParam.AddResponseHeaderKey("X-VELRINIX-Session-id");
