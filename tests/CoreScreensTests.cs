@@ -93,12 +93,15 @@ public unsafe class CoreScreensTests : IDisposable
     }
 
     [Fact]
-    public void VersionCheck_ServiceOffersNewerVersion_UpdateNeeded()
+    public void VersionCheck_ProgramIsLatestAtTheStart_NewerOfferedVersionNeedsTheUpdate()
     {
-        m_server.Version = "9.1.0.0";
+        // The about screen's own version is the program file's.
+        string strOwn = "v" + System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(VELRINIXApp).Assembly.Location).FileVersion;
         CVersionRoot root = (CVersionRoot)new CInterfaceGetVersion().SyncRequest().XmlData;
-        Assert.True(VELRINIXAboutForm.compareVersion(root.Version, "v1.0.0.0") > 0);
-        Assert.Equal(0, VELRINIXAboutForm.compareVersion(root.Version, "v9.1.0.0"));
+        Assert.Equal(0, VELRINIXAboutForm.compareVersion(root.Version, strOwn));
+        m_server.Version = "9.1.0.0";
+        root = (CVersionRoot)new CInterfaceGetVersion().SyncRequest().XmlData;
+        Assert.True(VELRINIXAboutForm.compareVersion(root.Version, strOwn) > 0);
     }
 
     [Fact]
