@@ -226,25 +226,27 @@ public unsafe class StartTests : IDisposable
     }
 
     [Fact]
-    public void ExitFromTheTrayMenuOnTheMainScreen_EndsTheProgram()
+    public void TrayMenuOnTheMainScreen_VersionOpensTheAboutScreen_ExitEndsTheProgram()
     {
         // A backup folder was set up before: the login opens the main screen.
         BackupSettings* pSettings = NativeMemory.New<BackupSettings>();
         pSettings->m_cFolders.Add(NativeMemory.New<BackupFolderData>());
         Assert.Equal(0, Module1.saveBackupSettings(pSettings));
-        bool bSent = false, bClicked = false;
+        bool bSent = false, bAbout = false, bClicked = false;
         bool bEnded = Run(app =>
         {
             TypeAndLogIn(app, "tester", "tester-pass", ref bSent);
             if (!bClicked && app.m_p_cFolderListScreen != null && app.m_p_cFolderListScreen.Visible)
             {
+                app.tsmVersion_Click(null, EventArgs.Empty);
+                bAbout = app.m_p_cFolderListScreen.m_p_cAboutScreen != null && app.m_p_cFolderListScreen.m_p_cAboutScreen.Visible;
                 bClicked = true;
                 app.tsmExit_Click(null, EventArgs.Empty);
             }
             // The program's exit closes every screen of the thread, the hidden notice screen too.
             return bClicked && Application.OpenForms.Count == 0;
         });
-        Assert.True(bClicked);
+        Assert.True(bAbout);
         Assert.True(bEnded);
     }
 

@@ -834,6 +834,12 @@ namespace VELRINIX
         {
             // 【引数】     なし
             // 【戻り値】   なし
+
+            // データ一覧画面のメニューと同じバージョン情報画面を開く
+            if (null != m_p_cFolderListScreen)
+            {
+                m_p_cFolderListScreen.tmiAbout_Click(sender, e);
+            }
         }
 
         //--------------------------------------------------------------------------------
