@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -22,6 +23,7 @@ public unsafe class CoreScreensTests : IDisposable
     private readonly StorageService.Server m_server;
     private readonly string m_storage;
     private readonly string m_config;
+    private readonly List<string> m_boxes = new List<string>();
 
     public CoreScreensTests()
     {
@@ -88,7 +90,7 @@ public unsafe class CoreScreensTests : IDisposable
         }
         Assert.False(form.IsFilled());
         Assert.Equal(3307, form.checkInputValue());
-        Assert.NotEmpty(new string(VELRINIX.Module1.ahwp(3307)));
+        Assert.Equal("パスワードと確認用のパスワードが一致しません。", new string(VELRINIX.Module1.ahwp(3307)));
         form.Dispose();
     }
 
@@ -105,49 +107,61 @@ public unsafe class CoreScreensTests : IDisposable
     }
 
     [Fact]
-    public void TermsFromAbout_CanBeClosedWithoutAgreeing()
+    public void TermsFromAbout_OpenWithoutTheAgreeBox_AndClose()
     {
-        fixed (char* pUrl = "about:blank")
-        {
-            VELRINIXTermOfService terms = new VELRINIXTermOfService(pUrl);
-            Button close = StorageSession.Field<VELRINIXImageButton>(terms, "btnClose");
-            Assert.False(close.Enabled && StorageSession.Field<CheckBox>(terms, "chkDoui").Checked);
-            terms.hideCheckBox();
-            Assert.True(close.Enabled);
-            terms.Dispose();
-        }
+        VELRINIXAboutForm about = new VELRINIXAboutForm();
+        StorageSession.Call(about, "lnkToTerms_LinkClicked", null, null);
+        VELRINIXTermOfService terms = StorageSession.Field<VELRINIXTermOfService>(about, "m_p_cVELRINIXTermOfService");
+        Assert.True(terms.Visible);
+        Assert.False(StorageSession.Field<CheckBox>(terms, "chkDoui").Visible);
+        Assert.True(StorageSession.Field<VELRINIXImageButton>(terms, "btnClose").Enabled);
+        StorageSession.Call(terms, "btnClose_Click", null, EventArgs.Empty);
+        Assert.False(terms.Visible);
+        about.Dispose();
     }
 
-    private VELRINIXApp PollingApp()
+    /// <summary>
+    /// Starts the program (the saved login of an earlier start logs in by itself), runs the notice
+    /// poll once the main screen is up and presses OK on each notice it shows, checking "don't
+    /// show again" on strCheck's. The ids of the notices shown, in order.
+    /// </summary>
+    private List<string> PollNotices(string strCheck)
     {
-        VELRINIXApp app = (VELRINIXApp)FormatterServices.GetUninitializedObject(typeof(VELRINIXApp));
-        app.m_p_cLoginData = LogIn("tester", "tester-pass");
-        app.m_p_cConnectSettings = NativeMemory.New<ConnectSettings>();
-        app.m_iDisplayNoticeIdx = -1;
-        return app;
+        List<string> lstShown = new List<string>();
+        bool bSent = false, bPolled = false;
+        int nIdle = 0;
+        StartTests.Run(app =>
+        {
+            StartTests.TypeAndLogIn(app, "tester", "tester-pass", ref bSent);
+            if (!bPolled && app.m_p_cFolderListScreen != null && app.m_p_cFolderListScreen.Visible)
+            {
+                bPolled = true;
+                app.tmrNotice_Tick(null, EventArgs.Empty);
+            }
+            VELRINIXNoticeForm form = app.m_p_cNoticeForm;
+            if (form != null && form.Visible)
+            {
+                string strId = new string(VELRINIXNoticeData.getId(VELRINIXListFunction.getNoticeData(app.m_p_cNoticeList, app.m_iDisplayNoticeIdx)));
+                lstShown.Add(strId);
+                if (strId == strCheck) StorageSession.Field<CheckBox>(form, "m_p_chkNext").Checked = true;
+                StorageSession.Call(form, "btnOK_Click", null, EventArgs.Empty);
+                nIdle = 0;
+                return false;
+            }
+            // Done when the poll has ended and no notice came for 2 s.
+            return bPolled && !app.bwNotice.IsBusy && ++nIdle > 8;
+        }, m_boxes);
+        return lstShown;
     }
 
     [Fact]
-    public void Notice_ShownFromThePoll_DontShowAgainKeepsItHiddenAtTheNextStart()
+    public void Notice_ShownByThePoll_ComesAgainAtTheNextStartUnlessDontShowAgainWasChecked()
     {
-        File.WriteAllLines(Path.Combine(m_storage, "notices.txt"), new[] { "N1\t2\t0\t\t\thttp://example.com/n1\t1" });
-        VELRINIXApp app = PollingApp();
-        Assert.Equal(0, app.loadNoticeList());
-        Assert.Equal(0, app.loadNoticeList());
-        Assert.Equal(1, VELRINIXListFunction.getNoticeCount(app.m_p_cNoticeList));
-        Assert.Equal(0, app.m_iDisplayNoticeIdx);
-
-        VELRINIXNoticeForm form = new VELRINIXNoticeForm(false);
-        form.setNoticeData(VELRINIXListFunction.getNoticeData(app.m_p_cNoticeList, 0));
-        form.m_p_bForceLogout = (bool*)NativeMemory.New<bool>();
-        form.Show();
-        StorageSession.Field<CheckBox>(form, "m_p_chkNext").Checked = true;
-        StorageSession.Call(form, "btnOK_Click", null, EventArgs.Empty);
-        Assert.True(VELRINIXNoticeForm.isNoticeHidden("N1"));
-
-        VELRINIXApp next = PollingApp();
-        Assert.Equal(0, next.loadNoticeList());
-        Assert.Equal(0, VELRINIXListFunction.getNoticeCount(next.m_p_cNoticeList));
+        // notice_id, func, skip, change_plan_url, image_url, link_url, checkbox
+        File.WriteAllLines(Path.Combine(m_storage, "notices.txt"), new[] { "N1\t1\t1\t\t\t\t1", "N2\t1\t1\t\t\t\t0", "N3\t1\t0\t\t\t\t0" });
+        StartTests.SetUpBackupFolder();
+        Assert.Equal(new[] { "N1", "N2" }, PollNotices("N1"));
+        Assert.Equal(new[] { "N2" }, PollNotices(null));
     }
 
     [Fact]

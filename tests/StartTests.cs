@@ -42,11 +42,17 @@ public unsafe class StartTests : IDisposable
         Directory.Delete(m_config, true);
     }
 
+    private bool Run(Func<VELRINIXApp, bool> step)
+    {
+        return Run(step, m_boxes);
+    }
+
     /// <summary>
     /// Starts the program and pumps its messages, calling step on every tick until it returns true
-    /// or 60 s pass; then the program is ended. True when step returned true.
+    /// or 60 s pass; then the program is ended. True when step returned true. The texts of the
+    /// message boxes it closed go to lstBoxes.
     /// </summary>
-    private bool Run(Func<VELRINIXApp, bool> step)
+    internal static bool Run(Func<VELRINIXApp, bool> step, List<string> lstBoxes)
     {
         bool bDone = false;
         Exception exThread = null;
@@ -69,7 +75,7 @@ public unsafe class StartTests : IDisposable
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
                     {
-                        m_boxes.Add((string)Field(f, "msgbox_text"));
+                        lstBoxes.Add((string)Field(f, "msgbox_text"));
                         f.Close();
                     }
                     bDone = bDone || step(app);
@@ -105,8 +111,16 @@ public unsafe class StartTests : IDisposable
         return o.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
     }
 
+    /// <summary>A backup folder as an earlier start set it up: the login opens the main screen.</summary>
+    internal static void SetUpBackupFolder()
+    {
+        BackupSettings* pSettings = NativeMemory.New<BackupSettings>();
+        pSettings->m_cFolders.Add(NativeMemory.New<BackupFolderData>());
+        Assert.Equal(0, Module1.saveBackupSettings(pSettings));
+    }
+
     /// <summary>Types the id and password into the login form and presses its Next button, once.</summary>
-    private static bool TypeAndLogIn(VELRINIXApp app, string strId, string strPass, ref bool bSent)
+    internal static bool TypeAndLogIn(VELRINIXApp app, string strId, string strPass, ref bool bSent)
     {
         if (bSent || app.m_p_cLoginForm == null || !app.m_p_cLoginForm.Visible) return false;
         ((TextBox)Field(app.m_p_cLoginForm, "txtLoginId")).Text = strId;
@@ -228,10 +242,7 @@ public unsafe class StartTests : IDisposable
     [Fact]
     public void TrayMenuOnTheMainScreen_VersionOpensTheAboutScreen_ExitEndsTheProgram()
     {
-        // A backup folder was set up before: the login opens the main screen.
-        BackupSettings* pSettings = NativeMemory.New<BackupSettings>();
-        pSettings->m_cFolders.Add(NativeMemory.New<BackupFolderData>());
-        Assert.Equal(0, Module1.saveBackupSettings(pSettings));
+        SetUpBackupFolder();
         bool bSent = false, bAbout = false, bClicked = false;
         bool bEnded = Run(app =>
         {

@@ -66,8 +66,9 @@ namespace VELRINIX {
         }
 
         /// <summary>
-        /// Ids of the notices marked "don't show again", one a line, kept in the data folder so
-        /// the next start doesn't show them either.
+        /// Ids of the notices whose "don't show again" box was checked, one a line, kept in the data
+        /// folder so the next start doesn't show them either. A notice without the box is marked
+        /// too when it is closed, but for this session's list only.
         /// </summary>
         private static string HiddenNoticeFile
         {
@@ -82,7 +83,7 @@ namespace VELRINIX {
         private void saveHiddenNotice(object sender, FormClosingEventArgs e)
         {
             string strId = new string(VELRINIXNoticeData.getId(m_p_cNoticeData));
-            if (m_p_cNoticeData->DoNotShowAgain && !isNoticeHidden(strId)) {
+            if (m_p_cNoticeData->DoNotShowAgain && Module1.adam(m_p_cNoticeData) && !isNoticeHidden(strId)) {
                 System.IO.Directory.CreateDirectory(Module1.DataFolder);
                 System.IO.File.AppendAllText(HiddenNoticeFile, strId + Environment.NewLine);
             }
