@@ -177,18 +177,41 @@ public unsafe class CoreScreensTests : IDisposable
     }
 
     [Fact]
-    public void TerminalAuthKey_ListedKeyGivesAnId_WrongKeyRefused()
+    public void TerminalAuthMode_FromTheIpv6Settings_LoginAsksForTheKey_WrongKeyRefused_ListedKeyRegistersThePC()
     {
         File.WriteAllLines(Path.Combine(m_storage, "terminal_keys.txt"), new[] { "KEY-123" });
-        CRequestResult wrong = new CInterfaceTerminalAuthKey { AuthKey = "KEY-999" }.SyncRequest();
-        Assert.Equal(1401, CRequestResultCode.Of(wrong));
-        Assert.NotEmpty(new string(VELRINIX.Module1.ahwp(1401)));
-        CRequestResult right = new CInterfaceTerminalAuthKey { AuthKey = "KEY-123", TerminalName = "pc" }.SyncRequest();
-        Assert.False(string.IsNullOrEmpty(((CTerminalAuthRoot)right.XmlData).TerminalAuthId));
+        bool bSwitched = false, bSent = false;
+        string strKey = null;
+        StartTests.Run(app =>
+        {
+            if (!bSwitched && app.m_p_cLoginForm != null && app.m_p_cLoginForm.Visible)
+            {
+                // The login screen's IPv6 settings, its switch to terminal authentication, back.
+                StorageSession.Call(app.m_p_cLoginForm, "btnIpv6Settings_Click", null, EventArgs.Empty);
+                VELRINIXIpv6SettingsForm settings = StorageSession.Field<VELRINIXIpv6SettingsForm>(app.m_p_cLoginForm, "m_p_cIpv6SettingsForm");
+                StorageSession.Call(settings, "btnAuthModeSwitch_Click", null, EventArgs.Empty);
+                StorageSession.Call(Application.OpenForms.OfType<VELRINIXAuthModeSwitchForm>().Single(), "btnSwitch_Click", null, EventArgs.Empty);
+                StorageSession.Call(settings, "btnBack_Click", null, EventArgs.Empty);
+                bSwitched = true;
+            }
+            if (bSwitched) StartTests.TypeAndLogIn(app, "tester", "tester-pass", ref bSent);
+            VELRINIXTerminalAuthKeyInputForm keys = app.m_p_cTerminalAuthKeyInputScreen;
+            string strNext = m_boxes.Count == 0 ? "KEY-999" : "KEY-123";
+            if (keys != null && keys.Visible && strKey != strNext && !StorageSession.Field<System.ComponentModel.BackgroundWorker>(keys, "bwAuth").IsBusy)
+            {
+                strKey = strNext;
+                StorageSession.Field<TextBox>(keys, "txtAuthKey").Text = strKey;
+                StorageSession.Call(keys, "btnRegist_Click", null, EventArgs.Empty);
+            }
+            return new string(app.m_p_cConnectSettings->TerminalAuthId).Length > 0;
+        }, m_boxes);
+        Assert.Equal(new[] { "端末認証キーが正しくありません。" }, m_boxes);
+        Assert.Equal("KEY-123", strKey);
+        Assert.NotEqual("", new string(NativeSettingsStore.LoadConnectSettings()->TerminalAuthId));
     }
 
     [Fact]
-    public void Capacity_UsedIsWhatTheAccountHolds_FreeIsTheRest()
+    public void Capacity_FromTheTrayMenu_UsedIsWhatTheAccountHolds_FreeIsTheRest()
     {
         File.WriteAllLines(Path.Combine(m_storage, "capacity.txt"), new[] { "A0001\t10485760" });
         LoginData* pLogin = LogIn("tester", "tester-pass");
@@ -198,8 +221,18 @@ public unsafe class CoreScreensTests : IDisposable
         File.WriteAllBytes(local, new byte[1048576]);
         new CInterfaceUploadFile { SessionId = session, ParentFileId = my, FilePath = local, Tag = new System.Collections.Generic.List<string>() }.SyncRequest();
 
-        CCapacityRoot root = (CCapacityRoot)new CInterfaceGetCapacity { SessionId = session }.SyncRequest().XmlData;
-        Assert.Equal(1048576, root.UsedCapacity);
-        Assert.Equal("使用容量：1.0MB\n空き容量：9.0MB", VELRINIXApp.formatCapacity(root.UsedCapacity, root.TotalCapacity));
+        bool bSent = false, bAsked = false;
+        StartTests.Run(app =>
+        {
+            StartTests.TypeAndLogIn(app, "tester", "tester-pass", ref bSent);
+            if (!bAsked && app.m_p_cLoginForm == null && FIL.isLogin(app.m_p_cLoginData))
+            {
+                bAsked = true;
+                // Out of this tick: the message box's own loop lets the next tick close it.
+                Application.OpenForms[0].BeginInvoke(new Action(() => app.tsmStorageRemainingCapacity_Click(null, EventArgs.Empty)));
+            }
+            return bAsked && m_boxes.Count > 0;
+        }, m_boxes);
+        Assert.Equal(new[] { "使用容量：1.0MB\n空き容量：9.0MB" }, m_boxes);
     }
 }

@@ -9,7 +9,7 @@ namespace VELRINIX
 {
 	/// <summary>
 	/// IPv6設定画面：回線認証（IPv6）で接続するためのこのPCのIPv6接続状態を表示する。
-	/// [戻る]でログイン画面に戻る。
+	/// [戻る]でログイン画面に戻る。[端末認証モードへ切替]で認証モード切替画面を開く。
 	/// </summary>
 	unsafe public class VELRINIXIpv6SettingsForm : VELRINIXExForm
 	{
@@ -17,6 +17,7 @@ namespace VELRINIX
 		private VELRINIXLabel lblIpv6Message2;
 		private VELRINIXLabel lblIpv6State;
 		private VELRINIXImageButton btnBack;
+		private System.Windows.Forms.Button btnAuthModeSwitch;
 		private System.ComponentModel.Container components = null;
 
 		public VELRINIXIpv6SettingsForm()
@@ -64,6 +65,7 @@ namespace VELRINIX
 			this.lblIpv6Message2 = new VELRINIXLabel();
 			this.lblIpv6State = new VELRINIXLabel();
 			this.btnBack = new VELRINIXImageButton();
+			this.btnAuthModeSwitch = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
 			// lblIpv6Message1
@@ -123,11 +125,21 @@ namespace VELRINIX
 			this.btnBack.UseVisualStyleBackColor = false;
 			this.btnBack.Click += new System.EventHandler(this.btnBack_Click);
 			// 
+			// btnAuthModeSwitch
+			// 
+			this.btnAuthModeSwitch.Location = new System.Drawing.Point(400, 300);
+			this.btnAuthModeSwitch.Name = "btnAuthModeSwitch";
+			this.btnAuthModeSwitch.Size = new System.Drawing.Size(200, 30);
+			this.btnAuthModeSwitch.TabIndex = 2;
+			this.btnAuthModeSwitch.Text = "端末認証モードへ切替";
+			this.btnAuthModeSwitch.Click += new System.EventHandler(this.btnAuthModeSwitch_Click);
+			// 
 			// VELRINIXIpv6SettingsForm
 			// 
 			this.BackColor = System.Drawing.Color.FromArgb(((byte)(238)), ((byte)(238)), ((byte)(238)));
 			this.ClientSize = new System.Drawing.Size(678, 420);
 			this.Controls.Add(this.btnBack);
+			this.Controls.Add(this.btnAuthModeSwitch);
 			this.Controls.Add(this.lblIpv6Message2);
 			this.Controls.Add(this.lblIpv6State);
 			this.Controls.Add(this.lblIpv6Message1);
@@ -151,6 +163,21 @@ namespace VELRINIX
 		{
 			// ログイン画面に戻る
 			closeSelf(false);
+		}
+
+		/// <summary>
+		/// Opens the auth-mode switch (VELRINIXAuthModeSwitchForm); this screen comes back when it
+		/// closes.
+		/// </summary>
+		private void btnAuthModeSwitch_Click(object sender, System.EventArgs e)
+		{
+			VELRINIXAuthModeSwitchForm cForm = new VELRINIXAuthModeSwitchForm();
+			cForm.setLocation(getLocation());
+			cForm.setConnectSettings(m_p_cConnectSettings);
+			cForm.setForceLogout(m_p_bForceLogout);
+			cForm.FormClosed += (s, a) => { setLocation(cForm.getLocation()); cForm.Dispose(); showSelf(); };
+			cForm.showSelf();
+			hideSelf();
 		}
 
 		/// <summary>

@@ -83,7 +83,11 @@ namespace VELRINIX
     {
         /// <summary>The construction (auth) mode; '1' = terminal authentication.</summary>
         public static char cs_koutiku_get_connect_type(ConnectSettings* p) { return p->ConnectType; }
-        public static void cs_koutiku_set_connect_type(ConnectSettings* p, char c) { p->ConnectType = c; }
+        /// <summary>
+        /// Sets the mode; terminal authentication skips the IPv6 check, so the login goes on to the
+        /// terminal authentication key screen.
+        /// </summary>
+        public static void cs_koutiku_set_connect_type(ConnectSettings* p, char c) { p->ConnectType = c; p->Ipv6CheckSkipped = '1' == c; }
         public static int cs_planb_save_ini(ConnectSettings* p) { return NativeSettingsStore.SaveConnectSettings(p); }
     }
 
