@@ -225,11 +225,12 @@ public unsafe class CoreScreensTests : IDisposable
         StartTests.Run(app =>
         {
             StartTests.TypeAndLogIn(app, "tester", "tester-pass", ref bSent);
-            if (!bAsked && app.m_p_cLoginForm == null && FIL.isLogin(app.m_p_cLoginData))
+            // The first login's backup set-up screen is up.
+            if (!bAsked && app.m_p_cToFolderInputForm != null)
             {
                 bAsked = true;
                 // Out of this tick: the message box's own loop lets the next tick close it.
-                Application.OpenForms[0].BeginInvoke(new Action(() => app.tsmStorageRemainingCapacity_Click(null, EventArgs.Empty)));
+                app.m_p_cToFolderInputForm.BeginInvoke(new Action(() => app.tsmStorageRemainingCapacity_Click(null, EventArgs.Empty)));
             }
             return bAsked && m_boxes.Count > 0;
         }, m_boxes);
