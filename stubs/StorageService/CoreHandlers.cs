@@ -1,7 +1,7 @@
 // The storage service stand-in's endpoints for the core screens: secret questions and the
 // registration of a provisional account, the tool's version and installer, notices, terminal
 // authentication keys and the account's capacity. The data files live in the data folder:
-// questions.txt (copied on the first start), notices.txt, terminal_keys.txt and installer.exe as
+// questions.txt (copied when the list is first asked), notices.txt, terminal_keys.txt and installer.exe as
 // the tester puts them there; registrations.txt and terminals.txt are written here.
 using System;
 using System.Collections.Generic;
