@@ -41,18 +41,18 @@ namespace StorageService
         }
 
         /// <summary>
-        /// Whether the typed text is the code of the image handed out with the id; an image serves
-        /// one login only.
+        /// Whether the typed text is the code of the image handed out with the id. The client shows
+        /// the same image again after a wrong text, so an image serves until its code is typed.
         /// </summary>
         public static bool Check(string id, string text)
         {
-            string code;
             lock (s_random)
             {
-                if (id == null || !s_codes.TryGetValue(id, out code)) return false;
+                string code;
+                if (id == null || !s_codes.TryGetValue(id, out code) || code != text) return false;
                 s_codes.Remove(id);
+                return true;
             }
-            return code == text;
         }
     }
 }
