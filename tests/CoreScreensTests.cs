@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -22,6 +23,7 @@ public unsafe class CoreScreensTests : IDisposable
     private readonly StorageService.Server m_server;
     private readonly string m_storage;
     private readonly string m_config;
+    private readonly List<string> m_boxes = new List<string>();
 
     public CoreScreensTests()
     {
@@ -88,63 +90,78 @@ public unsafe class CoreScreensTests : IDisposable
         }
         Assert.False(form.IsFilled());
         Assert.Equal(3307, form.checkInputValue());
-        Assert.NotEmpty(new string(VELRINIX.Module1.ahwp(3307)));
+        Assert.Equal("パスワードと確認用のパスワードが一致しません。", new string(VELRINIX.Module1.ahwp(3307)));
         form.Dispose();
     }
 
     [Fact]
-    public void VersionCheck_ServiceOffersNewerVersion_UpdateNeeded()
+    public void VersionCheck_ProgramIsLatestAtTheStart_NewerOfferedVersionNeedsTheUpdate()
     {
-        m_server.Version = "9.1.0.0";
+        // The about screen's own version is the program file's.
+        string strOwn = "v" + System.Diagnostics.FileVersionInfo.GetVersionInfo(typeof(VELRINIXApp).Assembly.Location).FileVersion;
         CVersionRoot root = (CVersionRoot)new CInterfaceGetVersion().SyncRequest().XmlData;
-        Assert.True(VELRINIXAboutForm.compareVersion(root.Version, "v1.0.0.0") > 0);
-        Assert.Equal(0, VELRINIXAboutForm.compareVersion(root.Version, "v9.1.0.0"));
+        Assert.Equal(0, VELRINIXAboutForm.compareVersion(root.Version, strOwn));
+        m_server.Version = "9.1.0.0";
+        root = (CVersionRoot)new CInterfaceGetVersion().SyncRequest().XmlData;
+        Assert.True(VELRINIXAboutForm.compareVersion(root.Version, strOwn) > 0);
     }
 
     [Fact]
-    public void TermsFromAbout_CanBeClosedWithoutAgreeing()
+    public void TermsFromAbout_OpenWithoutTheAgreeBox_AndClose()
     {
-        fixed (char* pUrl = "about:blank")
+        VELRINIXAboutForm about = new VELRINIXAboutForm();
+        StorageSession.Call(about, "lnkToTerms_LinkClicked", null, null);
+        VELRINIXTermOfService terms = StorageSession.Field<VELRINIXTermOfService>(about, "m_p_cVELRINIXTermOfService");
+        Assert.True(terms.Visible);
+        Assert.False(StorageSession.Field<CheckBox>(terms, "chkDoui").Visible);
+        Assert.True(StorageSession.Field<VELRINIXImageButton>(terms, "btnClose").Enabled);
+        StorageSession.Call(terms, "btnClose_Click", null, EventArgs.Empty);
+        Assert.False(terms.Visible);
+        about.Dispose();
+    }
+
+    /// <summary>
+    /// Starts the program (the saved login of an earlier start logs in by itself), runs the notice
+    /// poll once the main screen is up and presses OK on each notice it shows, checking "don't
+    /// show again" on strCheck's. The ids of the notices shown, in order.
+    /// </summary>
+    private List<string> PollNotices(string strCheck)
+    {
+        List<string> lstShown = new List<string>();
+        bool bSent = false, bPolled = false;
+        int nIdle = 0;
+        StartTests.Run(app =>
         {
-            VELRINIXTermOfService terms = new VELRINIXTermOfService(pUrl);
-            Button close = StorageSession.Field<VELRINIXImageButton>(terms, "btnClose");
-            Assert.False(close.Enabled && StorageSession.Field<CheckBox>(terms, "chkDoui").Checked);
-            terms.hideCheckBox();
-            Assert.True(close.Enabled);
-            terms.Dispose();
-        }
-    }
-
-    private VELRINIXApp PollingApp()
-    {
-        VELRINIXApp app = (VELRINIXApp)FormatterServices.GetUninitializedObject(typeof(VELRINIXApp));
-        app.m_p_cLoginData = LogIn("tester", "tester-pass");
-        app.m_p_cConnectSettings = NativeMemory.New<ConnectSettings>();
-        app.m_iDisplayNoticeIdx = -1;
-        return app;
+            StartTests.TypeAndLogIn(app, "tester", "tester-pass", ref bSent);
+            if (!bPolled && app.m_p_cFolderListScreen != null && app.m_p_cFolderListScreen.Visible)
+            {
+                bPolled = true;
+                app.tmrNotice_Tick(null, EventArgs.Empty);
+            }
+            VELRINIXNoticeForm form = app.m_p_cNoticeForm;
+            if (form != null && form.Visible)
+            {
+                string strId = new string(VELRINIXNoticeData.getId(VELRINIXListFunction.getNoticeData(app.m_p_cNoticeList, app.m_iDisplayNoticeIdx)));
+                lstShown.Add(strId);
+                if (strId == strCheck) StorageSession.Field<CheckBox>(form, "m_p_chkNext").Checked = true;
+                StorageSession.Call(form, "btnOK_Click", null, EventArgs.Empty);
+                nIdle = 0;
+                return false;
+            }
+            // Done when the poll has ended and no notice came for 2 s.
+            return bPolled && !app.bwNotice.IsBusy && ++nIdle > 8;
+        }, m_boxes);
+        return lstShown;
     }
 
     [Fact]
-    public void Notice_ShownFromThePoll_DontShowAgainKeepsItHiddenAtTheNextStart()
+    public void Notice_ShownByThePoll_ComesAgainAtTheNextStartUnlessDontShowAgainWasChecked()
     {
-        File.WriteAllLines(Path.Combine(m_storage, "notices.txt"), new[] { "N1\t2\t0\t\t\thttp://example.com/n1\t1" });
-        VELRINIXApp app = PollingApp();
-        Assert.Equal(0, app.loadNoticeList());
-        Assert.Equal(0, app.loadNoticeList());
-        Assert.Equal(1, VELRINIXListFunction.getNoticeCount(app.m_p_cNoticeList));
-        Assert.Equal(0, app.m_iDisplayNoticeIdx);
-
-        VELRINIXNoticeForm form = new VELRINIXNoticeForm(false);
-        form.setNoticeData(VELRINIXListFunction.getNoticeData(app.m_p_cNoticeList, 0));
-        form.m_p_bForceLogout = (bool*)NativeMemory.New<bool>();
-        form.Show();
-        StorageSession.Field<CheckBox>(form, "m_p_chkNext").Checked = true;
-        StorageSession.Call(form, "btnOK_Click", null, EventArgs.Empty);
-        Assert.True(VELRINIXNoticeForm.isNoticeHidden("N1"));
-
-        VELRINIXApp next = PollingApp();
-        Assert.Equal(0, next.loadNoticeList());
-        Assert.Equal(0, VELRINIXListFunction.getNoticeCount(next.m_p_cNoticeList));
+        // notice_id, func, skip, change_plan_url, image_url, link_url, checkbox
+        File.WriteAllLines(Path.Combine(m_storage, "notices.txt"), new[] { "N1\t1\t1\t\t\t\t1", "N2\t1\t1\t\t\t\t0", "N3\t1\t0\t\t\t\t0" });
+        StartTests.SetUpBackupFolder();
+        Assert.Equal(new[] { "N1", "N2" }, PollNotices("N1"));
+        Assert.Equal(new[] { "N2" }, PollNotices(null));
     }
 
     [Fact]
@@ -160,18 +177,41 @@ public unsafe class CoreScreensTests : IDisposable
     }
 
     [Fact]
-    public void TerminalAuthKey_ListedKeyGivesAnId_WrongKeyRefused()
+    public void TerminalAuthMode_FromTheIpv6Settings_LoginAsksForTheKey_WrongKeyRefused_ListedKeyRegistersThePC()
     {
         File.WriteAllLines(Path.Combine(m_storage, "terminal_keys.txt"), new[] { "KEY-123" });
-        CRequestResult wrong = new CInterfaceTerminalAuthKey { AuthKey = "KEY-999" }.SyncRequest();
-        Assert.Equal(1401, CRequestResultCode.Of(wrong));
-        Assert.NotEmpty(new string(VELRINIX.Module1.ahwp(1401)));
-        CRequestResult right = new CInterfaceTerminalAuthKey { AuthKey = "KEY-123", TerminalName = "pc" }.SyncRequest();
-        Assert.False(string.IsNullOrEmpty(((CTerminalAuthRoot)right.XmlData).TerminalAuthId));
+        bool bSwitched = false, bSent = false;
+        string strKey = null;
+        StartTests.Run(app =>
+        {
+            if (!bSwitched && app.m_p_cLoginForm != null && app.m_p_cLoginForm.Visible)
+            {
+                // The login screen's IPv6 settings, its switch to terminal authentication, back.
+                StorageSession.Call(app.m_p_cLoginForm, "btnIpv6Settings_Click", null, EventArgs.Empty);
+                VELRINIXIpv6SettingsForm settings = StorageSession.Field<VELRINIXIpv6SettingsForm>(app.m_p_cLoginForm, "m_p_cIpv6SettingsForm");
+                StorageSession.Call(settings, "btnAuthModeSwitch_Click", null, EventArgs.Empty);
+                StorageSession.Call(Application.OpenForms.OfType<VELRINIXAuthModeSwitchForm>().Single(), "btnSwitch_Click", null, EventArgs.Empty);
+                StorageSession.Call(settings, "btnBack_Click", null, EventArgs.Empty);
+                bSwitched = true;
+            }
+            if (bSwitched) StartTests.TypeAndLogIn(app, "tester", "tester-pass", ref bSent);
+            VELRINIXTerminalAuthKeyInputForm keys = app.m_p_cTerminalAuthKeyInputScreen;
+            string strNext = m_boxes.Count == 0 ? "KEY-999" : "KEY-123";
+            if (keys != null && keys.Visible && strKey != strNext && !StorageSession.Field<System.ComponentModel.BackgroundWorker>(keys, "bwAuth").IsBusy)
+            {
+                strKey = strNext;
+                StorageSession.Field<TextBox>(keys, "txtAuthKey").Text = strKey;
+                StorageSession.Call(keys, "btnRegist_Click", null, EventArgs.Empty);
+            }
+            return new string(app.m_p_cConnectSettings->TerminalAuthId).Length > 0;
+        }, m_boxes);
+        Assert.Equal(new[] { "端末認証キーが正しくありません。" }, m_boxes);
+        Assert.Equal("KEY-123", strKey);
+        Assert.NotEqual("", new string(NativeSettingsStore.LoadConnectSettings()->TerminalAuthId));
     }
 
     [Fact]
-    public void Capacity_UsedIsWhatTheAccountHolds_FreeIsTheRest()
+    public void Capacity_FromTheTrayMenu_UsedIsWhatTheAccountHolds_FreeIsTheRest()
     {
         File.WriteAllLines(Path.Combine(m_storage, "capacity.txt"), new[] { "A0001\t10485760" });
         LoginData* pLogin = LogIn("tester", "tester-pass");
@@ -181,8 +221,19 @@ public unsafe class CoreScreensTests : IDisposable
         File.WriteAllBytes(local, new byte[1048576]);
         new CInterfaceUploadFile { SessionId = session, ParentFileId = my, FilePath = local, Tag = new System.Collections.Generic.List<string>() }.SyncRequest();
 
-        CCapacityRoot root = (CCapacityRoot)new CInterfaceGetCapacity { SessionId = session }.SyncRequest().XmlData;
-        Assert.Equal(1048576, root.UsedCapacity);
-        Assert.Equal("使用容量：1.0MB\n空き容量：9.0MB", VELRINIXApp.formatCapacity(root.UsedCapacity, root.TotalCapacity));
+        bool bSent = false, bAsked = false;
+        StartTests.Run(app =>
+        {
+            StartTests.TypeAndLogIn(app, "tester", "tester-pass", ref bSent);
+            // The first login's backup set-up screen is up.
+            if (!bAsked && app.m_p_cToFolderInputForm != null)
+            {
+                bAsked = true;
+                // Out of this tick: the message box's own loop lets the next tick close it.
+                app.m_p_cToFolderInputForm.BeginInvoke(new Action(() => app.tsmStorageRemainingCapacity_Click(null, EventArgs.Empty)));
+            }
+            return bAsked && m_boxes.Count > 0;
+        }, m_boxes);
+        Assert.Equal(new[] { "使用容量：1.0MB\n空き容量：9.0MB" }, m_boxes);
     }
 }

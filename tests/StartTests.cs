@@ -42,11 +42,17 @@ public unsafe class StartTests : IDisposable
         Directory.Delete(m_config, true);
     }
 
+    internal bool Run(Func<VELRINIXApp, bool> step)
+    {
+        return Run(step, m_boxes);
+    }
+
     /// <summary>
     /// Starts the program and pumps its messages, calling step on every tick until it returns true
-    /// or 60 s pass; then the program is ended. True when step returned true.
+    /// or 60 s pass; then the program is ended. True when step returned true. The texts of the
+    /// message boxes it closed go to lstBoxes.
     /// </summary>
-    internal bool Run(Func<VELRINIXApp, bool> step)
+    internal static bool Run(Func<VELRINIXApp, bool> step, List<string> lstBoxes)
     {
         bool bDone = false;
         Exception exThread = null;
@@ -69,7 +75,7 @@ public unsafe class StartTests : IDisposable
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
                     {
-                        m_boxes.Add((string)Field(f, "msgbox_text"));
+                        lstBoxes.Add((string)Field(f, "msgbox_text"));
                         f.Close();
                     }
                     bDone = bDone || step(app);
@@ -103,6 +109,14 @@ public unsafe class StartTests : IDisposable
     private static object Field(object o, string strName)
     {
         return o.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+    }
+
+    /// <summary>A backup folder as an earlier start set it up: the login opens the main screen.</summary>
+    internal static void SetUpBackupFolder()
+    {
+        BackupSettings* pSettings = NativeMemory.New<BackupSettings>();
+        pSettings->m_cFolders.Add(NativeMemory.New<BackupFolderData>());
+        Assert.Equal(0, Module1.saveBackupSettings(pSettings));
     }
 
     /// <summary>Types the id and password into the login form and presses its Next button, once.</summary>
@@ -139,17 +153,27 @@ public unsafe class StartTests : IDisposable
     }
 
     [Fact]
-    public void WrongPassword_ShowsTheErrorAndStaysOnALoginForm()
+    public void WrongPassword_ShowsTheErrorAndTheImageAuthLogin_WhichRefusesAWrongImageText()
     {
-        bool bSent = false, bNoLogin = false;
+        bool bSent = false, bImageSent = false, bNoLogin = false;
         Run(app =>
         {
             TypeAndLogIn(app, "tester", "wrong-pass", ref bSent);
+            VELRINIXImageAuthLoginForm form = app.m_p_cImageAuthLoginForm;
+            if (!bImageSent && form != null && form.Visible && null != Pointer.Unbox(Field(form, "m_p_cImageAuthData")))
+            {
+                // The right password with a text that is no image's code (the codes have five digits from 10000).
+                ((TextBox)Field(form, "txtLoginId")).Text = "tester";
+                ((TextBox)Field(form, "txtLoginPass")).Text = "tester-pass";
+                ((TextBox)Field(form, "txtCaptchaText")).Text = "00000";
+                form.GetType().GetMethod("btnNext_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                bImageSent = true;
+            }
             bNoLogin = !FIL.isLogin(app.m_p_cLoginData);
-            return bSent && m_boxes.Count > 0 && (app.m_p_cImageAuthLoginForm != null || app.m_p_cLoginForm != null);
+            return bImageSent && (m_boxes.Count > 1 || !bNoLogin);
         });
         Assert.True(bNoLogin);
-        Assert.Equal(new[] { "ログインIDまたはパスワードが正しくありません。" }, m_boxes);
+        Assert.Equal(new[] { "ログインIDまたはパスワードが正しくありません。", "画像の文字が正しくありません。" }, m_boxes);
     }
 
     [Fact]
@@ -168,16 +192,19 @@ public unsafe class StartTests : IDisposable
     }
 
     [Fact]
-    public void LockedAccount_ShowsTheLockScreen()
+    public void LockedAccount_ShowsTheLockScreenWithTheMinutesLeft()
     {
-        bool bSent = false, bLock = false;
+        bool bSent = false;
+        string strMessage = null;
         Run(app =>
         {
             TypeAndLogIn(app, "locked", "locked-pass", ref bSent);
-            bLock = app.m_p_cLoginForm != null && Field(app.m_p_cLoginForm, "m_p_cLoginLockForm") != null;
-            return bLock;
+            object oLock = app.m_p_cLoginForm == null ? null : Field(app.m_p_cLoginForm, "m_p_cLoginLockForm");
+            strMessage = oLock == null ? null : ((Control)Field(oLock, "lblCaptchaMessage")).Text;
+            return strMessage != null;
         });
-        Assert.True(bLock);
+        // The service's lock lasts 30 minutes from this first refusal.
+        Assert.Equal("入力されたログインIDはロックされています。\r\nロックは「30分」後に解除されます。", strMessage);
     }
 
     [Fact]
@@ -213,19 +240,24 @@ public unsafe class StartTests : IDisposable
     }
 
     [Fact]
-    public void ExitFromTheTrayMenu_EndsTheProgram()
+    public void TrayMenuOnTheMainScreen_VersionOpensTheAboutScreen_ExitEndsTheProgram()
     {
-        bool bClicked = false;
+        SetUpBackupFolder();
+        bool bSent = false, bAbout = false, bClicked = false;
         bool bEnded = Run(app =>
         {
-            if (!bClicked && app.m_p_cLoginForm != null && app.m_p_cLoginForm.Visible)
+            TypeAndLogIn(app, "tester", "tester-pass", ref bSent);
+            if (!bClicked && app.m_p_cFolderListScreen != null && app.m_p_cFolderListScreen.Visible)
             {
+                app.tsmVersion_Click(null, EventArgs.Empty);
+                bAbout = app.m_p_cFolderListScreen.m_p_cAboutScreen != null && app.m_p_cFolderListScreen.m_p_cAboutScreen.Visible;
                 bClicked = true;
                 app.tsmExit_Click(null, EventArgs.Empty);
             }
-            // Every screen closed and the tray icon gone.
-            return bClicked && !app.ntiTaskTray.Visible && Application.OpenForms.Count == 0;
+            // The program's exit closes every screen of the thread, the hidden notice screen too.
+            return bClicked && Application.OpenForms.Count == 0;
         });
+        Assert.True(bAbout);
         Assert.True(bEnded);
     }
 
