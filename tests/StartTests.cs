@@ -254,8 +254,9 @@ public unsafe class StartTests : IDisposable
                 bClicked = true;
                 app.tsmExit_Click(null, EventArgs.Empty);
             }
-            // The program's exit closes every screen of the thread, the hidden notice screen too.
-            return bClicked && Application.OpenForms.Count == 0;
+            // The program's exit closes every screen of the thread, the hidden notice screen too
+            // (forms of other tests' threads of the process aside).
+            return bClicked && Application.OpenForms.Cast<Form>().All(f => f.InvokeRequired);
         });
         Assert.True(bAbout);
         Assert.True(bEnded);
