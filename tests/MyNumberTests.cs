@@ -261,6 +261,17 @@ public class MyNumberTests : IDisposable
         revoke.SyncRequest();
         Assert.Equal(new[] { "処理を完了できませんでした。このアカウントにはマイナンバーの利用権限がありません。" },
             Boxes(() => Assert.Empty(Listed(screen, () => screen.Search(false)))));
+        // After the message the list is uncovered: its 戻る takes a click and goes back to the menu.
+        Control back = StorageSession.Field<Control>(screen, "btnOpen0030");
+        Assert.Same(back, screen.GetChildAtPoint(back.Location + new Size(5, 5)));
+        Assert.Single(Boxes(() =>
+        {
+            StorageSession.Call(screen, "btnOpen0030_OnCommand", null, null);
+            FBSPROP0030 backTo = Application.OpenForms.OfType<FBSPROP0030>().Single(f => f != menu && f.Visible);
+            StorageSession.Pump(() => StorageSession.Field<Panel>(backTo, "m_p_pnlProcessingScreen") == null);
+            backTo.Dispose();
+        }));
+        Assert.False(screen.Visible);
         screen.Dispose();
         menu.Dispose();
         main.Dispose();

@@ -1047,8 +1047,8 @@ namespace VELRINIX
                             this.mbOrderCollection.SetToolStripMenuEnabled(ButtonState.CheckOn, false);
                         }
 
-                        // The processing screen is hidden only on success. None of the error
-                        // branches here turn it off.
+                        // The processing screen is hidden here on success; the error branches that
+                        // show their message through VELRINIXError have it hidden there.
                         this.hideProcessingScreen();
 
                         this.setLocation(this.Location);
