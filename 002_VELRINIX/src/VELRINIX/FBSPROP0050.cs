@@ -888,6 +888,8 @@ namespace VELRINIX
             // stays empty until a successful response.
             this.m_lstEmployee.Clear();
             strMessage = e.ResponseText;
+            // The reply ends the processing screen, error or not, so after a message the list can be used or left.
+            this.hideProcessingScreen();
 
             this.setSessionId(sAsyncHttp.SessionId);
             strResultCode = this.getIHGlobalResultCode(strMessage);
@@ -1047,8 +1049,6 @@ namespace VELRINIX
                             this.mbOrderCollection.SetToolStripMenuEnabled(ButtonState.CheckOn, false);
                         }
 
-                        // The processing screen is hidden here on success; the error branches that
-                        // show their message through VELRINIXError have it hidden there.
                         this.hideProcessingScreen();
 
                         this.setLocation(this.Location);
@@ -1200,6 +1200,7 @@ namespace VELRINIX
 
             CInterfaceMyNumberGetEmployeeList im = (CInterfaceMyNumberGetEmployeeList)sAsyncHttp;
             strMessage = e.ResponseText;
+            this.hideProcessingScreen();
 
             this.setSessionId(sAsyncHttp.SessionId);
             strResultCode = this.getIHGlobalResultCode(strMessage);

@@ -96,13 +96,9 @@ namespace VELRINIX
             return (int)Module1.ConvertMessageCode(nStatusCode, 0);
         }
 
-        /// <summary>
-        /// Shows the message of a code with the service's instruction as its parameter, on the
-        /// screen uncovered: the request that failed ends its processing screen.
-        /// </summary>
+        /// <summary>Shows the message of a code with the service's instruction as its parameter.</summary>
         protected void VELRINIXError(int nMessageCode, String strParam)
         {
-            this.hideProcessingScreen();
             Module1.ahel((VELRINIXMessageCode)nMessageCode, new List<string> { strParam });
         }
     }
