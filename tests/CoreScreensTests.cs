@@ -177,9 +177,10 @@ public unsafe class CoreScreensTests : IDisposable
     }
 
     [Fact]
-    public void TerminalAuthMode_FromTheIpv6Settings_LoginAsksForTheKey_WrongKeyRefused_ListedKeyRegistersThePC()
+    public void TerminalAuthMode_FromTheIpv6Settings_LoginAsksForTheKey_WrongKeyRefused_ListedKeyRegistersThePC_NextLoginGoesOn()
     {
         File.WriteAllLines(Path.Combine(m_storage, "terminal_keys.txt"), new[] { "KEY-123" });
+        StartTests.SetUpBackupFolder();
         bool bSwitched = false, bSent = false;
         string strKey = null;
         StartTests.Run(app =>
@@ -208,6 +209,12 @@ public unsafe class CoreScreensTests : IDisposable
         Assert.Equal(new[] { "端末認証キーが正しくありません。" }, m_boxes);
         Assert.Equal("KEY-123", strKey);
         Assert.NotEqual("", new string(NativeSettingsStore.LoadConnectSettings()->TerminalAuthId));
+
+        // The next start's automatic login of the registered PC goes on to the main screen.
+        bool bKeys = false;
+        Assert.True(StartTests.Run(app => (bKeys = app.m_p_cTerminalAuthKeyInputScreen != null) || (app.m_p_cFolderListScreen != null && app.m_p_cFolderListScreen.Visible), m_boxes));
+        Assert.False(bKeys);
+        Assert.Single(File.ReadAllLines(Path.Combine(m_storage, "terminals.txt")));
     }
 
     [Fact]

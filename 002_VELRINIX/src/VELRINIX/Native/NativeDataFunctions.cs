@@ -126,7 +126,8 @@ namespace VELRINIX
         public static char getDefaultInternetProtocol() { return '1'; }
         public static bool isIpv6CheckSkipped(ConnectSettings* p) { return p->Ipv6CheckSkipped; }
         public static bool isLoginSucceeded(LoginData* p) { return p != null && p->LoggedIn; }
-        public static char* getConnectTarget(ConnectSettings* p) { return NativeMemory.OrNull(p->ConnectTarget); }
+        /// <summary>The terminal auth id the key screen registered: with one the login goes on to the main screen.</summary>
+        public static char* getConnectTarget(ConnectSettings* p) { return NativeMemory.OrNull(p->TerminalAuthId); }
         public static void writeConnectSettings(ConnectSettings* p) { NativeSettingsStore.SaveConnectSettings(p); }
         public static char* getSavedLoginId(LoginSettings* p) { return NativeMemory.OrNull(p->SavedLoginId); }
         public static char* getSavedLoginPass(LoginSettings* p) { return NativeMemory.OrNull(p->SavedLoginPass); }
