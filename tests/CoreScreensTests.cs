@@ -177,22 +177,22 @@ public unsafe class CoreScreensTests : IDisposable
     }
 
     [Fact]
-    public void TerminalAuthMode_FromTheIpv6Settings_LoginAsksForTheKey_WrongKeyRefused_ListedKeyRegistersThePC_NextLoginGoesOn()
+    public void TerminalAuthMode_ChosenOnTheLoginScreen_KeyAskedOnce_WrongKeyRefused_ChosenOnTheSwitchScreen_AndBack_NoKey()
     {
         File.WriteAllLines(Path.Combine(m_storage, "terminal_keys.txt"), new[] { "KEY-123" });
         StartTests.SetUpBackupFolder();
+        List<string> lstTitles = new List<string>();
+        Func<VELRINIXApp, string> title = app => StorageSession.Field<VELRINIXLabel>(app.m_p_cLoginForm, "lblAuthModeTitle").Text;
         bool bSwitched = false, bSent = false;
         string strKey = null;
         StartTests.Run(app =>
         {
             if (!bSwitched && app.m_p_cLoginForm != null && app.m_p_cLoginForm.Visible)
             {
-                // The login screen's IPv6 settings, its switch to terminal authentication, back.
-                StorageSession.Call(app.m_p_cLoginForm, "btnIpv6Settings_Click", null, EventArgs.Empty);
-                VELRINIXIpv6SettingsForm settings = StorageSession.Field<VELRINIXIpv6SettingsForm>(app.m_p_cLoginForm, "m_p_cIpv6SettingsForm");
-                StorageSession.Call(settings, "btnAuthModeSwitch_Click", null, EventArgs.Empty);
-                StorageSession.Call(Application.OpenForms.OfType<VELRINIXAuthModeSwitchForm>().Single(), "btnSwitch_Click", null, EventArgs.Empty);
-                StorageSession.Call(settings, "btnBack_Click", null, EventArgs.Empty);
+                // The login screen's own 端末認証 button.
+                lstTitles.Add(title(app));
+                StorageSession.Call(app.m_p_cLoginForm, "btnTermAuthentication_Click", null, EventArgs.Empty);
+                lstTitles.Add(title(app));
                 bSwitched = true;
             }
             if (bSwitched) StartTests.TypeAndLogIn(app, "tester", "tester-pass", ref bSent);
@@ -212,9 +212,33 @@ public unsafe class CoreScreensTests : IDisposable
 
         // The next start's automatic login of the registered PC goes on to the main screen.
         bool bKeys = false;
-        Assert.True(StartTests.Run(app => (bKeys = app.m_p_cTerminalAuthKeyInputScreen != null) || (app.m_p_cFolderListScreen != null && app.m_p_cFolderListScreen.Visible), m_boxes));
+        Func<VELRINIXApp, bool> mainOrKeys = app => (bKeys = app.m_p_cTerminalAuthKeyInputScreen != null) || (app.m_p_cFolderListScreen != null && app.m_p_cFolderListScreen.Visible);
+        Assert.True(StartTests.Run(mainOrKeys, m_boxes));
         Assert.False(bKeys);
         Assert.Single(File.ReadAllLines(Path.Combine(m_storage, "terminals.txt")));
+
+        // Another PC: the switch screen from the IPv6 settings chooses terminal authentication, the
+        // login screen's 回線認証 goes back, and the login needs no key.
+        Directory.Delete(Path.Combine(m_config, "VELRINIX"), true);
+        StartTests.SetUpBackupFolder();
+        bSwitched = bSent = false;
+        Assert.True(StartTests.Run(app =>
+        {
+            if (!bSwitched && app.m_p_cLoginForm != null && app.m_p_cLoginForm.Visible)
+            {
+                StorageSession.Call(app.m_p_cLoginForm, "btnIpv6Settings_Click", null, EventArgs.Empty);
+                StorageSession.Call(StorageSession.Field<VELRINIXIpv6SettingsForm>(app.m_p_cLoginForm, "m_p_cIpv6SettingsForm"), "btnAuthModeSwitch_Click", null, EventArgs.Empty);
+                StorageSession.Call(StorageSession.Field<VELRINIXAuthModeSwitchForm>(app.m_p_cLoginForm, "m_p_cAuthModeSwitchScreen"), "btnSwitch_Click", null, EventArgs.Empty);
+                lstTitles.Add(title(app));
+                StorageSession.Call(app.m_p_cLoginForm, "btnLineAuthentication_Click", null, EventArgs.Empty);
+                lstTitles.Add(title(app));
+                bSwitched = true;
+            }
+            if (bSwitched) StartTests.TypeAndLogIn(app, "tester", "tester-pass", ref bSent);
+            return mainOrKeys(app);
+        }, m_boxes));
+        Assert.False(bKeys);
+        Assert.Equal(new[] { "回線認証（IPv6）モード", "端末認証（IPv4）モード", "端末認証（IPv4）モード", "回線認証（IPv6）モード" }, lstTitles);
     }
 
     [Fact]

@@ -166,18 +166,12 @@ namespace VELRINIX
 		}
 
 		/// <summary>
-		/// Opens the auth-mode switch (VELRINIXAuthModeSwitchForm); this screen comes back when it
-		/// closes.
+		/// Back to the login screen with a form to open: it opens the auth-mode switch
+		/// (VELRINIXAuthModeSwitchForm) and shows the chosen mode when that closes.
 		/// </summary>
 		private void btnAuthModeSwitch_Click(object sender, System.EventArgs e)
 		{
-			VELRINIXAuthModeSwitchForm cForm = new VELRINIXAuthModeSwitchForm();
-			cForm.setLocation(getLocation());
-			cForm.setConnectSettings(m_p_cConnectSettings);
-			cForm.setForceLogout(m_p_bForceLogout);
-			cForm.FormClosed += (s, a) => { setLocation(cForm.getLocation()); cForm.Dispose(); showSelf(); };
-			cForm.showSelf();
-			hideSelf();
+			closeSelf(false, 1);
 		}
 
 		/// <summary>

@@ -861,6 +861,9 @@ namespace VELRINIX
 					this.closeSelf(true);
 				}
 			}
+			else if (0 != this.m_p_cIpv6SettingsForm.getOpenFormId()) {
+				this.openAuthModeSwitchScreen();
+			}
 			else {
 				this.showSelf();
 			}

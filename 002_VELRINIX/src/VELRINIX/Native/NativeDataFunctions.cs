@@ -81,13 +81,12 @@ namespace VELRINIX
 
     public static unsafe partial class CS
     {
-        /// <summary>The construction (auth) mode; '1' = terminal authentication.</summary>
-        public static char cs_koutiku_get_connect_type(ConnectSettings* p) { return p->ConnectType; }
         /// <summary>
-        /// Sets the mode; terminal authentication skips the IPv6 check, so the login goes on to the
-        /// terminal authentication key screen.
+        /// The construction (auth) mode, '1' = terminal authentication: the login screen's protocol
+        /// ('1' 端末認証（IPv4）, '2' 回線認証（IPv6）), so both screens make one choice.
         /// </summary>
-        public static void cs_koutiku_set_connect_type(ConnectSettings* p, char c) { p->ConnectType = c; p->Ipv6CheckSkipped = '1' == c; }
+        public static char cs_koutiku_get_connect_type(ConnectSettings* p) { return p->InternetProtocol; }
+        public static void cs_koutiku_set_connect_type(ConnectSettings* p, char c) { NativeMethods.setInternetProtocol(p, c); }
         public static int cs_planb_save_ini(ConnectSettings* p) { return NativeSettingsStore.SaveConnectSettings(p); }
     }
 
@@ -124,7 +123,8 @@ namespace VELRINIX
         }
         /// <summary>The default protocol ('1' when none is stored in the settings).</summary>
         public static char getDefaultInternetProtocol() { return '1'; }
-        public static bool isIpv6CheckSkipped(ConnectSettings* p) { return p->Ipv6CheckSkipped; }
+        /// <summary>Terminal authentication skips the IPv6 check, so its login goes on to the key screen.</summary>
+        public static bool isIpv6CheckSkipped(ConnectSettings* p) { return '1' == p->InternetProtocol; }
         public static bool isLoginSucceeded(LoginData* p) { return p != null && p->LoggedIn; }
         /// <summary>The terminal auth id the key screen registered: with one the login goes on to the main screen.</summary>
         public static char* getConnectTarget(ConnectSettings* p) { return NativeMemory.OrNull(p->TerminalAuthId); }

@@ -115,7 +115,7 @@ namespace VELRINIX
         {
             Dictionary<string, string> dic = Read("ConnectSettings");
             ConnectSettings* p = NativeMemory.New<ConnectSettings>();
-            p->InternetProtocol = dic.ContainsKey("InternetProtocol") ? GetChar(dic, "InternetProtocol") : '1';
+            p->InternetProtocol = dic.ContainsKey("InternetProtocol") ? GetChar(dic, "InternetProtocol") : '2';
             NativeMemory.Set(p->DefaultInternetProtocol, 8, Get(dic, "DefaultInternetProtocol"));
             p->ConnectType = GetChar(dic, "ConnectType");
             p->AuthType = GetInt(dic, "AuthType");
