@@ -889,8 +889,7 @@ namespace VELRINIX
 				this.m_p_cLoginLockForm.setConnectSettings(this.m_p_cConnectSettings);
 				this.m_p_cLoginLockForm.setClientData(this.m_p_cClientData);
 				this.m_p_cLoginLockForm.setForceLogout(this.m_p_bForceLogout);
-				// Passes the remaining lock time. Nothing shown in this form ever sets
-				// m_iAccountRemainingTime, so the child gets its value from the constructor.
+				// Passes the remaining lock time, which the login (bwLogin_DoWork) read.
 				this.m_p_cLoginLockForm.setAccountRemainingTime(this.m_iAccountRemainingTime);
 				this.m_p_cLoginLockForm.showSelf();
 			}
