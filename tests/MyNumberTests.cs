@@ -242,13 +242,15 @@ public class MyNumberTests : IDisposable
             FBSPROP0240 export = Application.OpenForms.OfType<FBSPROP0240>().FirstOrDefault();
             if (export == null) return;
             exported = StorageSession.Field<List<CEmployee>>(export, "m_lstEmployee");
-            export.Close();
+            StorageSession.Call(export, "btnClose_OnCommand", null, null);
         };
         closer.Start();
         StorageSession.Call(screen, "mbSaveCsv_OnCommand", null, new Bratadex.EventArgs.CMenuButtonCommandEventArgs(Bratadex.CommandTarget.Checked));
         StorageSession.Pump(() => exported != null);
         closer.Stop();
         Assert.Equal(new[] { 0, 1 }, exported.Select(r => r.ControlKind));
+        // After the CSV screen's 戻る the list can be used again.
+        Assert.True(screen.Enabled);
         StorageSession.Call(screen, "mbOrderCollection_OnCommand", null, new Bratadex.EventArgs.CMenuButtonCommandEventArgs(Bratadex.CommandTarget.Checked));
         StorageSession.Pump(() => StorageSession.Field<FBSPROP0120>(screen, "m_frm0120") != null);
         FBSPROP0120 request = StorageSession.Field<FBSPROP0120>(screen, "m_frm0120");

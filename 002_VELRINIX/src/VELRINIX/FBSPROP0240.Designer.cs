@@ -297,7 +297,7 @@ namespace VELRINIX
 
         private void btnClose_OnCommand(object sender, Bratadex.EventArgs.CButtonCommandEventArgs e)
         {
-            this.Hide();
+            this.Close();
         }
 
         private void btnExecute_OnCommand(object sender, Bratadex.EventArgs.CButtonCommandEventArgs e)
@@ -397,7 +397,7 @@ namespace VELRINIX
             this.m_MyNumberEmployeeCsvDownload.AsyncRequest();
 
             this.m_bDownloading = true;
-            this.Hide();
+            this.Close();
         }
 
         private void btnExecuteSub21_OnCommand(object sender, Bratadex.EventArgs.CButtonCommandEventArgs e)
@@ -447,7 +447,7 @@ namespace VELRINIX
             this.m_MyNumberEmployeeCsvDownloadTatsuzin2.AsyncRequest();
 
             this.m_bDownloading = true;
-            this.Hide();
+            this.Close();
         }
         #endregion
 
