@@ -127,8 +127,9 @@ public unsafe class AutoDeleteTests : IDisposable
             StorageSession.Pump(() => !bw.IsBusy && page.Text.StartsWith("1件中"));
             Assert.Equal("期限付き", ((Control)StorageSession.Field<System.Collections.ArrayList>(list, "m_p_cFileNameTextList")[0]).Text);
 
-            // To the storage: my folder chosen on FBSPRON0140, saved from FBSPRON0150, then the done notice.
-            Driving(() => StorageSession.Call(list, "btnCsvOutToAzk_Click", null, EventArgs.Empty), () =>
+            // To the storage: my folder chosen on FBSPRON0140, FBSPRON0150's 戻る back to it, chosen again and
+            // saved from FBSPRON0150, then the done notice; the list is usable again.
+            Func<bool> chooseMyFolder = () =>
             {
                 FBSPRON0140 choose = Open<FBSPRON0140>();
                 TreeView tree = (null == choose) ? null : StorageSession.Field<TreeView>(choose, "trvFolderList");
@@ -137,13 +138,16 @@ public unsafe class AutoDeleteTests : IDisposable
                 tree.SelectedNode = my;
                 choose.BeginInvoke(new MethodInvoker(() => StorageSession.Call(choose, "btnSelect_OnCommand", null, null)));
                 return true;
-            }, () =>
+            };
+            Func<string, Func<bool>> on0150 = method => () =>
             {
                 FBSPRON0150 save = Open<FBSPRON0150>();
                 if (null == save) return false;
-                StorageSession.Call(save, "btnSave_Click", null, EventArgs.Empty);
+                StorageSession.Call(save, method, null, EventArgs.Empty);
                 return true;
-            });
+            };
+            Driving(() => StorageSession.Call(list, "btnCsvOutToAzk_Click", null, EventArgs.Empty), chooseMyFolder, on0150("btnBack_Click"), chooseMyFolder, on0150("btnSave_Click"));
+            Assert.True(list.Enabled);
             FBSPROG0280 notice = Application.OpenForms.OfType<FBSPROG0280>().Single();
             StorageSession.Call(notice, "tmrNotify_OnTick", null, EventArgs.Empty);
             StorageSession.Pump(() => notice.Visible);

@@ -93,7 +93,10 @@ namespace VELRINIX
 			Hide();
 			if (null != m_frm0140 && !m_frm0140.IsDisposed)
 			{
-				m_frm0140.ShowDialog1(this);
+				// The folder dialog's own ShowDialog still runs under this one: it is shown again in it,
+				// enabled, as under Mono this dialog's hiding leaves it disabled.
+				m_frm0140.Enabled = true;
+				m_frm0140.Show();
 			}
 			else
 			{
@@ -144,7 +147,8 @@ namespace VELRINIX
 			}
 			if (null != m_frm0140 && !m_frm0140.IsDisposed)
 			{
-				m_frm0140.Close();
+				// Ends the folder dialog's ShowDialog; its Close would be refused while this one keeps it disabled.
+				m_frm0140.DialogResult = DialogResult.Cancel;
 			}
 		}
 
