@@ -415,7 +415,7 @@ public class MyNumberTests : IDisposable
     }
 
     [Fact]
-    public void FilePicker_ListsAnOnlineFolder_HandsBackTheChosenFile()
+    public unsafe void FilePicker_ListsAnOnlineFolder_HandsBackTheChosenFile()
     {
         string fileId = UploadImage("card.png");
         UploadImage("license.png");
@@ -430,6 +430,39 @@ public class MyNumberTests : IDisposable
         string[] chosen = (string[])((object[])StorageSession.Call(picker, "CreateSelectDatas", false)).Single();
         Assert.Equal(fileId, chosen[1]);
         picker.Dispose();
+
+        // Opened over its hidden owner (as the record's image box does it), the picker goes to its search
+        // screen, whose close button closes the picker as well: the owner is usable again.
+        VELRINIXFolderListForm main = MainScreen();
+        NativeMemory.Set(main.m_p_cLoginData->acRootAccountId, NativeMemory.NAME, "A0004");
+        NativeMemory.Set(main.m_p_cLoginData->acLoginAccountId, NativeMemory.NAME, "mynumber");
+        Bratadex.VELRINIX.CParam.m_p_cLoginData = main.m_p_cLoginData;
+        Bratadex.VELRINIX.CParam.m_p_cConnectSettings = main.m_p_cConnectSettings;
+        using (VELRINIXExForm owner = new VELRINIXExForm())
+        {
+            owner.Show();
+            owner.Hide();
+            FBSPROP0230 shown = new FBSPROP0230();
+            DateTime limit = DateTime.Now.AddSeconds(20);
+            string[] steps = { "btnSearchFile_Click", "btnClose_Click" };
+            int step = 0;
+            Timer driver = new Timer { Interval = 100 };
+            driver.Tick += (s, e) =>
+            {
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                if (DateTime.Now > limit && top != null) top.Close();
+                if (step == steps.Length || top == null || top.GetType() != (step == 0 ? typeof(FBSPROP0230) : typeof(FBSPROP0231))
+                    || 0 != (int)StorageSession.Call(top, "GetBusyThreadIndex")) return;
+                string method = steps[step++];
+                top.BeginInvoke(new MethodInvoker(() => StorageSession.Call(top, method, null, EventArgs.Empty)));
+            };
+            driver.Start();
+            shown.ShowDialog1(m_session, null);
+            driver.Stop();
+            Assert.Equal(2, step);
+            Assert.True(owner.Enabled);
+        }
+        main.Dispose();
     }
 
     [Fact]

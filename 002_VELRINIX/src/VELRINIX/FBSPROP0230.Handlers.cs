@@ -105,6 +105,9 @@ namespace VELRINIX
             this.m_p_cProp0231.setLocation(this.Location);
             this.m_p_cProp0231.FormClosed += new FormClosedEventHandler(this.closedVELRINIXProp0231Screen);
             this.m_p_cProp0231.ShowDialog1(this.m_strSessionId, this.m_strTerminalAuthId, this.lCallFlg, this.m_nRelationFile, this.m_lstRelationFile);
+            // The close that closedVELRINIXProp0231Screen asks for is refused under Mono while the
+            // search screen still keeps this one disabled; it is done now that the search screen is gone.
+            if (!this.Visible) this.Close();
         }
 
         /// <summary>
