@@ -242,13 +242,15 @@ public class MyNumberTests : IDisposable
             FBSPROP0240 export = Application.OpenForms.OfType<FBSPROP0240>().FirstOrDefault();
             if (export == null) return;
             exported = StorageSession.Field<List<CEmployee>>(export, "m_lstEmployee");
-            export.Close();
+            StorageSession.Call(export, "btnClose_OnCommand", null, null);
         };
         closer.Start();
         StorageSession.Call(screen, "mbSaveCsv_OnCommand", null, new Bratadex.EventArgs.CMenuButtonCommandEventArgs(Bratadex.CommandTarget.Checked));
         StorageSession.Pump(() => exported != null);
         closer.Stop();
         Assert.Equal(new[] { 0, 1 }, exported.Select(r => r.ControlKind));
+        // After the CSV screen's 戻る the list can be used again.
+        Assert.True(screen.Enabled);
         StorageSession.Call(screen, "mbOrderCollection_OnCommand", null, new Bratadex.EventArgs.CMenuButtonCommandEventArgs(Bratadex.CommandTarget.Checked));
         StorageSession.Pump(() => StorageSession.Field<FBSPROP0120>(screen, "m_frm0120") != null);
         FBSPROP0120 request = StorageSession.Field<FBSPROP0120>(screen, "m_frm0120");
@@ -424,7 +426,7 @@ public class MyNumberTests : IDisposable
     }
 
     [Fact]
-    public void FilePicker_ListsAnOnlineFolder_HandsBackTheChosenFile()
+    public unsafe void FilePicker_ListsAnOnlineFolder_HandsBackTheChosenFile()
     {
         string fileId = UploadImage("card.png");
         UploadImage("license.png");
@@ -439,6 +441,39 @@ public class MyNumberTests : IDisposable
         string[] chosen = (string[])((object[])StorageSession.Call(picker, "CreateSelectDatas", false)).Single();
         Assert.Equal(fileId, chosen[1]);
         picker.Dispose();
+
+        // Opened over its hidden owner (as the record's image box does it), the picker goes to its search
+        // screen, whose close button closes the picker as well: the owner is usable again.
+        VELRINIXFolderListForm main = MainScreen();
+        NativeMemory.Set(main.m_p_cLoginData->acRootAccountId, NativeMemory.NAME, "A0004");
+        NativeMemory.Set(main.m_p_cLoginData->acLoginAccountId, NativeMemory.NAME, "mynumber");
+        Bratadex.VELRINIX.CParam.m_p_cLoginData = main.m_p_cLoginData;
+        Bratadex.VELRINIX.CParam.m_p_cConnectSettings = main.m_p_cConnectSettings;
+        using (VELRINIXExForm owner = new VELRINIXExForm())
+        {
+            owner.Show();
+            owner.Hide();
+            FBSPROP0230 shown = new FBSPROP0230();
+            DateTime limit = DateTime.Now.AddSeconds(20);
+            string[] steps = { "btnSearchFile_Click", "btnClose_Click" };
+            int step = 0;
+            Timer driver = new Timer { Interval = 100 };
+            driver.Tick += (s, e) =>
+            {
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+                if (DateTime.Now > limit && top != null) top.Close();
+                if (step == steps.Length || top == null || top.GetType() != (step == 0 ? typeof(FBSPROP0230) : typeof(FBSPROP0231))
+                    || 0 != (int)StorageSession.Call(top, "GetBusyThreadIndex")) return;
+                string method = steps[step++];
+                top.BeginInvoke(new MethodInvoker(() => StorageSession.Call(top, method, null, EventArgs.Empty)));
+            };
+            driver.Start();
+            shown.ShowDialog1(m_session, null);
+            driver.Stop();
+            Assert.Equal(2, step);
+            Assert.True(owner.Enabled);
+        }
+        main.Dispose();
     }
 
     [Fact]
