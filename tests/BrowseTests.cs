@@ -26,12 +26,7 @@ public unsafe class BrowseTests : IDisposable
     /// <summary>The main screen shown with the session; it opens on my folder.</summary>
     private VELRINIXFolderListForm Show()
     {
-        VELRINIXFolderListForm form = m_session.NewFolderListForm();
-        form.setBackupManagement(new VELRINIXBackupManagement());
-        form.setRestoreManagement(new VELRINIXRestoreManagement());
-        form.m_p_cWindowSettings = NativeMemory.New<WindowSettings>();
-        form.Show();
-        WaitForList(form);
+        VELRINIXFolderListForm form = m_session.ShowFolderListForm();
         Assert.Equal(m_session.MyFolderId, new string(Module1.FileId(form.m_p_cFileListFileData)));
         return form;
     }

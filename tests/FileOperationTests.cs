@@ -82,6 +82,32 @@ public unsafe class StorageSession : IDisposable
         return form;
     }
 
+    /// <summary>The main screen with this session, shown (under Xvfb) with its first listing done.</summary>
+    public VELRINIXFolderListForm ShowFolderListForm()
+    {
+        return Shown(NewFolderListForm());
+    }
+
+    /// <summary>The main screen shown (under Xvfb) with the managers the login hands in, its first listing done.</summary>
+    public static VELRINIXFolderListForm Shown(VELRINIXFolderListForm form)
+    {
+        form.setBackupManagement(new VELRINIXBackupManagement());
+        form.setRestoreManagement(new VELRINIXRestoreManagement());
+        form.m_p_cWindowSettings = NativeMemory.New<WindowSettings>();
+        form.Show();
+        BrowseTests.WaitForList(form);
+        return form;
+    }
+
+    /// <summary>The online tree's マイフォルダ node, expanded with its folders fetched.</summary>
+    public static TreeNode ExpandMyFolderNode(VELRINIXFolderListForm form, int iFolders)
+    {
+        TreeNode my = form.trvOnlineStorage.Nodes[0].Nodes.Cast<TreeNode>().Single(n => "マイフォルダ" == n.Text);
+        my.Expand();
+        Pump(() => iFolders == my.Nodes.Count && !my.Nodes.Cast<TreeNode>().Any(n => "..." == n.Text));
+        return my;
+    }
+
     public string LocalFile(string name, string text)
     {
         string path = Path.Combine(LocalFolder, name);
@@ -193,11 +219,13 @@ public unsafe class FileOperationTests : IDisposable
     [Fact]
     public void CreateFolder_RenameAndDelete_ChangeTheFolder()
     {
-        using (VELRINIXFolderListForm form = m_session.NewFolderListForm())
+        using (VELRINIXFolderListForm form = m_session.ShowFolderListForm())
         {
+            TreeNode myNode = StorageSession.ExpandMyFolderNode(form, 0);
             VELRINIXListViewItem my = m_session.Item(m_session.MyFolderId);
             form.asyncCreateFolder(my.getFileData(), 3, "docs");
-            StorageSession.Pump(() => !form.bwCreateFolder.IsBusy);
+            // The new folder shows at once under the expanded node of its parent.
+            StorageSession.Pump(() => !form.bwCreateFolder.IsBusy && 1 == myNode.Nodes.Count && "docs" == myNode.Nodes[0].Text);
             string docs = m_session.List(m_session.MyFolderId)["docs"].FileId;
 
             form.asyncRename(m_session.Item(docs), "papers", 3);
@@ -359,29 +387,37 @@ public unsafe class FileOperationTests : IDisposable
     }
 
     [Fact]
-    public void CutAndPaste_IntoASecuritySpaceFolder_LeavesTheOnlineTree()
+    public void CutAndPaste_IntoAnOnlineThenASecuritySpaceFolder_MovesTheNode()
     {
         string backup = ((CUploadFolder)new CInterfaceUploadFolder { SessionId = m_session.SessionId, TargetFolder = FolderType.Backup }.SyncRequest().XmlData).FileId;
         string vm = m_session.CreateFolder(backup, "vm");
+        m_session.CreateFolder(m_session.MyFolderId, "pics");
         string sub = m_session.CreateFolder(m_session.MyFolderId, "sub");
-        using (VELRINIXFolderListForm form = m_session.NewFolderListForm())
+        using (VELRINIXFolderListForm form = m_session.ShowFolderListForm())
         {
-            form.setBackupManagement(new VELRINIXBackupManagement());
-            form.setRestoreManagement(new VELRINIXRestoreManagement());
-            form.m_p_cWindowSettings = NativeMemory.New<WindowSettings>();
-            form.Show();
-            StorageSession.Pump(() => null != form.m_p_cFileListFileData && !form.bwFileList.IsBusy && 1 == form.trvSecuritySpace.Nodes.Count && !form.bwGetManualSecuritySpace.IsBusy);
-            TreeNode my = form.trvOnlineStorage.Nodes[0].Nodes.Cast<TreeNode>().Single(n => "マイフォルダ" == n.Text);
+            StorageSession.Pump(() => 1 == form.trvSecuritySpace.Nodes.Count && !form.bwGetManualSecuritySpace.IsBusy);
+            TreeNode my = StorageSession.ExpandMyFolderNode(form, 2);
+            TreeNode pics = my.Nodes.Cast<TreeNode>().Single(n => "pics" == n.Text);
             TreeNode area = form.trvSecuritySpace.Nodes[0].Nodes[0];
-            my.Expand();
             area.Expand();
-            StorageSession.Pump(() => 1 == my.Nodes.Count && "sub" == my.Nodes[0].Text && 1 == area.Nodes.Count && "vm" == area.Nodes[0].Text);
+            StorageSession.Pump(() => 1 == area.Nodes.Count && "vm" == area.Nodes[0].Text);
+            TreeNode vmNode = area.Nodes[0];
+            pics.Expand();
+            vmNode.Expand();
+            StorageSession.Pump(() => 0 == pics.Nodes.Count && 0 == vmNode.Nodes.Count);
+
+            // Cut in the list, pasted on the expanded pics node: sub leaves my folder's node for pics'.
             form.lvFileList.Items.Cast<ListViewItem>().Single(i => "sub" == i.Text).Selected = true;
             form.cutInFileList(form.lvFileList);
-            form.pasteInSecuritySpace(form.trvSecuritySpace, (VELRINIXTreeNode)area.Nodes[0]);
-            StorageSession.Pump(() => !form.bwMove.IsBusy);
-            Application.DoEvents();
-            Assert.Empty(my.Nodes);
+            form.pasteInOnlineStorage(form.trvOnlineStorage, (VELRINIXTreeNode)pics);
+            StorageSession.Pump(() => !form.bwMove.IsBusy && 1 == pics.Nodes.Count && "sub" == pics.Nodes[0].Text);
+            Assert.Equal(new[] { "pics" }, my.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+
+            // Its node cut in the online tree, pasted on the expanded vm: it leaves the online tree.
+            form.cutInOnlineStorage(form.trvOnlineStorage, (VELRINIXTreeNode)pics.Nodes[0]);
+            form.pasteInSecuritySpace(form.trvSecuritySpace, (VELRINIXTreeNode)vmNode);
+            StorageSession.Pump(() => !form.bwMove.IsBusy && 1 == vmNode.Nodes.Count && "sub" == vmNode.Nodes[0].Text);
+            Assert.Empty(pics.Nodes);
         }
         CRequestResult inside = new CInterfaceGetSecurityFileFolderList { SessionId = m_session.SessionId, ParentFileId = vm }.SyncRequest();
         Assert.Equal(sub, ((CSecurityFileFolderListRoot)inside.XmlData).Folders.Folder.Single().FileId);

@@ -50,12 +50,7 @@ public unsafe class SyncTests : IDisposable
         form.m_p_cConnectSettings = NativeMemory.New<ConnectSettings>();
         form.m_p_bForceLogout = (bool*)NativeMemory.New<bool>();
         form.tmrMessage.Enabled = false;
-        form.setBackupManagement(new VELRINIXBackupManagement());
-        form.setRestoreManagement(new VELRINIXRestoreManagement());
-        form.m_p_cWindowSettings = NativeMemory.New<WindowSettings>();
-        form.Show();
-        BrowseTests.WaitForList(form);
-        return form;
+        return StorageSession.Shown(form);
     }
 
     private static void Select(VELRINIXFolderListForm form, string name)

@@ -202,7 +202,7 @@ namespace VELRINIX
 			{
 				return 0;
 			}
-			this.bwCreateFolder.RunWorkerAsync(new object[] { new string(Module1.getFileId(p_cParentFileData)), sFileName, sessionIdString(), terminalAuthIdString() });
+			this.bwCreateFolder.RunWorkerAsync(new object[] { new string(Module1.getFileId(p_cParentFileData)), sFileName, sessionIdString(), terminalAuthIdString(), (IntPtr)Module1.cloneFileData(p_cParentFileData) });
 			return 0;
 		}
 
@@ -216,11 +216,13 @@ namespace VELRINIX
 			oCreateFolder.SessionId = (string)aArg[2];
 			oCreateFolder.TerminalAuthId = (string)aArg[3];
 			oCreateFolder.ExistsFlg = 0;
-			throwOnRequestError(oCreateFolder.SyncRequest());
-			((BackgroundWorker)sender).ReportProgress(100, new object[] { -1 });
+			CRequestResult rr = oCreateFolder.SyncRequest();
+			((BackgroundWorker)sender).ReportProgress(100, new object[] { -1, aArg[4] });
+			throwOnRequestError(rr);
 		}
 
-		public void bwCreateFolder_ProgressChanged(object sender, ProgressChangedEventArgs e)
+		/// <summary>The parent's tree node fetches its children again; the list is reloaded.</summary>
+		public unsafe void bwCreateFolder_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
 			if (this.IsDisposed)
 			{
@@ -228,6 +230,9 @@ namespace VELRINIX
 			}
 			if (-1 == (int)((object[])e.UserState)[0])
 			{
+				FileData* p_cParentFileData = (FileData*)(IntPtr)((object[])e.UserState)[1];
+				CAfxTreeNode.InitNode(this, p_cParentFileData);
+				Module1.deleteFileData(p_cParentFileData, 1u);
 				reloadFileList();
 			}
 		}
@@ -359,7 +364,7 @@ namespace VELRINIX
 			{
 				return 0;
 			}
-			this.bwMove.RunWorkerAsync(new object[] { makeFileEntries(dropItems), new string(Module1.getFileId(p_cToFileData)), m_cDropOverWrite, sessionIdString(), terminalAuthIdString(), dropItems, (IntPtr)m_p_cLoginData });
+			this.bwMove.RunWorkerAsync(new object[] { makeFileEntries(dropItems), new string(Module1.getFileId(p_cToFileData)), m_cDropOverWrite, sessionIdString(), terminalAuthIdString(), dropItems, (IntPtr)m_p_cLoginData, (IntPtr)Module1.cloneFileData(p_cToFileData) });
 			return 0;
 		}
 
@@ -400,14 +405,14 @@ namespace VELRINIX
 				oMove.TerminalAuthId = (string)aArg[4];
 				iError = getRequestResultCode(oMove.SyncRequest());
 			}
-			bw.ReportProgress(100, new object[] { -1, aArg[5] });
+			bw.ReportProgress(100, new object[] { -1, aArg[5], aArg[7] });
 			if (0 != iError)
 			{
 				throw new Exception(Convert.ToString(iError));
 			}
 		}
 
-		public void bwMove_ProgressChanged(object sender, ProgressChangedEventArgs e)
+		public unsafe void bwMove_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
 			object[] aState;
 			if (this.IsDisposed)
@@ -417,8 +422,11 @@ namespace VELRINIX
 			aState = (object[])e.UserState;
 			if (-1 == (int)aState[0])
 			{
-				// Moved folders leave their old place in the trees; the moved entries are then released.
+				// Moved folders leave their old place in the trees and the target's node fetches its children again; the moved entries are then released.
 				deleteTreeNode(trvOnlineStorage, trvSecuritySpace, (object[])aState[1], false);
+				FileData* p_cToFileData = (FileData*)(IntPtr)aState[2];
+				CAfxTreeNode.InitNode(this, p_cToFileData);
+				Module1.deleteFileData(p_cToFileData, 1u);
 				foreach (object oItem in (object[])aState[1])
 				{
 					((IDisposable)oItem).Dispose();
