@@ -90,7 +90,7 @@ public unsafe class AutoDeleteTests : IDisposable
     /// Runs the action while a timer hands each step to the dialogs it opens (a step returns true
     /// when done); after 20 s the dialogs still open are closed, so a stuck step fails the test.
     /// </summary>
-    private static void Driving(Action action, params Func<bool>[] steps)
+    internal static void Driving(Action action, params Func<bool>[] steps)
     {
         int iStep = 0;
         DateTime limit = DateTime.Now.AddSeconds(20);

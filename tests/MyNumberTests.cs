@@ -454,23 +454,15 @@ public class MyNumberTests : IDisposable
             owner.Show();
             owner.Hide();
             FBSPROP0230 shown = new FBSPROP0230();
-            DateTime limit = DateTime.Now.AddSeconds(20);
-            string[] steps = { "btnSearchFile_Click", "btnClose_Click" };
-            int step = 0;
-            Timer driver = new Timer { Interval = 100 };
-            driver.Tick += (s, e) =>
+            Func<Type, string, Func<bool>> press = (type, method) => () =>
             {
                 Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
-                if (DateTime.Now > limit && top != null) top.Close();
-                if (step == steps.Length || top == null || top.GetType() != (step == 0 ? typeof(FBSPROP0230) : typeof(FBSPROP0231))
-                    || 0 != (int)StorageSession.Call(top, "GetBusyThreadIndex")) return;
-                string method = steps[step++];
+                if (top == null || top.GetType() != type || 0 != (int)StorageSession.Call(top, "GetBusyThreadIndex")) return false;
                 top.BeginInvoke(new MethodInvoker(() => StorageSession.Call(top, method, null, EventArgs.Empty)));
+                return true;
             };
-            driver.Start();
-            shown.ShowDialog1(m_session, null);
-            driver.Stop();
-            Assert.Equal(2, step);
+            AutoDeleteTests.Driving(() => shown.ShowDialog1(m_session, null),
+                press(typeof(FBSPROP0230), "btnSearchFile_Click"), press(typeof(FBSPROP0231), "btnClose_Click"));
             Assert.True(owner.Enabled);
         }
         main.Dispose();
