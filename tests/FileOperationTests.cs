@@ -219,23 +219,60 @@ public unsafe class FileOperationTests : IDisposable
     [Fact]
     public void CreateFolder_RenameAndDelete_ChangeTheFolder()
     {
+        string a = m_session.CreateFolder(m_session.MyFolderId, "a");
+        m_session.CreateFolder(m_session.MyFolderId, "b");
+        string c = m_session.Upload(a, m_session.LocalFile("c.txt", "c"));
         using (VELRINIXFolderListForm form = m_session.ShowFolderListForm())
         {
-            TreeNode myNode = StorageSession.ExpandMyFolderNode(form, 0);
+            TreeNode myNode = StorageSession.ExpandMyFolderNode(form, 2);
             VELRINIXListViewItem my = m_session.Item(m_session.MyFolderId);
+            // a selected in the tree, c.txt cut in its list, up to my folder by the breadcrumb and
+            // pasted there: the tree's refresh of my folder leaves the list on my folder.
+            form.trvOnlineStorage.SelectedNode = myNode.Nodes[0];
+            BrowseTests.WaitForList(form);
+            form.lvFileList.Items[0].Selected = true;
+            form.tmiCut_Click(null, EventArgs.Empty);
+            form.lblBreadcrumb1_LinkClicked(form.lblBreadcrumb1, null);
+            BrowseTests.WaitForList(form);
+            form.tmiPaste_Click(null, EventArgs.Empty);
+            StorageSession.Pump(() => !form.bwMove.IsBusy && 2 == myNode.Nodes.Count && !form.bwFileList.IsBusy);
+            Assert.Equal(new[] { "a", "b", "c.txt" }, BrowseTests.Names(form));
+
+            // The same for a new folder, which shows at once under the expanded node of its parent.
+            form.trvOnlineStorage.SelectedNode = myNode.Nodes[0];
+            BrowseTests.WaitForList(form);
+            form.lblBreadcrumb1_LinkClicked(form.lblBreadcrumb1, null);
+            BrowseTests.WaitForList(form);
             form.asyncCreateFolder(my.getFileData(), 3, "docs");
-            // The new folder shows at once under the expanded node of its parent.
-            StorageSession.Pump(() => !form.bwCreateFolder.IsBusy && 1 == myNode.Nodes.Count && "docs" == myNode.Nodes[0].Text);
+            StorageSession.Pump(() => !form.bwCreateFolder.IsBusy && 3 == myNode.Nodes.Count && "docs" == myNode.Nodes[2].Text && !form.bwFileList.IsBusy);
+            Assert.Equal(new[] { "a", "b", "docs", "c.txt" }, BrowseTests.Names(form));
             string docs = m_session.List(m_session.MyFolderId)["docs"].FileId;
 
-            form.asyncRename(m_session.Item(docs), "papers", 3);
+            // A name in use is refused with its message; the tree keeps its nodes.
+            TreeNode[] nodes = myNode.Nodes.Cast<TreeNode>().ToArray();
+            AutoDeleteTests.Driving(() =>
+            {
+                form.asyncCreateFolder(my.getFileData(), 3, "docs");
+                StorageSession.Pump(() => !form.bwCreateFolder.IsBusy);
+            }, () =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+                if (null != box) box.Close();
+                return null != box;
+            });
+            Application.DoEvents();
+            Assert.Equal(nodes, myNode.Nodes.Cast<TreeNode>().ToArray());
+            Assert.Equal(m_session.MyFolderId, new string(Module1.FileId(form.m_p_cFileListFileData)));
+
+            // Renamed in the list, the folder's tree node shows the new name.
+            form.asyncRename(form.lvFileList.Items.Cast<ListViewItem>().Single(i => "docs" == i.Text), "papers", 3);
             StorageSession.Pump(() => !form.bwRename.IsBusy);
             Assert.True(m_session.List(m_session.MyFolderId).ContainsKey("papers"));
+            Assert.Equal("papers", myNode.Nodes[2].Text);
 
-            string a = m_session.Upload(m_session.MyFolderId, m_session.LocalFile("a.txt", "a"));
-            form.asyncDelete(new object[] { m_session.Item(a), m_session.Item(docs) }, my.getFileData(), 3);
+            form.asyncDelete(new object[] { m_session.Item(c), m_session.Item(docs) }, my.getFileData(), 3);
             StorageSession.Pump(() => !form.bwDelete.IsBusy);
-            Assert.Empty(m_session.List(m_session.MyFolderId));
+            Assert.Equal(new[] { "a", "b" }, m_session.List(m_session.MyFolderId).Keys.OrderBy(k => k).ToArray());
         }
     }
 

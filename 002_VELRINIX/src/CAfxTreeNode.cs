@@ -67,8 +67,14 @@ class CAfxTreeNode
 			// 対象ノードの取得
 			velrinixTreeNode = VELRINIX.VELRINIXTreeView.findNode(velrinixTreeView.Nodes[0].Nodes, clientPath[0], pTargetFileData);
 
+			// 選択中のノードが消えても一覧を切り替えない
+			frmParent.m_bOnlineStorageTreeNoProcessing = true;
+			frmParent.m_bSecuritySpaceTreeNoProcessing = true;
 			// ダミーノードを入れる
-			if (!AddDummyNode(velrinixTreeNode))
+			bool bAdded = AddDummyNode(velrinixTreeNode);
+			frmParent.m_bOnlineStorageTreeNoProcessing = false;
+			frmParent.m_bSecuritySpaceTreeNoProcessing = false;
+			if (!bAdded)
 			{
 				return false;
 			}

@@ -217,11 +217,11 @@ namespace VELRINIX
 			oCreateFolder.TerminalAuthId = (string)aArg[3];
 			oCreateFolder.ExistsFlg = 0;
 			CRequestResult rr = oCreateFolder.SyncRequest();
-			((BackgroundWorker)sender).ReportProgress(100, new object[] { -1, aArg[4] });
+			((BackgroundWorker)sender).ReportProgress(100, new object[] { -1, aArg[4], getRequestResultCode(rr) });
 			throwOnRequestError(rr);
 		}
 
-		/// <summary>The parent's tree node fetches its children again; the list is reloaded.</summary>
+		/// <summary>After a success the parent's tree node fetches its children again and the list is reloaded; the parent's copy is released either way.</summary>
 		public unsafe void bwCreateFolder_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
 			if (this.IsDisposed)
@@ -231,9 +231,12 @@ namespace VELRINIX
 			if (-1 == (int)((object[])e.UserState)[0])
 			{
 				FileData* p_cParentFileData = (FileData*)(IntPtr)((object[])e.UserState)[1];
-				CAfxTreeNode.InitNode(this, p_cParentFileData);
+				if (0 == (int)((object[])e.UserState)[2])
+				{
+					CAfxTreeNode.InitNode(this, p_cParentFileData);
+					reloadFileList();
+				}
 				Module1.deleteFileData(p_cParentFileData, 1u);
-				reloadFileList();
 			}
 		}
 
@@ -264,8 +267,8 @@ namespace VELRINIX
 			((BackgroundWorker)sender).ReportProgress(100, new object[] { -1, aArg[4], aArg[1] });
 		}
 
-		/// <summary>A renamed tree node shows its new name at once; the list is reloaded.</summary>
-		public void bwRename_ProgressChanged(object sender, ProgressChangedEventArgs e)
+		/// <summary>The renamed folder's tree node, found by its path whether the rename came from the tree or the list, shows its new name at once; the list is reloaded.</summary>
+		public unsafe void bwRename_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
 			object[] aState;
 			if (this.IsDisposed)
@@ -275,16 +278,12 @@ namespace VELRINIX
 			aState = (object[])e.UserState;
 			if (-1 == (int)aState[0])
 			{
-				if (aState[1] is VELRINIXTreeNode)
+				FileData* p_cFileData = CBratadexDropItem.GetFileData(aState[1]);
+				VELRINIXTreeView oTree = VELRINIXCommon.isSecurityNode(p_cFileData, m_p_cLoginData) ? trvSecuritySpace : trvOnlineStorage;
+				VELRINIXTreeNode oNode = VELRINIXTreeView.findNode(oTree.Nodes[0].Nodes, VELRINIXCommon.convertFilePathToClientPath(p_cFileData, m_p_cLoginData, m_p_cAutobackupfolderList, m_p_cManualbackupfolderList)[0], p_cFileData);
+				if (null != oNode && '1' == Module1.iDispFlg(p_cFileData))
 				{
-					foreach (VELRINIXTreeView oTree in new VELRINIXTreeView[] { trvOnlineStorage, trvSecuritySpace })
-					{
-						TreeNode[] aFound = oTree.Nodes.Find(((VELRINIXTreeNode)aState[1]).Name, true);
-						foreach (TreeNode oNode in aFound)
-						{
-							oNode.Text = (string)aState[2];
-						}
-					}
+					oNode.Text = (string)aState[2];
 				}
 				reloadFileList();
 			}
