@@ -7,6 +7,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 using Afx.AutoDel;
 using Bratadex.Data;
@@ -36,13 +37,19 @@ public unsafe class AutoDeleteTests : IDisposable
     private string FolderWithAutoDelete(string name)
     {
         string folderId = m_session.CreateFolder(m_session.MyFolderId, name);
-        CAutoDeleteSetting setting = new CAutoDeleteSetting { ItemType = ItemType.Folder, AutoDelete = 1, CountStartDateSet = 1, RetentionPeriodUnit = 1, RetentionPeriod = 30 };
-        setting.CountStartDate = DateTime.Today.ToString("yyyy/MM/dd");
-        setting.Files.Add(new CAutoDeleteFile { FileId = folderId });
+        SetAutoDelete(ItemType.Folder, folderId, DateTime.Today.ToString("yyyy/MM/dd"));
+        return folderId;
+    }
+
+    /// <summary>Auto-delete on the item: 30 days from the start date given (null: from the save date), as the confirmation screen sends it.</summary>
+    private void SetAutoDelete(ItemType type, string id, string countStartDate)
+    {
+        CAutoDeleteSetting setting = new CAutoDeleteSetting { ItemType = type, AutoDelete = 1, CountStartDateSet = (null == countStartDate) ? 0 : 1, RetentionPeriodUnit = 1, RetentionPeriod = 30 };
+        setting.CountStartDate = countStartDate;
+        setting.Files.Add(new CAutoDeleteFile { FileId = id });
         CInterfaceAutoDeleteSetting request = new CInterfaceAutoDeleteSetting { SessionId = m_session.SessionId };
         FBSPRON0161.FillRequest(request, setting);
         Assert.Equal(0, CRequestResultCode.Of(request.SyncRequest()));
-        return folderId;
     }
 
     [Fact]
@@ -111,10 +118,22 @@ public unsafe class AutoDeleteTests : IDisposable
         return Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
     }
 
+    /// <summary>Dark pixels in the control's place as the screen shows it: its text is drawn there and not covered.</summary>
+    private static int DarkPixelsShown(Control c)
+    {
+        Rectangle r = c.RectangleToScreen(c.ClientRectangle);
+        using (Bitmap shown = new Bitmap(r.Width, r.Height))
+        {
+            using (Graphics g = Graphics.FromImage(shown)) g.CopyFromScreen(r.Location, Point.Empty, r.Size);
+            return Enumerable.Range(0, r.Width * r.Height).Count(i => shown.GetPixel(i % r.Width, i / r.Width).GetBrightness() < 0.4f);
+        }
+    }
+
     [Fact]
     public void List_ShowsTheFolder_CsvGoesToTheStorageAndToAFile()
     {
-        FolderWithAutoDelete("期限付き");
+        string folderId = FolderWithAutoDelete("期限付き");
+        SetAutoDelete(ItemType.Files, m_session.Upload(m_session.MyFolderId, m_session.LocalFile("memo.txt", "memo")), null);
         using (VELRINIXFolderListForm main = ShowMainScreen())
         {
             // The settings menu's 自動削除設定状況一覧 (the first commit hides the item) opens the list.
@@ -126,16 +145,26 @@ public unsafe class AutoDeleteTests : IDisposable
             StorageSession.Call(list, "btnAutoDeleteType2_Click", null, EventArgs.Empty);
             StorageSession.Pump(() => !bw.IsBusy && page.Text.StartsWith("1件中"));
             Assert.Equal("期限付き", ((Control)StorageSession.Field<System.Collections.ArrayList>(list, "m_p_cFileNameTextList")[0]).Text);
+            // The files counted from their save date: the row shows its count start and the days left beside the deletion date.
+            StorageSession.Call(list, "btnAutoDeleteType3_Click", null, EventArgs.Empty);
+            StorageSession.Pump(() => !bw.IsBusy && page.Text.StartsWith("1件中"));
+            Control countStart = (Control)StorageSession.Field<System.Collections.ArrayList>(list, "m_p_cCountStartDateTextList")[0];
+            Control daysLeft = (Control)StorageSession.Field<System.Collections.ArrayList>(list, "m_p_cAutoDeleteDateText2List")[0];
+            Assert.Equal("（あと31日）", daysLeft.Text);
+            StorageSession.Pump(() => 0 < DarkPixelsShown(countStart) && 0 < DarkPixelsShown(daysLeft));
 
-            // To the storage: my folder chosen on FBSPRON0140, FBSPRON0150's 戻る back to it, chosen again and
-            // saved from FBSPRON0150, then the done notice; the list is usable again.
+            // To the storage: マイフォルダ expanded on FBSPRON0140 and its sub folder chosen, FBSPRON0150's 戻る back to it,
+            // chosen again and saved from FBSPRON0150, then the done notice; the list is usable again.
             Func<bool> chooseMyFolder = () =>
             {
                 FBSPRON0140 choose = Open<FBSPRON0140>();
                 TreeView tree = (null == choose) ? null : StorageSession.Field<TreeView>(choose, "trvFolderList");
                 TreeNode my = (null == tree) ? null : tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).FirstOrDefault(n => n.Text == "マイフォルダ");
                 if (null == my) return false;
-                tree.SelectedNode = my;
+                if (!my.IsExpanded) my.Expand();
+                TreeNode sub = my.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Text == "期限付き");
+                if (null == sub) return false;
+                tree.SelectedNode = sub;
                 choose.BeginInvoke(new MethodInvoker(() => StorageSession.Call(choose, "btnSelect_OnCommand", null, null)));
                 return true;
             };
@@ -151,7 +180,7 @@ public unsafe class AutoDeleteTests : IDisposable
             FBSPROG0280 notice = Application.OpenForms.OfType<FBSPROG0280>().Single();
             StorageSession.Call(notice, "tmrNotify_OnTick", null, EventArgs.Empty);
             StorageSession.Pump(() => notice.Visible);
-            Assert.Single(m_session.List(m_session.MyFolderId).Keys, k => k.StartsWith("autodelinfo_") && k.EndsWith(".csv"));
+            Assert.Single(m_session.List(folderId).Keys, k => k.StartsWith("autodelinfo_") && k.EndsWith(".csv"));
             notice.Close();
 
             // To a local file: the path the save dialog gives.

@@ -110,7 +110,10 @@ public unsafe class BackupTests : IDisposable
         StorageSession.Call(frmFromFolder, "btnNext_Click", null, EventArgs.Empty);
         BackupFolderData* p_cFolder = m_p_cSettings->getBackupFolderData(0);
         VELRINIXBackupTimingInputForm frmTiming = StorageSession.Field<VELRINIXBackupTimingInputForm>(frmFromFolder, "m_p_cBackupTimingInputForm");
-        frmTiming.setTiming(true, 3, 30);
+        // 3:30 typed into the boxes' text (one digit for the hour), automatic backup ticked.
+        StorageSession.Field<NumericUpDown>(frmTiming, "nudHour").Controls.OfType<TextBox>().Single().Text = "3";
+        StorageSession.Field<NumericUpDown>(frmTiming, "nudMinute").Controls.OfType<TextBox>().Single().Text = "30";
+        StorageSession.Field<CheckBox>(frmTiming, "chkAutoBackup").Checked = true;
         StorageSession.Call(frmTiming, "btnComplete_Click", null, EventArgs.Empty);
         VELRINIXCompDiffOnBackupSettingForm frmCompDiff = new VELRINIXCompDiffOnBackupSettingForm();
         frmCompDiff.setBackupSettings(m_p_cSettings);

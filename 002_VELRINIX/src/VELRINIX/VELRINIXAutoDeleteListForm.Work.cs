@@ -126,6 +126,7 @@ namespace VELRINIX
 				placeText((Control)m_p_cCountStartDateTextList[i], 2, (1 == cFile.CountStartDateSet) ? cFile.CountStartDate : "保存日");
 				placeText((Control)m_p_cAutoDeleteDateTextList[i], 2, cFile.AutoDeleteDate);
 				placeText((Control)m_p_cAutoDeleteDateText2List[i], 100, daysLeft(cFile.AutoDeleteDate));
+				((Control)m_p_cAutoDeleteDateText2List[i]).BringToFront();
 			}
 			pnlHistoryList.ResumeLayout();
 
@@ -144,7 +145,7 @@ namespace VELRINIX
 		private static void placeText(Control ctlText, int iLeft, string sText)
 		{
 			ctlText.Location = new Point(iLeft, 13);
-			ctlText.Size = new Size(Math.Max(10, ctlText.Parent.Width - iLeft - 2), 14);
+			ctlText.Size = new Size(Math.Max(10, ctlText.Parent.Width - iLeft - 2), 18);
 			ctlText.BackColor = ctlText.Parent.Parent.BackColor;
 			ctlText.Text = sText ?? "";
 			if (ctlText is TextBox)

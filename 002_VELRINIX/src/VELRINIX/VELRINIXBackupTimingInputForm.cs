@@ -101,12 +101,11 @@ namespace VELRINIX
 			}
 		}
 
-		/** 入力した時刻を設定する（画面とテストが使う） */
-		public void setTiming(bool bAutoBackup, int iHour, int iMinute)
+		/** 打たれた値: Mono の NumericUpDown は打った数字を検証まで Value に入れないため、表示の文字を範囲内で読む */
+		private static int typedValue(NumericUpDown nud)
 		{
-			this.chkAutoBackup.Checked = bAutoBackup;
-			this.nudHour.Value = iHour;
-			this.nudMinute.Value = iMinute;
+			decimal d;
+			return (int)(decimal.TryParse(nud.Text, out d) ? Math.Max(nud.Minimum, Math.Min(nud.Maximum, d)) : nud.Value);
 		}
 
 		unsafe private void btnComplete_Click(object sender, System.EventArgs e)
@@ -118,8 +117,8 @@ namespace VELRINIX
 				return;
 			}
 			Module1.setAutoBackupFlg(this.m_p_cBackupSettings, this.chkAutoBackup.Checked);
-			this.m_p_cBackupSettings->BackupHour = (int)this.nudHour.Value;
-			this.m_p_cBackupSettings->BackupMinute = (int)this.nudMinute.Value;
+			this.m_p_cBackupSettings->BackupHour = typedValue(this.nudHour);
+			this.m_p_cBackupSettings->BackupMinute = typedValue(this.nudMinute);
 			this.m_p_cBackupSettings->Initialized = true;
 			if (0 != Module1.saveBackupSettings(this.m_p_cBackupSettings))
 			{

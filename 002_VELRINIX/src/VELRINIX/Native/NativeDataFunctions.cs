@@ -41,8 +41,8 @@ namespace VELRINIX
     public static unsafe partial class Utility
     {
         public static void deleteFileData(FileData* p, uint flag) { Module1.deleteFileData(p, flag); }
-        /// <summary>The terminal auth id of the settings, or null when none is registered.</summary>
-        public static char* getConnectSettingsString(ConnectSettings* p) { return p == null ? null : NativeMemory.OrNull(Module1.getTerminalAuthId(p)); }
+        /// <summary>The session id the settings connect with (the logged-in user's), or null when there is none.</summary>
+        public static char* getConnectSettingsString(ConnectSettings* p) { return p == null ? null : NativeMemory.OrNull(Module1.getSessionId(Bratadex.VELRINIX.CParam.m_p_cLoginData)); }
         public static bool isBackup(FileData* p) { return Module1.acte(p); }
         public static bool isIdentifierFolder(FileData* p) { return p->StorageSubFolder == '6'; }
         public static bool LoggedIn(LoginData* p) { return GlobalFunctions.isAuthLogin(p); }
