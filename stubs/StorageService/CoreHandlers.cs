@@ -102,6 +102,12 @@ namespace StorageService
                 new XElement("image_url", n[4]), new XElement("link_url", n[5]), new XElement("checkbox", n[6])))));
         }
 
+        /// <summary>Whether the terminal auth id is one that TerminalAuth issued.</summary>
+        public static bool IsIssued(Call call, string id)
+        {
+            return Lines(call, "terminals.txt").Any(t => t[0] == id);
+        }
+
         /// <summary>
         /// A key listed in terminal_keys.txt gives a new terminal auth id (kept in terminals.txt);
         /// any other key is 400 (1401).

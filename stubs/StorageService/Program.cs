@@ -37,7 +37,8 @@ namespace StorageService
 
     /// <summary>
     /// Routes each request by method and path to one handler; each endpoint group registers its
-    /// handlers in its Register method. Every route but login checks X-VELRINIX-Session-id.
+    /// handlers in its Register method. Every route but login checks X-VELRINIX-Session-id, and a
+    /// request with an X-VELRINIX-Terminal-auth-id never issued is refused as 401 Trust Failure.
     /// </summary>
     public class Server
     {
@@ -122,6 +123,13 @@ namespace StorageService
                     {
                         call.Args[name] = Uri.UnescapeDataString(match.Groups[name].Value);
                     }
+                    string terminal = call.Header("X-VELRINIX-Terminal-auth-id");
+                    if (terminal != null && !CoreHandlers.IsIssued(call, terminal))
+                    {
+                        call.StatusDescription = "Trust Failure";
+                        call.Error(401, 1299, "the terminal auth id was never issued");
+                        return;
+                    }
                     if (route.NeedsSession)
                     {
                         call.Account = Store.AccountOfSession(call.Header("X-VELRINIX-Session-id"));
@@ -159,6 +167,8 @@ namespace StorageService
         public readonly Dictionary<string, string> Args = new Dictionary<string, string>();
         public readonly NameValueCollection Query;
         public Account Account;
+        /// <summary>The reply's status text, when not the status code's own.</summary>
+        public string StatusDescription;
         private NameValueCollection m_form;
         private List<Part> m_parts;
 
@@ -255,6 +265,7 @@ namespace StorageService
         public void Bytes(int status, byte[] body, string contentType)
         {
             Response.StatusCode = status;
+            if (StatusDescription != null) Response.StatusDescription = StatusDescription;
             Response.ContentType = contentType;
             Response.ContentLength64 = body.Length;
             Response.OutputStream.Write(body, 0, body.Length);

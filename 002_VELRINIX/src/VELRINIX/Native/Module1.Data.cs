@@ -184,11 +184,12 @@ namespace VELRINIX
         }
         public static void acoe(LoginData* p, uint flag) { deleteLoginData(p, flag); }
 
-        /// <summary>Ends the session held by the login data (the form closes for a relogin).</summary>
+        /// <summary>Ends the session and the portal id held by the login data (the form closes for a relogin).</summary>
         public static void acym(LoginData* p)
         {
             if (p == null) return;
             p->SessionId[0] = '\0';
+            p->WebClientLoginPortalId[0] = '\0';
             p->LoggedIn = false;
         }
 

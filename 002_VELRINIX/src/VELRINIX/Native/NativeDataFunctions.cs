@@ -102,9 +102,9 @@ namespace VELRINIX
         public static void setInternetProtocol(ConnectSettings* p, char c) { NativeMethods.setInternetProtocol(p, c); }
         /// <summary>The protocol in use before the last switch.</summary>
         public static char getLastInternetProtocol() { return NativeMethods.s_cLastInternetProtocol; }
-        /// <summary>The stored default protocol, or null when none is stored.</summary>
-        public static char* getDefaultInternetProtocol(ConnectSettings* p) { return NativeMemory.OrNull(p->DefaultInternetProtocol); }
-        public static bool isToIpv4(ConnectSettings* p) { return p->ToIpv4; }
+        /// <summary>The image-auth login's choice is the login form's: terminal mode, then the registered terminal auth id.</summary>
+        public static char* getDefaultInternetProtocol(ConnectSettings* p) { return NativeMethods.getConnectTarget(p); }
+        public static bool isToIpv4(ConnectSettings* p) { return NativeMethods.isIpv6CheckSkipped(p); }
         public static bool isLogin(LoginData* p) { return NativeMethods.isLoginSucceeded(p); }
         public static void saveConnectSettings(ConnectSettings* p) { NativeMethods.writeConnectSettings(p); }
         public static void deleteImageAuthData(ImageAuthData* p) { NativeMemory.Free(p); }
@@ -112,7 +112,8 @@ namespace VELRINIX
 
     internal static unsafe partial class NativeMethods
     {
-        public static char g_cInternetProtocol;
+        /// <summary>The protocol of the mode the login screen shows: the one every request follows.</summary>
+        public static char g_cInternetProtocol { get { return Bratadex.Http.VELRINIX.CInterface.Protocol; } set { Bratadex.Http.VELRINIX.CInterface.Protocol = value; } }
         internal static char s_cLastInternetProtocol = '1';
 
         public static char getInternetProtocol(ConnectSettings* p) { return p->InternetProtocol; }
