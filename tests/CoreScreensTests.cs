@@ -177,13 +177,13 @@ public unsafe class CoreScreensTests : IDisposable
     }
 
     [Fact]
-    public void TerminalAuthMode_ChosenOnTheLoginScreen_KeyAskedOnce_WrongKeyRefused_ChosenOnTheSwitchScreen_AndBack_NoKey()
+    public void TerminalAuthMode_ChosenOnTheLoginScreen_KeyAskedOnceAfterTheImageAuthLogin_WrongKeyRefused_IdSent_ChosenOnTheSwitchScreen_AndBack_NoKey()
     {
         File.WriteAllLines(Path.Combine(m_storage, "terminal_keys.txt"), new[] { "KEY-123" });
         StartTests.SetUpBackupFolder();
         List<string> lstTitles = new List<string>();
         Func<VELRINIXApp, string> title = app => StorageSession.Field<VELRINIXLabel>(app.m_p_cLoginForm, "lblAuthModeTitle").Text;
-        bool bSwitched = false, bSent = false;
+        bool bSwitched = false, bSent = false, bImageSent = false;
         string strKey = null;
         StartTests.Run(app =>
         {
@@ -195,9 +195,11 @@ public unsafe class CoreScreensTests : IDisposable
                 lstTitles.Add(title(app));
                 bSwitched = true;
             }
-            if (bSwitched) StartTests.TypeAndLogIn(app, "tester", "tester-pass", ref bSent);
+            // A wrong password, then the image-auth login with the image's code.
+            if (bSwitched) StartTests.TypeAndLogIn(app, "tester", "wrong-pass", ref bSent);
+            StartTests.TypeAndLogInWithImage(app, "tester-pass", null, ref bImageSent);
             VELRINIXTerminalAuthKeyInputForm keys = app.m_p_cTerminalAuthKeyInputScreen;
-            string strNext = m_boxes.Count == 0 ? "KEY-999" : "KEY-123";
+            string strNext = m_boxes.Count < 2 ? "KEY-999" : "KEY-123";
             if (keys != null && keys.Visible && strKey != strNext && !StorageSession.Field<System.ComponentModel.BackgroundWorker>(keys, "bwAuth").IsBusy)
             {
                 strKey = strNext;
@@ -206,16 +208,33 @@ public unsafe class CoreScreensTests : IDisposable
             }
             return new string(app.m_p_cConnectSettings->TerminalAuthId).Length > 0;
         }, m_boxes);
-        Assert.Equal(new[] { "端末認証キーが正しくありません。" }, m_boxes);
+        Assert.Equal(new[] { "ログインIDまたはパスワードが正しくありません。", "端末認証キーが正しくありません。" }, m_boxes);
         Assert.Equal("KEY-123", strKey);
         Assert.NotEqual("", new string(NativeSettingsStore.LoadConnectSettings()->TerminalAuthId));
 
-        // The next start's automatic login of the registered PC goes on to the main screen.
+        // The next start's automatic login of the registered PC goes on to the main screen. Its
+        // requests carry the registered id: the capacity is shown, then refused once the service
+        // no longer knows the id.
         bool bKeys = false;
         Func<VELRINIXApp, bool> mainOrKeys = app => (bKeys = app.m_p_cTerminalAuthKeyInputScreen != null) || (app.m_p_cFolderListScreen != null && app.m_p_cFolderListScreen.Visible);
-        Assert.True(StartTests.Run(mainOrKeys, m_boxes));
+        string strTerminals = Path.Combine(m_storage, "terminals.txt");
+        int nAsked = 0;
+        m_boxes.Clear();
+        Assert.True(StartTests.Run(app =>
+        {
+            if (!mainOrKeys(app) || bKeys) return bKeys;
+            if (nAsked == m_boxes.Count && nAsked < 2)
+            {
+                Assert.Single(File.ReadAllLines(strTerminals));
+                if (nAsked++ == 1) File.WriteAllText(strTerminals, "");
+                // Out of this tick: the message box's own loop lets the next tick close it.
+                app.m_p_cFolderListScreen.BeginInvoke(new Action(() => app.m_p_cFolderListScreen.tmiStorageRemainingCapacity_Click(null, EventArgs.Empty)));
+            }
+            return m_boxes.Count == 2;
+        }, m_boxes));
         Assert.False(bKeys);
-        Assert.Single(File.ReadAllLines(Path.Combine(m_storage, "terminals.txt")));
+        Assert.StartsWith("使用容量：", m_boxes[0]);
+        Assert.DoesNotContain("使用容量：", m_boxes[1]);
 
         // Another PC: the switch screen from the IPv6 settings chooses terminal authentication, the
         // login screen's 回線認証 goes back, and the login needs no key.

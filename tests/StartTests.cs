@@ -5,6 +5,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Threading;
 using System.Windows.Forms;
 using Bratadex.Http.VELRINIX;
@@ -130,26 +131,63 @@ public unsafe class StartTests : IDisposable
         return true;
     }
 
+    /// <summary>
+    /// Once the image-auth login shows its fetched image, types tester's id, the password and the image
+    /// text (the image's own code, as the stub holds it, when strText is null) and presses its
+    /// Next button, once.
+    /// </summary>
+    internal static bool TypeAndLogInWithImage(VELRINIXApp app, string strPass, string strText, ref bool bSent)
+    {
+        VELRINIXImageAuthLoginForm form = app.m_p_cImageAuthLoginForm;
+        if (bSent || form == null || !form.Visible || ((System.ComponentModel.BackgroundWorker)Field(form, "bwImageAuth")).IsBusy) return false;
+        // Read by IL: Mono's reflection boxes a pointer field with what it points at.
+        DynamicMethod dm = new DynamicMethod("ImageAuthData", typeof(IntPtr), new[] { typeof(VELRINIXImageAuthLoginForm) }, typeof(VELRINIXImageAuthLoginForm), true);
+        ILGenerator il = dm.GetILGenerator();
+        il.Emit(OpCodes.Ldarg_0);
+        il.Emit(OpCodes.Ldfld, typeof(VELRINIXImageAuthLoginForm).GetField("m_p_cImageAuthData", BindingFlags.NonPublic | BindingFlags.Instance));
+        il.Emit(OpCodes.Ret);
+        ImageAuthData* pImage = (ImageAuthData*)(IntPtr)dm.Invoke(null, new object[] { form });
+        if (pImage == null) return false;
+        ((TextBox)Field(form, "txtLoginId")).Text = "tester";
+        ((TextBox)Field(form, "txtLoginPass")).Text = strPass;
+        ((TextBox)Field(form, "txtCaptchaText")).Text = strText ?? ((Dictionary<string, string>)typeof(StorageService.ImageAuthHandlers)
+            .GetField("s_codes", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))[new string(pImage->ImageAuthId)];
+        form.GetType().GetMethod("btnNext_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        bSent = true;
+        return true;
+    }
+
     [Fact]
     public void RightPassword_ReachesTheMainScreen_AndLogoutReturnsToTheLoginForm()
     {
-        bool bSent = false, bMain = false, bLoggedOut = false;
-        Run(app =>
+        SetUpBackupFolder();
+        bool bSent = false, bBack = false, bOtherOpen = false;
+        // A hidden form of the program's thread: the program's exit closes every form of its thread.
+        Form frmOther = null;
+        bool bAgain = Run(app =>
         {
-            TypeAndLogIn(app, "tester", "tester-pass", ref bSent);
-            // A first login (no backup set yet) starts with the backup destination screen.
-            VELRINIXForm frmMain = (VELRINIXForm)app.m_p_cFolderListScreen ?? app.m_p_cToFolderInputForm;
-            if (!bMain && frmMain != null)
+            // The login screen back after the logout, for a second login.
+            if (frmOther != null && !bBack && app.m_p_cLoginForm != null && app.m_p_cLoginForm.Visible && !FIL.isLogin(app.m_p_cLoginData))
             {
-                bMain = FIL.isLogin(app.m_p_cLoginData);
-                frmMain.closeSelf(true, 5);
-                return false;
+                bBack = true;
+                bOtherOpen = !frmOther.IsDisposed;
+                bSent = false;
             }
-            bLoggedOut = bMain && app.m_p_cLoginForm != null && !FIL.isLogin(app.m_p_cLoginData);
-            return bLoggedOut;
+            TypeAndLogIn(app, "tester", "tester-pass", ref bSent);
+            if (app.m_p_cFolderListScreen == null || !app.m_p_cFolderListScreen.Visible || !FIL.isLogin(app.m_p_cLoginData)) return false;
+            if (frmOther == null)
+            {
+                frmOther = new Form();
+                frmOther.Show();
+                frmOther.Hide();
+                // The main screen's menu ログアウト.
+                app.m_p_cFolderListScreen.tmiLogout_Click(null, EventArgs.Empty);
+            }
+            return bBack;
         });
-        Assert.True(bMain);
-        Assert.True(bLoggedOut);
+        Assert.True(bBack);
+        Assert.True(bAgain);
+        Assert.True(bOtherOpen);
     }
 
     [Fact]
@@ -159,16 +197,8 @@ public unsafe class StartTests : IDisposable
         Run(app =>
         {
             TypeAndLogIn(app, "tester", "wrong-pass", ref bSent);
-            VELRINIXImageAuthLoginForm form = app.m_p_cImageAuthLoginForm;
-            if (!bImageSent && form != null && form.Visible && null != Pointer.Unbox(Field(form, "m_p_cImageAuthData")))
-            {
-                // The right password with a text that is no image's code (the codes have five digits from 10000).
-                ((TextBox)Field(form, "txtLoginId")).Text = "tester";
-                ((TextBox)Field(form, "txtLoginPass")).Text = "tester-pass";
-                ((TextBox)Field(form, "txtCaptchaText")).Text = "00000";
-                form.GetType().GetMethod("btnNext_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-                bImageSent = true;
-            }
+            // The right password with a text that is no image's code (the codes have five digits from 10000).
+            TypeAndLogInWithImage(app, "tester-pass", "00000", ref bImageSent);
             bNoLogin = !FIL.isLogin(app.m_p_cLoginData);
             return bImageSent && (m_boxes.Count > 1 || !bNoLogin);
         });
