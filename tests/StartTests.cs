@@ -102,6 +102,15 @@ public unsafe class StartTests : IDisposable
         thread.SetApartmentState(ApartmentState.STA);
         thread.Start();
         thread.Join();
+        // Mono posts the quit of ExitThread on a thread with no main form to the first UI thread,
+        // this one: its queue is run past them, or its next modal loop (a message box) ends at once.
+        bool bPast = false;
+        using (Control cHere = new Control())
+        {
+            cHere.CreateControl();
+            cHere.BeginInvoke(new Action(() => bPast = true));
+            StorageSession.Pump(() => bPast);
+        }
         if (exThread != null) throw exThread;
         return bDone;
     }
