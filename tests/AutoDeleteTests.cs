@@ -113,6 +113,14 @@ public unsafe class AutoDeleteTests : IDisposable
         Assert.Equal(steps.Length, iStep);
     }
 
+    /// <summary>A step for Driving: closes the message box once one is shown.</summary>
+    internal static bool CloseMessageBox()
+    {
+        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
+        if (null != box) box.Close();
+        return null != box;
+    }
+
     private static T Open<T>() where T : Form
     {
         return Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
@@ -238,12 +246,7 @@ public unsafe class AutoDeleteTests : IDisposable
             StorageSession.Field<TextBox>(input, "txtName").Text = "上司";
             TextBox email = StorageSession.Field<TextBox>(input, "txtEmail");
             email.Text = "boss@";
-            Driving(() => StorageSession.Call(input, "btnAdd_OnCommand", null, null), () =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
-                if (null != box) box.Close();
-                return null != box;
-            });
+            Driving(() => StorageSession.Call(input, "btnAdd_OnCommand", null, null), CloseMessageBox);
             Assert.Single(recipients);
             email.Text = "boss@example.com";
             StorageSession.Call(input, "btnAdd_OnCommand", null, null);

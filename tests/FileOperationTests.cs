@@ -254,12 +254,7 @@ public unsafe class FileOperationTests : IDisposable
             {
                 form.asyncCreateFolder(my.getFileData(), 3, "docs");
                 StorageSession.Pump(() => !form.bwCreateFolder.IsBusy);
-            }, () =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
-                if (null != box) box.Close();
-                return null != box;
-            });
+            }, AutoDeleteTests.CloseMessageBox);
             Application.DoEvents();
             Assert.Equal(nodes, myNode.Nodes.Cast<TreeNode>().ToArray());
             Assert.Equal(m_session.MyFolderId, new string(Module1.FileId(form.m_p_cFileListFileData)));
