@@ -140,6 +140,19 @@ public unsafe class StartTests : IDisposable
         return true;
     }
 
+    /// <summary>The image-auth form's image data, read by IL: Mono's reflection boxes a pointer field with what it points at.</summary>
+    private static readonly Func<VELRINIXImageAuthLoginForm, IntPtr> s_imageAuthData = ImageAuthDataReader();
+
+    private static Func<VELRINIXImageAuthLoginForm, IntPtr> ImageAuthDataReader()
+    {
+        DynamicMethod dm = new DynamicMethod("ImageAuthData", typeof(IntPtr), new[] { typeof(VELRINIXImageAuthLoginForm) }, typeof(VELRINIXImageAuthLoginForm), true);
+        ILGenerator il = dm.GetILGenerator();
+        il.Emit(OpCodes.Ldarg_0);
+        il.Emit(OpCodes.Ldfld, typeof(VELRINIXImageAuthLoginForm).GetField("m_p_cImageAuthData", BindingFlags.NonPublic | BindingFlags.Instance));
+        il.Emit(OpCodes.Ret);
+        return (Func<VELRINIXImageAuthLoginForm, IntPtr>)dm.CreateDelegate(typeof(Func<VELRINIXImageAuthLoginForm, IntPtr>));
+    }
+
     /// <summary>
     /// Once the image-auth login shows its fetched image, types tester's id, the password and the image
     /// text (the image's own code, as the stub holds it, when strText is null) and presses its
@@ -149,13 +162,7 @@ public unsafe class StartTests : IDisposable
     {
         VELRINIXImageAuthLoginForm form = app.m_p_cImageAuthLoginForm;
         if (bSent || form == null || !form.Visible || ((System.ComponentModel.BackgroundWorker)Field(form, "bwImageAuth")).IsBusy) return false;
-        // Read by IL: Mono's reflection boxes a pointer field with what it points at.
-        DynamicMethod dm = new DynamicMethod("ImageAuthData", typeof(IntPtr), new[] { typeof(VELRINIXImageAuthLoginForm) }, typeof(VELRINIXImageAuthLoginForm), true);
-        ILGenerator il = dm.GetILGenerator();
-        il.Emit(OpCodes.Ldarg_0);
-        il.Emit(OpCodes.Ldfld, typeof(VELRINIXImageAuthLoginForm).GetField("m_p_cImageAuthData", BindingFlags.NonPublic | BindingFlags.Instance));
-        il.Emit(OpCodes.Ret);
-        ImageAuthData* pImage = (ImageAuthData*)(IntPtr)dm.Invoke(null, new object[] { form });
+        ImageAuthData* pImage = (ImageAuthData*)s_imageAuthData(form);
         if (pImage == null) return false;
         ((TextBox)Field(form, "txtLoginId")).Text = "tester";
         ((TextBox)Field(form, "txtLoginPass")).Text = strPass;
