@@ -423,7 +423,7 @@ public unsafe class FileOperationTests : IDisposable
     {
         string backup = ((CUploadFolder)new CInterfaceUploadFolder { SessionId = m_session.SessionId, TargetFolder = FolderType.Backup }.SyncRequest().XmlData).FileId;
         string vm = m_session.CreateFolder(backup, "vm");
-        m_session.CreateFolder(m_session.MyFolderId, "pics");
+        string picsId = m_session.CreateFolder(m_session.MyFolderId, "pics");
         string sub = m_session.CreateFolder(m_session.MyFolderId, "sub");
         using (VELRINIXFolderListForm form = m_session.ShowFolderListForm())
         {
@@ -445,11 +445,28 @@ public unsafe class FileOperationTests : IDisposable
             StorageSession.Pump(() => !form.bwMove.IsBusy && 1 == pics.Nodes.Count && "sub" == pics.Nodes[0].Text);
             Assert.Equal(new[] { "pics" }, my.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
 
+            // pics cut in the list and pasted on its own child is refused with its message: pics stays in the tree.
+            BrowseTests.WaitForList(form);
+            form.lvFileList.Items.Cast<ListViewItem>().Single(i => "pics" == i.Text).Selected = true;
+            form.cutInFileList(form.lvFileList);
+            AutoDeleteTests.Driving(() =>
+            {
+                form.pasteInOnlineStorage(form.trvOnlineStorage, (VELRINIXTreeNode)pics.Nodes[0]);
+                StorageSession.Pump(() => !form.bwMove.IsBusy);
+            }, AutoDeleteTests.CloseMessageBox);
+            Assert.Same(pics, my.Nodes.Cast<TreeNode>().Single());
+
             // Its node cut in the online tree, pasted on the expanded vm: it leaves the online tree.
             form.cutInOnlineStorage(form.trvOnlineStorage, (VELRINIXTreeNode)pics.Nodes[0]);
             form.pasteInSecuritySpace(form.trvSecuritySpace, (VELRINIXTreeNode)vmNode);
             StorageSession.Pump(() => !form.bwMove.IsBusy && 1 == vmNode.Nodes.Count && "sub" == vmNode.Nodes[0].Text);
             Assert.Empty(pics.Nodes);
+
+            // pics moved into the area, which holds a pics, with 同名ファイルは、コピーしない: it is skipped and stays in the tree.
+            m_session.CreateFolder(backup, "pics");
+            form.asyncMove(new object[] { m_session.Item(picsId) }, null, ((VELRINIXTreeNode)area).getFileData(), 3, 2, 1);
+            StorageSession.Pump(() => !form.bwMove.IsBusy && 2 == area.Nodes.Count);
+            Assert.Same(pics, my.Nodes.Cast<TreeNode>().Single());
         }
         CRequestResult inside = new CInterfaceGetSecurityFileFolderList { SessionId = m_session.SessionId, ParentFileId = vm }.SyncRequest();
         Assert.Equal(sub, ((CSecurityFileFolderListRoot)inside.XmlData).Folders.Folder.Single().FileId);

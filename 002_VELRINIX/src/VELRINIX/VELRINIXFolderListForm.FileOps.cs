@@ -383,6 +383,7 @@ namespace VELRINIX
 			{
 				lstTargetNames.Add(oTarget.Name);
 			}
+			List<object> lstMoved = new List<object>();
 			int iError = 0;
 			for (int i = 0; i < lstEntry.Count && 0 == iError; i++)
 			{
@@ -403,8 +404,12 @@ namespace VELRINIX
 				oMove.SessionId = (string)aArg[3];
 				oMove.TerminalAuthId = (string)aArg[4];
 				iError = getRequestResultCode(oMove.SyncRequest());
+				if (0 == iError)
+				{
+					lstMoved.Add(((object[])aArg[5])[i]);
+				}
 			}
-			bw.ReportProgress(100, new object[] { -1, aArg[5], aArg[7] });
+			bw.ReportProgress(100, new object[] { -1, aArg[5], aArg[7], lstMoved.ToArray() });
 			if (0 != iError)
 			{
 				throw new Exception(Convert.ToString(iError));
@@ -421,8 +426,8 @@ namespace VELRINIX
 			aState = (object[])e.UserState;
 			if (-1 == (int)aState[0])
 			{
-				// Moved folders leave their old place in the trees and the target's node fetches its children again; the moved entries are then released.
-				deleteTreeNode(trvOnlineStorage, trvSecuritySpace, (object[])aState[1], false);
+				// Moved folders leave their old place in the trees (skipped and refused ones stay) and the target's node fetches its children again; the dropped entries are then released.
+				deleteTreeNode(trvOnlineStorage, trvSecuritySpace, (object[])aState[3], false);
 				FileData* p_cToFileData = (FileData*)(IntPtr)aState[2];
 				CAfxTreeNode.InitNode(this, p_cToFileData);
 				Module1.deleteFileData(p_cToFileData, 1u);
