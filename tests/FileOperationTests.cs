@@ -450,8 +450,26 @@ public unsafe class FileOperationTests : IDisposable
             form.pasteInSecuritySpace(form.trvSecuritySpace, (VELRINIXTreeNode)vmNode);
             StorageSession.Pump(() => !form.bwMove.IsBusy && 1 == vmNode.Nodes.Count && "sub" == vmNode.Nodes[0].Text);
             Assert.Empty(pics.Nodes);
+
+            // sub listed from the security tree, then vm by its crumb: pics pasted in that list shows under vm's node.
+            BrowseTests.WaitForList(form);
+            form.trvSecuritySpace.SelectedNode = vmNode.Nodes[0];
+            BrowseTests.WaitForList(form);
+            form.lblBreadcrumb2_LinkClicked(form.lblBreadcrumb2, null);
+            BrowseTests.WaitForList(form);
+            form.cutInOnlineStorage(form.trvOnlineStorage, (VELRINIXTreeNode)pics);
+            form.tmiPaste_Click(null, EventArgs.Empty);
+            StorageSession.Pump(() => !form.bwMove.IsBusy && 2 == vmNode.Nodes.Count && !form.bwFileList.IsBusy);
+
+            // Back to vm from the group folder: its list has the security space's menu, without フォルダ作成.
+            form.trvOnlineStorage.SelectedNode = form.trvOnlineStorage.Nodes[0].Nodes[0];
+            BrowseTests.WaitForList(form);
+            form.btnNaviBack_Click(null, EventArgs.Empty);
+            BrowseTests.WaitForList(form);
+            form.cmsRightClickMenu_Opening(null, new System.ComponentModel.CancelEventArgs());
+            Assert.False(form.tmiCreateFolder.Available);
         }
         CRequestResult inside = new CInterfaceGetSecurityFileFolderList { SessionId = m_session.SessionId, ParentFileId = vm }.SyncRequest();
-        Assert.Equal(sub, ((CSecurityFileFolderListRoot)inside.XmlData).Folders.Folder.Single().FileId);
+        Assert.Contains(((CSecurityFileFolderListRoot)inside.XmlData).Folders.Folder, f => sub == f.FileId);
     }
 }

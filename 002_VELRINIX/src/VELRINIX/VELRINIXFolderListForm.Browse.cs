@@ -418,7 +418,7 @@ namespace VELRINIX
             {
                 return 0;
             }
-            return startFileList(new string(pa_chFileId), -1, bAddHistoryFlg, iNewDispMode);
+            return startFileList(new string(pa_chFileId), Module1.isSecuritySpaceFile(m_p_cFileListFileData, m_p_cLoginData) ? 1 : -1, bAddHistoryFlg, iNewDispMode);
         }
 
         public override unsafe int asyncFileList(char* pa_chFileId, bool bAddHistoryFlg)
@@ -646,7 +646,7 @@ namespace VELRINIX
             return (2 <= aIds.Length) ? aIds[aIds.Length - 2] : null;
         }
 
-        /// <summary>Shows a folder of the history (back and forward), without a new history entry.</summary>
+        /// <summary>Shows a folder of the history (back and forward) from the area it was listed in, without a new history entry.</summary>
         private unsafe void gotoHistory(int iIdx)
         {
             if (bwFileListIsBusy() || null == m_pa_historyList || iIdx < 0 || iIdx >= m_pa_historyList.Count)
@@ -657,7 +657,8 @@ namespace VELRINIX
             m_strSearchKeyword = string.Empty;
             m_iFileListApiMode = (int)FILE_LIST_API_MODE.FILE_LIST_API_MODE_FOLDERCLICK;
             m_lCurrentPage = 1;
-            dispBrowseError(startFileList((string)m_pa_historyList[iIdx], -1, false, 0));
+            object[] aEntry = (object[])m_pa_historyList[iIdx];
+            dispBrowseError(startFileList((string)aEntry[0], (int)aEntry[1], false, 0));
         }
 
         public void btnNaviBack_Click(object sender, EventArgs e)

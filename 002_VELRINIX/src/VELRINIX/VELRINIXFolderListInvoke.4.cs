@@ -69,7 +69,7 @@ namespace VELRINIX
             }
 
             // 履歴を加える
-            m_pa_historyList.Add(new String(Module1.FileId(p_cFileData)));
+            m_pa_historyList.Add(new object[] { new String(Module1.FileId(p_cFileData)), Module1.isSecuritySpaceFile(p_cFileData, m_p_cLoginData) ? 1 : 0 });
 
             // The cursor always ends on the entry just added, so back/forward navigation starts
             // from the folder now shown.
