@@ -467,8 +467,29 @@ public unsafe class FileOperationTests : IDisposable
             form.asyncMove(new object[] { m_session.Item(picsId) }, null, ((VELRINIXTreeNode)area).getFileData(), 3, 2, 1);
             StorageSession.Pump(() => !form.bwMove.IsBusy && 2 == area.Nodes.Count);
             Assert.Same(pics, my.Nodes.Cast<TreeNode>().Single());
+
+            // sub listed from the security tree, then vm by its crumb: pics pasted in that list shows under vm's node.
+            vmNode = area.Nodes.Cast<TreeNode>().Single(n => "vm" == n.Text);
+            vmNode.Expand();
+            StorageSession.Pump(() => 1 == vmNode.Nodes.Count && "sub" == vmNode.Nodes[0].Text);
+            BrowseTests.WaitForList(form);
+            form.trvSecuritySpace.SelectedNode = vmNode.Nodes[0];
+            BrowseTests.WaitForList(form);
+            form.lblBreadcrumb2_LinkClicked(form.lblBreadcrumb2, null);
+            BrowseTests.WaitForList(form);
+            form.cutInOnlineStorage(form.trvOnlineStorage, (VELRINIXTreeNode)pics);
+            form.tmiPaste_Click(null, EventArgs.Empty);
+            StorageSession.Pump(() => !form.bwMove.IsBusy && 2 == vmNode.Nodes.Count && !form.bwFileList.IsBusy);
+
+            // Back to vm from the group folder: its list has the security space's menu, without フォルダ作成.
+            form.trvOnlineStorage.SelectedNode = form.trvOnlineStorage.Nodes[0].Nodes[0];
+            BrowseTests.WaitForList(form);
+            form.btnNaviBack_Click(null, EventArgs.Empty);
+            BrowseTests.WaitForList(form);
+            form.cmsRightClickMenu_Opening(null, new System.ComponentModel.CancelEventArgs());
+            Assert.False(form.tmiCreateFolder.Available);
         }
         CRequestResult inside = new CInterfaceGetSecurityFileFolderList { SessionId = m_session.SessionId, ParentFileId = vm }.SyncRequest();
-        Assert.Equal(sub, ((CSecurityFileFolderListRoot)inside.XmlData).Folders.Folder.Single().FileId);
+        Assert.Contains(((CSecurityFileFolderListRoot)inside.XmlData).Folders.Folder, f => sub == f.FileId);
     }
 }
