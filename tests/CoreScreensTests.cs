@@ -234,7 +234,12 @@ public unsafe class CoreScreensTests : IDisposable
         }, m_boxes));
         Assert.False(bKeys);
         Assert.StartsWith("使用容量：", m_boxes[0]);
-        Assert.DoesNotContain("使用容量：", m_boxes[1]);
+        Assert.Equal("端末が信頼されていないため通信できませんでした。", m_boxes[1]);
+
+        // The start after it: the folder fetch and the main screen's trees tell of the refused id.
+        m_boxes.Clear();
+        Assert.True(StartTests.Run(app => m_boxes.Count >= 3, m_boxes));
+        Assert.Equal(new[] { "端末が信頼されていないため通信できませんでした。" }, m_boxes.Distinct());
 
         // Another PC: the switch screen from the IPv6 settings chooses terminal authentication, the
         // login screen's 回線認証 goes back, and the login needs no key.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Net;
 using System.Windows.Forms;
 using Bratadex.Http;
 
@@ -45,14 +46,16 @@ namespace VELRINIX
         protected unsafe FileList* m_p_cSecurityRootFolderList = null;
 
         /// <summary>
-        /// The code a worker throws for a reply: 0 for 200, the connection error for a failed
-        /// request, else the message id of the status and the service's error code.
+        /// The code a worker throws for a reply: 0 for 200; for a failed request 1299 when the
+        /// service no longer trusts the terminal, 1077 when the server's name did not resolve, else
+        /// 9003; else the message id of the status and the service's error code.
         /// </summary>
         public static int getRequestErrorCode(CRequestResult rr)
         {
             if (rr == null || RequestStatus.Success != rr.RequestStatus)
             {
-                return RETURNCODE_NETWORK_ERROR;
+                WebException ex = (null == rr) ? null : rr.CatchedException as WebException;
+                return Bratadex.VELRINIXThread.CRequestResultCode.Failed(rr, (null != ex && WebExceptionStatus.NameResolutionFailure == ex.Status) ? RETURNCODE_NETWORK_ERROR : 9003);
             }
             if (200 == rr.ResponseStatusCode)
             {

@@ -6,7 +6,8 @@ namespace Bratadex.VELRINIXThread
     /// <summary>
     /// 要求結果からエラーコードを求める（会員登録・質問一覧・端末認証などのスレッド共通）
     /// 0 is success; a reply with another status gives the X-VELRINIX-Error-Code header the
-    /// service sent, and a reply without one, or no reply at all, the fixed code 1106.
+    /// service sent, a 401 "Trust Failure" 1299, and a reply without one, or no reply at all, the
+    /// fixed code 1106.
     /// </summary>
     public static class CRequestResultCode
     {
@@ -16,7 +17,7 @@ namespace Bratadex.VELRINIXThread
 
             if (rr == null || rr.RequestStatus != RequestStatus.Success)
             {
-                return 1106;
+                return Failed(rr, 1106);
             }
             if (rr.ResponseStatusCode == 200)
             {
@@ -28,6 +29,15 @@ namespace Bratadex.VELRINIXThread
                 return nCode;
             }
             return 1106;
+        }
+
+        /// <summary>
+        /// The code of a failed request: 1299 for the 401 "Trust Failure" of a terminal the service
+        /// no longer trusts (as the first commit's handlers tell it), else nOther.
+        /// </summary>
+        public static int Failed(CRequestResult rr, int nOther)
+        {
+            return (rr != null && rr.ResponseStatusCode == 401 && rr.ResponseStatusDescription == "Trust Failure") ? 1299 : nOther;
         }
     }
 }

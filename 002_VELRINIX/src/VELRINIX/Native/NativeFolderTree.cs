@@ -16,8 +16,8 @@ namespace VELRINIX
     {
         /// <summary>
         /// Lists the folders under strParentFileId (the security space when bSecurity). A failed
-        /// request throws Exception("9003"), an invalid session Exception("9006"), as the workers'
-        /// completion handlers read them.
+        /// request throws Exception("9003") (Exception("1299") for a terminal the service no longer
+        /// trusts), an invalid session Exception("9006"), as the workers' completion handlers read them.
         /// </summary>
         public static FileList* GetFolders(string strParentFileId, string strSessionId, string strTerminalAuthId, bool bSecurity)
         {
@@ -40,7 +40,7 @@ namespace VELRINIX
                 cRequest.Kind = Kind.Folder;
                 rr = cRequest.SyncRequest();
             }
-            if (rr.RequestStatus != RequestStatus.Success) throw new Exception("9003");
+            if (rr.RequestStatus != RequestStatus.Success) throw new Exception(Bratadex.VELRINIXThread.CRequestResultCode.Failed(rr, 9003).ToString());
             if (rr.ResponseStatusCode == 401) throw new Exception("9006");
             if (rr.ResponseStatusCode != 200 || rr.XmlData == null) throw new Exception("9003");
             return bSecurity ? NativeDataFill.FileList_fromResponse(rr.XmlData as CSecurityFileFolderListRoot)
