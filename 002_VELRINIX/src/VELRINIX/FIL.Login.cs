@@ -12,8 +12,9 @@ namespace VELRINIX
         /// Logs in with the id and password (CInterfaceImageAuthLogin), with the image's id and the
         /// typed text on the image-auth screen (null elsewhere), and fills the login data in place
         /// from the reply and its session id. Returns 0 on success, the service's error code when it
-        /// refuses (1002 wrong id or password, 1004 locked account, 1005 wrong image text ...), 1077
-        /// when the service can't be reached and 1106 on any other reply. A locked account's
+        /// refuses (1002 wrong id or password, 1004 locked account, 1005 wrong image text ...), the
+        /// code of a failed request as the browse screen gives it (1299, 1077 or 9003) when the service
+        /// can't be reached and 1106 on any other reply. A locked account's
         /// remaining minutes and release time come back from the reply's headers (0 without).
         /// </summary>
         public static int login(LoginData* pLoginData, string strLoginId, string strPassword, ImageAuthData* pImageAuthData,
@@ -29,7 +30,7 @@ namespace VELRINIX
             iAccountReleaseTime = 0;
             if (null == rr || RequestStatus.Success != rr.RequestStatus)
             {
-                return 1077;
+                return VELRINIXFolderListInvoke.getRequestErrorCode(rr);
             }
             int.TryParse(rr.ResponseHeader["X-VELRINIX-Account-Remaining-Time"] as string, out iAccountRemainingTime);
             int.TryParse(rr.ResponseHeader["X-VELRINIX-Account-Release-Time"] as string, out iAccountReleaseTime);

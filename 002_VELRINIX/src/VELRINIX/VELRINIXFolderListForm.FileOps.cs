@@ -23,9 +23,6 @@ namespace VELRINIX
 		/// <summary>Per-file uploads run at the same time at most.</summary>
 		private const int UPLOAD_PARALLEL_MAX = 3;
 
-		/// <summary>Message id of a request that got no answer (network error).</summary>
-		private const int RESULT_NETWORK_ERROR = 1077;
-
 		/// <summary>Failed per-file uploads of the running upload, and the message id of the last.</summary>
 		private int m_iEachUploadFailedCount = 0;
 		private int m_iEachUploadLastError = 0;
@@ -48,7 +45,7 @@ namespace VELRINIX
 		{
 			if (RequestStatus.Success != pResult.RequestStatus)
 			{
-				return RESULT_NETWORK_ERROR;
+				return getRequestErrorCode(pResult);
 			}
 			if (200 != pResult.ResponseStatusCode)
 			{
