@@ -88,7 +88,7 @@ public unsafe class BrowseTests : IDisposable
             Assert.Equal("f100", Names(form)[0]);
 
             // A folder of the security tree, a folder of the online tree, then the security tree's
-            // バックアップ: that click only clears the selection the listing left behind; the next one lists it.
+            // バックアップ and the online tree's highlighted folder: one click lists each.
             TreeNode backupNode = form.trvSecuritySpace.Nodes[0].Nodes[0];
             backupNode.Expand();
             StorageSession.Pump(() => 1 == backupNode.Nodes.Count && "PC1" == backupNode.Nodes[0].Text);
@@ -97,10 +97,11 @@ public unsafe class BrowseTests : IDisposable
             form.trvOnlineStorage.SelectedNode = form.trvOnlineStorage.Nodes[0].Nodes[0];
             WaitForList(form);
             Click(form.trvSecuritySpace, backupNode);
-            Assert.Null(form.trvSecuritySpace.SelectedNode);
-            Click(form.trvSecuritySpace, backupNode);
             WaitForList(form);
             Assert.Equal("バックアップ", new string(form.m_p_cFileListFileData->Name));
+            Click(form.trvOnlineStorage, form.trvOnlineStorage.Nodes[0].Nodes[0]);
+            WaitForList(form);
+            Assert.Equal("グループフォルダ", new string(form.m_p_cFileListFileData->Name));
         }
     }
 

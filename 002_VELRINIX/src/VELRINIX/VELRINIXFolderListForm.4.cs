@@ -1104,15 +1104,16 @@ namespace VELRINIX
 
                 fotv = (VELRINIXTreeView)sender;
 
-                // If the selected node is not the folder whose files are listed, the selection is
-                // cleared. This lets clicking that node again raise AfterSelect and reload it.
-                if ((null != fotv.SelectedNode) &&
+                // Under Mono this comes before the tree selects the clicked node. A left click on
+                // the selected node, when it is not the folder whose files are listed, lists it:
+                // the tree raises no AfterSelect for the node already selected.
+                if ((null != fotv.SelectedNode) && (MouseButtons.Left == e.Button) && fotv.SelectedNode.Bounds.Contains(e.Location) &&
                     (null != ((VELRINIXTreeNode)fotv.SelectedNode).getFileData()))
                 {
                     if (new string(VELRINIXCommon.getFileKeyPtrFromFileData(m_p_cFileListFileData)) !=
                         new string(VELRINIXCommon.getFileKeyPtrFromFileData(((VELRINIXTreeNode)fotv.SelectedNode).getFileData())))
                     {
-                        fotv.SelectedNode = null;
+                        trvOnlineStorage_AfterSelect(fotv, new TreeViewEventArgs(fotv.SelectedNode, TreeViewAction.ByMouse));
                     }
                 }
             }

@@ -344,9 +344,9 @@ public partial class VELRINIXFolderListForm : VELRINIXFolderListInvoke
                 }
                 
                 /// <summary>
-                /// After a click, if the selected tree node is not the folder the file list
-                /// currently shows, the selection is cleared. The tree then never appears to
-                /// highlight a folder other than the displayed one.
+                /// Under Mono this comes before the tree selects the clicked node. A left click on
+                /// the selected tree node, when it is not the folder the file list currently shows,
+                /// lists it: the tree raises no AfterSelect for the node already selected.
                 /// </summary>
                 public unsafe void trvSecuritySpace_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
                 {
@@ -375,10 +375,11 @@ public partial class VELRINIXFolderListForm : VELRINIXFolderListInvoke
                              || null == ((VELRINIXTreeNode)(oTreeView.SelectedNode)).getFileData())
                     {
                     }
-                    else if (0 != string.CompareOrdinal(new string(Module1.getFileDataFileId(m_p_cFileListFileData)), new string(Module1.getFileDataFileId(((VELRINIXTreeNode)(oTreeView.SelectedNode)).getFileData()))))
+                    else if ((System.Windows.Forms.MouseButtons.Left == e.Button) && oTreeView.SelectedNode.Bounds.Contains(e.Location) &&
+                             0 != string.CompareOrdinal(new string(Module1.getFileDataFileId(m_p_cFileListFileData)), new string(Module1.getFileDataFileId(((VELRINIXTreeNode)(oTreeView.SelectedNode)).getFileData()))))
                     {
                         
-                        oTreeView.SelectedNode = null;
+                        trvSecuritySpace_AfterSelect(oTreeView, new System.Windows.Forms.TreeViewEventArgs(oTreeView.SelectedNode, System.Windows.Forms.TreeViewAction.ByMouse));
                         
                     }
                     else
