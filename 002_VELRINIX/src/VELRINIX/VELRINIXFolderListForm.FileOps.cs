@@ -40,18 +40,10 @@ namespace VELRINIX
 			return new string(Module1.getTerminalAuthId(m_p_cConnectSettings));
 		}
 
-		/// <summary>0 for a 200 answer, else the message id of the failure.</summary>
+		/// <summary>0 for a 200 answer, else the message id of the failure, as getRequestErrorCode gives it.</summary>
 		public static int getRequestResultCode(CRequestResult pResult)
 		{
-			if (RequestStatus.Success != pResult.RequestStatus)
-			{
-				return getRequestErrorCode(pResult);
-			}
-			if (200 != pResult.ResponseStatusCode)
-			{
-				return Module1.GetResponseMessageId(pResult.ResponseStatusCode, Module1.getDetailErrorCode(pResult.ResponseHeader));
-			}
-			return 0;
+			return getRequestErrorCode(pResult);
 		}
 
 		/// <summary>Throws the message id of a failed request, the way the workers report errors.</summary>

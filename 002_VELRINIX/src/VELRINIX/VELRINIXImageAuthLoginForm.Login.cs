@@ -47,8 +47,8 @@ namespace VELRINIX
 
         /// <summary>
         /// Fetches a new image-auth image: its bytes into m_p_cBinaryData and its id into
-        /// m_p_cImageAuthData. 0 on success, the code of a failed request (1299, 1077 or 9003) when the service can't be reached, else the
-        /// service's error code or 1106.
+        /// m_p_cImageAuthData. 0 on success, the code of a failed request (1299, 1077 or 9003) when
+        /// the service can't be reached, else the service's error code or 1106.
         /// </summary>
         unsafe private Int32 _getImageAuth()
         {
