@@ -220,7 +220,7 @@ public unsafe class FileOperationTests : IDisposable
     public void CreateFolder_RenameAndDelete_ChangeTheFolder()
     {
         string a = m_session.CreateFolder(m_session.MyFolderId, "a");
-        m_session.CreateFolder(m_session.MyFolderId, "b");
+        string b = m_session.CreateFolder(m_session.MyFolderId, "b");
         string c = m_session.Upload(a, m_session.LocalFile("c.txt", "c"));
         using (VELRINIXFolderListForm form = m_session.ShowFolderListForm())
         {
@@ -265,9 +265,17 @@ public unsafe class FileOperationTests : IDisposable
             Assert.True(m_session.List(m_session.MyFolderId).ContainsKey("papers"));
             Assert.Equal("papers", myNode.Nodes[2].Text);
 
-            form.asyncDelete(new object[] { m_session.Item(c), m_session.Item(docs) }, my.getFileData(), 3);
-            StorageSession.Pump(() => !form.bwDelete.IsBusy);
+            // c.txt deleted behind the program's back: papers is deleted and leaves the tree, the run
+            // stops at c.txt with its message and b, not deleted, stays in the tree.
+            object[] items = { m_session.Item(docs), m_session.Item(c), m_session.Item(b) };
+            new CInterfaceDeleteFile { SessionId = m_session.SessionId, FileId = c }.SyncRequest();
+            AutoDeleteTests.Driving(() =>
+            {
+                form.asyncDelete(items, my.getFileData(), 3);
+                StorageSession.Pump(() => !form.bwDelete.IsBusy);
+            }, AutoDeleteTests.CloseMessageBox);
             Assert.Equal(new[] { "a", "b" }, m_session.List(m_session.MyFolderId).Keys.OrderBy(k => k).ToArray());
+            Assert.Equal(new[] { "a", "b" }, myNode.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
         }
     }
 

@@ -301,6 +301,7 @@ namespace VELRINIX
 			BackgroundWorker bw = (BackgroundWorker)sender;
 			object[] aArg = (object[])e.Argument;
 			List<CFileEntry> lstEntry = (List<CFileEntry>)aArg[0];
+			List<object> lstDeleted = new List<object>();
 			int iError = 0;
 			for (int i = 0; i < lstEntry.Count && 0 == iError; i++)
 			{
@@ -314,9 +315,13 @@ namespace VELRINIX
 				oDelete.SessionId = (string)aArg[1];
 				oDelete.TerminalAuthId = (string)aArg[2];
 				iError = getRequestResultCode(oDelete.SyncRequest());
+				if (0 == iError)
+				{
+					lstDeleted.Add(((object[])aArg[3])[i]);
+				}
 				bw.ReportProgress((i + 1) * 100 / lstEntry.Count, new object[] { -2, i + 1, lstEntry.Count });
 			}
-			bw.ReportProgress(100, new object[] { -1, aArg[3] });
+			bw.ReportProgress(100, new object[] { -1, lstDeleted.ToArray() });
 			if (0 != iError)
 			{
 				throw new Exception(Convert.ToString(iError));
