@@ -690,12 +690,12 @@ namespace VELRINIX
                 gr.Cell[5].Ctrl.Text = MyNumberStatus;
                 if (employee.MyNumberStatus == 0)
                 {
-                    Color FntColorR = Color.FromArgb(0xDD287F);
+                    Color FntColorR = Color.FromArgb(0xDD, 0x28, 0x7F);
                     gr.Cell[5].Ctrl.ForeColor = FntColorR;
                 }
                 else
                 {
-                    Color FntColorB = Color.FromArgb(0x51A3D4);
+                    Color FntColorB = Color.FromArgb(0x51, 0xA3, 0xD4);
                     gr.Cell[5].Ctrl.ForeColor = FntColorB;
                 }
 
@@ -711,12 +711,12 @@ namespace VELRINIX
                 gr.Cell[6].Ctrl.Text = MyNumberFileRegistered;
                 if (employee.MyNumberFileRegistered == 0)
                 {
-                    Color FntColorR = Color.FromArgb(0xDD287F);
+                    Color FntColorR = Color.FromArgb(0xDD, 0x28, 0x7F);
                     gr.Cell[6].Ctrl.ForeColor = FntColorR;
                 }
                 else
                 {
-                    Color FntColorB = Color.FromArgb(0x51A3D4);
+                    Color FntColorB = Color.FromArgb(0x51, 0xA3, 0xD4);
                     gr.Cell[6].Ctrl.ForeColor = FntColorB;
                 }
 
@@ -732,12 +732,12 @@ namespace VELRINIX
                 gr.Cell[7].Ctrl.Text = IdentityFileRegistered;
                 if (employee.IdentityFileRegistered == 0)
                 {
-                    Color FntColorR = Color.FromArgb(0xDD287F);
+                    Color FntColorR = Color.FromArgb(0xDD, 0x28, 0x7F);
                     gr.Cell[7].Ctrl.ForeColor = FntColorR;
                 }
                 else
                 {
-                    Color FntColorB = Color.FromArgb(0x51A3D4);
+                    Color FntColorB = Color.FromArgb(0x51, 0xA3, 0xD4);
                     gr.Cell[7].Ctrl.ForeColor = FntColorB;
                 }
                 
