@@ -276,7 +276,7 @@ public unsafe class CoreScreensTests : IDisposable
         File.WriteAllBytes(local, new byte[1048576]);
         new CInterfaceUploadFile { SessionId = session, ParentFileId = my, FilePath = local, Tag = new System.Collections.Generic.List<string>() }.SyncRequest();
 
-        bool bSent = false, bAsked = false;
+        bool bSent = false, bAsked = false, bStopped = false;
         StartTests.Run(app =>
         {
             StartTests.TypeAndLogIn(app, "tester", "tester-pass", ref bSent);
@@ -287,8 +287,15 @@ public unsafe class CoreScreensTests : IDisposable
                 // Out of this tick: the message box's own loop lets the next tick close it.
                 app.m_p_cToFolderInputForm.BeginInvoke(new Action(() => app.tsmStorageRemainingCapacity_Click(null, EventArgs.Empty)));
             }
-            return bAsked && m_boxes.Count > 0;
+            // Again with the service stopped: no reply comes.
+            if (m_boxes.Count == 1 && !bStopped)
+            {
+                bStopped = true;
+                m_server.Stop();
+                app.m_p_cToFolderInputForm.BeginInvoke(new Action(() => app.tsmStorageRemainingCapacity_Click(null, EventArgs.Empty)));
+            }
+            return m_boxes.Count > 1;
         }, m_boxes);
-        Assert.Equal(new[] { "使用容量：1.0MB\n空き容量：9.0MB" }, m_boxes);
+        Assert.Equal(new[] { "使用容量：1.0MB\n空き容量：9.0MB", "サーバーとの通信に失敗しました。" }, m_boxes);
     }
 }

@@ -5,9 +5,9 @@ namespace Bratadex.VELRINIXThread
 {
     /// <summary>
     /// 要求結果からエラーコードを求める（会員登録・質問一覧・端末認証などのスレッド共通）
-    /// 0 is success; a reply with another status gives the X-VELRINIX-Error-Code header the
-    /// service sent, a 401 "Trust Failure" 1299, and a reply without one, or no reply at all, the
-    /// fixed code 1106.
+    /// 0 is success; a failed request gives the code the browse screen's getRequestErrorCode gives
+    /// it (1299, 1077 or 9003); a reply with another status gives the X-VELRINIX-Error-Code header
+    /// the service sent, and a reply without one the fixed code 1106.
     /// </summary>
     public static class CRequestResultCode
     {
@@ -17,7 +17,7 @@ namespace Bratadex.VELRINIXThread
 
             if (rr == null || rr.RequestStatus != RequestStatus.Success)
             {
-                return Failed(rr, 1106);
+                return global::VELRINIX.VELRINIXFolderListInvoke.getRequestErrorCode(rr);
             }
             if (rr.ResponseStatusCode == 200)
             {
