@@ -73,10 +73,10 @@ namespace VELRINIX
             return nYear >= 1 && nYear <= 9999 && nMonth >= 1 && nMonth <= 12 && nDay >= 1 && nDay <= DateTime.DaysInMonth(nYear, nMonth);
         }
 
-        /// <summary>True for a result code that a failed network connection gives.</summary>
+        /// <summary>True for a result code that a failed network connection gives: 1077 (a name that did not resolve) or 9003 (a failed request).</summary>
         public static bool myIsNetWorkrrorN(int iResultCode)
         {
-            return iResultCode == MESSAGE_ID_NETWORK_ERROR;
+            return iResultCode == MESSAGE_ID_NETWORK_ERROR || iResultCode == 9003;
         }
 
         #endregion
