@@ -85,15 +85,21 @@ public unsafe class BackupTests : IDisposable
         return lstFiles.ToDictionary(kv => kv.Key, kv => kv.Value);
     }
 
-    /// <summary>Path → shown status of a finished run's detail (4 completed, 8 no difference, 5 not completed).</summary>
-    private static Dictionary<string, int> Detail(string sId)
+    /// <summary>Path → shown status of a finished run's detail (4 completed, 8 no difference, 5 not completed);
+    /// with dicError, also path → its error ('5' communication, '9' other).</summary>
+    private static Dictionary<string, int> Detail(string sId, Dictionary<string, int> dicError = null)
     {
         List<int> lstStatus = new List<int>(), lstError = new List<int>();
         BackupFileList* p = VELRINIXBackupEngine.loadBackupDetail(sId, lstStatus, lstError);
         Dictionary<string, int> dic = new Dictionary<string, int>();
         for (int i = 0; i < lstStatus.Count; i++)
         {
-            dic[new string(Module1.getBackupFileData(p, i)->FilePath)] = lstStatus[i];
+            string sPath = new string(Module1.getBackupFileData(p, i)->FilePath);
+            dic[sPath] = lstStatus[i];
+            if (null != dicError)
+            {
+                dicError[sPath] = lstError[i];
+            }
         }
         return dic;
     }
@@ -169,6 +175,16 @@ public unsafe class BackupTests : IDisposable
         // Its row's 容量 is the deleted file's ("two").
         Assert.Equal(0, (int)StorageSession.Call(frmDelete, "dispScreen2", 0));
         Assert.Equal("3 B", StorageSession.Field<Panel>(frmDelete, "pnlHistoryList").Controls.OfType<Label>().Single(l => 513 == l.Left).Text);
+
+        // With the service stopped, the changed file is 未完了 with the communication error, and so is the run.
+        File.WriteAllText(sA, "one, changed again");
+        File.SetLastWriteTimeUtc(sA, DateTime.UtcNow.AddMinutes(2));
+        m_session.Server.Stop();
+        HistoryData* p_cThird = RunNow(p_cFolder);
+        Dictionary<string, int> dicError = new Dictionary<string, int>();
+        Assert.Equal(5, Detail(new string(p_cThird->ClientAutobackupId), dicError)["a.txt"]);
+        Assert.Equal('5', dicError["a.txt"]);
+        Assert.Equal('5', p_cThird->ErrorCode);
     }
 
     [Fact]
