@@ -377,12 +377,9 @@ namespace PrinoRel
                     var doc = webView.Document;
                     var all = webView.Document.All;
 
-                    // The 2-second pause runs off the UI thread so the form keeps painting while
-                    // waiting.
-                    await Task.Run(() =>
+                    // The 2-second pause is awaited so the form keeps painting while waiting.
+                    await Task.Delay(2000);
                     {
-                        Thread.Sleep(2000);
-
                         // login
                         var idElements = all.GetElementsByName("loginId");
                         // Only the first element with each name is filled. If it is missing, the
@@ -429,7 +426,7 @@ namespace PrinoRel
 
                         // フラグを立てる。
                         this._isSubmitted = true;
-                    });
+                    }
                 }
                 else if ((Regex.Match(url, this.SucceededUrl).Success || Regex.Match(eTargetUrl, this.SucceededUrl).Success)
                          && !this._isFinished)
@@ -520,8 +517,8 @@ namespace PrinoRel
         #region Private Method
 
         /// <summary>
-        /// Restores each saved value. If no value existed before, it deletes both the value and the
-        /// whole feature subkey. One try covers all three keys, so a failure on one skips the rest.
+        /// Restores each saved value. If no value existed before, it deletes the value, and the
+        /// feature subkey once it holds no values. One try covers all three keys, so a failure on one skips the rest.
         /// A missing key gives a null, and the resulting exception is swallowed.
         /// </summary>
         private void _rollbackRegistry()
@@ -542,6 +539,7 @@ namespace PrinoRel
                     {
                         // 削除する
                         registryKey.DeleteValue(this._thisBinaryName);
+                        if (registryKey.ValueCount == 0)
                         using (var registryKeyOpenSubKey = Registry.CurrentUser.OpenSubKey(
                             @"SOFTWARE\Microsoft\Internet Explorer\Main\FeatureControl", true))
                         {
@@ -561,6 +559,7 @@ namespace PrinoRel
                     {
                         // 削除する
                         registryKey.DeleteValue(this._thisBinaryName);
+                        if (registryKey.ValueCount == 0)
                         using (var registryKeyOpenSubKey = Registry.CurrentUser.OpenSubKey(
                             @"SOFTWARE\Microsoft\Internet Explorer\Main\FeatureControl", true))
                         {
@@ -581,6 +580,7 @@ namespace PrinoRel
                     {
                         // 削除する
                         registryKey.DeleteValue(this._thisBinaryName);
+                        if (registryKey.ValueCount == 0)
                         using (var registryKeyOpenSubKey = Registry.CurrentUser.OpenSubKey(
                             @"SOFTWARE\Microsoft\Internet Explorer\Main\FeatureControl", true))
                         {
