@@ -334,9 +334,13 @@ namespace Bratadex
 				else
 				{
 					// This branch is only reached when the role folder was not found. If the
-					// manual-backup folder is also missing, both outputs stay null and the method
-					// still returns true.
+					// manual-backup search fails, false is returned. If the folder is only
+					// missing, both outputs stay null and the method still returns true.
 					b = this.SearchFolder(strManualBackupFolderName, ref xmlFolder2);
+					if (!b)
+					{
+						return false;
+					}
 					if ((b) && (xmlFolder2 != null))
 					{
 						//管理者に【手動バックアップ】があるだけの場合。
@@ -445,8 +449,8 @@ namespace Bratadex
 
 
 				// A true result can leave both folders null. In that case
-				// strManualBackupFolderPath keeps its incoming value, and the Substring below
-				// throws if that value is null.
+				// strManualBackupFolderPath keeps its incoming value, and false is returned
+				// below if that value is null.
 				bool b = this.GetManualBackupFolder(ref xmlManualBackupFolder1, ref xmlManualBackupFolder2);
 				if (b == false)
 				{
@@ -469,6 +473,10 @@ namespace Bratadex
 
 				// The same path-trimming rule as in GetRoot: the found folder's name is replaced
 				// by the caller's composed folder name. The path must end with the found name.
+				if (strManualBackupFolderPath == null || strManualBackupFolderName == null)
+				{
+					return false;
+				}
 				strRootPath = strManualBackupFolderPath.Substring(0, strManualBackupFolderPath.Length - strManualBackupFolderName.Length);
 				strManualBackupFolderName = strFolderName;
 				strManualBackupFolderPath = strRootPath + strFolderName;
