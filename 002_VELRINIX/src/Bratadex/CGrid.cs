@@ -388,11 +388,12 @@ namespace Bratadex
             int yDiff;
             int nVScrollPos;
             yDiff = (m_pnlCols.Height - 1) - nNewValue;
-            // The wrap modulus is (RowHeight - 1) * Rows.Count * 10, so it needs at least one row
-            // and a RowHeight other than 1, or the modulo divides by zero. C# % keeps the sign of
+            // The wrap modulus is (RowHeight - 1) * Rows.Count * 10. With no rows or a RowHeight
+            // of 1 the modulus is zero and yDiff is used unwrapped. C# % keeps the sign of
             // yDiff. Example: ColHeight 20, RowHeight 66, 5 rows and nNewValue 100 give yDiff = 19
             // - 100 = -81, a modulus of 3250, and a panel top of -81.
-            nVScrollPos = yDiff % ( ( RowHeight - 1 ) * Rows.Count * 10 );
+            int nWrap = ( RowHeight - 1 ) * Rows.Count * 10;
+            nVScrollPos = ( nWrap != 0 ) ? yDiff % nWrap : yDiff;
             
             m_pnlRows.Top = nVScrollPos;
                     
