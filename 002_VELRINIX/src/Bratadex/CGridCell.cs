@@ -245,8 +245,14 @@ namespace Bratadex
         base.BackColor = value;
         // The child controls follow the cell color so that the icon and the text show no separate
         // background.
-        m_picThumbnail.BackColor = value;
-        m_txtContent.BackColor = value;
+        if (m_picThumbnail != null)
+        {
+          m_picThumbnail.BackColor = value;
+        }
+        if (m_txtContent != null)
+        {
+          m_txtContent.BackColor = value;
+        }
       }
     }
   }
