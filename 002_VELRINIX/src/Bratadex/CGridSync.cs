@@ -87,9 +87,9 @@ namespace Bratadex
                     this.m_LGrid.GridContainer.MouseWheel += new MouseEventHandler(this.OnMouseWheel);
                     this.m_CGrid.GridContainer.MouseWheel += new MouseEventHandler(this.OnMouseWheel);
                     this.m_RGrid.GridContainer.MouseWheel += new MouseEventHandler(this.OnMouseWheel);
-                    // The idle handler is never removed and holds this object for the life of the
-                    // application.
+                    // The idle handler is removed when the parent container is disposed.
                     Application.Idle += new EventHandler(this.Application_OnIdle);
+                    this.m_ctrlParentContainer.Disposed += (s, e) => Application.Idle -= new EventHandler(this.Application_OnIdle);
                     flag = true;
                 }
             }
