@@ -54,7 +54,7 @@ namespace Bratadex.Data
             m_strEmployeeId = xmlEmployee.EmployeeId;
             m_strFamilyId = xmlEmployee.FamilyId;
             // ControlType and ControlKind are copied from the reply here, while the other
-            // constructor fixes ControlKind to 1.
+            // constructor fixes ControlKind to 0.
             m_nControlType = xmlEmployee.ControlType;
             m_nControlKind = xmlEmployee.ControlKind;
             m_strLastName = xmlEmployee.LastName;
@@ -107,9 +107,9 @@ namespace Bratadex.Data
             m_strRemandDate = xmlEmployee.RemandDate;
             m_strRemandComment = xmlEmployee.RemandComment;
             m_strEmployeeId = xmlEmployee.EmployeeId;
-            // ControlKind is always 1 for records built from this reply, whatever the reply holds;
+            // ControlKind is always 0 (the person themselves) for records built from this reply;
             // ToString shows any non-zero kind as a family member.
-            m_nControlKind = 1;
+            m_nControlKind = 0;
 
             // Each file section is optional; when a section or its list is missing, the matching
             // field stays null rather than becoming an empty collection.
