@@ -898,7 +898,7 @@ namespace Bratadex.Http.ResponseData
             strText = null;
             strText = strText + "response:\n";
             strText = strText + string.Format("notification: {0}\n", m_strNotification);
-            strText = strText + string.Format("{0}\n", m_Users.ToString());
+            strText = strText + string.Format("{0}\n", m_Users);
 
             return (strText);
         }
