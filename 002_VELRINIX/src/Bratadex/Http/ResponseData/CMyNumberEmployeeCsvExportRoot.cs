@@ -54,7 +54,7 @@ namespace Bratadex.Http.ResponseData{
             // Uses a colon-based layout instead of the XML-like layout that the file info classes
             // use.
             strResult += "response:\n";
-            strResult += m_Warnings.ToString();
+            strResult += m_Warnings?.ToString();
 
             return strResult;
         }
