@@ -399,9 +399,10 @@ namespace Bratadex.Http.ResponseData {
             strRet += string.Format("account_id: {0}\n", m_strAccountId);
             strRet += string.Format("login_id: {0}\n", m_strLoginId);
             strRet += string.Format("email: {0}\n", m_strEmail);
-            // Members is appended without a null check, so a reply with no members element makes
-            // this call throw.
-            strRet += m_Members.ToString();
+            // Members is appended only when the reply has a members element.
+            if (m_Members != null) {
+                strRet += m_Members.ToString();
+            }
 
             return strRet;
         }
