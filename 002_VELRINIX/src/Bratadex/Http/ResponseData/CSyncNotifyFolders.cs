@@ -61,9 +61,8 @@ namespace Bratadex.Http.ResponseData {
             strRet += "folders:\n";
             strRet += string.Format("count: {0}\n", m_nCount);
 
-            // The folder list is used without a null check, so a reply with no folder elements can
-            // throw here.
-            for (nLoop = 0; nLoop < m_lstFolder.Count; nLoop++) {
+            // The folder list stays null when the reply holds no folder elements.
+            for (nLoop = 0; m_lstFolder != null && nLoop < m_lstFolder.Count; nLoop++) {
 
                 pFolder = m_lstFolder[nLoop];
                 strRet += pFolder.ToString();
