@@ -71,7 +71,7 @@ namespace Bratadex.Http.ResponseData
 			strRet = null;
 			strRet += "tags:\n";
 			strRet += String.Format("count: {0}\n", m_nCount);
-			for(int nCnt = 0; nCnt < m_lstTag.Count; nCnt ++){
+			for(int nCnt = 0; m_lstTag != null && nCnt < m_lstTag.Count; nCnt ++){
 				CTag oTag = m_lstTag[nCnt];
 				strRet += oTag.ToString();
 			}
