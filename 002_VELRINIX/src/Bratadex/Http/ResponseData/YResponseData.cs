@@ -507,11 +507,11 @@ namespace Bratadex.Http.ResponseData
 			strRet += string.Format("<Software>{0}</Software>\n", this.m_strSoftware);
 			strRet += string.Format("<Artist>{0}</Artist>\n", this.m_strArtist);
 			strRet += string.Format("<Copyright>{0}</Copyright>\n", this.m_strCopyright);
-			// m_ExifVersion is null when the reply has no ExifVersion element, and this call then
-			// throws NullReferenceException; the same holds for ComponentsConfiguration,
-			// GPSVersionID and GPSAltitudeRef below, so ToString needs all four present.
-			strRet += this.m_ExifVersion.ToString();
-			strRet += this.m_ComponentsConfiguration.ToString();
+			// m_ExifVersion is null when the reply has no ExifVersion element, and it then adds
+			// nothing; the same holds for ComponentsConfiguration,
+			// GPSVersionID and GPSAltitudeRef below.
+			strRet += this.m_ExifVersion;
+			strRet += this.m_ComponentsConfiguration;
 			strRet += string.Format("<CompressedBitsPerPixel>{0}</CompressedBitsPerPixel>\n", this.m_strCompressedBitsPerPixel);
 			strRet += string.Format("<PixelXDimension>{0}</PixelXDimension>\n", this.m_strPixelXDimension);
 			strRet += string.Format("<PixelYDimension>{0}</PixelYDimension>\n", this.m_strPixelYDimension);
@@ -520,12 +520,12 @@ namespace Bratadex.Http.ResponseData
 			strRet += string.Format("<SubSecTime>{0}</SubSecTime>\n", this.m_strSubSecTime);
 			strRet += string.Format("<SubSecTimeOriginal>{0}</SubSecTimeOriginal>\n", this.m_strSubSecTimeOriginal);
 			strRet += string.Format("<SubSecTimeDigitized>{0}</SubSecTimeDigitized>\n", this.m_strSubSecTimeDigitized);
-			strRet += this.m_GPSVersionID.ToString();
+			strRet += this.m_GPSVersionID;
 			strRet += string.Format("<GPSLatitudeRef>{0}</GPSLatitudeRef>\n", this.m_strGPSLatitudeRef);
 			strRet += string.Format("<GPSLatitude>{0}</GPSLatitude>\n", this.m_strGPSLatitude);
 			strRet += string.Format("<GPSLongitudeRef>{0}</GPSLongitudeRef>\n", this.m_strGPSLongitudeRef);
 			strRet += string.Format("<GPSLongitude>{0}</GPSLongitude>\n", this.m_strGPSLongitude);
-			strRet += this.m_GPSAltitudeRef.ToString();
+			strRet += this.m_GPSAltitudeRef;
 			strRet += string.Format("<GPSAltitude>{0}</GPSAltitude>\n", this.m_strGPSAltitude);
 			strRet += string.Format("<GPSTimeStamp>{0}</GPSTimeStamp>\n", this.m_strGPSTimeStamp);
 			strRet += string.Format("<GPSMapDatum>{0}</GPSMapDatum>\n", this.m_strGPSMapDatum);
