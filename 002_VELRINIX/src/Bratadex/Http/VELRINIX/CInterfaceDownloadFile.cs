@@ -173,19 +173,28 @@ namespace Bratadex.Http.VELRINIX
 					{
 						num = 1;
 					}
-					// Only the last part's result is kept and checked below; earlier parts that
-					// fail are not looked at before the next part is requested.
-					for (i = 0; i < num; i++)
+					// A part that fails ends the loop, and its result is the one checked below.
+					try
 					{
-						if (!this.OnRequest())
+						for (i = 0; i < num; i++)
 						{
-							result = this.m_RequestResult;
-							return result;
+							if (!this.OnRequest())
+							{
+								result = this.m_RequestResult;
+								return result;
+							}
+							this.m_RequestResult = CHttpClient.RequestSync(this.m_RequestParam);
+							this.OnRequestResultRetrieved(this.m_RequestResult);
+							if (this.m_RequestResult.RequestStatus != RequestStatus.Success || this.m_RequestResult.ResponseStatusCode != 200)
+							{
+								break;
+							}
 						}
-						this.m_RequestResult = CHttpClient.RequestSync(this.m_RequestParam);
-						this.OnRequestResultRetrieved(this.m_RequestResult);
 					}
-					this.m_RequestParam.ResponseBodyFileStream.Close();
+					finally
+					{
+						this.m_RequestParam.ResponseBodyFileStream.Close();
+					}
 				}
 				// A 200 ends the loop; a 408 falls through to the wait and another attempt; any
 				// other status deletes the partial file and stops. A failed transport status also
