@@ -76,6 +76,7 @@ namespace Bratadex.Http.VELRINIX
                     	if(!this.OnRequest()) return this.m_RequestResult;
                         this.m_RequestResult = CHttp.Request(this.m_RequestParam);
                         this.OnRequestResultRetrieved(this.m_RequestResult);
+                        if(this.m_RequestResult.RequestStatus != RequestStatus.Success || this.m_RequestResult.ResponseStatusCode != 200) break;
                     }
 
                     this.m_RequestParam.ResponseBodyFileStream.Close();
