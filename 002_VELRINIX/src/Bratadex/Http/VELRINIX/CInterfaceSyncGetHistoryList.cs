@@ -128,7 +128,7 @@ namespace Bratadex.Http.VELRINIX
             }
             m_RequestParam.AddQuery("order_by", strOrder);
             strSort = null;
-            // strSort is worked out but never added to the query.
+            // strSort is worked out and added to the query.
             switch (m_enumSortBy)
             {
                 case SortBy.LoginId:
@@ -141,6 +141,7 @@ namespace Bratadex.Http.VELRINIX
                     strSort = "update_date";
                     break;
             }
+            m_RequestParam.AddQuery("sort_by", strSort);
             // Only a Limit other than 99 is sent; for example, Limit = 50 gives "limit=50", but an
             // explicit 99 cannot be sent.
             if (m_nLimit != 99)
