@@ -109,7 +109,7 @@ namespace Bratadex.Http.VELRINIX
 				this.m_RequestParam.RequestBodyFilePath = this.m_strFilePath;
 				// The file is reopened for every attempt and read from the start, so a retry sends
 				// all parts again.
-				this.m_RequestParam.RequestBodyFileStream = new FileStream(this.m_strFilePath, FileMode.Open);
+				this.m_RequestParam.RequestBodyFileStream = new FileStream(this.m_strFilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
 				this.m_RequestParam.RequestBodyFileStream.Position = 0L;
 				long length = this.m_RequestParam.RequestBodyFileStream.Length;
 				// Part count is the ceiling of length over part size, e.g. 2,500,000 bytes in
@@ -121,8 +121,7 @@ namespace Bratadex.Http.VELRINIX
 					num++;
 				}
 				int j = 0;
-				// Only the last part's result is kept; a failed middle part does not stop the
-				// remaining parts.
+				// A failed part stops the remaining parts, and its result is the one checked below.
 				while (j < num)
 				{
 					if (!this.OnRequest())
@@ -132,6 +131,10 @@ namespace Bratadex.Http.VELRINIX
 					}
 					this.m_RequestResult = CHttpClient.RequestSync(this.m_RequestParam);
 					this.OnRequestResultRetrieved(this.m_RequestResult);
+					if (this.m_RequestResult.RequestStatus != RequestStatus.Success || this.m_RequestResult.ResponseStatusCode != 200)
+					{
+						break;
+					}
 					j++;
 				}
 				this.m_RequestParam.RequestBodyFileStream.Close();
