@@ -347,7 +347,7 @@ namespace Bratadex.VELRINIXCopy
             }
 
             arg = null;
-            if (e.Result != null)
+            if (e.Error == null && e.Result != null)
             {
                 arg = e.Result as CCopyFilesEventArgs;
             }
