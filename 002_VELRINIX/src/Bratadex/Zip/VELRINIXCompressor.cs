@@ -114,7 +114,8 @@ namespace Bratadex.Zip
                 // The archive name and destination are passed quoted, so a path with spaces stays
                 // one argument, e.g. "ZallaRio_Tool" "C:\My Logs".
                 strZipFileName = "ZallaRio_Tool";
-                strArguments = string.Format("\"{0}\" \"{1}\"", strZipFileName, strSaveDirPath);
+                strArguments = string.Format("\"{0}\" \"{1}\"", strZipFileName,
+                    strSaveDirPath + new string('\\', strSaveDirPath.Length - strSaveDirPath.TrimEnd('\\').Length));
 
                 proc = new Process();
                 proc.StartInfo.FileName = strCompressorPath;
