@@ -49,6 +49,7 @@ public class BratadexPlaceholderTextBox : System.Windows.Forms.TextBox
 			color = SystemColors.ControlDark;
 			//テキスト描画
 			TextRenderer.DrawText(graphics, m_strWatermarkText, this.Font, rectangle, color, System.Windows.Forms.TextFormatFlags.Default);
+			graphics.Dispose();
 		}
 	}
 
