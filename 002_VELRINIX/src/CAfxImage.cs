@@ -442,7 +442,7 @@ public class CAfxImage : IDisposable
 					// そのメモリDCから表示先にBitBlt,StretchBlt,AlphaBlendしても
 					// 間違った色で表示されてしまう.
 					// これらのAPIは、透明色を表示色に置き換えるから。
-					bmpTmp = new Bitmap(this.m_strFilePath);
+					bmpTmp = new Bitmap(this.m_imgSrc);
 					if (null == bmpTmp)
 					{
 						Module1.DeleteDC(hSrcDC);
@@ -461,8 +461,11 @@ public class CAfxImage : IDisposable
 						// output scale follows CalcDstSize or CalcDstRect.
 						if (0 == Module1.StretchBlt(hDstDC, rctDst.X, rctDst.Y, rctDst.Width, rctDst.Height, hSrcDC, 0, 0, this.m_sizeSrc.Width, this.m_sizeSrc.Height, SRCCOPY))
 						{
+							Module1.SelectObject(hSrcDC, hBmpOld);
 							Module1.DeleteDC(hSrcDC);
 							Module1.ReleaseDC(0, hDeskDc);
+							Module1.DeleteObject(hBitmapTmp);
+							bmpTmp.Dispose();
 							iReturn = 0;
 						}
 						else
@@ -472,6 +475,8 @@ public class CAfxImage : IDisposable
 							Module1.SelectObject(hSrcDC, hBmpOld); // no error checking!
 							Module1.DeleteDC(hSrcDC);
 							Module1.ReleaseDC(0, hDeskDc);
+							Module1.DeleteObject(hBitmapTmp);
+							bmpTmp.Dispose();
 
 							iReturn = 1;
 						}

@@ -169,6 +169,12 @@ namespace VELRINIX
         public static HBITMAP__* SelectObject(HDC__* hDC, int hBitmap) { return GdiHandles.Select(hDC, (HBITMAP__*)hBitmap); }
         public static HBITMAP__* SelectObject(HDC__* hDC, HBITMAP__* hBitmap) { return GdiHandles.Select(hDC, hBitmap); }
 
+        /// <summary>Frees an HBITMAP of Bitmap.GetHbitmap, which under Mono is a GDI+ image: gdi32 has no DeleteObject there.</summary>
+        public static int DeleteObject(IntPtr hBitmap) { return GdipDisposeImage(hBitmap) == 0 ? 1 : 0; }
+
+        [DllImport("gdiplus.dll")]
+        private static extern int GdipDisposeImage(IntPtr image);
+
         public static int StretchBlt(HDC__* hDest, int x, int y, int cx, int cy, HDC__* hSource, int xSrc, int ySrc, int cxSrc, int cySrc, uint dwRop)
         {
             return GdiHandles.Blt(hDest, new Rectangle(x, y, cx, cy), hSource, new Rectangle(xSrc, ySrc, cxSrc, cySrc));
