@@ -327,7 +327,7 @@ public class CAfxImageManager : IDisposable
 
         //任意のピクセル分左方向へスクロールすルべきか
         if (nVisibleFirstImage == 0
-            ) return 0;
+            ) return nMod;
 
         rctDstOuterBorder2 = m_lstImage[nVisibleFirstImage - 1].GetDstOuterBorderRect();
         nSlidedImageW = rctDstOuterBorder2.Width;
