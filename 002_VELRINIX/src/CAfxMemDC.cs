@@ -136,6 +136,7 @@ public partial class CAfxMemDC : IDisposable
 
         //管理終了
         m_ImageManager.Destroy();
+        m_ImageManager = null;
     }
 
 
@@ -191,6 +192,7 @@ public partial class CAfxMemDC : IDisposable
                 ) { nRetVal = 0; break;}
             nRetVal = 1; break;
         } while (true);
+        if (pGraphics != null) pGraphics.Dispose();
         return nRetVal;
     }
 
