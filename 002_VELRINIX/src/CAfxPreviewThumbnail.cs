@@ -417,8 +417,11 @@ internal partial class CAfxPreviewThumbnail : System.Windows.Forms.Panel {
 
                 // 位置を更新して再描画をする
                 m_memDC.GetImageManger().SetStartPosition(newPoint);
-                // Unlike the click handlers, this loop does not call DrawContents or Refresh, so
-                // each step only updates the start position; DoEvents still yields between steps.
+                if (m_memDC.DrawContents() != 0) {
+                    m_pbCanvas.Refresh();
+                }
+                // Like the click handlers, each step redraws the contents and refreshes the canvas;
+                // DoEvents yields between steps.
                 System.Windows.Forms.Application.DoEvents();
             }
         }
@@ -506,6 +509,9 @@ internal partial class CAfxPreviewThumbnail : System.Windows.Forms.Panel {
 
                 // 位置を更新して再描画をする
                 m_memDC.GetImageManger().SetStartPosition(newPoint);
+                if (m_memDC.DrawContents() != 0) {
+                    m_pbCanvas.Refresh();
+                }
                 System.Windows.Forms.Application.DoEvents();
             }
         }
