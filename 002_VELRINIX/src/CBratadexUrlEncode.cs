@@ -60,8 +60,8 @@ internal class CBratadexUrlEncode
 	}
 
 	/// <summary>
-	/// Null stays null and empty stays empty. HttpUtility.UrlEncode writes a space as "+", not
-	/// "%20", which matters where the target expects the RFC form.
+	/// Null stays null and empty stays empty. A space is written as "%20", not the "+" that
+	/// HttpUtility.UrlEncode gives, which matters where the target expects the RFC form.
 	/// </summary>
 	public static string PercentEncodeString(string strToEscape, Encoding enc)
 	{
@@ -75,6 +75,6 @@ internal class CBratadexUrlEncode
 			return String.Empty;
 		}
 
-		return HttpUtility.UrlEncode(strToEscape, enc);
+		return HttpUtility.UrlEncode(strToEscape, enc).Replace("+", "%20");
 	}
 }
