@@ -106,8 +106,6 @@ namespace VELRINIX
 			if (A_0) {
 				unsafe {
 
-					// Called before the null check, so it also runs when _historyList is null.
-					NativeModule.HistoryList_Destructor(this._historyList);
 					if(this._historyList != null)
 					{
 						NativeModule.HistoryList_DeletingDestructor(this._historyList, 1u);
