@@ -511,6 +511,10 @@ namespace VELRINIX
                 Debug.WriteLine(Security_ex_03.StackTrace);
                 nRtn = 1091;
             }
+            finally
+            {
+                fs.Close();
+            }
 
             if (nRtn != 0)
             {
@@ -609,9 +613,14 @@ namespace VELRINIX
                     return (false);
                 }
 
+                if (!AreGenericArgumentsAllowed(strTypeName))
+                {
+                    return (false);
+                }
+
                 // Whole namespaces are allowed here, which covers Dictionary`2 and its comparers.
                 // Example: "System.Collections.Generic.Dictionary`2[[System.String,
-                // mscorlib],...]" passes on its prefix alone.
+                // mscorlib],...]" passes on its prefix once its generic arguments pass.
                 if (strTypeName.StartsWith("System.Collections.", StringComparison.Ordinal)
                     || strTypeName.StartsWith("System.Globalization.", StringComparison.Ordinal))
                 {
@@ -628,6 +637,61 @@ namespace VELRINIX
                 // because it has a second dot.
                 return (strBaseName.StartsWith("System.", StringComparison.Ordinal)
                     && strBaseName.IndexOf('.', "System.".Length) < 0);
+            }
+
+            /// <summary>
+            /// Checks each bracketed generic argument of the name with IsAllowed. A name without
+            /// generic arguments passes.
+            /// </summary>
+            private static bool AreGenericArgumentsAllowed(string strTypeName)
+            {
+                int nStart = strTypeName.IndexOf('[');
+                if (nStart < 0 || nStart + 1 >= strTypeName.Length || strTypeName[nStart + 1] != '[')
+                {
+                    return (true);
+                }
+
+                int nDepth = 0;
+                int nArgStart = 0;
+                int nArgComma = -1;
+                for (int i = nStart + 1; i < strTypeName.Length; i++)
+                {
+                    char c = strTypeName[i];
+                    if (c == '[')
+                    {
+                        if (nDepth == 0)
+                        {
+                            nArgStart = i + 1;
+                            nArgComma = -1;
+                        }
+                        nDepth++;
+                    }
+                    else if (c == ',' && nDepth == 1 && nArgComma < 0)
+                    {
+                        nArgComma = i;
+                    }
+                    else if (c == ']')
+                    {
+                        if (nDepth == 0)
+                        {
+                            break;
+                        }
+                        nDepth--;
+                        if (nDepth == 0)
+                        {
+                            string strArgType = strTypeName.Substring(nArgStart, ((nArgComma >= 0) ? nArgComma : i) - nArgStart).Trim();
+                            string strArgAssembly = (nArgComma >= 0)
+                                ? strTypeName.Substring(nArgComma + 1, i - nArgComma - 1).Split(',')[0].Trim()
+                                : string.Empty;
+                            if (!IsAllowed(strArgAssembly, strArgType))
+                            {
+                                return (false);
+                            }
+                        }
+                    }
+                }
+
+                return (nDepth == 0);
             }
         }
     }
