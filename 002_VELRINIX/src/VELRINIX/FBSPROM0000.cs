@@ -59,9 +59,13 @@ namespace VELRINIX
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool UpdateSyncFolderList()
 		{
-			// The as-cast yields null when no folder list form is open, so the next call throws in
+			// The as-cast yields null when no folder list form is open, and nothing is updated in
 			// that case.
 			VELRINIXFolderListForm form = Module1.GetOpenForm(typeof(VELRINIXFolderListForm)) as VELRINIXFolderListForm;
+			if (form == null)
+			{
+				return false;
+			}
 			form.updateSyncFolderList();
 			return true;
 		}
