@@ -245,6 +245,14 @@ namespace VELRINIX
 			else
 			{
 				time = DateTime.Today;
+				if (calendar.MinDate > time)
+				{
+					time = calendar.MinDate;
+				}
+				else if (calendar.MaxDate < time)
+				{
+					time = calendar.MaxDate;
+				}
 			}
 			calendar.SetDate(time);
 			calendar.Top = (base.ParentForm.ClientSize.Height - calendar.Height) / 2;
@@ -310,9 +318,9 @@ namespace VELRINIX
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool SelectionIncomplete()
 		{
-			// True when at least one list is at index 0 but not all three are, i.e. a mixed
+			// True when at least one list has no selection but not all three lack one, i.e. a mixed
 			// partial selection.
-			if ((((this.cmbYear.SelectedIndex != 0) || (this.cmbMonth.SelectedIndex != 0)) || (this.cmbDay.SelectedIndex != 0)) && (((this.cmbYear.SelectedIndex == 0) || (this.cmbMonth.SelectedIndex == 0)) || (this.cmbDay.SelectedIndex == 0)))
+			if ((((this.cmbYear.SelectedIndex != -1) || (this.cmbMonth.SelectedIndex != -1)) || (this.cmbDay.SelectedIndex != -1)) && (((this.cmbYear.SelectedIndex == -1) || (this.cmbMonth.SelectedIndex == -1)) || (this.cmbDay.SelectedIndex == -1)))
 			{
 				return true;
 			}
