@@ -51,6 +51,7 @@ namespace VELRINIX
 
                    this.txtCurrPage.KeyDown += new KeyEventHandler(txtCurrPage_OnKeyDown);
                    this.txtCurrPage.Leave += new System.EventHandler(txtCurrPage_OnLeave);
+                   this.txtCurrPage.GotFocus += new System.EventHandler(txtCurrPage_OnGotFocus);
 
                 // Labels and buttons are synced once here because the property setters are not run
                 // for the initial values of 1 and 100.
