@@ -279,7 +279,16 @@ namespace VELRINIX
 				if (iCount > 0)
 				{
 					// A new list is made only when there is at least one family; an empty Families
-					// list keeps the current one.
+					// list keeps the current one. The members already shown are taken off the panel first.
+					foreach (FBSPROP0060_FamilyMemberInfo OldMemberInfo in m_lstFamilyMemberInfo)
+					{
+						OldMemberInfo.Layout -= FamilyMemberInfo_OnLayout;
+						OldMemberInfo.VELRINIXMessage -= FamilyMemberInfo_OnVELRINIXMessage;
+						OldMemberInfo.VELRINIXFileLinkClicked -= FamilyMemberInfo_OnVELRINIXFileLinkClicked;
+						OldMemberInfo.PreviewFile -= FamilyMemberInfo_OnPreviewFile;
+						this.Controls.Remove(OldMemberInfo);
+						OldMemberInfo.Dispose();
+					}
 					m_lstFamilyMemberInfo = new System.Collections.Generic.List<FBSPROP0060_FamilyMemberInfo>();
 				}
 
