@@ -225,7 +225,7 @@ namespace VELRINIX
 				clientSize = this.txtRemandCommentValue.ClientSize;
 
 				//テキストの描画サイズ取得
-				preferredSize = TextRenderer.MeasureText(((TextBox)this.txtRemandCommentValue).Text, this.txtRemandCommentValue.Font, clientSize);
+				preferredSize = TextRenderer.MeasureText(((TextBox)this.txtRemandCommentValue).Text, this.txtRemandCommentValue.Font, clientSize, TextFormatFlags.WordBreak | TextFormatFlags.TextBoxControl);
 
 				//テキストボックスのサイズ(clientSize)を超えていた場合
 				Size size2 = this.txtRemandCommentValue.ClientSize;
