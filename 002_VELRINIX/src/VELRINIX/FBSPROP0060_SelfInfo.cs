@@ -463,12 +463,21 @@ namespace VELRINIX
             this.fibIdentityFile.Type = FileImageBoxType.IdentityFile;
             this.fibIdentityFile.Initialize();
 
+            // 前回追加した身元確認用ファイルを削除
+            while (m_lstIdentityFile.Count > 1)
+            {
+                FBSPROP0070_FileImageBox fibExtra = m_lstIdentityFile[m_lstIdentityFile.Count - 1];
+                m_lstIdentityFile.RemoveAt(m_lstIdentityFile.Count - 1);
+                this.Controls.Remove(fibExtra);
+                fibExtra.Dispose();
+            }
+
             // 社員が保持する身元確認用ファイル回数分繰返し
             if (Employee.IdentityFileList != null)
             {
                 // The first file reuses the designer box; each later one creates a new box below
-                // the last. Loading a second employee appends boxes after any added for the first,
-                // since nothing removes earlier extras.
+                // the last. Boxes added for an earlier employee were removed above, so new boxes
+                // start below the designer box.
                 for (nIndex = 0; nIndex < Employee.IdentityFileList.Count; ++nIndex)
                 {
                     employeeFile = Employee.IdentityFileList[nIndex];
