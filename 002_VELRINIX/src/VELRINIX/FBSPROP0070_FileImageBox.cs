@@ -1508,7 +1508,14 @@ namespace VELRINIX
 
             btBitmap = lstByte.ToArray();
             iconverter = new ImageConverter();
-            imgPreview = (Image)iconverter.ConvertFrom(btBitmap);
+            try
+            {
+                imgPreview = (Image)iconverter.ConvertFrom(btBitmap);
+            }
+            catch (ArgumentException)
+            {
+                return false;
+            }
             this.picFile.Image = imgPreview;
             this.picFile.SizeMode = PictureBoxSizeMode.Zoom;
             return true;
@@ -2228,11 +2235,16 @@ namespace VELRINIX
 
             if (!frm.ShowDialog1(m_strSessionId, m_strTerminalAuthId))
             {
+                if (ownerForm != null && !ownerForm.IsDisposed)
+                {
+                    ownerForm.Show();
+                    ownerForm.Activate();
+                }
                 return;
             }
 
             // This check runs only after the online picker closes. When the picker returns false,
-            // the method returns before reaching it and the owner form is not shown again here.
+            // the owner form is shown again in the branch above before returning.
             if (ownerForm == null || ownerForm.IsDisposed)
             {
                 return;
