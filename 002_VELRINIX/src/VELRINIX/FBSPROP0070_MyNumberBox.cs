@@ -75,12 +75,14 @@ namespace VELRINIX
 			this.m_enumVisibleInput = DispType.Show;
 			if (string.IsNullOrEmpty(this.m_strMyNumber))
 			{
+				this.rdoChange1.Checked = false;
 				this.lblMyNumber.Text = "未設定";
 				this.lblMyNumberValue.Text = "";
 				this.btnShowMyNumber.Visible = false;
 				this.rdoChange1.Visible = false;
 				this.rdoChange2.Visible = false;
 				this.txtMyNumber.Visible = true;
+				this.lblMyNumberComment.Visible = true;
 				this.btnVisibleInput.Visible = true;
 				// Input row sits 8 px below the label; comment label and eye button are centred on
 				// the text box height, e.g. box 19 and button 30 gives an offset of -5.
