@@ -497,10 +497,15 @@ namespace VELRINIX
 			frmSelect = new FBSPROP0230();
 			frmSelect.Location = frmParent.Location;
 			frmSelect.setLocation(frmSelect.Location);
-			// The parent form is hidden while the selection dialog is open and is shown again only
-			// if the dialog returns true.
+			// The parent form is hidden while the selection dialog is open and is shown again
+			// when the dialog closes.
 			if (!frmSelect.ShowDialog2(m_strSessionId, m_strTerminalAuthId, m_lstLink.Count, m_lstRelationFile))
 			{
+				if (frmParent != null && !frmParent.IsDisposed)
+				{
+					frmParent.Show();
+					frmParent.Activate();
+				}
 				raise_ScrollUnlock(this, new System.EventArgs());
 			}
 			else
