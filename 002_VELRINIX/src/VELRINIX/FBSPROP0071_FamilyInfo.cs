@@ -194,6 +194,11 @@ namespace VELRINIX {
             if (intCount > 0) {
                 // The list is replaced only when there is at least one family. With zero families
                 // the existing list is kept.
+                foreach (FBSPROP0071_FamilyMemberInfo ctrOldMember in m_lstFamilyMemberInfo) {
+                    ctrOldMember.Layout -= new EventHandler(FamilyMemberInfo_OnLayout);
+                    this.Controls.Remove(ctrOldMember);
+                    ctrOldMember.Dispose();
+                }
                 m_lstFamilyMemberInfo = new List<FBSPROP0071_FamilyMemberInfo>();
             }
 
