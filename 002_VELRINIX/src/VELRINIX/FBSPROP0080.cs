@@ -168,7 +168,11 @@ namespace VELRINIX
 
             // The request runs asynchronously, but WaitForAsyncCompleted blocks until it finishes,
             // so GetEmployee returns only after the server call has completed.
-            m_MyNumberGetEmployee.AsyncRequest();
+            if (!m_MyNumberGetEmployee.AsyncRequest())
+            {
+                this.hideProcessingScreen();
+                return (false);
+            }
             m_MyNumberGetEmployee.WaitForAsyncCompleted();
 
 			return (true);
