@@ -427,6 +427,12 @@ namespace VELRINIX
 				return;
 			}
 
+			if (null == this.m_frmBackTo)
+			{
+				closeSelf();
+				return;
+			}
+
 			this.m_frmBackTo.setLocation(this.Location);
 			this.m_frmBackTo.Location = this.Location;
 			this.m_frmBackTo.Show();
