@@ -633,6 +633,7 @@ namespace VELRINIX
             m_MyNumberCreateRequest.Title = this.m_CollectionState.Title;
             m_MyNumberCreateRequest.Purpose = this.m_CollectionState.Purpose;
             // Every target in the full list is sent, not just the page on screen.
+            m_MyNumberCreateRequest.EmployeeId.Clear();
             for (int i = 0; i < m_lstClcTgt.Count; i++)
             {
                 m_MyNumberCreateRequest.EmployeeId.Add(m_lstClcTgt[i].EmployeeId);
