@@ -401,6 +401,12 @@ namespace VELRINIX
         {
             FBSPROP0100 frmSearch;
 
+            if (null == this.m_frmBackTo)
+            {
+                this.closeSelf();
+                return;
+            }
+
             // 最初に戻る場合、再検索する。
             this.m_frmBackTo.setLocation(this.Location);
             this.m_frmBackTo.Location = this.Location;
