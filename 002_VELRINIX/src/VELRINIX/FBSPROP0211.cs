@@ -185,7 +185,8 @@ namespace VELRINIX
             m_MyNumberCreateEmployee.Birthday = m_Employee.Birthday;
 
             // FamilyList is created only when there is at least one family member, so with no
-            // families it keeps the value from any earlier send on this form.
+            // families it is left null.
+            m_MyNumberCreateEmployee.FamilyList = null;
             if(m_Employee.Families != null)
             {
 
