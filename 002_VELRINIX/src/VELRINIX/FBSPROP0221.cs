@@ -754,6 +754,20 @@ using System.IO;
 				Module1.ahel(Bratadex.VELRINIXMessageCode.MEPCZ203, null);
 				return;
 			}
+			catch(UnauthorizedAccessException ex3)
+			{
+				// ファイルを読み込めない
+				ex2 = ex3;
+				Module1.ahel(Bratadex.VELRINIXMessageCode.MEPCZ217, null);
+				return;
+			}
+			catch(ArgumentException ex3)
+			{
+				// ファイルパスが不正
+				ex2 = ex3;
+				Module1.ahel(Bratadex.VELRINIXMessageCode.MEPCZ217, null);
+				return;
+			}
 
 			// 個人番号・社員番号一括取込CSVファイルのインポート処理を開始する。
 			m_MyNumberEmployeeCsvImport.SessionId = m_strSessionId;
