@@ -536,7 +536,7 @@ namespace VELRINIX
         
         /// <summary>
         /// Fetches one 100-item page of a security-area folder. If a cancel was flagged by
-        /// CancelAsync, the flag is consumed and this request is built but never sent.
+        /// CancelAsync, the flag is consumed and this request is still sent.
         /// </summary>
         public void RequestSecurityDirInfo1(string strFileId, bool bPaging)
         {
@@ -559,7 +559,6 @@ namespace VELRINIX
             if (this.bSecurityCancelFlg)
             {
                 this.bSecurityCancelFlg = false;
-                return;
             }
             this.m_GetSecurityDirInfo.AsyncRequest();
         }
@@ -1406,12 +1405,14 @@ namespace VELRINIX
                             if (string.Compare("jpeg", extension, true) != 0 && string.Compare("jpg", extension, true) != 0 && string.Compare("gif", extension, true) != 0 && string.Compare("png", extension, true) != 0 && string.Compare("doc", extension, true) != 0 && string.Compare("docx", extension, true) != 0 && string.Compare("ppt", extension, true) != 0 && string.Compare("pptx", extension, true) != 0 && string.Compare("xls", extension, true) != 0 && string.Compare("xlsx", extension, true) != 0 && string.Compare("pdf", extension, true) != 0 && string.Compare("txt", extension, true) != 0)
                             {
                                 this.btnSelectFileReg.Enabled = false;
+                                return;
                             }
                             else
                             {
                                 if (folderFile.FileSize == nZeroSize)
                                 {
                                     this.btnSelectFileReg.Enabled = false;
+                                    return;
                                 }
                                 else
                                 {
