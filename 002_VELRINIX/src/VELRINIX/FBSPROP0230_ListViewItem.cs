@@ -466,8 +466,16 @@ public class FBSPROP0230_ListViewItem : ListViewItem
             converter = new ImageConverter();
             byteArray = bodyData.ToArray();
             // ConvertFrom throws if the body bytes are not an image format.
-            returnImage
-                = (Image)converter.ConvertFrom(byteArray);
+            try
+            {
+                returnImage
+                    = (Image)converter.ConvertFrom(byteArray);
+            }
+            catch (Exception)
+            {
+                this.ImageIndex = 7;
+                return false;
+            }
             // Each reply adds a new image to the shared list and points the item at the last slot;
             // images are never reused or removed.
             this.m_ilLarge.Images.Add(returnImage);
