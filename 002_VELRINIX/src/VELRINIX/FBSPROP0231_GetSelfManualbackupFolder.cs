@@ -145,7 +145,7 @@ namespace VELRINIX {
             // If the role folder already exists it is returned straight away, and nothing is
             // created.
             bool bRetVal1 = SearchFolder(strTargetFolderName1,ref xmlManualBackupFolder1,ref tempRR);
-            if(bRetVal1 && xmlManualBackupFolder1 != null) {
+            if(!bRetVal1 || xmlManualBackupFolder1 != null) {
                 Data.ManualBackupFolder1 = xmlManualBackupFolder1;
                 Data.RequestResult = tempRR;
                 return Data;
@@ -334,7 +334,7 @@ namespace VELRINIX {
         private void OnRunWorkerCompleted(object sender,RunWorkerCompletedEventArgs e) {
             // Any Data that is not the expected result type, or a null result, is passed on to
             // listeners as null.
-            m_Data = e.Result as FBSPROP0231_GetSelfManualbackupFolderData;
+            m_Data = (e.Error == null && !e.Cancelled) ? e.Result as FBSPROP0231_GetSelfManualbackupFolderData : null;
             if(AsyncRequestResultRetrieved != null) {
                 AsyncRequestResultRetrieved(this, new FBSPROP0231_GetManualbackupFolderEventArgs(m_Data));
             }
