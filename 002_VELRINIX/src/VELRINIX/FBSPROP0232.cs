@@ -482,12 +482,14 @@ namespace VELRINIX
                 msgErrorCode = CFBSCommon.ChangeErrorCode(objResult.ResponseStatusCode, lErrorCode);
                     
 
-                // A mapped error code is logged and the method returns. An undefined code falls
+                // A mapped error code is logged, passed to the common error routine, and the
+                // method returns. An undefined code falls
                 // through with xmlTagList still null.
                 if (msgErrorCode != VELRINIXMessageCode._undefined)
                 {
                     // ログを保存する。
                     LogSaveApplicationException("FBSPROP0232.cpp", "VELRINIX::FBSPROP0232::Prop0232GetTagList_AsyncRequestRetrieved", 849, objResult.ResponseStatusCode, lErrorCode);
+                    Prop0232Error_Common1(Module1.GetResponseMessageId(objResult.ResponseStatusCode, lErrorCode));
                     return;
                 }
             }
