@@ -179,6 +179,8 @@ namespace VELRINIX
             {
                 li = m_lstListItem[nCnt];
                 pnlItems.Controls.Remove(li);
+                li.SelectedChanged -= new System.EventHandler(this.ListItem_OnSelectedChanged);
+                li.Dispose();
             }
             m_lstListItem.Clear();
         }
