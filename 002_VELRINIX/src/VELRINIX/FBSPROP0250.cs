@@ -347,12 +347,15 @@ namespace VELRINIX
         /// </summary>
         private void btnBack_Click(object sender, EventArgs e)
         {
-            // Throws if Show1 was never given a return form.
-            this.m_frmBackTo.setLocation(this.Location);
-            
-            this.m_frmBackTo.Location   = this.Location;
-            this.m_frmBackTo.Show();
-            this.m_frmBackTo.Activate();
+            // Skipped if Show1 was never given a return form.
+            if (this.m_frmBackTo != null)
+            {
+                this.m_frmBackTo.setLocation(this.Location);
+                
+                this.m_frmBackTo.Location   = this.Location;
+                this.m_frmBackTo.Show();
+                this.m_frmBackTo.Activate();
+            }
             
             this.closeSelf(false, 79, false);
         }
@@ -363,11 +366,14 @@ namespace VELRINIX
         /// </summary>
         private void btnAddRegister_Click(object sender, EventArgs e)
         {
-            this.m_frmBackTo.setLocation(this.Location);
+            if (this.m_frmBackTo != null)
+            {
+                this.m_frmBackTo.setLocation(this.Location);
 
-            this.m_frmBackTo.Location = this.Location;
-            this.m_frmBackTo.Show();
-            this.m_frmBackTo.Activate();
+                this.m_frmBackTo.Location = this.Location;
+                this.m_frmBackTo.Show();
+                this.m_frmBackTo.Activate();
+            }
 
             this.closeSelf(true, 79, false);
         }
