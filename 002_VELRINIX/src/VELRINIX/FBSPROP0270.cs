@@ -313,6 +313,10 @@ namespace VELRINIX
             // of spaces only disables the button again.
             strRemandComment = this.txtRemandComment.Text.Trim(new char[] { ' ' });
             this.txtRemandComment.Text = strRemandComment;
+            if (String.IsNullOrEmpty(strRemandComment))
+            {
+                return;
+            }
 
             // Exactly 200 characters passes and 201 is rejected, matching the "200文字以内" label.
             if (200 < this.txtRemandComment.Text.Length)
