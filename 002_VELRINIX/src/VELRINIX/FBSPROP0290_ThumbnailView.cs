@@ -601,10 +601,13 @@ namespace VELRINIX
             }
             // Painting only copies the prepared memory image. Drawing the thumbnails happens in
             // DrawContents.
-            e.Graphics.DrawImage(                   // 作成したメモリDCの内容を使用して
-                m_memDC.CreateImage(),              // ペイントを実施
-                0, 0
-                );
+            using (Image img = m_memDC.CreateImage())
+            {
+                e.Graphics.DrawImage(               // 作成したメモリDCの内容を使用して
+                    img,                            // ペイントを実施
+                    0, 0
+                    );
+            }
         }
 
         /// <summary>
