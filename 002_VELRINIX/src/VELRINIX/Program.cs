@@ -779,10 +779,13 @@ namespace VELRINIX
 			// 画面表示
 			Point frmLocation = Location;
 			// The back-to form takes over this form's position, so the screens swap in place.
-			this.m_frmBackTo.setLocation(frmLocation);
-			this.m_frmBackTo.Location = frmLocation;
-			this.m_frmBackTo.Show();
-			this.m_frmBackTo.Activate();
+			if (null != this.m_frmBackTo)
+			{
+				this.m_frmBackTo.setLocation(frmLocation);
+				this.m_frmBackTo.Location = frmLocation;
+				this.m_frmBackTo.Show();
+				this.m_frmBackTo.Activate();
+			}
 
 			if (null != this.m_frmBackTo)
 			{
