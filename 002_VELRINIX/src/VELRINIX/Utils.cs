@@ -287,7 +287,7 @@ namespace VELRINIX
             }
             else if (strFilePath.IndexOf("//自動バックアップ") != 0)
             {
-                // When authority is not '0', no replacement happens and the result stays null.
+                // Every authority uses the same prefix replacement for the file-ID path.
                 if (cLoginDataAuthority == '0')
                 {
                     if (string.Compare(strLoginDataAccountId, strFileDataAccountId, false) == 0)
@@ -300,6 +300,10 @@ namespace VELRINIX
                     {
                         strClientFileIdPath = Regex.Replace(strFileIdPath, "^//([^/]+)", "//virtualAutobackupfolder/$1");
                     }
+                }
+                else
+                {
+                    strClientFileIdPath = Regex.Replace(strFileIdPath, "^//([^/]+)", "//virtualAutobackupfolder/$1");
                 }
                 strRet = strClientFileIdPath;
             }
