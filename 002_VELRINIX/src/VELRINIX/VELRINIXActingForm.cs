@@ -51,8 +51,8 @@ namespace VELRINIX
 				this.InitializeComponent();
 				this.additionalComponent(url);
 
-				// The same pointer that additionalComponent already navigated to; it is kept as a
-				// regex pattern for recognising the login page.
+				// The same pointer that additionalComponent already navigated to; it is kept for
+				// recognising the login page.
 				this.initUrl = new string(url);
 				this.picBack.Visible = false;
 				this.wbStatement.Visible = true;
@@ -329,26 +329,28 @@ namespace VELRINIX
 			url = this.wbStatement.Url.ToString();
 
 			// ログイン画面の場合
-			if (Regex.Match(url, this.initUrl).Success)
+			if (Regex.Match(url, Regex.Escape(this.initUrl)).Success)
 			{
 				Size size = new Size(1290, 990);
 				this.ClientSize = size;
 
 				col = this.wbStatement.Document.All;
 				HtmlElementCollection id = col.GetElementsByName("loginId");
-				// Throws if the page has no element named loginId; the handler has no catch around
-				// these lookups.
-				id[0].InnerText = this._loginId;
 				HtmlElementCollection pass = col.GetElementsByName("loginPass");
-				pass[0].InnerText = this._loginPass;
-				
 				HtmlElementCollection form = col.GetElementsByName("loginForm");
-				// Submitting starts a new navigation, so this handler runs again for the result
-				// page. Success and failure are decided on that later run.
-				form[0].InvokeMember("submit");
-				
-				this.hideProcessingScreen();
-				this.wbStatement.Visible = true;
+				// Pages or frames without the login fields are skipped here.
+				if (id.Count > 0 && pass.Count > 0 && form.Count > 0)
+				{
+					id[0].InnerText = this._loginId;
+					pass[0].InnerText = this._loginPass;
+					
+					// Submitting starts a new navigation, so this handler runs again for the result
+					// page. Success and failure are decided on that later run.
+					form[0].InvokeMember("submit");
+					
+					this.hideProcessingScreen();
+					this.wbStatement.Visible = true;
+				}
 			}
 			
 			// 成功URLと比較
