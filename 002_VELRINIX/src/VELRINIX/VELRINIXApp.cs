@@ -1112,9 +1112,8 @@ namespace VELRINIX
 
                 // 状態保持
                 iRet = makeConnectSettings(); 
-                // Only a failure of the connect settings ends the application. Failures of the
-                // other makers show an error and return with the context still alive but without a
-                // tray icon.
+                // A failure of any maker, including the connect settings, shows an error and ends
+                // the application.
                 if (0 != iRet)
                 {
                     // データファイル形式が旧データのとき
@@ -1197,7 +1196,7 @@ namespace VELRINIX
             VELRINIXCommon.displayError(iRet);       // システムメッセージ出力
 
             // アプリケーション終了
-            if (bExitApplication)
+            if (bExitApplication || 0 != iRet)
             {
                 // AppInitError is set after ExitThread. ExitThread only posts the quit, so the
                 // caller can still read the flag after construction.
