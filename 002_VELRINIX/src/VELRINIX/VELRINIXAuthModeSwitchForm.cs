@@ -256,6 +256,7 @@ namespace VELRINIX
 		{
 			int iErrorCode = 0;
 			char cAuthMode;
+			char cOldAuthMode = CS.cs_koutiku_get_connect_type(m_p_cConnectSettings);
 
 
 			// Connect type '1' becomes '2'; any other value, including unexpected ones, becomes
@@ -269,8 +270,8 @@ namespace VELRINIX
 				cAuthMode = '1';
 			}
 
-			// The new mode is stored in the shared settings before saving, so the in-memory value
-			// stays switched even when cs_planb_save_ini fails.
+			// The new mode is stored in the shared settings before saving; if cs_planb_save_ini
+			// fails and the dialog stays open, the previous mode is put back.
 			CS.cs_koutiku_set_connect_type(m_p_cConnectSettings, cAuthMode);
 			iErrorCode = CS.cs_planb_save_ini(m_p_cConnectSettings);
 			if(0 == iErrorCode) 
@@ -298,6 +299,10 @@ namespace VELRINIX
 				else if (1133 == iErrorCode)
 				{
 					this.closeSelf(true, 5);
+				}
+				else
+				{
+					CS.cs_koutiku_set_connect_type(m_p_cConnectSettings, cOldAuthMode);
 				}
 			}
 		}
