@@ -321,6 +321,7 @@ namespace VELRINIX
                     VELRINIX.VELRINIXBackupState2Form.m_rm = m_rm;
                     // イベントハンドラを追加する
                     unchecked { velriNixBackupState2Form.Disposed += new System.EventHandler(this.disposedBackup); }
+                    unchecked { velriNixBackupState2Form.BackupManagementCallback += new System.EventHandler(this.completedBackup); }
                     if (((System.MulticastDelegate)null != (System.MulticastDelegate)closedHandler))
                     {
                         unchecked { velriNixBackupState2Form.FormClosed += closedHandler; }
