@@ -574,6 +574,7 @@ namespace VELRINIX
 				iRet = Module1.saveBackupSettings(m_p_cBackupSettings);
 				if (0 != iRet)
 				{
+					Module1.setAutoBackupFlg(m_p_cBackupSettings, !bAutoBackupFlg);
 					return iRet;
 				}
 			}
