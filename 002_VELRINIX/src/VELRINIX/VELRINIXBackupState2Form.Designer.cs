@@ -1739,7 +1739,7 @@ namespace VELRINIX
 
                 if (0 != iErrorCode)
                 {
-                    Module1.ReleaseMutex(m_hMutex);
+                    m_bErrorEtc = true;
                 }
 
                 Module1.ReleaseMutex(m_hMutex);
