@@ -716,7 +716,7 @@ namespace VELRINIX
 
         /// <summary>
         /// The worker result arrives here on the UI thread. An exception message is read as a
-        /// numeric error code, so a message that is not a number makes Convert.ToInt32 throw.
+        /// numeric error code, and a message that is not a number is shown as text instead.
         /// </summary>
         private unsafe void bwAutobackupHistory_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
@@ -728,7 +728,11 @@ namespace VELRINIX
 
             if (null != e.Error)
             {
-                iRet = Convert.ToInt32(e.Error.Message);
+                if (!int.TryParse(e.Error.Message, out iRet))
+                {
+                    VELRINIXCommon.displayError(e.Error.Message);
+                    return;
+                }
             }
             else
             {
