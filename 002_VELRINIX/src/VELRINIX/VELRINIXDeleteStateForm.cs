@@ -1427,8 +1427,9 @@ namespace VELRINIX
         {
             int iReturnCode;
 
-            // Paging does nothing when the whole history fits in one page of 100 entries.
-            if (null == DeleteStateService.getInstance().getHistoryList() || 100 > DeleteStateService.getInstance().getHistoryList()->getHistoryCount())
+            // Paging does nothing when the whole history fits in one page of 100 entries, or when
+            // no page lies in that direction.
+            if (null == DeleteStateService.getInstance().getHistoryList() || 100 > DeleteStateService.getInstance().getHistoryList()->getHistoryCount() || 0 >= iPageOffset)
             {
                 return;
             }
@@ -1452,7 +1453,8 @@ namespace VELRINIX
         {
             int iReturnCode;
 
-            if (null == DeleteStateService.getInstance().getHistoryList() || 100 > DeleteStateService.getInstance().getHistoryList()->getHistoryCount())
+            if (null == DeleteStateService.getInstance().getHistoryList() || 100 > DeleteStateService.getInstance().getHistoryList()->getHistoryCount()
+                || (DeleteStateService.getInstance().getHistoryList()->getHistoryCount() - 1) / 100 <= iPageOffset)
             {
                 return;
             }
