@@ -203,9 +203,9 @@ namespace VELRINIX
 			
 			VELRINIXDownloadingCSVForm cDownloadingCSVForm = null;
 			
-			// Uses this form's last key. The Count check does not prove that key is still in the
-			// table; if it has gone, the cast yields null.
-			if( null != m_htDownloadingCSVFormList && 0 < m_htDownloadingCSVFormList.Count ) {
+			// Uses this form's last key, and only while that key still has a window in the table.
+			if( null != m_htDownloadingCSVFormList && 0 < m_htDownloadingCSVFormList.Count
+				&& null != this.m_p_sScreenKey && null != m_htDownloadingCSVFormList[ this.m_p_sScreenKey ] ) {
 
 				// ウィンドウ作成済みの場合はウィンドウ取得
 				cDownloadingCSVForm = ( VELRINIXDownloadingCSVForm ) m_htDownloadingCSVFormList[ this.m_p_sScreenKey ];
