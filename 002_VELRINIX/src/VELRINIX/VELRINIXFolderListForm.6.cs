@@ -149,11 +149,14 @@ namespace VELRINIX
 			        catch(Exception e2)
 			        {
 				        Debug.WriteLine(e2);
+				        VELRINIXCommon.setLastError("VELRINIXFolderListForm.cpp", "VELRINIX::VELRINIXFolderListForm::DownloadFile_OnAsyncRequestResultRetrieved", (int)1161);
+				        VELRINIXCommon.displayError(1161);
+				        return;
 			        }
                 }
 
-                // The download directory is always removed afterwards, whether or not the move ran
-                // or succeeded, so an unmoved file is deleted with it.
+                // The download directory is removed afterwards unless the move threw, so a file
+                // whose move was skipped or cancelled is deleted with it.
                 if (Directory.Exists(strDirectoryPath))
                 {
                     try
