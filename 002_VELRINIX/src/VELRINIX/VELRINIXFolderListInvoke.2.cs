@@ -313,11 +313,11 @@ namespace VELRINIX {
 		        // or stay null on the first item, which makes the Length call throw.
 		        if (typeof(VELRINIXTreeNode) == items[i].GetType()) {
 		            fileName = new string(GlobalFunctions.getFilePath(((VELRINIXTreeNode)items[i]).getFileData()));
-		            ifReadOnly = GlobalFunctions.getFileKind(((VELRINIXTreeNode)items[i]).getFileData());
+		            ifReadOnly = GlobalFunctions.getFileType(((VELRINIXTreeNode)items[i]).getFileData());
 		            ifValid = GlobalFunctions.getFileKind(((VELRINIXTreeNode)items[i]).getFileData());
 		        } else if (typeof(VELRINIXListViewItem) == items[i].GetType()) {
 		            fileName = new string(GlobalFunctions.getFilePath(((VELRINIXListViewItem)items[i]).getFileData()));
-		            ifReadOnly = GlobalFunctions.getFileKind(((VELRINIXListViewItem)items[i]).getFileData());
+		            ifReadOnly = GlobalFunctions.getFileType(((VELRINIXListViewItem)items[i]).getFileData());
 		            ifValid = GlobalFunctions.getFileKind(((VELRINIXListViewItem)items[i]).getFileData());
 		        }
 		        // The 32 + 1 + 32 test needs room for two 32-character segments joined by one
