@@ -753,8 +753,12 @@ namespace VELRINIX
       pcPropertyScreen = null;
       sScreenKey = null;
 
-      // Throws NullReferenceException when items is null, which the ListView overload passes on an
-      // empty selection.
+      // items is null when the ListView overload is called on an empty selection; nothing is shown
+      // then.
+      if(null == items)
+      {
+        return;
+      }
       if(1 == items.Length)
       {
         //1件選択の場合
