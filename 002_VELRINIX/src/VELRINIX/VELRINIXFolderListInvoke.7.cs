@@ -178,8 +178,7 @@ namespace VELRINIX
         /// <summary>
         /// Brings the most recently keyed downloading window forward and switches it to a result
         /// view. This assumes the window under key m_lScreenKeyMax is still registered. If it was
-        /// closed while older ones remain, the lookup returns null and the next line throws,
-        /// because this method has no try block.
+        /// closed while older ones remain, the lookup returns null and no window is changed.
         /// </summary>
         public void changeDownloadingScreen(long llDownloadSucceededCount, long llDownloadFailedCount)
         {
@@ -189,6 +188,10 @@ namespace VELRINIX
             if (null != m_pa_htDownloadingScreenList && 0 < m_pa_htDownloadingScreenList.Count)
             {
                 oDownloadingScreen = (VELRINIXDownloadingForm)m_pa_htDownloadingScreenList[Convert.ToString(m_lScreenKeyMax)];
+                if (null == oDownloadingScreen)
+                {
+                    return;
+                }
                 if (FormWindowState.Minimized == oDownloadingScreen.WindowState)
                 {
                     oDownloadingScreen.WindowState = FormWindowState.Normal;
