@@ -157,10 +157,13 @@ namespace VELRINIX
 				}
 				if(iRet == 9006){
 					closeSelf(true, 5);
+					return;
 				}else if(iRet == 1132){
 					closeSelf(true, 5);
+					return;
 				}else if(iRet == 1133){
 					closeSelf(true, 5);
+					return;
 				}
 			}
 	
