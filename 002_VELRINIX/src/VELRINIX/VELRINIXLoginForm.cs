@@ -904,6 +904,7 @@ namespace VELRINIX
 			this.Location = nowPointForm;
 			if (true == this.m_p_cLoginLockForm.getParentClose()) {
 				if (0 != this.m_p_cLoginLockForm.getOpenFormId()) {
+					this.isNotPressCloseButton = true;
 					this.closeSelf(false, this.m_p_cLoginLockForm.getOpenFormId());
 				}
 				else {
