@@ -833,8 +833,8 @@ namespace VELRINIX
                 if (false == string.IsNullOrEmpty(e.Error.Message))
                 {
                     // The update worker uses the same message-as-code convention. A non-numeric
-                    // message leaves iErr at 0, so the flow falls through to the completion screen
-                    // as if the update had succeeded.
+                    // message leaves iErr at 0, but the completion screen is still not opened
+                    // because e.Error is set.
                     if (true == int.TryParse(e.Error.Message, out iErr))
                     {
                         bErrorCode = true;
@@ -869,10 +869,10 @@ namespace VELRINIX
 
             this.hideProcessingScreen();
 
-            // iErr is still 0 when there was no error or the error message was not numeric. Any
-            // parsed code, including one other than 9006, 1132 or 1133 (which only shows a dialog
+            // The completion screen opens only when the worker reported no error. Any error,
+            // including a parsed code other than 9006, 1132 or 1133 (which only shows a dialog
             // here), keeps this form open without the completion screen.
-            if (0 == iErr)
+            if (null == e.Error && 0 == iErr)
             {
                 // 完了
                 this.openOfficeCompleteScreen(this.m_bLockFileExists);
