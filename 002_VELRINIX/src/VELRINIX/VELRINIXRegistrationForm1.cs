@@ -170,10 +170,12 @@ namespace VELRINIX
 
 
 				strMsg = "収集処理を中断しますか？";
-				// Answering no returns without setting e.Cancel, so the form still closes, but the
-				// compression is neither cancelled nor is the application exited.
-				if (!VELRINIXCommon.displayWarningConfirm(strMsg))
+				// Answering no cancels the close, so the form stays open and the compression keeps
+				// running.
+				if (!VELRINIXCommon.displayWarningConfirm(strMsg)) {
+					e.Cancel = true;
 					return;
+				}
 				m_AfxZipThread.Cancel();
 #endregion
 
