@@ -348,6 +348,7 @@ namespace VELRINIX
                     messageText = new string(Program.PtrcharNet(3103));
                     if (false == VELRINIXCommon.displayWarningConfirm(messageText))
                     {
+                        e.Cancel = true;
                         return;
                     }
 
