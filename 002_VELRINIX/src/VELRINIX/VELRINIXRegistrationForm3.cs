@@ -265,12 +265,13 @@ namespace VELRINIX
         if(m_AfxZipThread != null)
         {
 				  // A running compression is only cancelled after the user confirms; if they
-				  // decline, the handler returns without cancelling, quitting or setting e.Cancel.
+				  // decline, the close is cancelled and the handler returns without quitting.
 				  if(m_AfxZipThread.IsBusy() == true)
           {
             string strTmp = new string(Module1.ahwp(3103));
 				    if(VELRINIXCommon.displayWarningConfirm(strTmp) == false)
             {
+              e.Cancel = true;
               return;
             }
             else
@@ -278,6 +279,7 @@ namespace VELRINIX
               m_AfxZipThread.Cancel();
 				    }		
         } 
+        }
         // When an application context is set, it is expected to be an VELRINIXApp and is told to exit;
         // otherwise the form's own exitApplication is used.
         if(m_ac != null)
@@ -289,7 +291,6 @@ namespace VELRINIX
         {
           exitApplication();
         }
-      }
       }
     }
     
