@@ -76,9 +76,9 @@ namespace Bratadex
             // the cursor sits over the control.
             m_Grid.GridContainer.MouseWheel += new MouseEventHandler(this.OnMouseWheel);
 
-            // The idle hook stays attached for the life of the application; nothing here removes
-            // it.
+            // The idle hook is removed when the parent container is disposed.
             Application.Idle += new EventHandler(Application_OnIdle);
+            m_ctrlParentContainer.Disposed += (s, e) => Application.Idle -= new EventHandler(Application_OnIdle);
 
             return true;
         }
