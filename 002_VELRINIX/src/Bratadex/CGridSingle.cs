@@ -417,7 +417,9 @@ namespace Bratadex
             // from it, while the container only gets the wrapped top.
             int cyPos = m_Grid.ColsContainer.Height - 1 - nRealPos1;
 
-            int I = cyPos % ((m_Grid.RowHeight - 1) * m_Grid.Rows.Count * 10);
+            // With no rows the wrap modulus is zero and cyPos is used unwrapped.
+            int nWrap = (m_Grid.RowHeight - 1) * m_Grid.Rows.Count * 10;
+            int I = (nWrap != 0) ? cyPos % nWrap : cyPos;
 
             int cy = m_cyHScroll + 1;
 
