@@ -5,6 +5,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Tests
@@ -98,6 +99,29 @@ namespace Tests
             finally
             {
                 if (!process.HasExited) process.Kill();
+            }
+        }
+
+        [Fact]
+        public void ClosingByHand_RemovesItsOwnEmulationValue_AndKeepsAnotherProgramsOne()
+        {
+            const string feature = @"SOFTWARE\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION";
+            using (var key = Registry.CurrentUser.CreateSubKey(feature)) key.SetValue("other.exe", 11000, RegistryValueKind.DWord);
+            var before = Windows();
+            var process = Start("https://www.cloudvault.pc-service.example/login", "user01", "secret", "done", "failed");
+            try
+            {
+                var window = WaitForWindow(before);
+                Assert.NotNull(window);
+                CloseByHand(window.Item1);
+                Assert.True(process.WaitForExit(30000));
+                Assert.Equal(3, process.ExitCode);
+                using (var key = Registry.CurrentUser.OpenSubKey(feature)) Assert.Equal(new[] { "other.exe" }, key?.GetValueNames());
+            }
+            finally
+            {
+                if (!process.HasExited) process.Kill();
+                Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Internet Explorer");
             }
         }
     }
