@@ -72,8 +72,8 @@ namespace Bratadex.Http.VELRINIX
                     // Each part's offset comes from the stream position, which advances as the
                     // previous part is written.
                     for (int j = 0; j < nLoop; j++){
-                    	// A failed OnRequest returns at once without closing the stream.
-                    	if(!this.OnRequest()) return this.m_RequestResult;
+                    	// A failed OnRequest closes the stream and returns at once.
+                    	if(!this.OnRequest()){ this.m_RequestParam.ResponseBodyFileStream.Close(); return this.m_RequestResult; }
                         this.m_RequestResult = CHttp.Request(this.m_RequestParam);
                         this.OnRequestResultRetrieved(this.m_RequestResult);
                         if(this.m_RequestResult.RequestStatus != RequestStatus.Success || this.m_RequestResult.ResponseStatusCode != 200) break;
