@@ -80,6 +80,10 @@ namespace Bratadex.Http.VELRINIX
                 // InvalidArgment result.
                 if (!OnRequest())
                 {
+                    if (m_RequestParam.ResponseBodyFileStream != null)
+                    {
+                        m_RequestParam.ResponseBodyFileStream.Close();
+                    }
                     break;
                 }
 
