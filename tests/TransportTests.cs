@@ -74,4 +74,17 @@ public class TransportTests : IDisposable
         Assert.Equal(0, rr.ResponseStatusCode);
         Assert.IsType<WebException>(rr.CatchedException);
     }
+
+    [Fact]
+    public void FileOpenElsewhereForReading_Uploads()
+    {
+        string session = LogIn();
+        string source = Path.Combine(m_dataFolder, "open.txt");
+        File.WriteAllText(source, "shown elsewhere");
+        using (File.OpenRead(source))
+        {
+            CRequestResult rr = new CInterfaceUploadFile { SessionId = session, ParentFileId = MyFolderId(session), FilePath = source }.SyncRequest();
+            Assert.Equal(200, rr.ResponseStatusCode);
+        }
+    }
 }
