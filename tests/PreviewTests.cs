@@ -134,4 +134,16 @@ public unsafe class PreviewTests : IDisposable
         }
         memDC.Dispose();
     }
+
+    [Fact]
+    public void MemDC_LeftSlide_RevealsAFirstImageCutOffAtTheLeftEdge()
+    {
+        CAfxMemDC memDC = new CAfxMemDC();
+        memDC.CreateDCW(new Size(200, 80));
+        memDC.CreateContents();
+        for (int i = 0; i < 6; i++) memDC.AddImage(new Bitmap(70, 70));
+        memDC.GetImageManger().SetStartPosition(new Point(-30, 0));
+        Assert.True(memDC.CalcLSlideCX() > 0);
+        memDC.Dispose();
+    }
 }
