@@ -241,4 +241,27 @@ public unsafe class SyncTests : IDisposable
             Assert.True(bKept);
         }
     }
+
+    [Fact]
+    public void MembersLogin_EmptyNoticeFile_NoticeStillShowsAndKeepsTheFolder()
+    {
+        using (StartTests start = new StartTests())
+        {
+            // A save cut short leaves an empty file: its failed load must not keep it from being written.
+            string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "CALTEVEX east", "FletsAzukeruPRO_Tool", "mynumber");
+            Directory.CreateDirectory(dir);
+            File.WriteAllBytes(Path.Combine(dir, "VELRINIXSyncFolderUpdateNoticeU.dat"), new byte[0]);
+            string fileId = Create(LogIn("tester", "tester-pass"));
+            bool bSent = false, bKept = false;
+            Assert.True(start.Run(app =>
+            {
+                StartTests.TypeAndLogIn(app, "mynumber", "mynumber-pass", ref bSent);
+                if (null == app.m_frmProg0270 || !app.m_frmProg0270.Visible) return false;
+                FBSPROG0270_NotificationData data = new FBSPROG0270_NotificationData();
+                bKept = 0 == data.Load() && data.UpdateFolderDictionary.ContainsKey(fileId);
+                return true;
+            }));
+            Assert.True(bKept);
+        }
+    }
 }
