@@ -782,9 +782,16 @@ namespace VELRINIX
             //本人確認用ファイルの設定
             this.fibIdentityFile.Mode = this.m_enumMode;
             // This is the same reset for the first identity box. Boxes added by earlier calls are
-            // not re-initialised here.
+            // taken off the panel.
             this.fibIdentityFile.Type = FileImageBoxType.IdentityFile;
             this.fibIdentityFile.Initialize();
+            while (this.m_lstIdentityFile.Count > 1)
+            {
+                FBSPROP0070_FileImageBox fibOldIdentityFile = this.m_lstIdentityFile[this.m_lstIdentityFile.Count - 1];
+                this.m_lstIdentityFile.RemoveAt(this.m_lstIdentityFile.Count - 1);
+                this.Controls.Remove(fibOldIdentityFile);
+                fibOldIdentityFile.Dispose();
+            }
 
             if (Employee.IdentityFileList != null)
             {
