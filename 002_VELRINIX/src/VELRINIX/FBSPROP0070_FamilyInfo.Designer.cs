@@ -189,6 +189,10 @@ namespace VELRINIX
 				intCount = Employee.Families.Count;
 				if (intCount > 0)
 				{
+					foreach (FBSPROP0070_FamilyMemberInfo ctlOldFamilyMemberInfo in this.m_lstFamilyMemberInfo)
+					{
+						this.Controls.Remove(ctlOldFamilyMemberInfo);
+					}
 					this.m_lstFamilyMemberInfo = new System.Collections.Generic.List<FBSPROP0070_FamilyMemberInfo>();
 				}
 
