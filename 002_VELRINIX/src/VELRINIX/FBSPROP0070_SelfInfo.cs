@@ -387,6 +387,15 @@ namespace VELRINIX {
 			}
 			// 身元確認用ファイル
 			fibIdentityFile.Initialize();
+			// Boxes added for an earlier record are taken off, and the add button goes back under the first box.
+			while (m_lstIdentityFile.Count > 1) {
+				FBSPROP0070_FileImageBox oldFileBox = m_lstIdentityFile[m_lstIdentityFile.Count - 1];
+				m_lstIdentityFile.RemoveAt(m_lstIdentityFile.Count - 1);
+				this.Controls.Remove(oldFileBox);
+				oldFileBox.Dispose();
+				this.btnAddIdentityFile.Top = fibIdentityFile.Bottom;
+				this.btnAddIdentityFile.Enabled = true;
+			}
 			if (Employee.IdentityFileList != null) {
 				int count = Employee.IdentityFileList.Count;
 				for (int i = 0; i < count; i++) {
