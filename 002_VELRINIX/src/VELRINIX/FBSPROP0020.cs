@@ -338,6 +338,11 @@ namespace VELRINIX
 
         private void btnBack_Click(object sender, EventArgs e)
         {
+            if (null == this.m_frmBackTo)
+            {
+                this.hideSelf();
+                return;
+            }
             // The back target is placed at this form's position before it is shown, so the screens
             // swap in place.
             this.m_frmBackTo.setLocation(this.Location);

@@ -285,6 +285,11 @@ namespace VELRINIX
 		// 戻るボタンを押したとき
 		private void btnBack_Click(object sender, System.EventArgs e)
 		{
+			if (null == m_frmBackTo)
+			{
+				hideSelf();
+				return;
+			}
 			// 戻る先を開く
 			m_frmBackTo.setLocation(this.Location);
 			m_frmBackTo.Location = this.Location;

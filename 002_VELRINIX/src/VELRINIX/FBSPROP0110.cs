@@ -339,7 +339,12 @@ namespace VELRINIX
 
         private void btnBack_Click(object sender, EventArgs e)
         {
-            // Back assumes m_frmBackTo is set. Show1 keeps the earlier value when passed null.
+            // Show1 keeps the earlier value when passed null; with none at all, Back only closes.
+            if (null == m_frmBackTo)
+            {
+                this.closeSelf();
+                return;
+            }
             this.m_frmBackTo.setLocation(this.Location);
             m_frmBackTo.Location = this.Location;
             m_frmBackTo.Show();

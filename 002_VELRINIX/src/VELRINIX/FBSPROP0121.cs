@@ -818,6 +818,11 @@ namespace VELRINIX
         private void btnBack_Click(object sender, EventArgs e)
         {
             #region 戻り先画面の処理
+            if (m_frmBackTo == null)
+            {
+                closeSelf();
+                return;
+            }
             // The previous form is moved to this form's position before it is shown again, so the
             // user sees no jump.
             m_frmBackTo.setLocation(Location);

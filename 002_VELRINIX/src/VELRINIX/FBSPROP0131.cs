@@ -273,6 +273,12 @@ namespace VELRINIX
 
         private void btnBack_Click(object sender, EventArgs e)
         {
+            if (null == this.m_frmBackTo)
+            {
+                this.closeSelf();
+                return;
+            }
+
             //前画面へ移動
             Point lRetPoint = this.Location;
            
