@@ -390,6 +390,18 @@ public class MyNumberTests : IDisposable
         Assert.Equal(1, nPages);
         detail.Dispose();
 
+        // A stored text file (no preview) downloaded into the record's file box is not an image: the box reports it.
+        string text = Path.Combine(m_folder, "note.txt");
+        File.WriteAllText(text, "not an image");
+        string myFolder = ((CUploadFolder)new CInterfaceUploadFolder { SessionId = m_session, TargetFolder = FolderType.My }.SyncRequest().XmlData).FileId;
+        string textId = ((CUploadFile)new CInterfaceUploadFile { SessionId = m_session, ParentFileId = myFolder, FilePath = text, Tag = new List<string>() }.SyncRequest().XmlData).FileId;
+        FBSPROP0070_FileImageBox box = new FBSPROP0070_FileImageBox();
+        List<Bratadex.VELRINIXMessageCode> reported = new List<Bratadex.VELRINIXMessageCode>();
+        box.VELRINIXMessage += (s, e) => reported.Add(e.VELRINIXMessageCode);
+        StorageSession.Call(box, "DownloadFile_OnAsyncRequestResultRetrieved", null, Result(new CInterfaceDownloadFile { SessionId = m_session, FileId = textId }));
+        Assert.Equal(Bratadex.VELRINIXMessageCode.MEPCZ903, Assert.Single(reported));
+        box.Dispose();
+
         Assert.Equal(200, new CInterfaceMyNumberDeleteEmployee { SessionId = m_session, EmployeeId = id }.SyncRequest().ResponseStatusCode);
         Assert.Equal(404, new CInterfaceMyNumberGetEmployee { SessionId = m_session, EmployeeId = id }.SyncRequest().ResponseStatusCode);
     }
