@@ -1612,6 +1612,12 @@ namespace VELRINIX
                 this.raise_VELRINIXMessage(this, VELRINIXMessageEventArgs);
                 return false;
             }
+            catch (UnauthorizedAccessException)
+            {
+                CFBSMessageEventArgs VELRINIXMessageEventArgs = new CFBSMessageEventArgs(SOURCE_FILE_NAME, 104, VELRINIXMessageCode.MEPCZ217, null);
+                this.raise_VELRINIXMessage(this, VELRINIXMessageEventArgs);
+                return false;
+            }
 
             // The stream has just been opened, so this position reset only makes the starting
             // point explicit.
