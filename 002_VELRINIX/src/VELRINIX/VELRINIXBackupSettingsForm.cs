@@ -601,6 +601,7 @@ namespace VELRINIX
 				iRet = Module1.saveBackupSettings(m_p_cBackupSettings);
 				if (0 != iRet)
 				{
+					Module1.setServerFileExistsCheckFlg(m_p_cBackupSettings, !bServerFileExistsCheckFlg);
 					return iRet;
 				}
 			}
@@ -627,6 +628,7 @@ namespace VELRINIX
 				iRet = Module1.saveBackupSettings(m_p_cBackupSettings);
 				if (0 != iRet)
 				{
+					Module1.setHideFileBackupFlg(m_p_cBackupSettings, !bHideFileBackupFlg);
 					return iRet;
 				}
 			}
