@@ -1748,8 +1748,8 @@ namespace VELRINIX
             VELRINIXBackgroundWorker bw = (VELRINIXBackgroundWorker)sender;
             int iIdx = bw.getLongValue();
 
-            // The write-back runs only when ajhe returns 0. After a failed write, ReleaseMutex is
-            // called twice on that path.
+            // The write-back runs only when ajhe returns 0. A failed write is recorded in
+            // m_bErrorEtc, and the lock is released once.
             int iRetVal = Module1.ajhe((void*)this.m_hMutex);
 
             // データの書き込みをロックする
@@ -1757,10 +1757,9 @@ namespace VELRINIX
             {
                 iRetVal = Module1.ajbi(this.m_p_cBackupFileList, Module1.acxi(this.m_p_cLoginData), Module1.acuq(this.m_p_cHistoryData), iIdx);
 
-                // ロックの解除
                 if (0 != iRetVal)
                 {
-                    Module1.ReleaseMutex((void*)this.m_hMutex);
+                    this.m_bErrorEtc = true;
                 }
                 // データの書き込みのロックを解除する
                 Module1.ReleaseMutex((void*)this.m_hMutex);
