@@ -1178,9 +1178,9 @@ namespace VELRINIX
 
         private unsafe void btnListPrev_Click(object sender, System.EventArgs e)
         {
-            // Paging is allowed only when there are at least 100 history entries. The offset is
-            // not limited here, so any bounds on it must be kept by the page building code.
-            if (null != m_p_cBackupHistoryList && 100 <= m_p_cBackupHistoryList->getCount())
+            // Paging is allowed only when there are at least 100 history entries and a page lies
+            // in that direction.
+            if (null != m_p_cBackupHistoryList && 100 <= m_p_cBackupHistoryList->getCount() && 0 < this.iPageOffset)
             {
                 this.iPageOffset--;
                 dispProcessingScreen("取得中", true);
@@ -1192,7 +1192,8 @@ namespace VELRINIX
 
         private unsafe void btnListNext_Click(object sender, System.EventArgs e)
         {
-            if (null != m_p_cBackupHistoryList && 100 <= m_p_cBackupHistoryList->getCount())
+            if (null != m_p_cBackupHistoryList && 100 <= m_p_cBackupHistoryList->getCount()
+                && (m_p_cBackupHistoryList->getCount() - 1) / 100 > this.iPageOffset)
             {
                 this.iPageOffset++;
                 dispProcessingScreen("取得中", true);
