@@ -266,6 +266,24 @@ public unsafe class CoreScreensTests : IDisposable
     }
 
     [Fact]
+    public void AuthModeSwitch_AfterASaveThatFailed_TheNextClickSavesTheOtherMode()
+    {
+        ConnectSettings* p = NativeSettingsStore.LoadConnectSettings();
+        char cMode = p->InternetProtocol;
+        VELRINIXAuthModeSwitchForm form = new VELRINIXAuthModeSwitchForm();
+        form.setConnectSettings(p);
+        form.setForceLogout(NativeMemory.New<bool>());
+        // A folder in the settings file's place makes the save fail (an error without a message).
+        string strFile = Path.Combine(NativeSettingsStore.DataFolder, "ConnectSettings.txt");
+        Directory.CreateDirectory(strFile);
+        StorageSession.Call(form, "btnSwitch_Click", null, EventArgs.Empty);
+        Directory.Delete(strFile);
+        StorageSession.Call(form, "btnSwitch_Click", null, EventArgs.Empty);
+        Assert.NotEqual(cMode, NativeSettingsStore.LoadConnectSettings()->InternetProtocol);
+        form.Dispose();
+    }
+
+    [Fact]
     public void Capacity_FromTheTrayMenu_UsedIsWhatTheAccountHolds_FreeIsTheRest()
     {
         File.WriteAllLines(Path.Combine(m_storage, "capacity.txt"), new[] { "A0001\t10485760" });
