@@ -302,6 +302,25 @@ public unsafe class BackupTests : IDisposable
     }
 
     [Fact]
+    public void AutoBackupSwitch_AfterASaveThatFailed_TheNextClickSavesIt()
+    {
+        VELRINIXBackupSettingsForm form = new VELRINIXBackupSettingsForm();
+        form.setBackupSettings(m_p_cSettings);
+        form.setBackupManagement(m_cManagement);
+        form.setForceLogout(m_p_bForceLogout);
+        StorageSession.Field<VELRINIXLabel>(form, "lblToFolderPath").Text = "PC1";
+        // A folder in the settings file's place makes the save fail (an error without a message).
+        string strFile = Path.Combine(NativeSettingsStore.DataFolder, "BackupSettings.txt");
+        File.Delete(strFile);
+        Directory.CreateDirectory(strFile);
+        StorageSession.Call(form, "btnBackupOnOff_Click", null, EventArgs.Empty);
+        Directory.Delete(strFile);
+        StorageSession.Call(form, "btnBackupOnOff_Click", null, EventArgs.Empty);
+        Assert.True(NativeSettingsStore.LoadBackupSettings()->AutoBackupFlg);
+        form.Dispose();
+    }
+
+    [Fact]
     public void CancelStopsTheRunningBackup()
     {
         BackupFolderData* p_cFolder = SetUpFolder();
