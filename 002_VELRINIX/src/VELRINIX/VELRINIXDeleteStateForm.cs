@@ -788,8 +788,12 @@ namespace VELRINIX
             if (null != e.Error)
             {
                 // Workers report failure as an exception whose message is the numeric return code.
-                // A non-numeric message makes Convert.ToInt32 throw here.
-                iReturnCode = System.Convert.ToInt32(e.Error.Message);
+                // A non-numeric message is shown as text instead.
+                if (!int.TryParse(e.Error.Message, out iReturnCode))
+                {
+                    VELRINIXCommon.displayError(e.Error.Message);
+                    return;
+                }
             }
             else
             {
