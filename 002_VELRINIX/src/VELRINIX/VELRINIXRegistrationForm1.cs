@@ -160,10 +160,7 @@ namespace VELRINIX
 			if (!this.m_bAppExit)
 				return;
 
-			if ((object)m_AfxZipThread == null)
-				return;
-
-			if (m_AfxZipThread.IsBusy()) {
+			if ((object)m_AfxZipThread != null && m_AfxZipThread.IsBusy()) {
 
 				string strMsg = null;
 #region  int Code
