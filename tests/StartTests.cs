@@ -238,6 +238,19 @@ public unsafe class StartTests : IDisposable
     }
 
     [Fact]
+    public void FolderFetchAfterLogin_EndedSession_GoesBackToTheLogin()
+    {
+        // The forced logout is flagged and the fetch ends with 9006: the login follows, not the set-up.
+        using (VELRINIXFoldersForm form = new VELRINIXFoldersForm())
+        {
+            form.setForceLogout((bool*)NativeMemory.New<bool>());
+            *form.m_p_bForceLogout = true;
+            StorageSession.Call(form, "bwFolders_RunWorkerCompleted", null, new System.ComponentModel.RunWorkerCompletedEventArgs(null, new Exception("9006"), false));
+            Assert.Equal(5, form.getOpenFormId());
+        }
+    }
+
+    [Fact]
     public void LockedAccount_ShowsTheLockScreenWithTheMinutesLeft()
     {
         bool bSent = false;
