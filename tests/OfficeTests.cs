@@ -153,6 +153,16 @@ public unsafe class OfficeTests : IDisposable
     }
 
     [Fact]
+    public void Update_FailingWithoutACode_OpensNoCompletionScreen()
+    {
+        using (VELRINIXOfficeConfirmExecutionForm confirm = new VELRINIXOfficeConfirmExecutionForm())
+        {
+            StorageSession.Call(confirm, "bwUpdateOfficeFile_RunWorkerCompleted", null, new RunWorkerCompletedEventArgs(null, new WebException("The operation has timed out"), false));
+            Assert.Null(StorageSession.Field<VELRINIXOfficeCompleteForm>(confirm, "m_p_cOfficeCompleteScreen"));
+        }
+    }
+
+    [Fact]
     public void AFileOfficeCantEdit_ShowsTheUnsupportedFileScreen()
     {
         string fileId = m_session.Upload(m_session.MyFolderId, m_session.LocalFile("memo.txt", "メモ"));
