@@ -267,7 +267,15 @@ namespace VELRINIX {
             if(imgBuffer != null) {
                 ImageConverter imgConverter = new ImageConverter();
                 byte[] ary = imgBuffer.ToArray();
-                Image img = (Image)imgConverter.ConvertFrom(ary);
+                Image img = null;
+                try {
+                    img = (Image)imgConverter.ConvertFrom(ary);
+                }
+                catch(Exception) {
+                    // A body that is not an image falls back to image 7.
+                    ImageIndex = 7;
+                    return false;
+                }
                 // Each thumbnail is added at the end of the shared image list, so the item points
                 // to the last index right after the add.
                 m_ilLarge.Images.Add(img);
