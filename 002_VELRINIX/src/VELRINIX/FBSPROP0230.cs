@@ -793,9 +793,9 @@ namespace VELRINIX
         {
             FBSPROP0230_GetFoldersEventArgs args = null;
 
-            // Result is null after cancellation, and reading e.Result rethrows if OnDoWork threw;
-            // handlers must accept null args.
-            args = e.Result as FBSPROP0230_GetFoldersEventArgs;
+            // Result is null after cancellation and is not read if OnDoWork threw; handlers must
+            // accept null args.
+            args = (e.Error == null) ? e.Result as FBSPROP0230_GetFoldersEventArgs : null;
             this.raise_AsyncRequestRetrieved(this, args);
 
         }
