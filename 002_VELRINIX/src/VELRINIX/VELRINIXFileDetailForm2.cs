@@ -304,15 +304,18 @@ namespace VELRINIX
                         if (string.Compare(strLoginDataAccountId, strFileDataAccountId) == 0)
                         { // yes...
                             // The first segment is kept under the virtual auto root. For example,
-                            // "//S/f.txt" becomes "//virtualAutobackupfolder/S/f.txt". For
-                            // non-administrators this branch assigns nothing, so the method
-                            // returns null.
+                            // "//S/f.txt" becomes "//virtualAutobackupfolder/S/f.txt", for
+                            // every authority.
                             strClientFileIdPath = Regex.Replace(strFileIdPath, @"^//([^/]+)", "//virtualAutobackupfolder/$1");
                         }
                         else
                         { // no...
                             strClientFileIdPath = Regex.Replace(strFileIdPath, @"^//([^/]+)", "//virtualAutobackupfolder/$1");
                         }
+                    }
+                    else
+                    { // no...
+                        strClientFileIdPath = Regex.Replace(strFileIdPath, @"^//([^/]+)", "//virtualAutobackupfolder/$1");
                     }
                 }
             }
