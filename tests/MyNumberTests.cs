@@ -573,6 +573,10 @@ public class MyNumberTests : IDisposable
         Assert.True(StorageSession.Field<Control>(sendBack, "btnRemand").Enabled);
         reason.Text = "";
         Assert.False(StorageSession.Field<Control>(sendBack, "btnRemand").Enabled);
+        // A reason of spaces only sends nothing: no refusal from the service, the screen stays.
+        reason.Text = "   ";
+        Assert.Empty(Boxes(() => { StorageSession.Call(sendBack, "btnRemand_OnCommand", null, null); StorageSession.Pump(() => !StorageSession.Field<CInterface>(sendBack, "m_MyNumberEmployee").IsAsyncBusy()); }));
+        Assert.False(sendBack.IsDisposed || StorageSession.Field<Control>(sendBack, "btnRemand").Enabled);
         reason.Text = "画像が不鮮明です";
         Assert.Empty(Boxes(() => { StorageSession.Call(sendBack, "btnRemand_OnCommand", null, null); StorageSession.Pump(() => sendBack.IsDisposed); }));
         Assert.True(review.IsDisposed && progressScreen.Visible);
