@@ -452,6 +452,12 @@ public class MyNumberTests : IDisposable
         listed.Single(d => d.FileId == fileId).SelectFlg = 1;
         string[] chosen = (string[])((object[])StorageSession.Call(picker, "CreateSelectDatas", false)).Single();
         Assert.Equal(fileId, chosen[1]);
+        // A security folder opened again while its listing runs (a double-click cancels that one first) is listed.
+        string backup = ((CUploadFolder)new CInterfaceUploadFolder { SessionId = m_session, TargetFolder = FolderType.Backup }.SyncRequest().XmlData).FileId;
+        picker.RequestSecurityDirInfo1(backup, false);
+        picker.CancelAsync();
+        picker.RequestSecurityDirInfo1(backup, false);
+        StorageSession.Pump(() => StorageSession.Field<CSecurityFileFolderListRoot>(picker, "m_xmlSecurityDir") != null);
         picker.Dispose();
 
         // Opened over its hidden owner (as the record's image box does it), the picker goes to its search
