@@ -531,6 +531,8 @@ namespace VELRINIX
             this.m_GetOnlineDirInfo.SyncStopDisable = 1;
             this.m_GetOnlineDirInfo.SyncWithdrawalDisable = 1;
             this.m_GetOnlineDirInfo.SyncPlanfreeDisable = 1;
+            // A cancel flagged by CancelAsync was for the request replaced here, not for this one.
+            this.bRootCancelFlg = false;
             this.m_GetOnlineDirInfo.AsyncRequest();
         }
         
