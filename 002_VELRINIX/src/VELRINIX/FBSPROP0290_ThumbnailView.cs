@@ -414,9 +414,14 @@ namespace VELRINIX
                     {
                         startPosition.X = 0;
                     }
-                    // This loop only moves the start position and yields with DoEvents. Unlike the
-                    // button handlers, it does not redraw each step.
+                    // Like the button handlers, each step redraws the memory image and refreshes
+                    // the canvas.
                     m_memDC.GetImageManger().SetStartPosition(startPosition);
+                    if (m_memDC.DrawContents()      // イメージの作成に成功した場合
+                        != 0)
+                    {
+                        picCanvas.Refresh();
+                    }
                     Application.DoEvents();
                 }
             }
@@ -505,6 +510,11 @@ namespace VELRINIX
                         startPosition.X = nMin;
                     }
                     m_memDC.GetImageManger().SetStartPosition(startPosition);
+                    if (m_memDC.DrawContents()      // イメージの作成に成功した場合
+                        != 0)
+                    {
+                        picCanvas.Refresh();
+                    }
                     Application.DoEvents();
                 }
             }
