@@ -718,7 +718,9 @@ internal partial class CAfxPreviewThumbnail : System.Windows.Forms.Panel {
         if (m_memDC.DcIsCreated() == 0) {
             return;
         }
-        e.Graphics.DrawImage(m_memDC.CreateImage(), 0, 0);
+        using (System.Drawing.Image image = m_memDC.CreateImage()) {
+            e.Graphics.DrawImage(image, 0, 0);
+        }
     }
 
     private void OnCanvasMouseDown(object sender, System.Windows.Forms.MouseEventArgs e) {
