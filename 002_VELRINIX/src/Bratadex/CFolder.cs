@@ -324,6 +324,10 @@ namespace Bratadex
 				// The search keyword is the bare role folder name, not the composed name with the
 				// login id.
 				bool b = this.SearchFolder(strTemp, ref xmlFolder1);
+				if (!b)
+				{
+					return false;
+				}
 				if ((b) && (xmlFolder1 != null))
 				{
 					//管理者，両者に【手動バックアップ】がある場合。
