@@ -7,7 +7,8 @@ namespace VELRINIX
     /// Opening the screens of other parts from the main screen (My Number, sync folders,
     /// auto-delete notices): one window of each kind, placed like the other sub-screens and
     /// handed the login state; a second call brings the open one to the front. The matching
-    /// closed* handlers are in VELRINIXFolderListForm.2.cs and VELRINIXFolderListInvoke.7.cs.
+    /// closed* handlers are in VELRINIXFolderListForm.ClosedScreens.cs and
+    /// VELRINIXFolderListInvoke.DownloadAndOfficeScreens.cs.
     /// </summary>
     public partial class VELRINIXFolderListInvoke : VELRINIXExForm
     {
