@@ -12,8 +12,8 @@ namespace VELRINIX
 			int iErrorCode;
 			string sStackTrace;
 			string sSource;
-			sStackTrace = (string)null;
-			sSource = (string)null;
+			sStackTrace = null;
+			sSource = null;
 			if (this.IsDisposed)
 			{
 				return;
@@ -626,7 +626,7 @@ namespace VELRINIX
 			VELRINIXListViewItem oFileListViewItem;
 			ListViewItem oFileListViewSelectedItem;
 			oFileListViewItem = null;
-			sFileId = (string)null;
+			sFileId = null;
 			if (object.ReferenceEquals(lvFileList, null))
 			{
 				return;

@@ -33,9 +33,9 @@ namespace Bratadex.Http.VELRINIX
         public CInterfaceGetFileFolderList()
         {
             CInterface interface1 = new CInterface();
-            this.m_strParentFileId = (string)null;
-            this.m_strSessionId = (string)null;
-            this.m_strTerminalAuthId = (string)null;
+            this.m_strParentFileId = null;
+            this.m_strSessionId = null;
+            this.m_strTerminalAuthId = null;
             this.m_enumOrderBy = OrderBy.Asc;
             this.m_enumSortBy = Bratadex.Http.VELRINIX.SortBy.Name;
             // The constructor defaults must match the checks in OnRequest. Limit 100 and offset 0
@@ -43,8 +43,8 @@ namespace Bratadex.Http.VELRINIX
             this.m_nLimit = 100;
             this.m_nOffset = 0;
             this.m_enumKind = Kind.All;
-            this.m_strFromDatetime = (string)null;
-            this.m_strToDatetime = (string)null;
+            this.m_strFromDatetime = null;
+            this.m_strToDatetime = null;
             this.m_nSecretDisable = 0;
             this.m_nViewOnlyDisable = 0;
             this.m_nFilePlacementViewOnlyDisable = 0;

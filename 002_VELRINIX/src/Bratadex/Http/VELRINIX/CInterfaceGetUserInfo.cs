@@ -15,8 +15,8 @@ namespace Bratadex.Http.VELRINIX
         public CInterfaceGetUserInfo()
         {
             CInterface interface1 = new CInterface();
-            this.m_strSessionId = (string)null;
-            this.m_strTerminalAuthId = (string)null;
+            this.m_strSessionId = null;
+            this.m_strTerminalAuthId = null;
         }
 
         public string SessionId

@@ -22,11 +22,11 @@ namespace Bratadex.Http.VELRINIX
             // Allows eleven attempts instead of the default three. Only transport failures and 408
             // responses use them.
             this.m_nRetryRequest = 11;
-            this.m_strLoginId = (string)null;
-            this.m_strPassword = (string)null;
-            this.m_strSessionId = (string)null;
-            this.m_strImageAuthId = (string)null;
-            this.m_strImageAuthText = (string)null;
+            this.m_strLoginId = null;
+            this.m_strPassword = null;
+            this.m_strSessionId = null;
+            this.m_strImageAuthId = null;
+            this.m_strImageAuthText = null;
         }
 
         /// <summary>
@@ -112,13 +112,13 @@ namespace Bratadex.Http.VELRINIX
                 this.m_RequestParam.ResponseDataType = typeof(CImageAuthLogin);
                 this.m_RequestParam.AddRequestHeader("content-type", "application/x-www-form-urlencoded");
                 // Both fields are form-encoded to match the content-type header set just above.
-                this.m_RequestParam.AddRequestBody("login_id", (string)null, this.m_strLoginId, true);
-                this.m_RequestParam.AddRequestBody("password", (string)null, this.m_strPassword, true);
+                this.m_RequestParam.AddRequestBody("login_id", null, this.m_strLoginId, true);
+                this.m_RequestParam.AddRequestBody("password", null, this.m_strPassword, true);
                 // The image's id and the typed text go with the login of the image-auth screen.
                 if (!string.IsNullOrEmpty(this.m_strImageAuthId))
                 {
-                    this.m_RequestParam.AddRequestBody("image_auth_id", (string)null, this.m_strImageAuthId, true);
-                    this.m_RequestParam.AddRequestBody("image_auth_text", (string)null, this.m_strImageAuthText ?? string.Empty, true);
+                    this.m_RequestParam.AddRequestBody("image_auth_id", null, this.m_strImageAuthId, true);
+                    this.m_RequestParam.AddRequestBody("image_auth_text", null, this.m_strImageAuthText ?? string.Empty, true);
                 }
 
                 // The session id is read from this response header, not from the body.

@@ -24,10 +24,10 @@ namespace Bratadex.Http.VELRINIX
             // This builds an unrelated instance and then discards it. The base constructor has
             // already run for this object.
             CInterface interface1 = new CInterface();
-            this.m_strFilePath = (string)null;
-            this.m_strThumbUrl = (string)null;
-            this.m_strSessionId = (string)null;
-            this.m_strTerminalAuthId = (string)null;
+            this.m_strFilePath = null;
+            this.m_strThumbUrl = null;
+            this.m_strSessionId = null;
+            this.m_strTerminalAuthId = null;
         }
 
         public string FilePath

@@ -17,9 +17,9 @@ namespace Bratadex.Http.VELRINIX
         public CInterfaceUploadFolder()
         {
             CInterface interface1 = new CInterface();
-            this.m_strSessionId = (string)null;
-            this.m_strTerminalAuthId = (string)null;
-            this.m_strModelNumber = (string)null;
+            this.m_strSessionId = null;
+            this.m_strTerminalAuthId = null;
+            this.m_strModelNumber = null;
             // My is the default, so target_folder=my is sent unless this is changed.
             this.m_enumTargetFolder = FolderType.My;
         }
@@ -100,7 +100,7 @@ namespace Bratadex.Http.VELRINIX
                 if (!string.IsNullOrEmpty(this.m_strModelNumber))
                     this.m_RequestParam.AddQuery("model_number", this.m_strModelNumber);
 
-                strValue = (string)null;
+                strValue = null;
 
                 // An enum value not listed here leaves strValue null, and then the target_folder
                 // query is left out.
