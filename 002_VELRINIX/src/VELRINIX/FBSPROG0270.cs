@@ -26,11 +26,11 @@ namespace VELRINIX {
         public event System.EventHandler NotifySyncUpdated {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add {
-                m_NotifySyncUpdated = (System.EventHandler)(object)System.Delegate.Combine((System.Delegate)m_NotifySyncUpdated, (System.Delegate)value);
+                m_NotifySyncUpdated = (System.EventHandler)System.Delegate.Combine(m_NotifySyncUpdated, value);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove {
-                m_NotifySyncUpdated = (System.EventHandler)(object)System.Delegate.Remove((System.Delegate)m_NotifySyncUpdated, (System.Delegate)value);
+                m_NotifySyncUpdated = (System.EventHandler)System.Delegate.Remove(m_NotifySyncUpdated, value);
             }
         }
         protected void raise_NotifySyncUpdated(object value0, System.EventArgs value1) {

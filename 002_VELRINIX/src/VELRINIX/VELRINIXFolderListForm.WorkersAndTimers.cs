@@ -656,7 +656,7 @@ namespace VELRINIX
 
 		public unsafe void tmiOfficeCopy_Click(object sender, EventArgs e)
 		{
-			asyncOfficeFileEdit(new string(Module1.getFileId(((VELRINIXListViewItem)(object)lvFileList.SelectedItems[0]).getFileData())), "1");
+			asyncOfficeFileEdit(new string(Module1.getFileId(((VELRINIXListViewItem)lvFileList.SelectedItems[0]).getFileData())), "1");
 		}
 
 		public void tmiOfficeUpdate_Click(object sender, EventArgs e)

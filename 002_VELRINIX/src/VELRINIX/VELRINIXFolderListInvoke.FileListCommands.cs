@@ -72,7 +72,7 @@ namespace VELRINIX
                 m_a_oSourceFileList[0] = treeNode.Clone();
 
                 // 切り取り/コピーファイル一覧ファイル情報のセット
-                ((VELRINIXTreeNode)(object)m_a_oSourceFileList[0]).setFileData(treeNode.getFileData());
+                ((VELRINIXTreeNode)m_a_oSourceFileList[0]).setFileData(treeNode.getFileData());
                 
                 // ahec runs only after the source list is fully rebuilt, so whatever it does sees
                 // the new cut state.
@@ -128,7 +128,7 @@ namespace VELRINIX
 
                 for (i = 0; i < listView.SelectedItems.Count; i++)
                 {
-                    ((VELRINIXListViewItem)(object)m_a_oSourceFileList[i]).setFileData(((VELRINIXListViewItem)(object)listView.SelectedItems[i]).getFileData());
+                    ((VELRINIXListViewItem)m_a_oSourceFileList[i]).setFileData(((VELRINIXListViewItem)listView.SelectedItems[i]).getFileData());
                 }
 
                 // As in the tree-view cut, ahec runs last, after the source list, type and parent
@@ -185,7 +185,7 @@ namespace VELRINIX
 
                 for (i = 0; i < listView.SelectedItems.Count; i++)
                 {
-                    ((VELRINIXListViewItem)(object)m_a_oSourceFileList[i]).setFileData(((VELRINIXListViewItem)(object)listView.SelectedItems[i]).getFileData());
+                    ((VELRINIXListViewItem)m_a_oSourceFileList[i]).setFileData(((VELRINIXListViewItem)listView.SelectedItems[i]).getFileData());
                 }
 
                 Module1.ahec();
@@ -234,7 +234,7 @@ namespace VELRINIX
             if (0 < listView.SelectedItems.Count)
             {
                 // 変更前ファイル名を渡す
-                iResult = openRenameScreen(listView.SelectedItems[0], new string(Module1.acpl(((VELRINIXListViewItem)(object)listView.SelectedItems[0]).getFileData())), TARGET_LIST_VIEW);
+                iResult = openRenameScreen(listView.SelectedItems[0], new string(Module1.acpl(((VELRINIXListViewItem)listView.SelectedItems[0]).getFileData())), TARGET_LIST_VIEW);
                 if (0 != iResult)
                 {
                     return iResult;
@@ -384,7 +384,7 @@ namespace VELRINIX
             if (0 < listView.SelectedItems.Count)
             {
                 // Only the first selected item's file data is used for the restore point lookup.
-                iResult = asyncLoadRestorePoint(((VELRINIXListViewItem)(object)listView.SelectedItems[0]).getFileData(), RESTORE_ACTION_RESTORE);
+                iResult = asyncLoadRestorePoint(((VELRINIXListViewItem)listView.SelectedItems[0]).getFileData(), RESTORE_ACTION_RESTORE);
                 if (0 != iResult)
                 {
                     return iResult;
@@ -413,11 +413,11 @@ namespace VELRINIX
                 if (('1' == Module1.acsi(m_p_cFileListFileData))
                     || ('2' == Module1.acsi(m_p_cFileListFileData)))
                 {
-                    iResult = asyncLoadGeneration(((VELRINIXListViewItem)(object)listView.SelectedItems[0]).getFileData());
+                    iResult = asyncLoadGeneration(((VELRINIXListViewItem)listView.SelectedItems[0]).getFileData());
                 }
                 else
                 {
-                    iResult = asyncLoadRestorePoint(((VELRINIXListViewItem)(object)listView.SelectedItems[0]).getFileData(), RESTORE_ACTION_GENERATION_LOAD);
+                    iResult = asyncLoadRestorePoint(((VELRINIXListViewItem)listView.SelectedItems[0]).getFileData(), RESTORE_ACTION_GENERATION_LOAD);
                 }
                 if (0 != iResult)
                 {

@@ -463,8 +463,8 @@ namespace VELRINIX {
 		        // The parent's file data is recorded so that a later paste knows where the item
 		        // came from. When there is no parent, it is cleared so that a stale parent from an
 		        // earlier copy is not reused.
-		        if (null != treeNode.Parent && null != ((VELRINIXTreeNode)(object)treeNode.Parent).getFileData()) {
-		            GlobalFunctions.copyFileData(m_p_cSourceParentFileData, ((VELRINIXTreeNode)(object)treeNode.Parent).getFileData());
+		        if (null != treeNode.Parent && null != ((VELRINIXTreeNode)treeNode.Parent).getFileData()) {
+		            GlobalFunctions.copyFileData(m_p_cSourceParentFileData, ((VELRINIXTreeNode)treeNode.Parent).getFileData());
 		        } else {
 		            GlobalFunctions.clearFileData(m_p_cSourceParentFileData);
 		        }
@@ -497,8 +497,8 @@ namespace VELRINIX {
 		    if (null != treeNode) {
 		        m_iSourceControl = 1;
 
-		        if (null != treeNode.Parent && null != ((VELRINIXTreeNode)(object)treeNode.Parent).getFileData()) {
-		            GlobalFunctions.copyFileData(m_p_cSourceParentFileData, ((VELRINIXTreeNode)(object)treeNode.Parent).getFileData());
+		        if (null != treeNode.Parent && null != ((VELRINIXTreeNode)treeNode.Parent).getFileData()) {
+		            GlobalFunctions.copyFileData(m_p_cSourceParentFileData, ((VELRINIXTreeNode)treeNode.Parent).getFileData());
 		        } else {
 		            GlobalFunctions.clearFileData(m_p_cSourceParentFileData);
 		        }
@@ -528,8 +528,8 @@ namespace VELRINIX {
 		    if (null != treeNode) {
 		        m_iSourceControl = 2;
 
-		        if (null != treeNode.Parent && null != ((VELRINIXTreeNode)(object)treeNode.Parent).getFileData()) {
-		            GlobalFunctions.copyFileData(m_p_cSourceParentFileData, ((VELRINIXTreeNode)(object)treeNode.Parent).getFileData());
+		        if (null != treeNode.Parent && null != ((VELRINIXTreeNode)treeNode.Parent).getFileData()) {
+		            GlobalFunctions.copyFileData(m_p_cSourceParentFileData, ((VELRINIXTreeNode)treeNode.Parent).getFileData());
 		        } else {
 		            GlobalFunctions.clearFileData(m_p_cSourceParentFileData);
 		        }
