@@ -276,7 +276,7 @@ namespace Bratadex
                 // The service's own result code comes from the response header and not from the
                 // body. It decides between the "invalid session" and the "untrusted terminal"
                 // messages.
-                lResult = (Int32)CVelrinixCommunicationParameter.HaveErrorDataRetrieved( cResult.ResponseHeader );
+                lResult = CVelrinixCommunicationParameter.HaveErrorDataRetrieved( cResult.ResponseHeader );
 
                 if ( cResult.ResponseStatusCode == 401 )
                 {
@@ -341,7 +341,7 @@ namespace Bratadex
             }
             else if ( cResult.ResponseStatusCode != (Int32)ResponseStatus.Ok )
             {
-                lResult = (Int32)CVelrinixCommunicationParameter.HaveErrorDataRetrieved( cResult.ResponseHeader );
+                lResult = CVelrinixCommunicationParameter.HaveErrorDataRetrieved( cResult.ResponseHeader );
 
                 if ( cResult.ResponseStatusCode == 401 )
                 {
@@ -406,7 +406,7 @@ namespace Bratadex
             }
             else if ( cResult.ResponseStatusCode != (Int32)ResponseStatus.Ok )
             {
-                lResult = (Int32)CVelrinixCommunicationParameter.HaveErrorDataRetrieved( cResult.ResponseHeader );
+                lResult = CVelrinixCommunicationParameter.HaveErrorDataRetrieved( cResult.ResponseHeader );
 
                 if ( cResult.ResponseStatusCode == 401 )
                 {

@@ -32,9 +32,9 @@ namespace VELRINIX
         /// </summary>
         public BackupHistoryMarshalObject()
         {
-            _targetObjectCount = (long)0;
-            _completedObjectCount = (long)0;
-            _waitingRootDirCount = (long)0;
+            _targetObjectCount = 0;
+            _completedObjectCount = 0;
+            _waitingRootDirCount = 0;
 
             _isAutoBackupExecuting = false;
         }
@@ -55,7 +55,7 @@ namespace VELRINIX
             }
             set
             {
-                _targetObjectCount = (long)value;
+                _targetObjectCount = value;
             }
         }
 
@@ -68,7 +68,7 @@ namespace VELRINIX
 
             set
             {
-                _completedObjectCount = (long)value;
+                _completedObjectCount = value;
             }
         }
 
@@ -80,7 +80,7 @@ namespace VELRINIX
             }
             set
             {
-                _waitingRootDirCount = (long)value;
+                _waitingRootDirCount = value;
             }
         }
 
@@ -92,7 +92,7 @@ namespace VELRINIX
             }
             set
             {
-                _isAutoBackupExecuting = (bool)value;
+                _isAutoBackupExecuting = value;
             }
         }
     }

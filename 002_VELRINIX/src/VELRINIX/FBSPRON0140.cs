@@ -212,7 +212,7 @@ namespace VELRINIX
                 {
                     pointer2++;
                 }
-                if (1 <= ((long)(pointer2 - chPtr)))
+                if (1 <= (pointer2 - chPtr))
                 {
                     return true;
                 }

@@ -926,7 +926,7 @@ namespace VELRINIX
                                     else
                                     {
                                         VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                        VELRINIXErrorHandler((int)intMessageCode, strErrorInstruction);
+                                        VELRINIXErrorHandler(intMessageCode, strErrorInstruction);
                                     }
                                     break;
 
@@ -943,7 +943,7 @@ namespace VELRINIX
                                     else
                                     {
                                         VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                        VELRINIXErrorHandler((int)intMessageCode, strTerminalErrorInstruction);
+                                        VELRINIXErrorHandler(intMessageCode, strTerminalErrorInstruction);
                                     }
                                     break;
                             }
@@ -964,7 +964,7 @@ namespace VELRINIX
                             else
                             {
                                 VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                VELRINIXErrorHandler((int)intMessageCode, sAsyncHttp.Response);
+                                VELRINIXErrorHandler(intMessageCode, sAsyncHttp.Response);
                             }
                         }
                         break;
@@ -1077,7 +1077,7 @@ namespace VELRINIX
                             else
                             {
                                 VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                VELRINIXErrorHandler((int)intMessageCode, strErrorInstruction);
+                                VELRINIXErrorHandler(intMessageCode, strErrorInstruction);
                             }
                             break;
 
@@ -1094,7 +1094,7 @@ namespace VELRINIX
                             else
                             {
                                 VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                VELRINIXErrorHandler((int)intMessageCode, strTerminalErrorInstruction);
+                                VELRINIXErrorHandler(intMessageCode, strTerminalErrorInstruction);
                             }
                             break;
                     }
@@ -1110,7 +1110,7 @@ namespace VELRINIX
                     else
                     {
                         VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                        VELRINIXErrorHandler((int)intMessageCode, sAsyncHttp.Response);
+                        VELRINIXErrorHandler(intMessageCode, sAsyncHttp.Response);
                     }
                 }
             }
@@ -1232,7 +1232,7 @@ namespace VELRINIX
                                     else
                                     {
                                         VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                        VELRINIXErrorHandler((int)intMessageCode, strErrorInstruction);
+                                        VELRINIXErrorHandler(intMessageCode, strErrorInstruction);
                                     }
                                     break;
 
@@ -1249,7 +1249,7 @@ namespace VELRINIX
                                     else
                                     {
                                         VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                        VELRINIXErrorHandler((int)intMessageCode, strTerminalErrorInstruction);
+                                        VELRINIXErrorHandler(intMessageCode, strTerminalErrorInstruction);
                                     }
                                     break;
                             }
@@ -1265,7 +1265,7 @@ namespace VELRINIX
                             else
                             {
                                 VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                VELRINIXErrorHandler((int)intMessageCode, sAsyncHttp.Response);
+                                VELRINIXErrorHandler(intMessageCode, sAsyncHttp.Response);
                             }
                         }
                         break;
@@ -1307,7 +1307,7 @@ namespace VELRINIX
                             else
                             {
                                 VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                VELRINIXErrorHandler((int)intMessageCode, strErrorInstruction);
+                                VELRINIXErrorHandler(intMessageCode, strErrorInstruction);
                             }
                             break;
 
@@ -1324,7 +1324,7 @@ namespace VELRINIX
                             else
                             {
                                 VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                                VELRINIXErrorHandler((int)intMessageCode, strTerminalErrorInstruction);
+                                VELRINIXErrorHandler(intMessageCode, strTerminalErrorInstruction);
                             }
                             break;
                     }
@@ -1340,7 +1340,7 @@ namespace VELRINIX
                     else
                     {
                         VELRINIXErrorHandler = new VELRINIXErrorHandler(this.VELRINIXError);
-                        VELRINIXErrorHandler((int)intMessageCode, sAsyncHttp.Response);
+                        VELRINIXErrorHandler(intMessageCode, sAsyncHttp.Response);
                     }
                 }
             }

@@ -219,7 +219,7 @@ namespace VELRINIX
             // The new box is stacked under the current last box, so it must be read before the new
             // one is appended. With one box at Top 224 and height 138, the first added box gets
             // Top 362.
-            fibLast = (FBSPROP0070_FileImageBox)m_lstIdentityFile[nLastControl - 1];
+            fibLast = m_lstIdentityFile[nLastControl - 1];
 
             fibNew = new FBSPROP0070_FileImageBox();
             this.Controls.Add(fibNew);
@@ -255,7 +255,7 @@ namespace VELRINIX
             // of 500.
             nBottom = rfbRelationFile.Bottom;
             nLastControl = m_lstIdentityFile.Count;
-            fibAdded = (FBSPROP0070_FileImageBox)m_lstIdentityFile[nLastControl - 1];
+            fibAdded = m_lstIdentityFile[nLastControl - 1];
 
             if (nBottom < fibAdded.Bottom)
             {
@@ -390,7 +390,7 @@ namespace VELRINIX
             nBottom = rfbRelationFile.Bottom;
 
             nLastControl = m_lstIdentityFile.Count;
-            fib = (FBSPROP0070_FileImageBox)m_lstIdentityFile[nLastControl - 1];
+            fib = m_lstIdentityFile[nLastControl - 1];
 
             if (nBottom < fib.Bottom)
             {

@@ -81,7 +81,7 @@ namespace VELRINIX
                 // not be touched.
                 if (frmBackTo.IsDisposed == false)
                 {
-                    Point fmPoint2 = (Point)frmBackTo.Location;
+                    Point fmPoint2 = frmBackTo.Location;
                     Location = fmPoint2;
                     Point fmPoint1 = Location;
                     // The form's own Location is read back after assignment so setLocation gets

@@ -56,7 +56,7 @@ namespace VELRINIX
                 this.gsCollectSubjectList.AddCol("従業員別詳細\n画面", 96, typeof(Bratadex.CGridCellCommand1));
                 this.gsCollectSubjectList.AddCol("収集パスワード", 90, typeof(Bratadex.CGridCellCommand2));
 
-                Color vBackColorDefault = Color.FromArgb((byte)242, (byte)242, (byte)242);
+                Color vBackColorDefault = Color.FromArgb(242, 242, 242);
                 this.gsCollectSubjectList.Grid.Cols[0].BackColor = vBackColorDefault;
                 this.gsCollectSubjectList.Grid.Cols[1].BackColor = vBackColorDefault;
                 this.gsCollectSubjectList.Grid.Cols[2].BackColor = vBackColorDefault;

@@ -385,7 +385,7 @@ namespace VELRINIX
                         colorText = System.Drawing.SystemColors.InactiveCaptionText;
                     }
 
-                    decimal dec = (decimal)lZero;
+                    decimal dec = lZero;
                     if (folderfile.FileSize == dec)
                     {
                         // 背景色を灰色に変更

@@ -248,7 +248,7 @@ namespace VELRINIX {
                 VELRINIXMessageCode msgcode = VELRINIXCommon.ConvertVELRINIXMessageCodeFromHttpStatus(rr.ResponseStatusCode,ncode);
                 // A message code of zero means there is nothing to report, so the failure ends
                 // silently.
-                if((int)msgcode != 0) {
+                if(msgcode != 0) {
                     CFBSMessageEventArgs e = new CFBSMessageEventArgs(
                         "FBSPROP0231_ListViewItem.cpp",212,
                         msgcode,null);

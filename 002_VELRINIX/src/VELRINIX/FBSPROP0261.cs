@@ -39,7 +39,7 @@ namespace VELRINIX
 				return false;
 
 			// A null frmBackTo keeps any earlier back-target rather than clearing it.
-			if ((object)frmBackTo != null)
+			if (frmBackTo != null)
 				m_frmBackTo = frmBackTo;
 
 			m_strSessionId = strSessionId;
@@ -47,7 +47,7 @@ namespace VELRINIX
 
 			// Takes the previous form's position so the screen change happens in place; skipped if
 			// that form is already disposed.
-			if ((object)frmBackTo != null && !frmBackTo.IsDisposed) {
+			if (frmBackTo != null && !frmBackTo.IsDisposed) {
 				Location = frmBackTo.Location;
 				Point p;
 				p = Location;
@@ -229,7 +229,7 @@ namespace VELRINIX
 
 				try {
 
-					if ((object)components != null)
+					if (components != null)
 						components.Dispose();
 
 				}

@@ -504,7 +504,7 @@ namespace VELRINIX
             bool bError = ('0' == m_pa_chFilteringErrorStatusList[0]);
             for (int i = 0; !bError && i < 8 && '0' != m_pa_chFilteringErrorStatusList[i]; i++)
             {
-                bError = m_pa_iErrorStatusList[iIndex] == (int)m_pa_chFilteringErrorStatusList[i];
+                bError = m_pa_iErrorStatusList[iIndex] == m_pa_chFilteringErrorStatusList[i];
             }
             return bStatus && bError;
         }

@@ -51,7 +51,7 @@ namespace VELRINIX
         {
             unsafe
             {
-                if ((iErrorCode == (Int32)Module1.ktk
+                if ((iErrorCode == Module1.ktk
                     ) && (1005 == iErrorCode))
                 {
                     return;
@@ -139,7 +139,7 @@ namespace VELRINIX
                 }
             }
 
-            cIntPtr = new System.IntPtr((void*)aChWork1);
+            cIntPtr = new System.IntPtr(aChWork1);
             System.Runtime.InteropServices.Marshal.FreeHGlobal(cIntPtr);
 
             return pa_chCharStr;

@@ -1308,7 +1308,7 @@ namespace VELRINIX
             this.lblStatus.Text = "現在" + lFileCount + "ファイル中" + lCompletedFileCount + "ファイルが完了しています。　　　　　" + "経過時間：" + stElapsedTime;
 
             // 進捗率
-            iPercent = (int)((double)lCompletedFileCount / (double)lFileCount * 100d);
+            iPercent = (int)((double)lCompletedFileCount / lFileCount * 100d);
             if (1 > iPercent)
             {
                 iPercent = 1;
@@ -1461,7 +1461,7 @@ namespace VELRINIX
                         // バックアップ対象ファイル登録日時判定
                         if (0 > Module1.ackc(p_cBackupFileData))
                         {
-                            if ((int)((long)Module1.ackc(p_cBackupFileData)) == (int)Module1.ackc(Module1.aclh(p_cLatestBackupFileList, i)))
+                            if ((int)Module1.ackc(p_cBackupFileData) == (int)Module1.ackc(Module1.aclh(p_cLatestBackupFileList, i)))
                                 bHasDifference = true;
                         }
                         else if (Module1.ackc(p_cBackupFileData) == Module1.ackc(Module1.aclh(p_cLatestBackupFileList, i)))
@@ -1685,13 +1685,13 @@ namespace VELRINIX
                 // ステータス情報を更新する
                 if (null != this.m_pa_iStatusList)
                 {
-                    *(int*)((int*)this.m_pa_iStatusList + (int)args[1]) = (int)args[2];
+                    *(this.m_pa_iStatusList + (int)args[1]) = (int)args[2];
                 }
 
                 // エラーステータス情報を更新する
                 if (null != this.m_pa_iErrorStatusList)
                 {
-                    *(int*)((int*)this.m_pa_iErrorStatusList + (int)args[1]) = (int)args[3];
+                    *(this.m_pa_iErrorStatusList + (int)args[1]) = (int)args[3];
                 }
             }
             else if (-10 == (int)args[0])
@@ -1713,7 +1713,7 @@ namespace VELRINIX
                 // 進捗率情報を更新する
                 if (null != this.m_pa_iSituationList)
                 {
-                    *(int*)((int*)this.m_pa_iSituationList + (int)args[1]) = (int)args[2];
+                    *(this.m_pa_iSituationList + (int)args[1]) = (int)args[2];
                 }
             }
 
@@ -1750,7 +1750,7 @@ namespace VELRINIX
 
             // The write-back runs only when ajhe returns 0. A failed write is recorded in
             // m_bErrorEtc, and the lock is released once.
-            int iRetVal = Module1.ajhe((void*)this.m_hMutex);
+            int iRetVal = Module1.ajhe(this.m_hMutex);
 
             // データの書き込みをロックする
             if (0 == iRetVal)
@@ -1762,7 +1762,7 @@ namespace VELRINIX
                     this.m_bErrorEtc = true;
                 }
                 // データの書き込みのロックを解除する
-                Module1.ReleaseMutex((void*)this.m_hMutex);
+                Module1.ReleaseMutex(this.m_hMutex);
             }
 
             // 転送残りサイズを更新する
@@ -2115,19 +2115,19 @@ namespace VELRINIX
 
             if (null != this.m_pa_iSituationList)
             {
-                Module1.free((void*)this.m_pa_iSituationList);
+                Module1.free(this.m_pa_iSituationList);
             }
             this.m_pa_iSituationList = null;
 
             if (null != this.m_pa_iStatusList)
             {
-                Module1.free((void*)this.m_pa_iStatusList);
+                Module1.free(this.m_pa_iStatusList);
             }
             this.m_pa_iStatusList = null;
 
             if (null != this.m_pa_iErrorStatusList)
             {
-                Module1.free((void*)this.m_pa_iErrorStatusList);
+                Module1.free(this.m_pa_iErrorStatusList);
             }
             this.m_pa_iErrorStatusList = null;
 
@@ -2141,8 +2141,8 @@ namespace VELRINIX
             // while the other handles are cleared after it.
             if (null != this.m_hMutex)
             {
-                Module1.ReleaseMutex((void*)this.m_hMutex);
-                Module1.CloseHandle((void*)this.m_hMutex);
+                Module1.ReleaseMutex(this.m_hMutex);
+                Module1.CloseHandle(this.m_hMutex);
                 this.m_hMutex = null;
             }
 
@@ -2154,26 +2154,26 @@ namespace VELRINIX
 
             if (null != this.m_hConnectSettingsMutex)
             {
-                Module1.ReleaseMutex((void*)this.m_hConnectSettingsMutex);
-                Module1.CloseHandle((void*)this.m_hConnectSettingsMutex);
+                Module1.ReleaseMutex(this.m_hConnectSettingsMutex);
+                Module1.CloseHandle(this.m_hConnectSettingsMutex);
             }
             this.m_hConnectSettingsMutex = null;
 
             if (null != this.m_hBackupSettingsMutex)
             {
-                Module1.ReleaseMutex((void*)this.m_hBackupSettingsMutex);
-                Module1.CloseHandle((void*)this.m_hBackupSettingsMutex);
+                Module1.ReleaseMutex(this.m_hBackupSettingsMutex);
+                Module1.CloseHandle(this.m_hBackupSettingsMutex);
             }
             this.m_hBackupSettingsMutex = null;
             if (null != this.m_pa_chFilteringStatusList)
             {
-                Module1.free((void*)this.m_pa_chFilteringStatusList);
+                Module1.free(this.m_pa_chFilteringStatusList);
             }
             this.m_pa_chFilteringStatusList = null;
 
             if (null != this.m_pa_chFilteringErrorStatusList)
             {
-                Module1.free((void*)this.m_pa_chFilteringErrorStatusList);
+                Module1.free(this.m_pa_chFilteringErrorStatusList);
             }
             this.m_pa_chFilteringErrorStatusList = null;
         }

@@ -265,7 +265,7 @@ namespace VELRINIX
 
             // UpdateType 0 means nothing to apply; any other value is passed on as an int to the
             // async update together with the dialog's file id, folder name and item.
-            if ((int)m_p_cProM0000.UpdateType != 0)
+            if (m_p_cProM0000.UpdateType != 0)
             {
                 //非同期でsyncFolder情報を更新する
                 asyncUpdateSyncFolderList((int)m_p_cProM0000.UpdateType, m_p_cFileListFileData

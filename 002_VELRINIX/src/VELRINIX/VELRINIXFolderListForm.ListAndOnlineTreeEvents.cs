@@ -615,11 +615,11 @@ namespace VELRINIX
 
                 if (Keys.Return == e.KeyCode)
                 {
-                    if (false == string.IsNullOrEmpty(((TextBox)txtSearch).Text.Trim()))
+                    if (false == string.IsNullOrEmpty(txtSearch.Text.Trim()))
                     {
                         m_iFileListApiMode = (int)FILE_LIST_API_MODE.FILE_LIST_API_MODE_SEARCH;
                         m_lCurrentPage = 1;
-                        m_strSearchKeyword = ((TextBox)txtSearch).Text;
+                        m_strSearchKeyword = txtSearch.Text;
                         iRet = asyncFileList(m_p_cFileListFileData, false);
                         if (0 != iRet)
                         {

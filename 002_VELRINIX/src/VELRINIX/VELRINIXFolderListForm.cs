@@ -356,7 +356,7 @@ namespace VELRINIX
 			IDisposable cDisposable;
 			// Hashtable and ArrayList do not implement IDisposable, so for these fields the cast
 			// yields null and only the reset to null takes effect.
-			if (null != (object)this.m_pa_htUploadParentFolderIdList) {
+			if (null != this.m_pa_htUploadParentFolderIdList) {
 				cDisposable = this.m_pa_htUploadParentFolderIdList as IDisposable;
 				if (cDisposable != null) {
 					cDisposable.Dispose();
@@ -369,21 +369,21 @@ namespace VELRINIX
 			Module1.ReleaseMutex(this.m_hConnectSettingsMutex);
 			Module1.CloseHandle(this.m_hConnectSettingsMutex);
 			this.m_hConnectSettingsMutex = (IntPtr)0;
-			if (null != (object)this.m_p_cSyncOwnerMemberFolderIdList) {
+			if (null != this.m_p_cSyncOwnerMemberFolderIdList) {
 				cDisposable = this.m_p_cSyncOwnerMemberFolderIdList as IDisposable;
 				if (cDisposable != null) {
 					cDisposable.Dispose();
 				}
 				this.m_p_cSyncOwnerMemberFolderIdList = null;
 			}
-			if (null != (object)this.m_p_cSyncOwnerMemberFolderSearchIdxList) {
+			if (null != this.m_p_cSyncOwnerMemberFolderSearchIdxList) {
 				cDisposable = this.m_p_cSyncOwnerMemberFolderSearchIdxList as IDisposable;
 				if (cDisposable != null) {
 					cDisposable.Dispose();
 				}
 				this.m_p_cSyncOwnerMemberFolderSearchIdxList = null;
 			}
-			if (null != (object)this.m_p_cSyncOwnerMemberFolderSearchOffsetList) {
+			if (null != this.m_p_cSyncOwnerMemberFolderSearchOffsetList) {
 				cDisposable = this.m_p_cSyncOwnerMemberFolderSearchOffsetList as IDisposable;
 				if (cDisposable != null) {
 					cDisposable.Dispose();
@@ -392,7 +392,7 @@ namespace VELRINIX
 			}
 			// clear(false) is called before the reference is dropped so the parameter object
 			// empties its contents while it is still reachable.
-			if (null != (object)this.m_cBWParamOnBrowserClosed) {
+			if (null != this.m_cBWParamOnBrowserClosed) {
 				this.m_cBWParamOnBrowserClosed.clear(false);
 				this.m_cBWParamOnBrowserClosed = null;
 			}

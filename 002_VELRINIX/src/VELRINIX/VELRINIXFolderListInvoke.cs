@@ -210,31 +210,31 @@ namespace VELRINIX
 				m_dropItems = null;
 			}
 			if (null != m_p_cAboutScreen) {
-				((VELRINIXAboutForm)m_p_cAboutScreen).Dispose();
+				m_p_cAboutScreen.Dispose();
 				m_p_cAboutScreen = null;
 			}
 			if (null != m_p_cAdvancedSearchScreen) {
-				((VELRINIXAdvancedSearchForm)m_p_cAdvancedSearchScreen).Dispose();
+				m_p_cAdvancedSearchScreen.Dispose();
 				m_p_cAdvancedSearchScreen = null;
 			}
 			if (null != m_p_cBackupSettingsScreen) {
-				((VELRINIXBackupSettingsForm)m_p_cBackupSettingsScreen).Dispose();
+				m_p_cBackupSettingsScreen.Dispose();
 				m_p_cBackupSettingsScreen = null;
 			}
 			if (null != m_p_cBackupStateScreen) {
-				((VELRINIXBackupStateForm)m_p_cBackupStateScreen).Dispose();
+				m_p_cBackupStateScreen.Dispose();
 				m_p_cBackupStateScreen = null;
 			}
 			if (null != m_p_cDeleteStateScreen) {
-				((VELRINIXDeleteStateForm)m_p_cDeleteStateScreen).Dispose();
+				m_p_cDeleteStateScreen.Dispose();
 				m_p_cDeleteStateScreen = null;
 			}
 			if (null != m_p_cNoticeSettingsScreen) {
-				((VELRINIXNoticeSettingsForm)m_p_cNoticeSettingsScreen).Dispose();
+				m_p_cNoticeSettingsScreen.Dispose();
 				m_p_cNoticeSettingsScreen = null;
 			}
 			if (null != m_p_cOtherSettingsScreen) {
-				((VELRINIXOtherSettingsForm)m_p_cOtherSettingsScreen).Dispose();
+				m_p_cOtherSettingsScreen.Dispose();
 				m_p_cOtherSettingsScreen = null;
 			}
 			//解放されたフォームオブジェクトのFormClosedイベント刈り取りに失敗する対策
@@ -250,13 +250,13 @@ namespace VELRINIX
 					if (typeof(VELRINIXPreviewForm) == m_pa_htPreviewScreenList[sScrrnKey].GetType()) {
 						pScrrn0021 = (VELRINIXPreviewForm)m_pa_htPreviewScreenList[sScrrnKey];
 						if (null != pScrrn0021) {
-							((VELRINIXPreviewForm)pScrrn0021).Dispose();
+							pScrrn0021.Dispose();
 							pScrrn0021 = null;
 						}
 					} else if (typeof(VELRINIXFileDetailForm2) == m_pa_htPreviewScreenList[sScrrnKey].GetType()) {
 						pScrrn0020 = (VELRINIXFileDetailForm2)m_pa_htPreviewScreenList[sScrrnKey];
 						if (null != pScrrn0020) {
-							((VELRINIXFileDetailForm2)pScrrn0020).Dispose();
+							pScrrn0020.Dispose();
 							pScrrn0020 = null;
 						}
 					}
@@ -270,35 +270,35 @@ namespace VELRINIX
 				}
 			}
 			if (null != m_p_cRestoreSettings2Screen) {
-				((VELRINIXRestoreSettings2Form)m_p_cRestoreSettings2Screen).Dispose();
+				m_p_cRestoreSettings2Screen.Dispose();
 				m_p_cRestoreSettings2Screen = null;
 			}
 			if (null != m_p_cGenerationDownloadSettingsScreen) {
-				((VELRINIXGenerationDownloadSettingsForm)m_p_cGenerationDownloadSettingsScreen).Dispose();
+				m_p_cGenerationDownloadSettingsScreen.Dispose();
 				m_p_cGenerationDownloadSettingsScreen = null;
 			}
 			if (null != m_p_cGenerationDownloadSettingsScreen2) {
-				((VELRINIXGenerationDownloadSettingsForm2)m_p_cGenerationDownloadSettingsScreen2).Dispose();
+				m_p_cGenerationDownloadSettingsScreen2.Dispose();
 				m_p_cGenerationDownloadSettingsScreen2 = null;
 			}
 			if (null != m_p_cRestoreStateScreen) {
-				((VELRINIXRestoreStateForm)m_p_cRestoreStateScreen).Dispose();
+				m_p_cRestoreStateScreen.Dispose();
 				m_p_cRestoreStateScreen = null;
 			}
 			if (null != m_p_cTagInputScreen) {
-				((VELRINIXTagInputForm)m_p_cTagInputScreen).Dispose();
+				m_p_cTagInputScreen.Dispose();
 				m_p_cTagInputScreen = null;
 			}
 			if (null != m_p_cRenameScreen) {
-				((VELRINIXRenameForm)m_p_cRenameScreen).Dispose();
+				m_p_cRenameScreen.Dispose();
 				m_p_cRenameScreen = null;
 			}
 			if (null != m_p_cCreateFolderScreen) {
-				((VELRINIXCreateFolderForm)m_p_cCreateFolderScreen).Dispose();
+				m_p_cCreateFolderScreen.Dispose();
 				m_p_cCreateFolderScreen = null;
 			}
 			if (null != m_p_cDeleteConfirmScreen) {
-				((VELRINIXDeleteConfirmForm)m_p_cDeleteConfirmScreen).Dispose();
+				m_p_cDeleteConfirmScreen.Dispose();
 				m_p_cDeleteConfirmScreen = null;
 			}
 			//解放されたフォームオブジェクトのFormClosedイベント刈り取りに失敗する対策
@@ -310,7 +310,7 @@ namespace VELRINIX
 					sScrrnKey = (string)Enumerator.Current;
 					pScrrn0010 = (VELRINIXPropertyForm)m_pa_htPropertyScreenList[sScrrnKey];
 					if (null != pScrrn0010) {
-						((VELRINIXPropertyForm)pScrrn0010).Dispose();
+						pScrrn0010.Dispose();
 						pScrrn0010 = null;
 					}
 				}
@@ -326,7 +326,7 @@ namespace VELRINIX
 					sScrrnKey = (string)Enumerator.Current;
 					pScrrn0000 = (VELRINIXDownloadingForm)m_pa_htDownloadingScreenList[sScrrnKey];
 					if (null != pScrrn0000) {
-						((VELRINIXDownloadingForm)pScrrn0000).Dispose();
+						pScrrn0000.Dispose();
 						pScrrn0000 = null;
 					}
 				}
@@ -344,7 +344,7 @@ namespace VELRINIX
 					sScrrnKey = (string)Enumerator.Current;
 					pScrrn0100 = (VELRINIXDownloadingCSVForm)m_htDownloadingCSVFormList[sScrrnKey];
 					if (null != pScrrn0100) {
-						((VELRINIXDownloadingCSVForm)pScrrn0100).Dispose();
+						pScrrn0100.Dispose();
 						pScrrn0100 = null;
 					}
 				}
@@ -356,11 +356,11 @@ namespace VELRINIX
 			}
 			//Office文書のロック確認画面
 			if (null != m_p_cOfficeReminderScreen) {
-				((VELRINIXOfficeReminderForm)m_p_cOfficeReminderScreen).Dispose();
+				m_p_cOfficeReminderScreen.Dispose();
 				m_p_cOfficeReminderScreen = null;
 			}
 			if (null != m_p_cOfficeNewScreen) {
-				((VELRINIXOfficeNewForm)m_p_cOfficeNewScreen).Dispose();
+				m_p_cOfficeNewScreen.Dispose();
 				m_p_cOfficeNewScreen = null;
 			}
 			if (null != m_p_cBrowserList) {
@@ -368,23 +368,23 @@ namespace VELRINIX
 				m_p_cBrowserList = null;
 			}
 			if (null != m_p_cOfficeExclusiveControlScreen) {
-				((VELRINIXOfficeExclusiveControlForm)m_p_cOfficeExclusiveControlScreen).Dispose();
+				m_p_cOfficeExclusiveControlScreen.Dispose();
 				m_p_cOfficeExclusiveControlScreen = null;
 			}
 			if (null != m_p_cOfficeExclusiveControlReEditScreen) {
-				((VELRINIXOfficeExclusiveControlReEditForm)m_p_cOfficeExclusiveControlReEditScreen).Dispose();
+				m_p_cOfficeExclusiveControlReEditScreen.Dispose();
 				m_p_cOfficeExclusiveControlReEditScreen = null;
 			}
 			if (null != m_p_cOfficeExclusiveControlFileUpdateScreen) {
-				((VELRINIXOfficeExclusiveControlFileUpdateForm)m_p_cOfficeExclusiveControlFileUpdateScreen).Dispose();
+				m_p_cOfficeExclusiveControlFileUpdateScreen.Dispose();
 				m_p_cOfficeExclusiveControlFileUpdateScreen = null;
 			}
 			if (null != m_p_cOfficeFileSelectionScreen) {
-				((VELRINIXOfficeFileSelectionForm)m_p_cOfficeFileSelectionScreen).Dispose();
+				m_p_cOfficeFileSelectionScreen.Dispose();
 				m_p_cOfficeFileSelectionScreen = null;
 			}
 			if (null != m_p_cOfficeUnsupportedFileScreen) {
-				((VELRINIXOfficeUnsupportedFileForm)m_p_cOfficeUnsupportedFileScreen).Dispose();
+				m_p_cOfficeUnsupportedFileScreen.Dispose();
 				m_p_cOfficeUnsupportedFileScreen = null;
 			}
 			if (null != m_p_cAutoDeleteListScreen) {
@@ -471,44 +471,44 @@ namespace VELRINIX
 		{
 			if (null != m_p_cTagInputScreen) {
 				//クリップ用入力フォーム
-				((VELRINIXTagInputForm)m_p_cTagInputScreen).activateSelf();
+				m_p_cTagInputScreen.activateSelf();
 			} else if (null != m_p_cRenameScreen) {
 				//　リネーム画面
-				((VELRINIXRenameForm)m_p_cRenameScreen).activateSelf();
+				m_p_cRenameScreen.activateSelf();
 			} else if (null != m_p_cCreateFolderScreen) {
 				//　フォルダ作成画面
-				((VELRINIXCreateFolderForm)m_p_cCreateFolderScreen).activateSelf();
+				m_p_cCreateFolderScreen.activateSelf();
 			} else if (null != m_p_cDeleteConfirmScreen) {
 				//　削除確認画面
-				((VELRINIXDeleteConfirmForm)m_p_cDeleteConfirmScreen).activateSelf();
+				m_p_cDeleteConfirmScreen.activateSelf();
 				//ワンクリック復元
 			} else if (null != m_p_cRestoreSettings2Screen) {
-				((VELRINIXRestoreSettings2Form)m_p_cRestoreSettings2Screen).activateSelf();
+				m_p_cRestoreSettings2Screen.activateSelf();
 				//世代一括DL
 			} else if (null != m_p_cGenerationDownloadSettingsScreen) {
-				((VELRINIXGenerationDownloadSettingsForm)m_p_cGenerationDownloadSettingsScreen).activateSelf();
+				m_p_cGenerationDownloadSettingsScreen.activateSelf();
 			} else if (null != m_p_cGenerationDownloadSettingsScreen2) {
-				((VELRINIXGenerationDownloadSettingsForm2)m_p_cGenerationDownloadSettingsScreen2).activateSelf();
+				m_p_cGenerationDownloadSettingsScreen2.activateSelf();
 			} else if (null != m_p_cOfficeReminderScreen) {
 				//Office文書のロック確認画面
-				((VELRINIXOfficeReminderForm)m_p_cOfficeReminderScreen).activateSelf();
+				m_p_cOfficeReminderScreen.activateSelf();
 			} else if (null != m_p_cOfficeNewScreen) {
-				((VELRINIXOfficeNewForm)m_p_cOfficeNewScreen).activateSelf();
+				m_p_cOfficeNewScreen.activateSelf();
 			} else if (null != m_p_cOfficeExclusiveControlScreen) {
 				//Office文書の排他制御確認画面
-				((VELRINIXOfficeExclusiveControlForm)m_p_cOfficeExclusiveControlScreen).activateSelf();
+				m_p_cOfficeExclusiveControlScreen.activateSelf();
 			} else if (null != m_p_cOfficeExclusiveControlReEditScreen) {
 				//Office文書の排他制御確認画面２
-				((VELRINIXOfficeExclusiveControlReEditForm)m_p_cOfficeExclusiveControlReEditScreen).activateSelf();
+				m_p_cOfficeExclusiveControlReEditScreen.activateSelf();
 			} else if (null != m_p_cOfficeExclusiveControlFileUpdateScreen) {
 				//Office文書の排他制御確認画面２
-				((VELRINIXOfficeExclusiveControlFileUpdateForm)m_p_cOfficeExclusiveControlFileUpdateScreen).activateSelf();
+				m_p_cOfficeExclusiveControlFileUpdateScreen.activateSelf();
 			} else if (null != m_p_cOfficeFileSelectionScreen) {
 				//Officeと通常ファイルの取り扱い選択画面
-				((VELRINIXOfficeFileSelectionForm)m_p_cOfficeFileSelectionScreen).activateSelf();
+				m_p_cOfficeFileSelectionScreen.activateSelf();
 			} else if (null != m_p_cOfficeUnsupportedFileScreen) {
 				//保存できないOffice文書のお知らせ
-				((VELRINIXOfficeUnsupportedFileForm)m_p_cOfficeUnsupportedFileScreen).activateSelf();
+				m_p_cOfficeUnsupportedFileScreen.activateSelf();
 			} else if (null != m_p_cProM0000) {
 				// These three are tested after every dialog above. They come to the front only
 				// when none of those is open.

@@ -51,7 +51,7 @@ namespace VELRINIX
                 }
                 VELRINIXStatusLabel lblStatus = new VELRINIXStatusLabel(120, 30);
                 lblStatus.Location = new Point(iStatusX, iRow * ROW_HEIGHT + 2);
-                lblStatus.setStatus(('0' == p_cHistoryData->Status) ? 1 : ('1' == p_cHistoryData->Status) ? 4 : 5, ('2' == p_cHistoryData->Status) ? (int)p_cHistoryData->ErrorCode : 0);
+                lblStatus.setStatus(('0' == p_cHistoryData->Status) ? 1 : ('1' == p_cHistoryData->Status) ? 4 : 5, ('2' == p_cHistoryData->Status) ? p_cHistoryData->ErrorCode : 0);
                 pnlHistoryList.Controls.Add(lblStatus);
                 Button btnDetail = new Button();
                 btnDetail.Text = "詳細";

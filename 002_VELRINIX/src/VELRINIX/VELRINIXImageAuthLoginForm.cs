@@ -1452,7 +1452,7 @@ namespace VELRINIX
             // array.
             imgByte = new byte[BNB.getLength(m_p_cBinaryData) + 2];
 
-            System.Runtime.InteropServices.Marshal.Copy((System.IntPtr)BNB.refHead(m_p_cBinaryData), imgByte, 0, (Int32)BNB.getLength(m_p_cBinaryData));
+            System.Runtime.InteropServices.Marshal.Copy((System.IntPtr)BNB.refHead(m_p_cBinaryData), imgByte, 0, BNB.getLength(m_p_cBinaryData));
             converter = new ImageConverter();
             // ImageConverter builds the Image from the encoded bytes. Data that is not a valid
             // image makes it throw here.

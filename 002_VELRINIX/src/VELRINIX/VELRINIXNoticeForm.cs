@@ -390,13 +390,13 @@ namespace VELRINIX {
                 if (!e.Cancelled)
                 {
                     //配列生成
-                    img = new byte[(int)Module1.acmv(m_p_cBinaryData) + 2];
+                    img = new byte[Module1.acmv(m_p_cBinaryData) + 2];
                     //背景画像を保存 
                     System.Runtime.InteropServices.Marshal.Copy(
                         (System.IntPtr)(void*)Module1.acmt(m_p_cBinaryData),
                         img,
                         0,
-                        (int)Module1.acmv(m_p_cBinaryData)
+                        Module1.acmv(m_p_cBinaryData)
                     );
                     //Imageに変換
                     cConvert = new System.Drawing.ImageConverter();

@@ -415,7 +415,7 @@ namespace VELRINIX
 			int iReturn2;
 
 			//アップロードの指定をする/にするを設定
-			iReturn = changeUploadSetting(((char)(VELRINIXCommon.getWidgetSettingsUploadFlg(m_p_cWidgetSettings))));
+			iReturn = changeUploadSetting(VELRINIXCommon.getWidgetSettingsUploadFlg(m_p_cWidgetSettings));
 			if (0 != iReturn)
 			{
 				iReturn2 = iReturn;

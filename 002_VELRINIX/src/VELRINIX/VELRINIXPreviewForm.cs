@@ -507,8 +507,8 @@ namespace VELRINIX
 				imageConv = null;
 				// The buffer is two bytes longer than the length passed to Marshal.Copy, so the
 				// last two bytes stay zero after the copy.
-				p_abData = new byte[(int)(Module1.addl(Module1.addt(this.m_p_cPageList, this.m_iCurrentPage - 1)) + 2)];
-				Marshal.Copy((IntPtr)((void*)Module1.addk(Module1.addt(this.m_p_cPageList, this.m_iCurrentPage - 1))), p_abData, 0, (int)Module1.addl(Module1.addt(this.m_p_cPageList, this.m_iCurrentPage - 1)));
+				p_abData = new byte[Module1.addl(Module1.addt(this.m_p_cPageList, this.m_iCurrentPage - 1)) + 2];
+				Marshal.Copy((IntPtr)((void*)Module1.addk(Module1.addt(this.m_p_cPageList, this.m_iCurrentPage - 1))), p_abData, 0, Module1.addl(Module1.addt(this.m_p_cPageList, this.m_iCurrentPage - 1)));
 				imageConv = new ImageConverter();
 				this.picPreview.Image = (Image)imageConv.ConvertFrom(p_abData);
 				if (null != p_abData)

@@ -147,7 +147,7 @@ namespace VELRINIX
 			//
 			//pnlBottom
 			//
-			this.pnlBottom.BackColor = System.Drawing.Color.FromArgb((int)240, (int)239, (int)240);
+			this.pnlBottom.BackColor = System.Drawing.Color.FromArgb(240, 239, 240);
 			this.pnlBottom.Controls.Add(this.btnChange);
 			this.pnlBottom.Controls.Add(this.btnCancel);
 			this.pnlBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -186,7 +186,7 @@ namespace VELRINIX
 			//
 			this.lblMessage.AutoSize = true;
 			this.lblMessage.Font = new System.Drawing.Font("MS UI Gothic", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(128)));
-			this.lblMessage.ForeColor = System.Drawing.Color.FromArgb((int)221, (int)40, (int)127);
+			this.lblMessage.ForeColor = System.Drawing.Color.FromArgb(221, 40, 127);
 			this.lblMessage.Location = new System.Drawing.Point(30, 50);
 			this.lblMessage.Name = "lblMessage";
 			this.lblMessage.Size = new System.Drawing.Size(168, 36);

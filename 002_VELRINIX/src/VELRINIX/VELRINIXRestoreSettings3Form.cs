@@ -146,7 +146,7 @@ namespace VELRINIX
 			//
 			//VELRINIXRestoreSettings3Form
 			//
-			this.BackColor = System.Drawing.Color.FromArgb((int)238, (int)238, (int)238);
+			this.BackColor = System.Drawing.Color.FromArgb(238, 238, 238);
 			this.BackgroundImage = (System.Drawing.Image)resources.GetObject("$this.BackgroundImage");
 			this.ClientSize = new System.Drawing.Size(678, 420);
 			this.Controls.Add(this.btnPrev);

@@ -110,7 +110,7 @@ namespace VELRINIX
 
             if(null != this.components)
             {
-                IDisposable _i_cDisp = (IDisposable)this.components;
+                IDisposable _i_cDisp = this.components;
                 _i_cDisp.Dispose();
             }
         }

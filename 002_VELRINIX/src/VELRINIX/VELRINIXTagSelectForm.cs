@@ -97,13 +97,13 @@ namespace VELRINIX
             // again.
             if(null != this.m_p_cTagList)
             {
-                Module1.afgv((void*)this.m_p_cTagList, 1);
+                Module1.afgv(this.m_p_cTagList, 1);
                 this.m_p_cTagList = null;
             }
 
             if(null != this.selectedTagList)
             {
-                Module1.afgv((void*)this.selectedTagList, 1);
+                Module1.afgv(this.selectedTagList, 1);
                 this.selectedTagList = null;
             }
 
@@ -119,7 +119,7 @@ namespace VELRINIX
 
             if(null != this.components)
             {
-                IDisposable _i_cDisp = (IDisposable)this.components;
+                IDisposable _i_cDisp = this.components;
                 _i_cDisp.Dispose();
             }
         }

@@ -42,7 +42,7 @@ namespace VELRINIX
 		{
 			if (components != null)
 			{
-                IDisposable disposeObj = (IDisposable)components;
+                IDisposable disposeObj = components;
                 if (disposeObj != null)
                 {
                     disposeObj.Dispose();

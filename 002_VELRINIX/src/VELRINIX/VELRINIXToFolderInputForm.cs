@@ -240,7 +240,7 @@ namespace VELRINIX
 				// The error dialog is suppressed only for code 9006 while the force-logout flag is
 				// 1. Every other code is shown.
 				if((ret != 9006) || (*this.m_p_bForceLogout != true)){
-					VELRINIXCommon.displayError((int)ret);
+					VELRINIXCommon.displayError(ret);
 				}
 				// Only 9006, 1132 and 1133 close the screen with id 5. Any other nonzero code
 				// leaves it open.
@@ -334,7 +334,7 @@ namespace VELRINIX
 			}
 
 			if((ret != 9006) || (*this.m_p_bForceLogout != true)){
-				VELRINIXCommon.displayError((int)ret);
+				VELRINIXCommon.displayError(ret);
 			}
 			if(ret == 9006){
 				closeSelf(true, 5);
@@ -380,7 +380,7 @@ namespace VELRINIX
 				iRet = Convert.ToInt32(e.Error.Message);
 
 				if((iRet != 9006) || (*this.m_p_bForceLogout != true)){
-					VELRINIXCommon.displayError((int)iRet);
+					VELRINIXCommon.displayError(iRet);
 				}
 				if(iRet == 9006){
 					closeSelf(true, 5);
@@ -436,7 +436,7 @@ namespace VELRINIX
 				iRet = Convert.ToInt32(e.Error.Message);
 
 				if((iRet != 9006) || (*this.m_p_bForceLogout != true)){
-					VELRINIXCommon.displayError((int)iRet);
+					VELRINIXCommon.displayError(iRet);
 				}
 				if(iRet == 9006){
 					closeSelf(true, 5);

@@ -88,7 +88,7 @@ namespace msclr
 
 			private unsafe void FreePointer()
 			{
-				NativeModule.DeleteArray((void*)this._ptr);
+				NativeModule.DeleteArray(this._ptr);
 			}
 
 			protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)

@@ -186,7 +186,7 @@ namespace Bratadex.Http
             if (rp.RequestBodyMode == RequestBodyMode.UploadFile)
             {
                 FileStream fs = rp.RequestBodyFileStream;
-                byte[] buf = new byte[Math.Max(0, Math.Min((long)rp.FileSizePerRequest, fs.Length - fs.Position))];
+                byte[] buf = new byte[Math.Max(0, Math.Min(rp.FileSizePerRequest, fs.Length - fs.Position))];
                 int nRead = 0;
                 while (nRead < buf.Length)
                 {

@@ -126,22 +126,22 @@ namespace Bratadex.VELRINIXBackup
 							}
 							break;
 						case NM_AUTOBACKUP_BACKUP_FILE_SIZE:
-							((TextBox)(CfrmTarget.lblBackupFileSizeText)).Text = (string)objUserState[1];
+							CfrmTarget.lblBackupFileSizeText.Text = (string)objUserState[1];
 							break;
 						case NM_AUTOBACKUP_BACKUP_FILE_COUNT:
-							((TextBox)(CfrmTarget.lblBackupFileCount)).Text = (string)objUserState[1];
+							CfrmTarget.lblBackupFileCount.Text = (string)objUserState[1];
 							break;
 						case NM_AUTOBACKUP_TO_FOLDER:
-							((TextBox)(CfrmTarget.lblToFolder)).Text = (string)objUserState[1];
+							CfrmTarget.lblToFolder.Text = (string)objUserState[1];
 							break;
 						case NM_AUTOBACKUP_FROM_FOLDER:
-							((TextBox)(CfrmTarget.lblFromFolder)).Text = (string)objUserState[1];
+							CfrmTarget.lblFromFolder.Text = (string)objUserState[1];
 							break;
 						case NM_AUTOBACKUP_END_AT:
-							((TextBox)(CfrmTarget.lblBackupEndAt)).Text = (string)objUserState[1];
+							CfrmTarget.lblBackupEndAt.Text = (string)objUserState[1];
 							break;
 						case NM_AUTOBACKUP_START_AT:
-							((TextBox)(CfrmTarget.lblBackupStartAt)).Text = (string)objUserState[1];
+							CfrmTarget.lblBackupStartAt.Text = (string)objUserState[1];
 							break;
 						// The dialog's close is routed back to the status form, so the form
 						// decides what happens after the user answers.

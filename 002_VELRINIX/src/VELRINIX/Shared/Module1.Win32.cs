@@ -46,7 +46,7 @@ namespace VELRINIX
         }
 
         /// <summary>difftime(t1, t0): seconds from t0 to t1.</summary>
-        public static double adlw(long t1, long t0) { return (double)(t1 - t0); }
+        public static double adlw(long t1, long t0) { return t1 - t0; }
         public static double aesr(long t1, long t0) { return adlw(t1, t0); }
 
         #endregion

@@ -44,7 +44,7 @@ namespace Bratadex.Http.VELRINIX
             this.m_nRetryWait = 5000;
 
             this.m_RequestParam = new CRequestParam();
-            this.m_RequestParam.Sender = (object)this;
+            this.m_RequestParam.Sender = this;
             this.m_InterfaceThread = new CInterfaceThread();
             this.m_InterfaceThread.OnRequestResultRetrieved += new RequestResultRetrievedHandler(this.InterfaceThread_OnRequestResultRetrieved);
             this.m_RequestResult = null;
@@ -264,7 +264,7 @@ namespace Bratadex.Http.VELRINIX
         [return: MarshalAs(UnmanagedType.U1)]
         protected virtual bool OnRequest()
         {
-            Debug.WriteLine("Afx::Http::VELRINIX::CInterface::Protocol: {0}", (object)CInterface.Protocol);
+            Debug.WriteLine("Afx::Http::VELRINIX::CInterface::Protocol: {0}", CInterface.Protocol);
 
             switch ( CInterface.Protocol )
             {
@@ -316,7 +316,7 @@ namespace Bratadex.Http.VELRINIX
             if (this.OnAsyncRequestResultRetrieved == null)
                 return;
 
-            this.OnAsyncRequestResultRetrieved((object)this, e);
+            this.OnAsyncRequestResultRetrieved(this, e);
         }
     }
 }

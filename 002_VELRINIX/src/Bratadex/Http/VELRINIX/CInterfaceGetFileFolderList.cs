@@ -318,7 +318,7 @@ namespace Bratadex.Http.VELRINIX
                 if ((object)this.m_strParentFileId == null)
                     strUri = "/service/velrinix/folder/list";
                 else
-                    strUri = string.Format("/service/velrinix/folder/{0}/list", (object)this.m_strParentFileId);
+                    strUri = string.Format("/service/velrinix/folder/{0}/list", this.m_strParentFileId);
 
                 this.m_RequestParam.InterfaceUri = strUri;
                 this.m_RequestParam.RequestMethod = RequestMethod.GET;

@@ -187,7 +187,7 @@ namespace Bratadex.Http.VELRINIX
                 // other fixed path is added here.
                 this.m_RequestParam.InterfaceUri = this.m_strThumbUrl;
                 this.m_RequestParam.RequestMethod = RequestMethod.GET;
-                this.m_RequestParam.ResponseDataType = (Type)null;
+                this.m_RequestParam.ResponseDataType = null;
                 this.m_RequestParam.ResponseBodyMode = ResponseBodyMode.BinaryData;
 
                 this.m_RequestParam.AddRequestHeader("X-VELRINIX-Session-id", this.m_strSessionId);
@@ -225,7 +225,7 @@ namespace Bratadex.Http.VELRINIX
                 {
                     // This indexes the header dictionary directly, so it relies on the response
                     // having the content-type key requested in OnRequest.
-                    Debug.WriteLine("content-type: {0}", (object)rr.ResponseHeader["content-type"]);
+                    Debug.WriteLine("content-type: {0}", rr.ResponseHeader["content-type"]);
                 }
 
                 flag = true;
