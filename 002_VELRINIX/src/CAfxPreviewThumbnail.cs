@@ -923,10 +923,10 @@ internal partial class CAfxPreviewThumbnail : System.Windows.Forms.Panel {
 
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
     protected override void Dispose(
-    [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+    [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
         // On explicit disposal, base disposal and m_memDC disposal each sit in a finally block, so
         // each runs even if the step before it throws.
-        if (A_0) {
+        if (disposing) {
             try {
                 this.ReleaseComponents();
             }

@@ -941,9 +941,9 @@ namespace VELRINIX
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if ((A_0))
+            if ((disposing))
             {
                 try
                 {
@@ -954,12 +954,12 @@ namespace VELRINIX
                 }
                 finally
                 {
-                    base.Dispose(A_0);
+                    base.Dispose(disposing);
                 }
             }
             else
             {
-                base.Dispose(A_0);
+                base.Dispose(disposing);
             }
         }
 

@@ -165,11 +165,11 @@ namespace VELRINIX
 
         //フォームがコンポーネントの一覧をクリーンアップするために dispose をオーバーライドします。
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
             try
             {
-                if (A_0)
+                if (disposing)
                 {
                     if (this.components != null)
                     {
@@ -183,7 +183,7 @@ namespace VELRINIX
             }
             finally
             {
-                base.Dispose(A_0);
+                base.Dispose(disposing);
             }
         }
 

@@ -294,7 +294,7 @@ namespace VELRINIX
             }
         }
 
-        #region protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        #region protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 
         /// <summary>
         /// <para>
@@ -304,15 +304,15 @@ namespace VELRINIX
         /// リソースの破棄に成功した場合は、メソッド内から基本クラスの Dispose メソッドを呼び出してください。
         /// </para>
         /// </summary>
-        /// <param name="A_0">
+        /// <param name="disposing">
         /// マネージ リソースとアンマネージ リソースの両方を解放する場合は true、マネージ リソースだけを解放する場合は false を指定します。
         /// </param>
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
-        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
             // On the managed path base.Dispose is always reached through finally, even if
             // releasing components throws.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

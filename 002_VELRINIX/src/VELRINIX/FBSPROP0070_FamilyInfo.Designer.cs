@@ -797,11 +797,11 @@ namespace VELRINIX
 		//// MEMBER :: Dispose
 		////_____________________________________________________________________________
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
 			try
 			{
-				if (A_0)
+				if (disposing)
 				{
 					if (components != null)
 					{
@@ -811,7 +811,7 @@ namespace VELRINIX
 			}
 			finally
 			{
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 		}
 	}

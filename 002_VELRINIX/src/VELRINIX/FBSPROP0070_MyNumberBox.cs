@@ -406,11 +406,11 @@ namespace VELRINIX
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// Only the disposing path frees components; the finalizer path passes straight to the
 			// base class.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

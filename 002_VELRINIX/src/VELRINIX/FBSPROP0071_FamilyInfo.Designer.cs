@@ -10,9 +10,9 @@ namespace VELRINIX {
         /// <summary>
         /// 使用中のリソースをすべてクリーンアップします。
         /// </summary>
-        /// <param name="A_0">マネージ リソースを破棄する場合は true を指定し、その他の場合は false を指定します。</param>
-        protected override void Dispose(bool A_0) {
-            if (A_0) {
+        /// <param name="disposing">マネージ リソースを破棄する場合は true を指定し、その他の場合は false を指定します。</param>
+        protected override void Dispose(bool disposing) {
+            if (disposing) {
                 try {
                     if (components != null) {
                         ((global::System.IDisposable)(components)).Dispose();

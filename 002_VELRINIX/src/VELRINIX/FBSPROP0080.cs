@@ -291,15 +291,15 @@ namespace VELRINIX
 		/// フォーム開放時処理
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
 			/****************************************************************
 				- 引数
-					A_0 -- Boolean -- I -- true:リソース開放要求 / false:ファイナライザからの開放要求
+					disposing -- Boolean -- I -- true:リソース開放要求 / false:ファイナライザからの開放要求
 			****************************************************************/
 
 			// コンポーネントがあれば開放する
-			if(A_0 == true)
+			if(disposing == true)
 			{
 				try
 				{

@@ -64,13 +64,13 @@ namespace VELRINIX
         }
 
         /// <summary>
-        /// Disposal is split on A_0 so the components container is disposed only on an explicit
+        /// Disposal is split on disposing so the components container is disposed only on an explicit
         /// Dispose call.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -61,11 +61,11 @@ namespace VELRINIX
 		
 		// ユーザーコントロール は、コンポーネント一覧に後処理を実行するために dispose をオーバーライドします。
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
 			// When called from Dispose(), the designer components are released first. The finally
 			// block makes sure the base dispose still runs if that throws.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

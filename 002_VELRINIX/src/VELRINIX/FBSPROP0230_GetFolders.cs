@@ -239,9 +239,9 @@ namespace VELRINIX
         /// Buffers are freed only on explicit disposal; there is no finalizer, so an undisposed
         /// instance keeps its memory.
         /// </summary>
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.DeleteSafeParam();
             }
@@ -367,9 +367,9 @@ namespace VELRINIX
             m_pAutobackupFolderList = null;       //自動バックアップフォルダリスト
         }
 
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.DeleteBuffer();
             }

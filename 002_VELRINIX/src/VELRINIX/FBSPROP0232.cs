@@ -136,11 +136,11 @@ namespace VELRINIX
         /// managed catch blocks.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
             // True means Dispose was called explicitly; only then are the managed check boxes and
             // components released before the base form.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

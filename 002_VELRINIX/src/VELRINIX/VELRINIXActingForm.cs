@@ -116,9 +116,9 @@ namespace VELRINIX
 		/// <summary>
 		/// 使用中のリソースを解放する
 		/// </summary>
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

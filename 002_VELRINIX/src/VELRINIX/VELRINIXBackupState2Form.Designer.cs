@@ -122,9 +122,9 @@ namespace VELRINIX
         public int m_mergedBackupDetailFileVer = 0;
 
         [HandleProcessCorruptedStateExceptions()]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -105,9 +105,9 @@ namespace VELRINIX
         /// when DisposeResources throws.
         /// </summary>
         [ HandleProcessCorruptedStateExceptions ]
-        protected override void Dispose( [ MarshalAs( UnmanagedType.U1 ) ] bool A_0 )
+        protected override void Dispose( [ MarshalAs( UnmanagedType.U1 ) ] bool disposing )
         {
-            if ( A_0 )
+            if ( disposing )
             {
                 try
                 {

@@ -679,11 +679,11 @@ namespace VELRINIX
 
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// The base dispose runs even if apob throws, so the form itself is always released on
 			// an explicit dispose.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -1570,11 +1570,11 @@ namespace VELRINIX
         /** Dispose用に追加 **/
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Managed resources and the service subscription are released only on explicit
             // disposal. The finalizer path only calls the base.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

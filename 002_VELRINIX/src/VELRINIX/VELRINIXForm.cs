@@ -1115,9 +1115,9 @@ namespace VELRINIX
         /// The finally block makes sure the base form is disposed even if releaseResources throws.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

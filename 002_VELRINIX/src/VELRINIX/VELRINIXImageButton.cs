@@ -73,9 +73,9 @@ namespace VELRINIX
         /// The button disposes all three bitmaps it holds, so a caller must not share one Bitmap
         /// instance with another control that outlives this button.
         /// </summary>
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -1320,9 +1320,9 @@ namespace VELRINIX
 		/// still runs after releaseResources has failed.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions()]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0) {
+			if (disposing) {
 				try {
 					this.releaseResources();
 				}

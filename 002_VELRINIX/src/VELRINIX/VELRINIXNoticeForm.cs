@@ -441,13 +441,13 @@ namespace VELRINIX {
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             //Dispose(bool disposing)executes in two distinct scenarios.
             //If disposing equals true, the method has been called directly
             //or indirectly by a user's code. Managed and unmanaged resources
             //can be disposed.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

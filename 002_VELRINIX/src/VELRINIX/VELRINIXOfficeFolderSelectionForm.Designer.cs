@@ -86,9 +86,9 @@ namespace VELRINIX
 			}
 		}
 		[HandleProcessCorruptedStateExceptions()]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

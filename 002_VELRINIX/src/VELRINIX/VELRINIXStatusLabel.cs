@@ -73,9 +73,9 @@ namespace VELRINIX
         /// Only drops the references; the child controls are disposed by the base Panel through its
         /// Controls collection.
         /// </summary>
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

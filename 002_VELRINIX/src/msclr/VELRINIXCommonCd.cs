@@ -37,9 +37,9 @@ namespace msclr
 			{
 			}
 
-			protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 			{
-				if (A_0)
+				if (disposing)
 				{
 					// Nodes are released in insertion order, and only when disposing explicitly;
 					// the finalizer path frees nothing.
@@ -91,7 +91,7 @@ namespace msclr
 				NativeModule.DeleteArray(this._ptr);
 			}
 
-			protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 			{
 				this.FreePointer();
 			}
@@ -127,7 +127,7 @@ namespace msclr
 				}
 			}
 
-			protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+			protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 			{
 				this.FreeHGlobal();
 			}
@@ -169,7 +169,7 @@ internal partial class GeneralSetting : IDisposable
 	/// <summary>
 	/// 使用したリソースを解放します。
 	/// </summary>
-	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
 	}
 
