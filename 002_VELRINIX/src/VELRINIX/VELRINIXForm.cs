@@ -558,9 +558,9 @@ namespace VELRINIX
         /// This must be set before changeIconNormal or changeIconUpload is called. If the icon
         /// lookup fails, the current tray icon stays as it is.
         /// </summary>
-        public void setNotifyIcon(NotifyIcon A_0)
+        public void setNotifyIcon(NotifyIcon cNotifyIcon)
         {
-            notifyIcon = A_0;
+            notifyIcon = cNotifyIcon;
         }
 
         public void changeIconNormal()

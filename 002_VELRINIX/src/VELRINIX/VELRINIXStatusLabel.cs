@@ -26,10 +26,10 @@ namespace VELRINIX
         private const int STATUS_NOTEXECUTED = 9;
 
         /// <summary>
-        /// A_0 and A_1 are the panel width and height; the label takes the width left after the
+        /// iWidth and iHeight are the panel width and height; the label takes the width left after the
         /// icon and its 6-pixel margin.
         /// </summary>
-        public VELRINIXStatusLabel(int A_0, int A_1)
+        public VELRINIXStatusLabel(int iWidth, int iHeight)
         {
             // Set only after every child is built, so any exception mid-construction disposes the
             // half-built panel in the finally block.
@@ -38,7 +38,7 @@ namespace VELRINIX
             {
                 m_p_cImage = null;
                 m_p_cLabel = null;
-                this.Size = new Size(A_0, A_1);
+                this.Size = new Size(iWidth, iHeight);
                 m_p_cImage = new PictureBox();
                 m_p_cImage.BackColor = Color.Transparent;
                 m_p_cImage.Size = new Size(20, 20);
@@ -54,7 +54,7 @@ namespace VELRINIX
                 m_p_cLabel.Name = "lblStatusName";
                 // Example: a 120-wide panel gives a 120 - 20 - 6 = 94-pixel label, 22 high, enough
                 // for the status word plus one appended reason line.
-                m_p_cLabel.Size = new Size(A_0 - m_p_cImage.Width - 6, 22);
+                m_p_cLabel.Size = new Size(iWidth - m_p_cImage.Width - 6, 22);
                 m_p_cLabel.TextAlign = ContentAlignment.TopLeft;
                 this.Controls.Add(m_p_cLabel);
                 m_p_cLabel.Location = new Point(m_p_cImage.Width + 6, 6);
@@ -94,54 +94,54 @@ namespace VELRINIX
         }
 
         /// <summary>
-        /// A_0 is the status code, A_1 the error detail code; each call loads a new Bitmap from the
+        /// iStatus is the status code, iErrorDetail the error detail code; each call loads a new Bitmap from the
         /// embedded resources.
         /// </summary>
-        public void setStatus(int A_0, int A_1)
+        public void setStatus(int iStatus, int iErrorDetail)
         {
-            if (STATUS_NOWRUNNING == A_0)
+            if (STATUS_NOWRUNNING == iStatus)
             {
                 m_p_cImage.Image = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("icnRunning.gif"));
                 m_p_cLabel.Text = "実行中";
                 m_p_cLabel.ForeColor = Color.FromArgb(0x52, 0xA9, 0x34);
             }
-            else if (STATUS_NOWUPLOADING == A_0)
+            else if (STATUS_NOWUPLOADING == iStatus)
             {
                 m_p_cImage.Image = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("icnRunning.gif"));
                 m_p_cLabel.Text = "アップロード中";
                 m_p_cLabel.ForeColor = Color.FromArgb(0x52, 0xA9, 0x34);
             }
-            else if (STATUS_NOWRESTORING == A_0)
+            else if (STATUS_NOWRESTORING == iStatus)
             {
                 m_p_cImage.Image = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("icnRunning.gif"));
                 m_p_cLabel.Text = "復元中";
                 m_p_cLabel.ForeColor = Color.FromArgb(0x52, 0xA9, 0x34);
             }
-            else if (STATUS_COMPLETE == A_0)
+            else if (STATUS_COMPLETE == iStatus)
             {
                 m_p_cImage.Image = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("iconComplete.png"));
                 m_p_cLabel.Text = "完了";
                 m_p_cLabel.ForeColor = Color.FromArgb(0xFF, 0x6F, 0x0D);
             }
-            else if (STATUS_IMPERFECTION == A_0)
+            else if (STATUS_IMPERFECTION == iStatus)
             {
                 m_p_cImage.Image = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("iconImperfect.png"));
                 m_p_cLabel.Text = "未完了";
                 m_p_cLabel.ForeColor = Color.FromArgb(0x14, 0x7C, 0xA5);
             }
-            else if (STATUS_WAITING == A_0)
+            else if (STATUS_WAITING == iStatus)
             {
                 m_p_cImage.Image = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("iconWaiting.png"));
                 m_p_cLabel.Text = "待機中";
                 m_p_cLabel.ForeColor = Color.FromArgb(0x14, 0x7C, 0xA5);
             }
-            else if (STATUS_NODIFFERENCE == A_0)
+            else if (STATUS_NODIFFERENCE == iStatus)
             {
                 m_p_cImage.Image = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("iconComplete.png"));
                 m_p_cLabel.Text = "差分なし";
                 m_p_cLabel.ForeColor = Color.FromArgb(0xFF, 0x6F, 0x0D);
             }
-            else if (STATUS_NOTEXECUTED == A_0)
+            else if (STATUS_NOTEXECUTED == iStatus)
             {
                 m_p_cImage.Image = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("iconImperfect.png"));
                 m_p_cLabel.Text = "未実行";
@@ -155,35 +155,35 @@ namespace VELRINIX
             }
             // Detail codes 49 to 57 (56 is not handled) append a second line with the reason; any
             // other value, including 0, adds nothing.
-            if (A_1 == 49)
+            if (iErrorDetail == 49)
             {
                 m_p_cLabel.Text += "\r\n" + "(中断)";
             }
-            else if (A_1 == 50)
+            else if (iErrorDetail == 50)
             {
                 m_p_cLabel.Text += "\r\n" + "(容量不足)";
             }
-            else if (A_1 == 51)
+            else if (iErrorDetail == 51)
             {
                 m_p_cLabel.Text += "\r\n" + "(禁止文字検出)";
             }
-            else if (A_1 == 52)
+            else if (iErrorDetail == 52)
             {
                 m_p_cLabel.Text += "\r\n" + "(アクセス不可)";
             }
-            else if (A_1 == 53)
+            else if (iErrorDetail == 53)
             {
                 m_p_cLabel.Text += "\r\n" + "(通信エラー)";
             }
-            else if (A_1 == 54)
+            else if (iErrorDetail == 54)
             {
                 m_p_cLabel.Text += "\r\n" + "(メモリ不足)";
             }
-            else if (A_1 == 55)
+            else if (iErrorDetail == 55)
             {
                 m_p_cLabel.Text += "\r\n" + "(設定内容不正)";
             }
-            else if (A_1 == 57)
+            else if (iErrorDetail == 57)
             {
                 m_p_cLabel.Text += "\r\n" + "(不慮の事態)";
             }
@@ -192,9 +192,9 @@ namespace VELRINIX
         /// <summary>
         /// Status only, with no reason line.
         /// </summary>
-        public void setStatus(int A_0)
+        public void setStatus(int iStatus)
         {
-            setStatus(A_0, 0);
+            setStatus(iStatus, 0);
         }
     }
 }
