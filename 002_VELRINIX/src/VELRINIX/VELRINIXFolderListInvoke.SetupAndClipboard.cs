@@ -469,7 +469,7 @@ namespace VELRINIX {
 		            GlobalFunctions.clearFileData(m_p_cSourceParentFileData);
 		        }
 
-		        m_iSourceType = 2;
+		        m_iSourceType = SOURCETYPE_COPY;
 
 		        // The earlier clipboard list is released before it is replaced, so it holds only
 		        // this one node.
@@ -488,7 +488,7 @@ namespace VELRINIX {
 		    return ret;
 		}
 		/// <summary>
-		/// Same steps as copyInOnlineStorage, but m_iSourceType 1 marks the entry as a cut.
+		/// Same steps as copyInOnlineStorage, but SOURCETYPE_CUT marks the entry as a cut.
 		/// </summary>
 		public unsafe int cutInOnlineStorage(VELRINIXTreeView treeView, VELRINIXTreeNode treeNode)
 		{
@@ -503,7 +503,7 @@ namespace VELRINIX {
 		            GlobalFunctions.clearFileData(m_p_cSourceParentFileData);
 		        }
 
-		        m_iSourceType = 1;
+		        m_iSourceType = SOURCETYPE_CUT;
 
 		        releaseSourceFileList();
 		        m_a_oSourceFileList = new object[1];
@@ -518,7 +518,7 @@ namespace VELRINIX {
 		    return ret;
 		}
 		/// <summary>
-		/// Same steps as copyInOnlineStorage, but m_iSourceControl 2 marks the source as the
+		/// Same steps as copyInOnlineStorage, but TARGET_TREE_VIEW marks the source as the
 		/// security-space tree.
 		/// </summary>
 		public unsafe int copyInSecuritySpace(VELRINIXTreeView treeView, VELRINIXTreeNode treeNode)
@@ -526,7 +526,7 @@ namespace VELRINIX {
 		    int ret = 0;
 
 		    if (null != treeNode) {
-		        m_iSourceControl = 2;
+		        m_iSourceControl = TARGET_TREE_VIEW;
 
 		        if (null != treeNode.Parent && null != ((VELRINIXTreeNode)treeNode.Parent).getFileData()) {
 		            GlobalFunctions.copyFileData(m_p_cSourceParentFileData, ((VELRINIXTreeNode)treeNode.Parent).getFileData());
@@ -534,7 +534,7 @@ namespace VELRINIX {
 		            GlobalFunctions.clearFileData(m_p_cSourceParentFileData);
 		        }
 
-		        m_iSourceType = 2;
+		        m_iSourceType = SOURCETYPE_COPY;
 
 		        releaseSourceFileList();
 		        m_a_oSourceFileList = new object[1];
