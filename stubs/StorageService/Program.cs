@@ -1,4 +1,4 @@
-// Stand-in for the cloud storage service that 002_VELRINIX talks to, which can't be had: a small
+// Stand-in for the cloud storage service that VELRINIX talks to, which can't be had: a small
 // HTTP server written from the client's own request classes (Bratadex/Http/VELRINIX). It listens on
 // 127.0.0.1, keeps accounts, folders, files, generations and tags as plain files in a data folder,
 // and computes every reply from what it holds. Start: mono StorageService.exe <port> <data folder> [version]
