@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Threading;
 using Bratadex.Http;
 using Bratadex.Http.ResponseData;
 using Bratadex.Http.VELRINIX;
@@ -86,5 +87,18 @@ public class TransportTests : IDisposable
             CRequestResult rr = new CInterfaceUploadFile { SessionId = session, ParentFileId = MyFolderId(session), FilePath = source }.SyncRequest();
             Assert.Equal(200, rr.ResponseStatusCode);
         }
+    }
+
+    [Fact]
+    public void AsyncDownloadIntoAMissingFolder_TellsItsSubscriberOfTheFailure()
+    {
+        CInterfaceDownloadFile download = new CInterfaceDownloadFile { SessionId = "none", FileId = "1", FilePath = Path.Combine(m_dataFolder, "missing", "copy.bin") };
+        CRequestResult rr = null;
+        ManualResetEvent told = new ManualResetEvent(false);
+        download.OnAsyncRequestResultRetrieved += (sender, e) => { rr = e.RequestResult; told.Set(); };
+        download.AsyncRequest();
+        Assert.True(told.WaitOne(10000));
+        Assert.Equal(RequestStatus.ExtraException, rr.RequestStatus);
+        Assert.IsType<WebException>(rr.CatchedException);
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Net;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Bratadex.Http.VELRINIX;
@@ -45,8 +46,8 @@ namespace Bratadex.Http.Thread
         {
             CInterface interf = null;
 
-            // A non-CInterface argument becomes null, and OnDoWork then fails; the error is
-            // swallowed when the work completes.
+            // A non-CInterface argument becomes null, and OnDoWork then fails; the error reaches
+            // subscribers as a failed request when the work completes.
             interf = objInterface as CInterface;
             m_bw.RunWorkerAsync(interf);
 
@@ -114,18 +115,22 @@ namespace Bratadex.Http.Thread
             CRequestResultRetrievedEventArgs eventArgs = null;
             CRequestResult RequestResult = null;
 
-            // Errors and cancellations end here without notice to subscribers.
+            // A request that threw reaches subscribers as a failed request, with the exception
+            // as CHttpClient gives a transport failure; a cancelled one ends here without notice.
             if (e.Error != null)
             {
-                return;
+                RequestResult = new CRequestResult();
+                RequestResult.RequestStatus = RequestStatus.ExtraException;
+                RequestResult.CatchedException = (e.Error is WebException) ? e.Error : new WebException(e.Error.Message, e.Error);
             }
-
-            if (e.Cancelled == true)
+            else if (e.Cancelled == true)
             {
                 return;
             }
-
-            RequestResult = e.Result as CRequestResult;
+            else
+            {
+                RequestResult = e.Result as CRequestResult;
+            }
 
             eventArgs = new CRequestResultRetrievedEventArgs(RequestResult);
             RequestResultRetrievedHandler handler = this.OnRequestResultRetrieved;
