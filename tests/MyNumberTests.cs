@@ -280,6 +280,30 @@ public class MyNumberTests : IDisposable
     }
 
     [Fact]
+    public void EmployeeListScreen_ListShrunkBeforeLastPage_ShowsTheNewLastPage()
+    {
+        // 182 employees with ten family members each are 2002 rows: three pages of 1000.
+        string[] ten = Enumerable.Range(1, 10).Select(i => "家族" + i).ToArray();
+        List<string> ids = Enumerable.Range(1, 182).Select(i => Register(i.ToString("D3"), "山田", "総務", ten)).ToList();
+        VELRINIXFolderListForm main = MainScreen();
+        main.tmiMyNumberInfoManager_Click(null, EventArgs.Empty);
+        FBSPROP0030 menu = Application.OpenForms.OfType<FBSPROP0030>().Single();
+        StorageSession.Pump(() => StorageSession.Field<Control>(menu, "btnOpen0050").Enabled);
+        StorageSession.Call(menu, "btnOpen0050_OnCommand", null, null);
+        FBSPROP0050 screen = Application.OpenForms.OfType<FBSPROP0050>().Single();
+        FBSPROP0050_Page pager = StorageSession.Field<FBSPROP0050_Page>(screen, "pgEmployee");
+        StorageSession.Pump(() => pager.LastPage == 3);
+        // Deleted elsewhere down to 1100 rows, the last page goes to page 2, now the last, and lists its rows.
+        foreach (string id in ids.Take(82)) new CInterfaceMyNumberDeleteEmployee { SessionId = m_session, EmployeeId = id }.SyncRequest();
+        pager.btnLast_OnCommand(null, null);
+        StorageSession.Pump(() => StorageSession.Field<List<CEmployee>>(screen, "m_lstEmployee").Count == 100);
+        Assert.Equal(2, pager.CurrPage);
+        screen.Dispose();
+        menu.Dispose();
+        main.Dispose();
+    }
+
+    [Fact]
     public void CsvImport_BadLineShowsItsError_ElevenDependantsRefused_GoodFileIsImported()
     {
         string path = Path.Combine(m_folder, "import.csv");

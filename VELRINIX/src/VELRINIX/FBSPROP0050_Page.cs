@@ -88,6 +88,7 @@ namespace VELRINIX
                 if (ChangeLastPage(value))
                 {
                     UpdateLastPage();
+                    UpdateCurrPage();
                     EnableButtons();
                 }
             }
@@ -138,11 +139,17 @@ namespace VELRINIX
             nCurrPageOld = this.m_nCurrPage;
             nLastPageOld = this.m_nLastPage;
 
-            // The current page is left as it is here, even when it is now beyond the new last
-            // page.
             this.m_nLastPage = nLastPage;
 
             raise_LastPageChanged(this, new CPageChangedEventArgs(nCurrPageOld,nCurrPageOld,nLastPage,nLastPageOld));
+
+            // A current page now beyond the new last page moves to the last page, and the change is
+            // raised as ChangeCurrPage raises it, so the screen shows that page.
+            if (this.m_nCurrPage > nLastPage)
+            {
+                this.m_nCurrPage = nLastPage;
+                raise_CurrPageChanged(this, new CPageChangedEventArgs(nLastPage, nCurrPageOld, nLastPage, nLastPageOld));
+            }
 
             return true;
         }
@@ -242,8 +249,7 @@ namespace VELRINIX
                 this.btnFirst.Enabled = true;
             }
 
-            // Uses >= rather than == so that a current page left beyond a smaller last page still
-            // disables Next and Last.
+            // On the last page Next and Last are disabled.
             if (m_nCurrPage >= m_nLastPage)
             {
                 this.btnLast.Enabled = false;
