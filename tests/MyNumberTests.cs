@@ -170,6 +170,22 @@ public class MyNumberTests : IDisposable
     }
 
     [Fact]
+    public void FamilyPanels_EmployeeWithoutFamilyAfterOneWithTwo_ShowNone()
+    {
+        CEmployee two = new CEmployee(Employee(Register("001", "山田", "総務", "花子", "次郎")));
+        CEmployee none = new CEmployee(Employee(Register("002", "佐藤", "総務")));
+        foreach (Control fi in new Control[] { new FBSPROP0060_FamilyInfo(), new FBSPROP0070_FamilyInfo(), new FBSPROP0071_FamilyInfo() })
+        {
+            StorageSession.Call(fi, "SetConnectSettings", m_session, null);
+            Assert.True((bool)StorageSession.Call(fi, "SetEdit", two));
+            Assert.True((bool)StorageSession.Call(fi, "SetEdit", none));
+            Assert.DoesNotContain(fi.Controls.Cast<Control>(), c => c.GetType().Name.EndsWith("FamilyMemberInfo"));
+            Assert.StartsWith("0人", StorageSession.Field<Label>(fi, "lblFamilyCountValue").Text);
+            fi.Dispose();
+        }
+    }
+
+    [Fact]
     public void EmployeeList_SearchBoxQueryFiltersAndPages_DatesAreChecked()
     {
         for (int i = 0; i < 3; i++) Register("10" + i, "山田", "営業");

@@ -265,32 +265,24 @@ namespace VELRINIX
 			{
 				SetEdit = false;
 			}
-			//家族情報が設定されてなかった場合
-			else if (Employee.Families == null)
-			{
-				//戻り値を設定
-				SetEdit = true;
-			}
 			else
 			{
-				//家族情報がある場合
-				int iCount = Employee.Families.Count;
+				// A null Families, as an employee with no family is read, counts as none.
+				int iCount = (Employee.Families == null) ? 0 : Employee.Families.Count;
 				//家族情報一覧のインスタンスを生成
-				if (iCount > 0)
+				// The members already shown are taken off the panel and replaced, also by none;
+				// the count and height follow.
+				foreach (FBSPROP0060_FamilyMemberInfo OldMemberInfo in m_lstFamilyMemberInfo)
 				{
-					// A new list is made only when there is at least one family; an empty Families
-					// list keeps the current one. The members already shown are taken off the panel first.
-					foreach (FBSPROP0060_FamilyMemberInfo OldMemberInfo in m_lstFamilyMemberInfo)
-					{
-						OldMemberInfo.Layout -= FamilyMemberInfo_OnLayout;
-						OldMemberInfo.VELRINIXMessage -= FamilyMemberInfo_OnVELRINIXMessage;
-						OldMemberInfo.VELRINIXFileLinkClicked -= FamilyMemberInfo_OnVELRINIXFileLinkClicked;
-						OldMemberInfo.PreviewFile -= FamilyMemberInfo_OnPreviewFile;
-						this.Controls.Remove(OldMemberInfo);
-						OldMemberInfo.Dispose();
-					}
-					m_lstFamilyMemberInfo = new System.Collections.Generic.List<FBSPROP0060_FamilyMemberInfo>();
+					OldMemberInfo.Layout -= FamilyMemberInfo_OnLayout;
+					OldMemberInfo.VELRINIXMessage -= FamilyMemberInfo_OnVELRINIXMessage;
+					OldMemberInfo.VELRINIXFileLinkClicked -= FamilyMemberInfo_OnVELRINIXFileLinkClicked;
+					OldMemberInfo.PreviewFile -= FamilyMemberInfo_OnPreviewFile;
+					this.Controls.Remove(OldMemberInfo);
+					OldMemberInfo.Dispose();
 				}
+				m_lstFamilyMemberInfo = new System.Collections.Generic.List<FBSPROP0060_FamilyMemberInfo>();
+				LayoutControls();
 
 				//件数分繰り返しコンテンツエリアに追加
 				for (i = 0; i < iCount; i++)

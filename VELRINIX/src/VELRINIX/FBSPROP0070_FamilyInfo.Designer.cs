@@ -180,21 +180,16 @@ namespace VELRINIX
 				{
 					break;
 				}
-				if (Employee.Families == null)
-				{
-					blnRetValue = true;
-					break;
-				}
 
-				intCount = Employee.Families.Count;
-				if (intCount > 0)
+				// A null Families (an employee with no family) counts as none; the members shown
+				// so far are replaced, also by none.
+				intCount = (Employee.Families == null) ? 0 : Employee.Families.Count;
+				foreach (FBSPROP0070_FamilyMemberInfo ctlOldFamilyMemberInfo in this.m_lstFamilyMemberInfo)
 				{
-					foreach (FBSPROP0070_FamilyMemberInfo ctlOldFamilyMemberInfo in this.m_lstFamilyMemberInfo)
-					{
-						this.Controls.Remove(ctlOldFamilyMemberInfo);
-					}
-					this.m_lstFamilyMemberInfo = new System.Collections.Generic.List<FBSPROP0070_FamilyMemberInfo>();
+					this.Controls.Remove(ctlOldFamilyMemberInfo);
 				}
+				this.m_lstFamilyMemberInfo = new System.Collections.Generic.List<FBSPROP0070_FamilyMemberInfo>();
+				this.LayoutControls();
 
 				for(int i=0;i<intCount;i++)
 				{

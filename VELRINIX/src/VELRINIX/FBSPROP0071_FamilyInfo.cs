@@ -185,22 +185,18 @@ namespace VELRINIX {
         {
             // 社員情報 paramがNullの場合
             if (Employee == null) return false;
-            // A null Families collection is treated as success and leaves the current member list
-            // untouched.
-            if (Employee.Families == null) return true;
 
             Bratadex.Data.CEmployeeFamily Family;
-            Int32 intCount = Employee.Families.Count;
-            if (intCount > 0) {
-                // The list is replaced only when there is at least one family. With zero families
-                // the existing list is kept.
-                foreach (FBSPROP0071_FamilyMemberInfo ctrOldMember in m_lstFamilyMemberInfo) {
-                    ctrOldMember.Layout -= new EventHandler(FamilyMemberInfo_OnLayout);
-                    this.Controls.Remove(ctrOldMember);
-                    ctrOldMember.Dispose();
-                }
-                m_lstFamilyMemberInfo = new List<FBSPROP0071_FamilyMemberInfo>();
+            // A null Families collection, as an employee with no family is read, counts as none.
+            Int32 intCount = (Employee.Families == null) ? 0 : Employee.Families.Count;
+            // The members shown so far are replaced, also by none, and the count and height follow.
+            foreach (FBSPROP0071_FamilyMemberInfo ctrOldMember in m_lstFamilyMemberInfo) {
+                ctrOldMember.Layout -= new EventHandler(FamilyMemberInfo_OnLayout);
+                this.Controls.Remove(ctrOldMember);
+                ctrOldMember.Dispose();
             }
+            m_lstFamilyMemberInfo = new List<FBSPROP0071_FamilyMemberInfo>();
+            this.LayoutControls();
 
             for (Int32 i = 0; i < intCount; i++) {
                 Family = Employee.Families[i];
