@@ -468,6 +468,27 @@ public class MyNumberTests : IDisposable
         confirmation.Dispose();
     }
 
+    [Fact]
+    public unsafe void RecordPanels_SetForAnotherEmployee_ListOnlyThatEmployeesRelationFiles()
+    {
+        Bratadex.VELRINIX.CParam.m_p_cLoginData = NativeMemory.New<LoginData>();
+        Func<string, CEmployee> employee = fileId => new CEmployee
+            { RelationFileList = new List<CEmployeeRelationFile> { new CEmployeeRelationFile { FileId = fileId, FilePath = "/" + fileId + ".txt" } } };
+        FBSPROP0060_SelfInfo detail = new FBSPROP0060_SelfInfo();
+        FBSPROP0070_SelfInfo edit = new FBSPROP0070_SelfInfo();
+        FBSPROP0071_SelfInfo confirmation = new FBSPROP0071_SelfInfo();
+        foreach (Func<CEmployee, bool> setEdit in new Func<CEmployee, bool>[] { detail.SetEdit, edit.SetEdit, confirmation.SetEdit })
+        {
+            Assert.True(setEdit(employee("first")));
+            Assert.True(setEdit(employee("second")));
+        }
+        foreach (Control self in new Control[] { detail, edit, confirmation })
+        {
+            Assert.Equal("second", Assert.Single(StorageSession.Field<FBSPROP0070_RelationFileBox>(self, "rfbRelationFile").RelationFileList).FileId);
+            self.Dispose();
+        }
+    }
+
     /// <summary>An image file uploaded into the account's my folder; its file id.</summary>
     private string UploadImage(string name)
     {

@@ -504,6 +504,9 @@ namespace VELRINIX
                 }
             }
 
+            // 前回追加した社員関連ファイルを削除
+            this.rfbRelationFile.RemoveAllFiles();
+
             // 社員関連ファイルが登録された
             if (Employee.RelationFileList != null)
             {

@@ -620,6 +620,15 @@ namespace VELRINIX
 			LayoutControls(true);
 		}
 
+		public void RemoveAllFiles()
+		{
+			// Every row is taken off as its remove button takes it off.
+			while (m_lstButton.Count > 0)
+			{
+				btnRemove_OnCommand(m_lstButton[0], null);
+			}
+		}
+
 		public void UserControl_OnMouseMove(Object sender, MouseEventArgs e)
 		{
 			Control ctrlChild = null;

@@ -420,6 +420,8 @@ namespace VELRINIX {
 			}
 
 			// 「関連ファイル／フォルダ」設定
+			// Files listed for an earlier record are taken off first.
+			this.rfbRelationFile.RemoveAllFiles();
 			if (Employee.RelationFileList != null) {
 				int count = Employee.RelationFileList.Count;
 				for (int i = 0; i < count; i++) {

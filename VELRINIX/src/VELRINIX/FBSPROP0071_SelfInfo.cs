@@ -821,6 +821,8 @@ namespace VELRINIX
             }
 
             //関連ファイルの設定
+            // Files listed for an earlier record are taken off first.
+            this.rfbRelationFile.RemoveAllFiles();
             if (Employee.RelationFileList != null)
             {
                 for (int i = 0; i < Employee.RelationFileList.Count; i++)
