@@ -228,17 +228,24 @@ public class MyNumberTests : IDisposable
         return StorageSession.Field<List<CEmployee>>(screen, "m_lstEmployee");
     }
 
+    static FBSPROP0050 EmployeeList(VELRINIXFolderListForm main, out FBSPROP0030 menu)
+    {
+        main.tmiMyNumberInfoManager_Click(null, EventArgs.Empty);
+        FBSPROP0030 opened = Application.OpenForms.OfType<FBSPROP0030>().Single();
+        StorageSession.Pump(() => StorageSession.Field<Control>(opened, "btnOpen0050").Enabled);
+        StorageSession.Call(opened, "btnOpen0050_OnCommand", null, null);
+        menu = opened;
+        return Application.OpenForms.OfType<FBSPROP0050>().Single();
+    }
+
     [Fact]
     public unsafe void EmployeeListScreen_FromTheMenu_ListsRowsWithFamilies_CsvAndCollectionForTheChecked_ServiceErrorShowsItsMessage()
     {
         Register("001", "山田", "総務", "花子");
         // The main screen's My Number item (the first commit hides it) opens the menu, and its list button the list.
         VELRINIXFolderListForm main = MainScreen();
-        main.tmiMyNumberInfoManager_Click(null, EventArgs.Empty);
-        FBSPROP0030 menu = Application.OpenForms.OfType<FBSPROP0030>().Single();
-        StorageSession.Pump(() => StorageSession.Field<Control>(menu, "btnOpen0050").Enabled);
-        StorageSession.Call(menu, "btnOpen0050_OnCommand", null, null);
-        FBSPROP0050 screen = Application.OpenForms.OfType<FBSPROP0050>().Single();
+        FBSPROP0030 menu;
+        FBSPROP0050 screen = EmployeeList(main, out menu);
         StorageSession.Pump(() => StorageSession.Field<List<CEmployee>>(screen, "m_lstEmployee").Count == 2);
         // Listed again (as paging does), the rows show without the processing overlay.
         List<CEmployee> rows = Listed(screen, () => screen.Search(false));
@@ -302,11 +309,8 @@ public class MyNumberTests : IDisposable
         string[] ten = Enumerable.Range(1, 10).Select(i => "家族" + i).ToArray();
         List<string> ids = Enumerable.Range(1, 182).Select(i => Register(i.ToString("D3"), "山田", "総務", ten)).ToList();
         VELRINIXFolderListForm main = MainScreen();
-        main.tmiMyNumberInfoManager_Click(null, EventArgs.Empty);
-        FBSPROP0030 menu = Application.OpenForms.OfType<FBSPROP0030>().Single();
-        StorageSession.Pump(() => StorageSession.Field<Control>(menu, "btnOpen0050").Enabled);
-        StorageSession.Call(menu, "btnOpen0050_OnCommand", null, null);
-        FBSPROP0050 screen = Application.OpenForms.OfType<FBSPROP0050>().Single();
+        FBSPROP0030 menu;
+        FBSPROP0050 screen = EmployeeList(main, out menu);
         FBSPROP0050_Page pager = StorageSession.Field<FBSPROP0050_Page>(screen, "pgEmployee");
         StorageSession.Pump(() => pager.LastPage == 3);
         // Deleted elsewhere down to 1100 rows, the last page goes to page 2, now the last, and lists its rows.
