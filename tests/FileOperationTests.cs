@@ -63,11 +63,27 @@ public unsafe class StorageSession : IDisposable
     public static StorageService.Server StartServer(string dataFolder, string userAgent)
     {
         StorageService.Server server = new StorageService.Server(FreePort(), dataFolder);
+        TakeWorkerCompletionsHere();
         server.Start();
         CInterface.Domain = server.BaseAddress;
         CInterface.UserAgent = userAgent;
         CInterface.Protocol = '2';
         return server;
+    }
+
+    /// <summary>
+    /// Mono's WinForms context posts every background worker's completion to one control, made on
+    /// the first UI thread of the process. xunit may go on with a later test on another thread, whose
+    /// pump would never see them: the control is then made again on this thread.
+    /// </summary>
+    private static void TakeWorkerCompletionsHere()
+    {
+        FieldInfo fiInvoke = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+        Control cMarshal = fiInvoke == null ? null : (Control)fiInvoke.GetValue(null);
+        if (cMarshal == null || !cMarshal.InvokeRequired) return;
+        cMarshal = new Control();
+        cMarshal.CreateControl();
+        fiInvoke.SetValue(null, cMarshal);
     }
 
     /// <summary>The main screen with this session, not shown.</summary>
