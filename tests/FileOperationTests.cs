@@ -76,7 +76,7 @@ public unsafe class StorageSession : IDisposable
     /// the first UI thread of the process. xunit may go on with a later test on another thread, whose
     /// pump would never see them: the control is then made again on this thread.
     /// </summary>
-    private static void TakeWorkerCompletionsHere()
+    internal static void TakeWorkerCompletionsHere()
     {
         FieldInfo fiInvoke = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
         Control cMarshal = fiInvoke == null ? null : (Control)fiInvoke.GetValue(null);

@@ -65,11 +65,8 @@ public unsafe class StartTests : IDisposable
         {
             try
             {
-                // Mono's WinForms context posts every background worker's completion to one control
-                // made on the first UI thread of the process: point it at this thread meanwhile.
-                Control cMarshal = new Control();
-                cMarshal.CreateControl();
-                if (fiInvoke != null) fiInvoke.SetValue(null, cMarshal);
+                // The background workers' completions come to this thread meanwhile.
+                StorageSession.TakeWorkerCompletionsHere();
                 VELRINIXApp app = new VELRINIXApp();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 250 };
                 timer.Tick += (s, e) =>
